@@ -1,0 +1,138 @@
+using System.Data;
+using System.Windows.Forms;
+using Excel = Microsoft.Office.Interop.Excel;
+using System.Drawing;
+using System;
+using Persistencia.Cadastro;
+using System.Drawing.Printing;
+
+namespace Visao.Cadastro
+{
+    public partial class fmConsulta : Form
+    {
+        public fmConsulta()
+        {
+            InitializeComponent();
+        }
+
+        #region Métodos
+
+        private void fmLoad(object sender, EventArgs e)
+        {
+            cmQuery.Text = "";
+        }
+
+        private void fmKeyPress(object sender, KeyPressEventArgs e)
+        {
+            if (e.KeyChar == (char)27)
+            {
+                Close();
+            }
+        }
+
+        private void liberarObjetos(object obj)
+        {
+            try
+            {
+                System.Runtime.InteropServices.Marshal.ReleaseComObject(obj);
+                obj = null;
+            }
+            catch (Exception ex)
+            {
+                obj = null;
+                System.Windows.Forms.MessageBox.Show("Ocorreu um erro durante a liberação do objeto " + ex.ToString());
+            }
+            finally
+            {
+                GC.Collect();
+            }
+        }
+
+        #region Imprimir
+
+        private void cmImprimir_Click(object sender, EventArgs e)
+        {
+            if (this.printDialog1.ShowDialog() == System.Windows.Forms.DialogResult.OK)
+            {
+                this.printDocument1.Print();
+            }
+        }
+
+        private void printDocument1_PrintPage(object sender, System.Drawing.Printing.PrintPageEventArgs e)
+        {
+            int columnPosition = 0;
+            int rowPosition = 25;
+
+            DrawHeader(new Font(Font, FontStyle.Bold), e.Graphics, ref columnPosition, ref rowPosition);
+
+            rowPosition = rowPosition + 35;
+
+            DrawGridBody(e.Graphics, ref columnPosition, ref rowPosition);
+        }
+
+        private int DrawHeader(Font boldFont, System.Drawing.Graphics g, ref int columnPosition, ref int rowPosition)
+        {
+            foreach (System.Windows.Forms.DataGridViewColumn dataGridViewColumn in cmTabela.Columns)
+            {
+                g.DrawString(dataGridViewColumn.HeaderText, boldFont, Brushes.Black, columnPosition, rowPosition);
+                columnPosition = columnPosition + dataGridViewColumn.Width + 5;
+            }
+
+            return columnPosition;
+        }
+
+        private void DrawGridBody(System.Drawing.Graphics g, ref int columnPosition, ref int rowPosition)
+        {
+            foreach (System.Data.DataRow dataRow in ((System.Data.DataTable)cmTabela.DataSource).Rows)
+            {
+                columnPosition = 0;
+                g.DrawLine(Pens.Black, new System.Drawing.Point(0, rowPosition), new System.Drawing.Point(this.Width, rowPosition));
+
+                foreach (System.Windows.Forms.DataGridViewColumn dataGridViewColumn in cmTabela.Columns)
+                {
+                    string cellValue = dataRow[dataGridViewColumn.DataPropertyName].ToString();
+
+                    g.DrawString(cellValue, Font, Brushes.Black, columnPosition, rowPosition + 10);
+                    columnPosition = columnPosition + dataGridViewColumn.Width + 5;
+                }
+
+                rowPosition = rowPosition + 35;
+            }
+        }
+
+        private void previewButton_Click(object sender, EventArgs e)
+        {
+            try
+            {
+                this.printPreviewDialog1.Document = printDocument1;
+
+                if (this.printPreviewDialog1.ShowDialog() == DialogResult.OK)
+                {
+                    this.printDocument1.Print();
+                }
+            }
+            catch (Exception ex)
+            {
+                Console.WriteLine(ex.Message.ToString());
+            }
+        }
+
+        #endregion Imprimir
+
+        private void cmConsulta_Click(object sender, EventArgs e)
+        {
+            DataSet ds = new DataSet();
+            PesquisaDAL.Pesquisar(cmQuery.Text, ds);
+            this.ds = ds;
+            cmTabela.DataSource = ds;
+            cmTabela.DataMember = "Pesquisa";
+        }
+
+        private void cmSair_Click(object sender, EventArgs e)
+        {
+            Close();
+        }
+
+        #endregion
+    }
+}
