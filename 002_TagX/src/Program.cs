@@ -1,0 +1,22 @@
+using System;
+using System.Configuration;
+using System.Windows.Forms;
+using Modelo.Cadastro;
+
+namespace TagX
+{
+    static class Program
+    {
+        [STAThread]
+        static void Main(string[] args)
+        {
+            Parametro.Conexao = ConfigurationManager.ConnectionStrings["ERP"].ConnectionString;
+            Comum.Conexao = Parametro.Conexao;
+            Application.EnableVisualStyles();
+            if (args.Length > 0 && args[0] == "producao")
+                Application.Run(new FmProducao());
+            else
+                Application.Run(new FmCRM());
+        }
+    }
+}
