@@ -268,7 +268,6 @@ namespace PainelNfe
             this.datta.CustomFormat = "dd/MM -dddd";
             this.datta.Format = System.Windows.Forms.DateTimePickerFormat.Custom;
             this.datta.Location = new System.Drawing.Point(67, 40);
-            this.datta.MaxDate = new System.DateTime(2015, 12, 31, 0, 0, 0, 0);
             this.datta.MinDate = new System.DateTime(2009, 8, 1, 0, 0, 0, 0);
             this.datta.Name = "datta";
             this.datta.Size = new System.Drawing.Size(137, 22);

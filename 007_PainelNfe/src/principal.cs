@@ -456,17 +456,18 @@ namespace PainelNfe
             //pinta as linhas alternadas
             if (e.RowIndex > -1)
             {
-                // Value is typed object, so == here compares references, not text. It matches
-                // because the cells hold the same interned literals: "0" written by the refresh
-                // and "1" from the column's TrueValue. A string built at run time with the same
-                // text would not match. The same holds for every Value == "..." test in this form.
-                if (FileList[0, e.RowIndex].Value == "1")
+                // The checkbox cell holds "0" written by the refresh, then the column's TrueValue
+                // "1" or FalseValue "0" once clicked; Mono's grid stores true/false there instead,
+                // so every selection test in this form takes both. Value is typed object, so the
+                // Value == "..." tests on other columns compare references, not text; they match
+                // because the cells hold the same interned literals.
+                if (FileList[0, e.RowIndex].Value is "1" or true)
                 {
                     // Selected rows are blue, and the others alternate Khaki and Goldenrod by even
                     // or odd row index.
                     e.CellStyle.BackColor = Color.CornflowerBlue;
                 }
-                else if (FileList[0, e.RowIndex].Value == "0")
+                else if (FileList[0, e.RowIndex].Value is "0" or false)
                 {
                     if (e.RowIndex % 2 == 0)
                     {
@@ -516,7 +517,7 @@ namespace PainelNfe
 
             for (int r = 0; r < FileList.RowCount; r++)
             {
-                if (FileList[0, r].Value == "1")
+                if (FileList[0, r].Value is "1" or true)
                 {
                     // A selected Falha row shows the warning and returns, so selected rows after
                     // it are not printed.
@@ -576,7 +577,7 @@ namespace PainelNfe
             for (int r = 0; r < FileList.RowCount; r++)
             {
 
-                if (FileList[0, r].Value == "1")
+                if (FileList[0, r].Value is "1" or true)
                 {
                     if (FileList[4, r].Value == "Fila" || FileList[4, r].Value == "Falha")
                     {
@@ -656,7 +657,7 @@ namespace PainelNfe
 
             for (int r = 0; r < FileList.RowCount; r++)
             {
-                if (FileList[0, r].Value == "1")
+                if (FileList[0, r].Value is "1" or true)
                 {
                     if (FileList[4, r].Value == "Enviada" || FileList[4, r].Value == "Contigência")
                     {
@@ -719,7 +720,7 @@ namespace PainelNfe
             chaveND = "";
             for (int r = 0; r < FileList.RowCount; r++)
             {
-                if (FileList[0, r].Value == "1")
+                if (FileList[0, r].Value is "1" or true)
                 {
                     string arq;
                     // The final else covers Falha and any other status, looking in XML\Assinadas.
@@ -827,7 +828,7 @@ namespace PainelNfe
 
             for (int r = 0; r < FileList.RowCount; r++)
             {
-                if (FileList[0, r].Value == "1")
+                if (FileList[0, r].Value is "1" or true)
                 {
                     if (FileList[4, r].Value == "Enviada")
                     {
