@@ -272,7 +272,7 @@ namespace PainelNfe
             this.datta.Name = "datta";
             this.datta.Size = new System.Drawing.Size(137, 22);
             this.datta.TabIndex = 2;
-            this.datta.ValueChanged += new System.EventHandler(this.datta_ValueChanged_1);
+            this.datta.ValueChanged += new System.EventHandler(this.datta_ValueChanged);
             // 
             // rbtdt
             // 
@@ -285,7 +285,7 @@ namespace PainelNfe
             this.rbtdt.TabStop = true;
             this.rbtdt.Text = "Do dia";
             this.rbtdt.UseVisualStyleBackColor = true;
-            this.rbtdt.Click += new System.EventHandler(this.rbtdt_Click_1);
+            this.rbtdt.Click += new System.EventHandler(this.rbtdt_Click);
             // 
             // rbtnall
             // 
@@ -296,7 +296,7 @@ namespace PainelNfe
             this.rbtnall.TabIndex = 0;
             this.rbtnall.Text = "Mostrar todas";
             this.rbtnall.UseVisualStyleBackColor = true;
-            this.rbtnall.Click += new System.EventHandler(this.rbtnall_Click_1);
+            this.rbtnall.Click += new System.EventHandler(this.rbtnall_Click);
             // 
             // btnfalha
             // 
