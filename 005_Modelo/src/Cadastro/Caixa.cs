@@ -38,7 +38,7 @@ namespace Modelo.Cadastro
             CodGrupo = "CX11";
             // The branch is read from Comum when the object is built. Later changes to Comum do
             // not affect existing objects.
-            CodFilial = Comum.Filial;
+            CodFilial = Comum.CodFilial;
             // The statement length defaults to 300 lines.
             LinhasExtrato = 300;
             OperadorExclusivo = "";

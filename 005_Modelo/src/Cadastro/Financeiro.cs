@@ -90,7 +90,7 @@ namespace Modelo.Cadastro
             Operacao = "INCL";
             Seq = "";
             // The branch is captured from Comum when the object is built.
-            CodFilial = Comum.Filial;
+            CodFilial = Comum.CodFilial;
             Numero = 0;
             // Parcela is a string, so leading zeros are kept: "001", not 1.
             Parcela = "001";

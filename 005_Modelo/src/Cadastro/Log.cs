@@ -1,4 +1,3 @@
-using Modelo.Acesso;
 using System;
 using System.Data.SqlClient;
 

@@ -160,7 +160,7 @@ namespace Modelo.Cadastro
             // CodFilial and the other Cod* fields are copied from settings, but the matching
             // navigation objects (Filial, Agente, Vendedor, CCusto, CFOP) are created empty. The
             // code and the object are not linked until someone loads the object.
-            CodFilial = Comum.Filial;
+            CodFilial = Comum.CodFilial;
             Filial = new Filial();
             // The series default comes from the SC-specific setting, so switching Fato to another
             // fact should also switch CodSerie.
@@ -586,7 +586,7 @@ namespace Modelo.Cadastro
             Destinacao = "R";
             Propriedade = "P";
             Liberacao = Iniciante.Liberacao;
-            LiberacaoOperador = Comum.Operador;
+            LiberacaoOperador = Comum.CodOperador;
             // LiberacaoData uses the clock time (DateTime.Now) while the other dates use
             // Comum.Data, so it can fall on a different day from the working date.
             LiberacaoData = DateTime.Now;
@@ -596,7 +596,7 @@ namespace Modelo.Cadastro
             CustoMedioImp = 0;
             CustoUnitImp = 0;
             CodVendedor = Iniciante.Vendedor;
-            CodFilial = Comum.Filial;
+            CodFilial = Comum.CodFilial;
             Texto = "";
             ImpostoPresumido = 0;
             Cest = "";

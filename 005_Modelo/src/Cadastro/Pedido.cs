@@ -103,9 +103,9 @@ namespace Modelo.Cadastro
             this.TipoPedido = "N";
             this.Liberacao = "S";
             // The release operator and date are captured from the session values in
-            // Framework.Comum when the object is built, not when it is saved.
-            this.LiberacaoOperador = Framework.Comum.CodOperador;
-            this.LiberacaoData = Framework.Comum.Data;
+            // Comum when the object is built, not when it is saved.
+            this.LiberacaoOperador = Comum.CodOperador;
+            this.LiberacaoData = Comum.Data;
             this.SeqPedidoSC = "";
             this.Origem = "Interna";
             // Values read from Comum and Iniciante are trimmed so that padded codes compare equal

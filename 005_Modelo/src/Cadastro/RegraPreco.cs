@@ -1,5 +1,4 @@
 using System;
-using OpenUtilities;
 
 namespace Modelo.Cadastro
 {

@@ -19,7 +19,7 @@ namespace Modelo.Cadastro
 
         public Serie()
         {
-            // Fixed defaults, independent of Comum.Filial.
+            // Fixed defaults, independent of Comum.CodFilial.
             Codigo = "1";
             CodFilial = "01";
             Federal = "N";

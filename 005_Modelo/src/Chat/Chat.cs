@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using Framework;
 
 namespace Modelo.Chat
 {
@@ -58,7 +59,7 @@ namespace Modelo.Chat
         /// Option list for Categoria, with display text first and stored code second. ChatAssunto
         /// repeats this same list.
         /// </summary>
-        static public object Categorias = new Pair<string, string>[] { new Pair<string, string>("Comercial", "C"), new Pair<string, string>("Técnica", "T"), new Pair<string, string>("Administrativa", "A") };
+        static public object Categorias = new KeyValue<string, string>[] { new KeyValue<string, string>("Comercial", "C"), new KeyValue<string, string>("Técnica", "T"), new KeyValue<string, string>("Administrativa", "A") };
 
     }
 
@@ -81,7 +82,7 @@ namespace Modelo.Chat
             AssuntoSuperior = "";
         }
 
-        static public object Categorias = new Pair<string, string>[] { new Pair<string, string>("Comercial", "C"), new Pair<string, string>("Técnica", "T"), new Pair<string, string>("Administrativa", "A") };
+        static public object Categorias = new KeyValue<string, string>[] { new KeyValue<string, string>("Comercial", "C"), new KeyValue<string, string>("Técnica", "T"), new KeyValue<string, string>("Administrativa", "A") };
 
     }
 
@@ -180,7 +181,7 @@ namespace Modelo.Chat
         /// <summary>
         /// Option list for AcessoComercial, with the stored values "S" and "N". The default is "N".
         /// </summary>
-        static public object Acessos = new Pair<string, string>[] { new Pair<string, string>("Sim", "S"), new Pair<string, string>("Não", "N") };
+        static public object Acessos = new KeyValue<string, string>[] { new KeyValue<string, string>("Sim", "S"), new KeyValue<string, string>("Não", "N") };
 
     }
 
@@ -274,29 +275,29 @@ namespace Modelo.Chat
         /// <summary>
         /// Some display texts here end in a space, so match on the stored code, the second value.
         /// </summary>
-        static public object Tipos = new Pair<string, string>[] { new Pair<string, string>("Técnico ", "T"),
-                                                                     new Pair<string, string>("Comercial ", "C") };
+        static public object Tipos = new KeyValue<string, string>[] { new KeyValue<string, string>("Técnico ", "T"),
+                                                                     new KeyValue<string, string>("Comercial ", "C") };
 
         static public string[] TiposValidos = new string[] { "T", "C" };
 
-        static public object Statuss = new Pair<string, string>[] { new Pair<string, string>("Aberto ", "A"),
-                                                                     new Pair<string, string>("Fechado ", "F") };
+        static public object Statuss = new KeyValue<string, string>[] { new KeyValue<string, string>("Aberto ", "A"),
+                                                                     new KeyValue<string, string>("Fechado ", "F") };
         static public string[] StatussValidos = new string[] { "A", "F" };
 
         /// <summary>
         /// The stored value is the full Portuguese text, not a short code. The entry "Autorizado "
         /// has a space in its display text but not in its value.
         /// </summary>
-        static public object Motivos = new Pair<string, string>[] { new Pair<string, string>("Aguardando Autorização", "Aguardando Autorização"),
-                                                                     new Pair<string, string>("Autorizado ", "Autorizado"),
-                                                                     new Pair<string, string>("Não Autorizado", "Não Autorizado"),
-                                                                     new Pair<string, string>("Em Execução", "Em Execução"),
-                                                                     new Pair<string, string>("Em Validação", "Em Validação"),
-                                                                     new Pair<string, string>("Aguardando Chater", "Aguardando Chater"),
-                                                                     new Pair<string, string>("Pronto", "Pronto"),
-                                                                     new Pair<string, string>("Em Negociação", "Em Negociação"),
-                                                                     new Pair<string, string>("Perdido", "Perdido"),
-                                                                     new Pair<string, string>("Fechado", "Fechado")};
+        static public object Motivos = new KeyValue<string, string>[] { new KeyValue<string, string>("Aguardando Autorização", "Aguardando Autorização"),
+                                                                     new KeyValue<string, string>("Autorizado ", "Autorizado"),
+                                                                     new KeyValue<string, string>("Não Autorizado", "Não Autorizado"),
+                                                                     new KeyValue<string, string>("Em Execução", "Em Execução"),
+                                                                     new KeyValue<string, string>("Em Validação", "Em Validação"),
+                                                                     new KeyValue<string, string>("Aguardando Chater", "Aguardando Chater"),
+                                                                     new KeyValue<string, string>("Pronto", "Pronto"),
+                                                                     new KeyValue<string, string>("Em Negociação", "Em Negociação"),
+                                                                     new KeyValue<string, string>("Perdido", "Perdido"),
+                                                                     new KeyValue<string, string>("Fechado", "Fechado")};
 
         /// <summary>
         /// Union of MotivosTecnicosValidos and MotivosComerciaisValidos. Change all three arrays
@@ -313,9 +314,9 @@ namespace Modelo.Chat
         /// Ordering these strings as text gives the same result as ordering them as numbers only
         /// while each is a single digit.
         /// </summary>
-        static public object Prioridades = new Pair<string, string>[] { new Pair<string, string>("Baixa", "1"),
-                                                                        new Pair<string, string>("Média", "5"),
-                                                                        new Pair<string, string>("Alta", "8") };
+        static public object Prioridades = new KeyValue<string, string>[] { new KeyValue<string, string>("Baixa", "1"),
+                                                                        new KeyValue<string, string>("Média", "5"),
+                                                                        new KeyValue<string, string>("Alta", "8") };
 
         static public string[] PrioridadesValidas = new string[] { "1", "5", "8" };
     }

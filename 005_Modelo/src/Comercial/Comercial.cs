@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using Framework;
 
 namespace Modelo.Comercial
 {
@@ -89,9 +90,9 @@ namespace Modelo.Comercial
             Itens = new List<ContratoMV>();
         }
 
-        static public object Statuss = new Pair<string, string>[] { new Pair<string, string>("Ativo", "A"),
-                                                               new Pair<string, string>("Inativo", "I"),
-                                                               new Pair<string, string>("Cancelado", "C")};
+        static public object Statuss = new KeyValue<string, string>[] { new KeyValue<string, string>("Ativo", "A"),
+                                                               new KeyValue<string, string>("Inativo", "I"),
+                                                               new KeyValue<string, string>("Cancelado", "C")};
 
         /// <summary>
         /// Same codes as Statuss, listed in a different order, A, C, I, with a trailing comma that
@@ -131,9 +132,9 @@ namespace Modelo.Comercial
             Itens = new List<ContratoItem>();
         }
 
-        static public object Statuss = new Pair<string, string>[] { new Pair<string, string>("Ativo", "A"),
-                                                               new Pair<string, string>("Inativo", "I"),
-                                                               new Pair<string, string>("Cancelado", "C")};
+        static public object Statuss = new KeyValue<string, string>[] { new KeyValue<string, string>("Ativo", "A"),
+                                                               new KeyValue<string, string>("Inativo", "I"),
+                                                               new KeyValue<string, string>("Cancelado", "C")};
 
         /// <summary>
         /// Codes accepted for Status, matching Statuss. Kept as a separate copy of
@@ -164,9 +165,9 @@ namespace Modelo.Comercial
             Observacao = "";
         }
 
-        static public object Tipos = new Pair<string, string>[] { new Pair<string, string>("Entrega", "E"),
-                                                               new Pair<string, string>("Venda", "V"),
-                                                               new Pair<string, string>("Entrega & Venda", "A") };
+        static public object Tipos = new KeyValue<string, string>[] { new KeyValue<string, string>("Entrega", "E"),
+                                                               new KeyValue<string, string>("Venda", "V"),
+                                                               new KeyValue<string, string>("Entrega & Venda", "A") };
 
         static public string[] TiposValidos = new string[] { "E", "V", "A" };
     }
@@ -228,13 +229,13 @@ namespace Modelo.Comercial
         /// <summary>
         /// Option lists for FlagEstorno and FlagEmissao, both "S" or "N" with "N" as the default.
         /// </summary>
-        static public object Estornos = new Pair<string, string>[] { new Pair<string, string>("Sim", "S"),
-                                                                    new Pair<string, string>("Não", "N") };
+        static public object Estornos = new KeyValue<string, string>[] { new KeyValue<string, string>("Sim", "S"),
+                                                                    new KeyValue<string, string>("Não", "N") };
 
         static public string[] EstornosValidos = new string[] { "S", "N" };
 
-        static public object Emissoes = new Pair<string, string>[] { new Pair<string, string>("Sim", "S"),
-                                                                    new Pair<string, string>("Não", "N") };
+        static public object Emissoes = new KeyValue<string, string>[] { new KeyValue<string, string>("Sim", "S"),
+                                                                    new KeyValue<string, string>("Não", "N") };
 
         static public string[] EmissoesValidos = new string[] { "S", "N" };
     }
@@ -322,17 +323,17 @@ namespace Modelo.Comercial
             Itens = new List<ContagemItem>();
         }
 
-        static public object Tipos = new Pair<string, string>[] { new Pair<string, string>("Normal", "N"), 
-                                                                 new Pair<string, string>("Expresso", "X"), 
-                                                                 new Pair<string, string>("Lote", "L"), 
-                                                                 new Pair<string, string>("Serie", "S"), 
-                                                                 new Pair<string, string>("Terceiros", "T"), 
-                                                                 new Pair<string, string>("Grade", "G") };
+        static public object Tipos = new KeyValue<string, string>[] { new KeyValue<string, string>("Normal", "N"), 
+                                                                 new KeyValue<string, string>("Expresso", "X"), 
+                                                                 new KeyValue<string, string>("Lote", "L"), 
+                                                                 new KeyValue<string, string>("Serie", "S"), 
+                                                                 new KeyValue<string, string>("Terceiros", "T"), 
+                                                                 new KeyValue<string, string>("Grade", "G") };
 
         static public string[] TiposValidos = new string[] { "N", "X", "L", "S", "T", "G" };
 
-        static public object Statuss = new Pair<string, string>[] { new Pair<string, string>("Aberto", "A"), 
-                                                                   new Pair<string, string>("Encerrado", "E") };
+        static public object Statuss = new KeyValue<string, string>[] { new KeyValue<string, string>("Aberto", "A"), 
+                                                                   new KeyValue<string, string>("Encerrado", "E") };
 
         static public string[] StatusValidos = new string[] { "A", "E" };
     }
@@ -444,18 +445,18 @@ namespace Modelo.Comercial
             Unidade = "UN.";
         }
 
-        static public object Liberacoes = new Pair<string, string>[] { new Pair<string, string>("Não Liberada", "N"),
-                                                                      new Pair<string, string>("Liberada", "S"),
-                                                                      new Pair<string, string>("Pendente", "P"),
-                                                                      new Pair<string, string>("Recusada", "R") };
+        static public object Liberacoes = new KeyValue<string, string>[] { new KeyValue<string, string>("Não Liberada", "N"),
+                                                                      new KeyValue<string, string>("Liberada", "S"),
+                                                                      new KeyValue<string, string>("Pendente", "P"),
+                                                                      new KeyValue<string, string>("Recusada", "R") };
 
         /// <summary>
         /// Codes accepted for Liberacao.
         /// </summary>
         static public string[] LiberacoesValidas = new string[] { "N", "S", "P", "R" };
 
-        static public object Destinacoes = new Pair<string, string>[] { new Pair<string, string>("Estoque", "E"),
-                                                                       new Pair<string, string>("Consumo Direto", "D") };
+        static public object Destinacoes = new KeyValue<string, string>[] { new KeyValue<string, string>("Estoque", "E"),
+                                                                       new KeyValue<string, string>("Consumo Direto", "D") };
 
         static public string[] DestinacoesValidas = new string[] { "E", "D" };
     }
@@ -516,10 +517,10 @@ namespace Modelo.Comercial
         /// <summary>
         /// The display text and the stored value are the same letter.
         /// </summary>
-        static public object Designados = new Pair<string, string>[] { new Pair<string, string>("D", "D"),
-                                                                       new Pair<string, string>("P", "P"),
-                                                                       new Pair<string, string>("N", "N"),
-                                                                       new Pair<string, string>("S", "S")
+        static public object Designados = new KeyValue<string, string>[] { new KeyValue<string, string>("D", "D"),
+                                                                       new KeyValue<string, string>("P", "P"),
+                                                                       new KeyValue<string, string>("N", "N"),
+                                                                       new KeyValue<string, string>("S", "S")
                                                                     };
 
         static public string[] DesignadosValidos = new string[] { "D", "P", "N", "S" };
@@ -561,8 +562,8 @@ namespace Modelo.Comercial
             Frete = 0;
         }
 
-        static public object Tipos = new Pair<string, string>[] { new Pair<string, string>("F", "F"),
-                                                                 new Pair<string, string>("P", "P") };
+        static public object Tipos = new KeyValue<string, string>[] { new KeyValue<string, string>("F", "F"),
+                                                                 new KeyValue<string, string>("P", "P") };
 
         /// <summary>
         /// Same codes as Tipos, listed in the other order.

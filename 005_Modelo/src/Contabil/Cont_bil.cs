@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using Framework;
 
 namespace Modelo.Contabil
 {
@@ -37,14 +38,14 @@ namespace Modelo.Contabil
         /// texts end in a space, so compare on the second value. Keep it in step with
         /// VinculosValidos.
         /// </summary>
-        static public object Vinculos = new Pair<string, string>[] { new Pair<string, string>("Cliente ", "CLIENTE"),
-                                                                     new Pair<string, string>("Fornecedor ", "FORNEC"),
-                                                                     new Pair<string, string>("Vendedor ", "VENDEDOR"),
-                                                                     new Pair<string, string>("Filial", "FILIAL"),
-                                                                     new Pair<string, string>("C Custo","CCUSTO"),
-                                                                     new Pair<string, string>("Conta Caixa","CCAIXA"),
-                                                                     new Pair<string, string>("Produto","PRODUTO"),
-                                                                     new Pair<string, string>("Bem","BEM")
+        static public object Vinculos = new KeyValue<string, string>[] { new KeyValue<string, string>("Cliente ", "CLIENTE"),
+                                                                     new KeyValue<string, string>("Fornecedor ", "FORNEC"),
+                                                                     new KeyValue<string, string>("Vendedor ", "VENDEDOR"),
+                                                                     new KeyValue<string, string>("Filial", "FILIAL"),
+                                                                     new KeyValue<string, string>("C Custo","CCUSTO"),
+                                                                     new KeyValue<string, string>("Conta Caixa","CCAIXA"),
+                                                                     new KeyValue<string, string>("Produto","PRODUTO"),
+                                                                     new KeyValue<string, string>("Bem","BEM")
                                                                     };
 
         /// <summary>
