@@ -475,9 +475,9 @@ namespace Servico
                 regCPGParc.Variacao            = decimal.Parse(dr["Variacao"].ToString());
                 regCPGParc.DataFixa            = DateTime.Parse(dr["DattaFixa"].ToString());
                 regCPGParc.FlagPaga            = dr["FlagPaga"].ToString();
-                regCPGParc.CodNatureza         = dr["Natureza"].ToString();
-                regCPGParc.CodCarteira         = dr["Carteira"].ToString();
-                regCPGParc.CodEspecie          = dr["Especie"].ToString();
+                regCPGParc.Natureza.Codigo     = dr["Natureza"].ToString();
+                regCPGParc.Carteira.Codigo     = dr["Carteira"].ToString();
+                regCPGParc.Especie.Codigo      = dr["Especie"].ToString();
                 regCPGParc.XComissao           = decimal.Parse(dr["XComissao"].ToString());
                 regCPGParc.DescIncond          = decimal.Parse(dr["DescIncond"].ToString());
                 regCPGParc.TaxaPermanencia     = decimal.Parse(dr["TaxaPermanencia"].ToString());
