@@ -1,0 +1,2 @@
+-- Tables of the Chat area (008_Persistencia/src/Chat), columns as the code names them; plain SQL that
+-- SQL Server and SQLite both accept.

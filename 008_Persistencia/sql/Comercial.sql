@@ -1,0 +1,2 @@
+-- Tables of the Comercial area (008_Persistencia/src/Comercial), columns as the code names them; plain SQL that
+-- SQL Server and SQLite both accept.

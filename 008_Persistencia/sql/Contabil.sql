@@ -1,0 +1,2 @@
+-- Tables of the Contabil area (008_Persistencia/src/Contabil), columns as the code names them; plain SQL that
+-- SQL Server and SQLite both accept.

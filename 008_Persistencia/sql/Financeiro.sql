@@ -1,0 +1,2 @@
+-- Tables of the Financeiro area (008_Persistencia/src/Financeiro), columns as the code names them; plain SQL that
+-- SQL Server and SQLite both accept.

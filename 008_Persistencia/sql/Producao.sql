@@ -1,0 +1,2 @@
+-- Tables of the Producao area (008_Persistencia/src/Producao), columns as the code names them; plain SQL that
+-- SQL Server and SQLite both accept.
