@@ -36,7 +36,13 @@ namespace System.Data.SqlClient
             SqliteCommand cmd = Connection.Sqlite.CreateCommand();
             cmd.CommandText = comando.Texto;
             foreach (SqlParameter p in Parameters.Lista)
-                cmd.Parameters.Add(new SqliteParameter(p.ParameterName, p.Value ?? DBNull.Value));
+            {
+                object valor = p.Value ?? DBNull.Value;
+                DateTime data;
+                if (valor is string && comando.ParametrosData.Contains(p.ParameterName.ToLowerInvariant())
+                    && DateTime.TryParse((string)valor, out data)) valor = data;   // in the user's culture, as the login's date format
+                cmd.Parameters.Add(new SqliteParameter(p.ParameterName, valor));
+            }
             return cmd;
         }
 

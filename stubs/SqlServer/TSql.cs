@@ -20,6 +20,7 @@ namespace System.Data.SqlClient
             public HashSet<string> Tabelas = new HashSet<string>();
             public Dictionary<string, string> Esquema;
             public Dictionary<int, List<string>> TiposColunas = new Dictionary<int, List<string>>();
+            public HashSet<string> ParametrosData = new HashSet<string>();   // compared with a datetime column
         }
 
         // A token or a parenthesised group (Tipo 'g', its inside in Filhos).
@@ -149,6 +150,18 @@ namespace System.Data.SqlClient
                 itens.RemoveRange(i + 1, j - i);
             }
 
+            // a parameter compared with a datetime column takes a date text as SQL Server would
+            for (int i = 0; i < itens.Count; i++)
+            {
+                if (itens[i].Tipo != 'w' || !itens[i].Texto.StartsWith("@")) continue;
+                int j = Proximo(itens, i), a = Anterior(itens, i);
+                int k = j >= 0 && (itens[j].E("between") || Comparacao(itens[j])) ? Proximo(itens, j) : -1;
+                int b = a >= 0 && Comparacao(itens[a]) ? Anterior(itens, a) : -1;
+                if ((k >= 0 && itens[k].Tipo == 'w' && TipoColuna(itens[k].Min, ctx) == "data")
+                    || (b >= 0 && itens[b].Tipo == 'w' && TipoColuna(itens[b].Min, ctx) == "data"))
+                    ctx.Comando.ParametrosData.Add(itens[i].Min);
+            }
+
             // + joining strings
             int inicio = 0;
             for (int i = 0; i <= itens.Count; i++)
@@ -183,6 +196,11 @@ namespace System.Data.SqlClient
                 itens.Insert(fim, new No('r', " limit " + limite + (membro ? ")" : " ")));
                 if (membro) itens.Insert(i, new No('r', "select * from ("));
             }
+        }
+
+        static bool Comparacao(No n)
+        {
+            return n.Tipo == 'o' && (n.Texto == "=" || n.Texto == "<" || n.Texto == ">" || n.Texto == "<=" || n.Texto == ">=" || n.Texto == "<>" || n.Texto == "!=");
         }
 
         static void Concatenar(List<No> itens, int ini, int fim, Contexto ctx)
