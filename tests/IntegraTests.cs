@@ -85,6 +85,5 @@ namespace Tests
             Assert.Equal(20m, intra.Preco);
             Assert.Equal("Não Existe", Integra.Preco(new Intra { Fato = "EF", Quantidade = 1 }));
         }
-
     }
 }
