@@ -85,5 +85,27 @@ namespace Tests
             Assert.Equal(20m, intra.Preco);
             Assert.Equal("Não Existe", Integra.Preco(new Intra { Fato = "EF", Quantidade = 1 }));
         }
+    
+        [Fact]
+        public void CpgDaRegraDeMenorOrdemComSuasParcelas()
+        {
+            BancoTeste.Novo();
+            Regra("FiltrosCPG", "Codigo", "R1", "Ordem", "2", "Fato", "SC");
+            Regra("FiltrosCPG", "Codigo", "R2", "Ordem", "1", "Fato", "SC");
+            Regra("FiltrosCPG", "Codigo", "R3", "Ordem", "0", "Fato", "EF");
+            BancoTeste.Executar("insert into FiltrosCPGCPG (Codigo, CPG) values ('R1', '01'), ('R2', '02'), ('R2', '03'), ('R3', '01')");
+            foreach (string cpg in new[] { "01", "02", "03" })
+                BancoTeste.Executar("insert into CPG (Codigo, Nome, Tipo, Estatus, XComissao, PercEntrada, NumPrestacoes, DiaVencPrest, TaxaCredito, ValorMinimo) values (?, ?, 'P', 'A', 1, 0, 2, 10, 0, 0)", cpg, "Prazo " + cpg);
+            foreach (string parc in new[] { "02|1|40", "02|2|60", "03|1|100" })
+                BancoTeste.Executar("insert into CPGParc (Codigo, Parcela, FormaContagem, Dias, Taxa, Variacao, PercMulta, FlagPaga, XComissao, DescIncond, TaxaPermanencia, DiasPermanencia, TaxaAdminist) values (?, ?, 'EM', 1, ?, 0, 0, 'N', 0, 0, 0, 0, 0)",
+                    parc.Split('|')[0], parc.Split('|')[1], decimal.Parse(parc.Split('|')[2]));
+            Intra intra = new Intra { Fato = "EC", Valor = 1000m };   // read as SC
+            Assert.Equal("", Integra.CPG(intra));
+            Assert.Equal("R2", intra.CodRegra);
+            Assert.Equal(new[] { "02", "03" }, intra.CPGSelecionadas.Select(c => c.Codigo));
+            Assert.Equal(new[] { 400m, 600m }, intra.CPGSelecionadas[0].Parcelas.Select(p => p.Valor));
+            Assert.Equal(1000m, intra.CPGSelecionadas[1].Parcelas.Single().Valor);
+            Assert.Equal("Não Existe", Integra.CPG(new Intra { Fato = "ST" }));
+        }
     }
 }

@@ -297,8 +297,7 @@ namespace Servico
     {
       string erro = "";
 
-      // This mapping mutates the caller's Fato in the same way as in Cst. The query below filters
-      // on the literal 'SC', not on @Fato.
+      // This mapping mutates the caller's Fato in the same way as in Cst; the query filters on it.
       if (intra.Fato.Equals("EC")) intra.Fato = "SC";
       if (intra.Fato.Equals("SF")) intra.Fato = "EF";
       if (intra.Fato.Equals("ET")) intra.Fato = "ST";
@@ -317,7 +316,9 @@ namespace Servico
         "     CPG.XComissao, " +
         "     CPG.PercEntrada, " +
         "     CPG.NumPrestacoes, " +
-        "     CPG.Estatus, " +
+        "     case CPG.Tipo when 'C' then 'Crediário' when 'L' then 'Livre de Débito' else 'Parcelada' end as TipoNome, " +
+        "     CPG.DiaVencPrest as DiaVencPrestacao, coalesce(CPG.TaxaCredito, 0) as TaxaCredito, CPG.ValorMinimo, " +
+        "     CPG.Estatus as Status, case CPG.Estatus when 'I' then 'Inativa' else 'Ativa' end as StatusNome, " +
         "     case " +
         "       when CPGParc.Parcela is null then '' " +
         "       else CPGParc.Parcela " +
@@ -362,7 +363,8 @@ namespace Servico
         "    from FiltrosCPG, FiltrosCPGCPG, CPG " +
         "         left join CPGParc " +
         "                on CPGParc.Codigo = CPG.Codigo " +
-        "   where FiltrosCPG.Fato = 'SC' " +
+        "   where FiltrosCPG.Fato = @Fato " +
+        "     and FiltrosCPGCPG.Codigo = FiltrosCPG.Codigo and CPG.Codigo = FiltrosCPGCPG.CPG " +
         "     and @Agente between FiltrosCPG.AgenteI and FiltrosCPG.AgenteS " +
         "   and @TipoAgente between FiltrosCPG.TipoAgenteI and FiltrosCPG.TipoAgenteS " +
         "   and @TipoNota between FiltrosCPG.NatOperacaoI and FiltrosCPG.NatOperacaoS " +
@@ -374,7 +376,7 @@ namespace Servico
         "   and @RegiaoFiscalOrigem between FiltrosCPG.RegiaoFiscalOrigemI and FiltrosCPG.RegiaoFiscalOrigemS " +
         "   and @RegiaoFiscalDestino between FiltrosCPG.RegiaoFiscalDestinoI and FiltrosCPG.RegiaoFiscalDestinoS " +
         "   and @Transacao between FiltrosCPG.FormaNegociacaoI and FiltrosCPG.FormaNegociacaoS " +
-        "   and @Territorio between FiltrosCPG.RegiaoVendaI and FiltrosCPG.RegiaoVendaS " +
+        "   and @Territorio between FiltrosCPG.RegiaoVendasI and FiltrosCPG.RegiaoVendasS " +
         "   and @LocalFaturamento between FiltrosCPG.LocalFatI and FiltrosCPG.LocalFatS " +
         "   and @Valor between FiltrosCPG.ValorI and FiltrosCPG.ValorS " +
         "   and @Natureza between FiltrosCPG.NaturezaI and FiltrosCPG.NaturezaS " +
@@ -390,6 +392,7 @@ namespace Servico
         try
         {
           cmd.CommandText = sqlTxt;
+          cmd.Parameters.Add(new SqlParameter("@Fato", intra.Fato));
           cmd.Parameters.Add(new SqlParameter("@Agente", intra.CodAgente));
           cmd.Parameters.Add(new SqlParameter("@TipoAgente", intra.TipoAgente));
           cmd.Parameters.Add(new SqlParameter("@TipoNota", intra.TipoNota));
@@ -432,15 +435,12 @@ namespace Servico
             intra.CodRegra     = dr["CodRegra"].ToString();
             codCPGAtu = dr["Codigo"].ToString();
 
-            // Several rows belong to the same payment term, one per instalment. The finished term
-            // is added to CPGSelecionadas when the term code changes.
+            // Several rows belong to the same payment term, one per instalment. A new term is
+            // added to CPGSelecionadas when the term code changes.
             if (!codCPGAnt.Equals(codCPGAtu))
             {
-              if (!codCPGAnt.Equals(""))
-              {
-                intra.CPGSelecionadas.Add(regCPG);
-                regCPG.Parcelas.Clear();
-              }
+              regCPG = new Modelo.Cadastro.CPG();
+              intra.CPGSelecionadas.Add(regCPG);
             }
 
             codCPGAnt = codCPGAtu;
@@ -493,9 +493,10 @@ namespace Servico
           }
 
           // Due dates and amounts are worked out after all rows are read.
-          if (regCPG.Tipo.Equals("P"))
+          foreach (Modelo.Cadastro.CPG cpg in intra.CPGSelecionadas)
+          if (cpg.Tipo.Equals("P"))
           {
-            foreach (Modelo.Cadastro.CPGParcela regCPGParc in regCPG.Parcelas)
+            foreach (Modelo.Cadastro.CPGParcela regCPGParc in cpg.Parcelas)
             {
               // "DF" uses the fixed date as it stands. Dias is not added for this form.
               if (regCPGParc.FormaContagem.Equals("DF"))
