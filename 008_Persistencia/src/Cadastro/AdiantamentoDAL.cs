@@ -165,9 +165,9 @@ namespace Persistencia.Cadastro
               // Edicao is a 16-digit timestamp down to hundredths of a second, for example
               // 2401311530452 followed by 7 making 2024013115304527.
               comando.Parameters.Add(new SqlParameter("@Edicao", DateTime.Now.ToString("yyyyMMddHHmmssff")));
-              comando.Parameters.Add(new SqlParameter("@Operador", Modelo.Cadastro.Comum.Operador));
+              comando.Parameters.Add(new SqlParameter("@Operador", Modelo.Cadastro.Comum.CodOperador));
               comando.ExecuteNonQuery();
-              LogDAL.Incluir(Modelo.Cadastro.Comum.Operador, "CaixaLancamento", local.Seq.ToString(), "INCL", local.Seq.ToString());
+              LogDAL.Incluir(Modelo.Cadastro.Comum.CodOperador, "CaixaLancamento", local.Seq.ToString(), "INCL", local.Seq.ToString());
               // Without this call, disposing the scope rolls back both the cash entry and the
               // advance.
               transacao.Complete();
@@ -222,9 +222,9 @@ namespace Persistencia.Cadastro
               comando.CommandText = @" update Adiantamentos set  Observacao = @Observacao,  Documento = @Documento,  Natureza = @Natureza,  CCusto = @CCusto,   Edicao = @Edicao,   Operador = @Operador  where Numero = @Numero ";
               Parametrizar(comando, local);
               comando.Parameters.Add(new SqlParameter("@Edicao", DateTime.Now.ToString("yyyyMMddHHmmssff")));
-              comando.Parameters.Add(new SqlParameter("@Operador", Modelo.Cadastro.Comum.Operador.ToString()));
+              comando.Parameters.Add(new SqlParameter("@Operador", Modelo.Cadastro.Comum.CodOperador.ToString()));
               comando.ExecuteNonQuery();
-              LogDAL.Incluir(Modelo.Cadastro.Comum.Operador, "Adiantamento", local.Seq.ToString(), "ALTE", local.Seq.ToString());
+              LogDAL.Incluir(Modelo.Cadastro.Comum.CodOperador, "Adiantamento", local.Seq.ToString(), "ALTE", local.Seq.ToString());
               transacao.Complete();
             }
             catch (Exception falha)
@@ -317,7 +317,7 @@ namespace Persistencia.Cadastro
     public string ConsistirClifor(string x)
     {
       string erro = "";
-      if (!CliforDAL.Ler(x.Trim()).Equals(""))
+      if (!CliforDAL.Consistir(x.Trim()).Equals(""))
       {
         erro = "Clifor inválido. " + x;
       }
@@ -368,7 +368,7 @@ namespace Persistencia.Cadastro
     public string ConsistirEspecie(string x)
     {
       string erro = "";
-      if (!EspecieDAL.Ler(x).Equals(""))
+      if (!EspecieDAL.Consistir(x).Equals(""))
       {
         erro = "Espécie inválida. " + x;
       }
@@ -378,7 +378,7 @@ namespace Persistencia.Cadastro
     public string ConsistirNatureza(string x)
     {
       string erro = "";
-      if (!NaturezaDAL.Ler(x).Equals(""))
+      if (!NaturezaDAL.Consistir(x).Equals(""))
       {
         erro = "Natureza inválida. " + x;
       }

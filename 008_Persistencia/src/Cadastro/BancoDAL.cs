@@ -392,5 +392,10 @@ namespace Persistencia.Cadastro
         }
 
 
+        public string GetQuery() { return " select Codigo, Nome from Bancos "; }
+        public int GetLargura() { return 230; }
+        public int GetAltura() { return 300; }
+        public string GetTelaPermissao() { return "!"; }
+        public string GetNome() { return "Bancos"; }
     }
 }

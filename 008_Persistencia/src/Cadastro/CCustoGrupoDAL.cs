@@ -447,5 +447,10 @@ namespace Persistencia.Cadastro
                 return lista;
             }
         }
+        public string GetQuery() { return " select Codigo, Nome from CCustosGrupos "; }
+        public int GetLargura() { return 230; }
+        public int GetAltura() { return 300; }
+        public string GetTelaPermissao() { return "!"; }
+        public string GetNome() { return "Grupos de Centros de Custo"; }
     } // fim da classe
 } // fim do namespace

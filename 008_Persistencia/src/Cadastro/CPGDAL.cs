@@ -1066,5 +1066,10 @@ namespace Persistencia.Cadastro
                    " from CPG " +
                    "  order by CPG.Codigo ";
         }
+        public string GetQuery() { return " select Codigo, Nome from CPG "; }
+        public int GetLargura() { return 230; }
+        public int GetAltura() { return 300; }
+        public string GetTelaPermissao() { return "!"; }
+        public string GetNome() { return "Condições de Pagamento"; }
     }
 }

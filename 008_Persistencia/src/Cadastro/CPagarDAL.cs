@@ -461,13 +461,13 @@ namespace Persistencia.Cadastro
                             // Parametrizar does not bind @Operador, so it is added separately.
                             // Both insert and update need it.
                             Parametrizar(comando, local);
-                            comando.Parameters.Add(new System.Data.SqlClient.SqlParameter("@Operador", Modelo.Cadastro.Comum.Operador));
+                            comando.Parameters.Add(new System.Data.SqlClient.SqlParameter("@Operador", Modelo.Cadastro.Comum.CodOperador));
 
                             comando.ExecuteNonQuery();
 
                             // The log is keyed by Numero here, while Alterar and Excluir log by
                             // Seq.
-                            LogDAL.Incluir(Modelo.Cadastro.Comum.Operador, "CPagar", local.Numero.ToString(), "INCL", local.Numero.ToString());
+                            LogDAL.Incluir(Modelo.Cadastro.Comum.CodOperador, "CPagar", local.Numero.ToString(), "INCL", local.Numero.ToString());
 
                             // Complete must come after both the insert and the log. If either
                             // throws, the scope is disposed without Complete and the insert rolls
@@ -627,13 +627,13 @@ namespace Persistencia.Cadastro
                             // @Valor. The update text does not use them, and the extra parameters
                             // are ignored.
                             Parametrizar(comando, local);
-                            comando.Parameters.Add(new System.Data.SqlClient.SqlParameter("@Operador", Modelo.Cadastro.Comum.Operador));
+                            comando.Parameters.Add(new System.Data.SqlClient.SqlParameter("@Operador", Modelo.Cadastro.Comum.CodOperador));
 
                             comando.ExecuteNonQuery();
 
                             // Operacao is logged as given, so payments appear as "PAG", reversals
                             // as "EST" and edits as "ALTE".
-                            LogDAL.Incluir(Modelo.Cadastro.Comum.Operador, "CPagar", local.Seq, local.Operacao, local.Seq);
+                            LogDAL.Incluir(Modelo.Cadastro.Comum.CodOperador, "CPagar", local.Seq, local.Operacao, local.Seq);
 
                             trans.Complete();
                         }
@@ -678,7 +678,7 @@ namespace Persistencia.Cadastro
                             comando.Parameters.Add(new System.Data.SqlClient.SqlParameter("@Seq", local.Seq));
                             comando.ExecuteNonQuery();
 
-                            LogDAL.Incluir(Modelo.Cadastro.Comum.Operador, "CPagar", local.Seq, "EXCL", local.Seq);
+                            LogDAL.Incluir(Modelo.Cadastro.Comum.CodOperador, "CPagar", local.Seq, "EXCL", local.Seq);
                             trans.Complete();
                         }
                         catch (System.Exception e)
@@ -776,7 +776,7 @@ namespace Persistencia.Cadastro
         public String ConsistirClifor(String x)
         {
             String mensagem = "";
-            if (!Persistencia.Cadastro.CliforDAL.Ler(x).Equals(""))
+            if (!Persistencia.Cadastro.CliforDAL.Consistir(x).Equals(""))
             {
                 mensagem = "Clifor inválido. " + x;
             }
@@ -786,7 +786,7 @@ namespace Persistencia.Cadastro
         public String ConsistirCarteira(String x)
         {
             String mensagem = "";
-            if (!Persistencia.Cadastro.CarteiraDAL.Ler(x).Equals(""))
+            if (!Persistencia.Cadastro.CarteiraDAL.Consistir(x).Equals(""))
             {
                 mensagem = "Carteira inválida. " + x;
             }
@@ -796,7 +796,7 @@ namespace Persistencia.Cadastro
         public String ConsistirNatureza(String x)
         {
             String mensagem = "";
-            if (!Persistencia.Cadastro.NaturezaDAL.Ler(x).Equals(""))
+            if (!Persistencia.Cadastro.NaturezaDAL.Consistir(x).Equals(""))
             {
                 mensagem = "Natureza inválida. " + x;
             }
@@ -816,7 +816,7 @@ namespace Persistencia.Cadastro
         public String ConsistirEspecie(String x)
         {
             String mensagem = "";
-            if (!Persistencia.Cadastro.EspecieDAL.Ler(x).Equals(""))
+            if (!Persistencia.Cadastro.EspecieDAL.Consistir(x).Equals(""))
             {
                 mensagem = "Espécie inválida. " + x;
             }

@@ -440,11 +440,11 @@ namespace Persistencia.Cadastro
                             // second. For example, 5 March 2024 at 14:07:09.25 gives
                             // "2024030514070925".
                             comando.Parameters.Add(new SqlParameter("@Edicao", DateTime.Now.ToString("yyyyMMddHHmmssff")));
-                            comando.Parameters.Add(new SqlParameter("@Operador", "" + Modelo.Cadastro.Comum.Operador));
+                            comando.Parameters.Add(new SqlParameter("@Operador", "" + Modelo.Cadastro.Comum.CodOperador));
                             //Execução
                             comando.ExecuteNonQuery();
                             //Log
-                            LogDAL.Incluir(Modelo.Cadastro.Comum.Operador, "CReceber", local.Numero.ToString(), "INCL", local.Numero.ToString());
+                            LogDAL.Incluir(Modelo.Cadastro.Comum.CodOperador, "CReceber", local.Numero.ToString(), "INCL", local.Numero.ToString());
                             //Fim
                             Transacao.Complete();
                         }
@@ -586,11 +586,11 @@ namespace Persistencia.Cadastro
                     // row is matched by Seq alone.
                     Parametrizar(comando, local);
                     comando.Parameters.Add(new SqlParameter("@Edicao", DateTime.Now.ToString("yyyyMMddHHmmssff")));
-                    comando.Parameters.Add(new SqlParameter("@Operador", "" + Modelo.Cadastro.Comum.Operador));
+                    comando.Parameters.Add(new SqlParameter("@Operador", "" + Modelo.Cadastro.Comum.CodOperador));
                     //Execução
                     comando.ExecuteNonQuery();
                     //Log
-                    LogDAL.Incluir(Modelo.Cadastro.Comum.Operador, "CReceber", local.Seq, local.Operacao, local.Seq);
+                    LogDAL.Incluir(Modelo.Cadastro.Comum.CodOperador, "CReceber", local.Seq, local.Operacao, local.Seq);
                     //Fim
                     Transacao.Complete();
                 }
@@ -632,7 +632,7 @@ namespace Persistencia.Cadastro
                     //Execução
                     comando.ExecuteNonQuery();
                     //Log
-                    LogDAL.Incluir(Modelo.Cadastro.Comum.Operador, "CReceber", local.Seq, "EXCL", local.Seq);
+                    LogDAL.Incluir(Modelo.Cadastro.Comum.CodOperador, "CReceber", local.Seq, "EXCL", local.Seq);
                     //Fim
                     Transacao.Complete();
                 }
@@ -732,7 +732,7 @@ namespace Persistencia.Cadastro
             // Atributo de retorno
             string Retorno = "";
             // Verifica se Existe
-            if (!CliforDAL.Ler(x).Equals("")) { Retorno = "Clifor inválido. " + x; }
+            if (!CliforDAL.Consistir(x).Equals("")) { Retorno = "Clifor inválido. " + x; }
             return Retorno;
         }
 
@@ -742,7 +742,7 @@ namespace Persistencia.Cadastro
             // Atributo de retorno
             string Retorno = "";
             // Verifica se Existe
-            if (!CarteiraDAL.Ler(x).Equals("")) { Retorno = "Carteira inválida. " + x; }
+            if (!CarteiraDAL.Consistir(x).Equals("")) { Retorno = "Carteira inválida. " + x; }
             return Retorno;
         }
 
@@ -751,7 +751,7 @@ namespace Persistencia.Cadastro
             // Atributo de retorno
             string Retorno = "";
             // Verifica se Existe
-            if (!NaturezaDAL.Ler(x).Equals("")) { Retorno = "Natureza inválida. " + x; }
+            if (!NaturezaDAL.Consistir(x).Equals("")) { Retorno = "Natureza inválida. " + x; }
             return Retorno;
         }
 
@@ -769,7 +769,7 @@ namespace Persistencia.Cadastro
             // Atributo de retorno
             string Retorno = "";
             // Verifica se Existe
-            if (!EspecieDAL.Ler(x).Equals("")) { Retorno = "Espécie inválida. " + x; }
+            if (!EspecieDAL.Consistir(x).Equals("")) { Retorno = "Espécie inválida. " + x; }
             return Retorno;            
         }
 

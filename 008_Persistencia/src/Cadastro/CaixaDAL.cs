@@ -260,7 +260,7 @@ namespace Persistencia.Cadastro
                             // second and hundredths, in that order. Text order therefore matches
                             // time order.
                             cmm.Parameters.Add(new SqlParameter("@Edicao", DateTime.Now.ToString("yyyyMMddHHmmssff")));
-                            cmm.Parameters.Add(new SqlParameter("@Operador", Comum.Operador ?? ""));
+                            cmm.Parameters.Add(new SqlParameter("@Operador", Comum.CodOperador ?? ""));
                             cmm.Parameters.Add(new SqlParameter("@Filial", local.CodFilial));
                             // OperadorExclusivo must not be null; Trim would throw. Blank or
                             // whitespace-only values are written as NULL.
@@ -276,7 +276,7 @@ namespace Persistencia.Cadastro
 
                             // The log call comes before Complete, inside the same scope, so it is
                             // part of the transaction unit of this insert.
-                            LogDAL.Incluir(Comum.Operador, "Caixa", local.Codigo, "INCL", local.Codigo);
+                            LogDAL.Incluir(Comum.CodOperador, "Caixa", local.Codigo, "INCL", local.Codigo);
 
                             scopoTran.Complete();
                         }
@@ -345,7 +345,7 @@ namespace Persistencia.Cadastro
                             cmm.Parameters.Add(new SqlParameter("@Grupo", local.CodGrupo));
                             cmm.Parameters.Add(new SqlParameter("@LinhasExtrato", local.LinhasExtrato.ToString()));
                             cmm.Parameters.Add(new SqlParameter("@Edicao", DateTime.Now.ToString("yyyyMMddHHmmssff")));
-                            cmm.Parameters.Add(new SqlParameter("@Operador", Comum.Operador ?? ""));
+                            cmm.Parameters.Add(new SqlParameter("@Operador", Comum.CodOperador ?? ""));
                             cmm.Parameters.Add(new SqlParameter("@Filial", local.CodFilial));
                             if (local.OperadorExclusivo.Trim().Equals(""))
                             {
@@ -357,7 +357,7 @@ namespace Persistencia.Cadastro
                             }
                                 cmm.ExecuteNonQuery();
 
-                            LogDAL.Incluir(Comum.Operador, "Caixa", local.Codigo, "ALTE", local.Codigo);
+                            LogDAL.Incluir(Comum.CodOperador, "Caixa", local.Codigo, "ALTE", local.Codigo);
 
                             scopoTran.Complete();
                         }
@@ -405,7 +405,7 @@ namespace Persistencia.Cadastro
 
                             // The deletion is logged with the operator in the same scope before it
                             // commits.
-                            LogDAL.Incluir(Comum.Operador, "Caixa", local.Codigo, "EXCL", local.Codigo);
+                            LogDAL.Incluir(Comum.CodOperador, "Caixa", local.Codigo, "EXCL", local.Codigo);
 
                             scopoTran.Complete();
                         }
@@ -470,7 +470,7 @@ namespace Persistencia.Cadastro
 
                             // This log entry is keyed by the entry Numero, not by the account
                             // code.
-                            LogDAL.Incluir(Comum.Operador, "Caixa", local.Numero.ToString(), "ALTE", 
+                            LogDAL.Incluir(Comum.CodOperador, "Caixa", local.Numero.ToString(), "ALTE", 
                                 local.Numero.ToString());
 
                             scopoTran.Complete();
@@ -576,10 +576,10 @@ namespace Persistencia.Cadastro
             string retorno = "";
 
             // An empty OperadorExclusivo is allowed and means none. A non-empty value must be an
-            // operator that OperadorDAL.Ver accepts.
+            // operator that OperadorDAL.Consistir accepts.
             if (!x.Equals(""))
             {
-                if (!OperadorDAL.Ver(x).Equals(""))
+                if (!OperadorDAL.Consistir(x).Equals(""))
                 {
                     retorno = "Operador inválida. " + x;
                 }

@@ -128,12 +128,12 @@ namespace Persistencia.Cadastro
                             cmm.Parameters.Add(new SqlParameter("@Codigo", grupo.Codigo)); // Primary Key
                             cmm.Parameters.Add(new SqlParameter("@Nome", grupo.Nome));
                             cmm.Parameters.Add(new SqlParameter("@Edicao", DateTime.Now.ToString("yyyyMMddHHmmssff")));
-                            cmm.Parameters.Add(new SqlParameter("@Operador", Comum.Operador ?? ""));
+                            cmm.Parameters.Add(new SqlParameter("@Operador", Comum.CodOperador ?? ""));
                             cmm.ExecuteNonQuery();
 
                             // Unlike the other log calls, the last argument here is the group name
                             // rather than the code.
-                            LogDAL.Incluir(Comum.Operador, "CaixaGrupo", grupo.Codigo, "INCL", grupo.Nome);
+                            LogDAL.Incluir(Comum.CodOperador, "CaixaGrupo", grupo.Codigo, "INCL", grupo.Nome);
 
                             scopoTran.Complete();
                         }
@@ -191,10 +191,10 @@ namespace Persistencia.Cadastro
                             cmm.Parameters.Add(new SqlParameter("@Codigo", grupo.Codigo)); // Primary Key
                             cmm.Parameters.Add(new SqlParameter("@Nome", grupo.Nome));
                             cmm.Parameters.Add(new SqlParameter("@Edicao", DateTime.Now.ToString("yyyyMMddHHmmssff")));
-                            cmm.Parameters.Add(new SqlParameter("@Operador", Comum.Operador ?? ""));
+                            cmm.Parameters.Add(new SqlParameter("@Operador", Comum.CodOperador ?? ""));
                             cmm.ExecuteNonQuery();
 
-                            LogDAL.Incluir(Comum.Operador, "CaixaGrupo", grupo.Codigo, "ALTE", grupo.Codigo);
+                            LogDAL.Incluir(Comum.CodOperador, "CaixaGrupo", grupo.Codigo, "ALTE", grupo.Codigo);
 
                             scopoTran.Complete();
                         }
@@ -241,7 +241,7 @@ namespace Persistencia.Cadastro
                             cmm.Parameters.Add(new SqlParameter("@Codigo", grupo.Codigo));
                             cmm.ExecuteNonQuery();
 
-                            LogDAL.Incluir(Comum.Operador, "CaixaGrupo", grupo.Codigo, "EXCL", grupo.Codigo);
+                            LogDAL.Incluir(Comum.CodOperador, "CaixaGrupo", grupo.Codigo, "EXCL", grupo.Codigo);
 
                             scopoTran.Complete();
                         }

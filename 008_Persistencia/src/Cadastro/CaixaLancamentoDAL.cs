@@ -350,7 +350,7 @@ namespace Persistencia.Cadastro
                             // Edicao is a sortable timestamp string down to hundredths of a
                             // second, for example 2024-05-03 14:07:09.25 gives "2024050314070925".
                             comando.Parameters.Add(new SqlParameter("@Edicao", DateTime.Now.ToString("yyyyMMddHHmmssff")));
-                            comando.Parameters.Add(new SqlParameter("@Operador", Comum.Operador));
+                            comando.Parameters.Add(new SqlParameter("@Operador", Comum.CodOperador));
 
                             comandoLog = comando.CommandText;
 
@@ -362,7 +362,7 @@ namespace Persistencia.Cadastro
                             CaixaDAL.AtualizarSaldo(local);
 
 
-                            LogDAL.Incluir(Comum.Operador, "CaixaLancamento", local.Numero.ToString(), "INCL", local.Numero.ToString());
+                            LogDAL.Incluir(Comum.CodOperador, "CaixaLancamento", local.Numero.ToString(), "INCL", local.Numero.ToString());
 
 
                             // Without Complete, disposing the scope rolls everything back even
@@ -441,11 +441,11 @@ namespace Persistencia.Cadastro
                             // reference; SQL Server ignores parameters the text does not use.
                             Parametrizar(comando, local);
                             comando.Parameters.Add(new SqlParameter("@Edicao", DateTime.Now.ToString("yyyyMMddHHmmssff")));
-                            comando.Parameters.Add(new SqlParameter("@Operador", Comum.Operador));
+                            comando.Parameters.Add(new SqlParameter("@Operador", Comum.CodOperador));
 
                             comando.ExecuteNonQuery();
 
-                            LogDAL.Incluir(Comum.Operador, "CaixaLancamento", local.Numero.ToString(), "ALTE", local.Numero.ToString());
+                            LogDAL.Incluir(Comum.CodOperador, "CaixaLancamento", local.Numero.ToString(), "ALTE", local.Numero.ToString());
 
 
                             escopoTransacao.Complete();
@@ -503,7 +503,7 @@ namespace Persistencia.Cadastro
                             CaixaDAL.AtualizarSaldo(local);
 
 
-                            LogDAL.Incluir(Comum.Operador, "CaixaLancamento", local.Numero.ToString(), "EXCL", local.Numero.ToString());
+                            LogDAL.Incluir(Comum.CodOperador, "CaixaLancamento", local.Numero.ToString(), "EXCL", local.Numero.ToString());
 
 
                             escopoTransacao.Complete();
@@ -625,7 +625,7 @@ namespace Persistencia.Cadastro
         {
             string retorno = "";
 
-            if (!EspecieDAL.Ler(x).Equals(""))
+            if (!EspecieDAL.Consistir(x).Equals(""))
             {
                 retorno = "Espécie inválida. " + x;
             }
@@ -651,7 +651,7 @@ namespace Persistencia.Cadastro
         {
             string retorno = "";
 
-            if (!NaturezaDAL.Ler(x).Equals(""))
+            if (!NaturezaDAL.Consistir(x).Equals(""))
             {
                 retorno = "Natureza inválida. " + x;
             }

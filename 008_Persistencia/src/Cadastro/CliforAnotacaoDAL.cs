@@ -138,7 +138,7 @@ namespace Persistencia.Cadastro
               comando.ExecuteNonQuery();
               // Numero is still the value set before the insert, not the key the database assigned
               // to the new row.
-              LogDAL.Incluir(Modelo.Cadastro.Comum.Operador, "ClienteAnotacao", local.Numero.ToString(), "INCL", local.Numero.ToString());
+              LogDAL.Incluir(Modelo.Cadastro.Comum.CodOperador, "ClienteAnotacao", local.Numero.ToString(), "INCL", local.Numero.ToString());
               transacao.Complete();
             }
             catch (Exception falha)
@@ -193,7 +193,7 @@ namespace Persistencia.Cadastro
               comando.Parameters.Add(new SqlParameter("@Clifor", local.CodClifor));
               comando.Parameters.Add(new SqlParameter("@Observacao", local.Observacao));
               comando.ExecuteNonQuery();
-              LogDAL.Incluir(Modelo.Cadastro.Comum.Operador, "ClienteAnotacao", local.Numero.ToString(), "ALTE", local.Numero.ToString());
+              LogDAL.Incluir(Modelo.Cadastro.Comum.CodOperador, "ClienteAnotacao", local.Numero.ToString(), "ALTE", local.Numero.ToString());
               transacao.Complete();
             }
             catch (Exception falha)
@@ -235,7 +235,7 @@ namespace Persistencia.Cadastro
               comando.CommandText = @" delete from ClientesAnotacoes where Numero = @Numero ";
               comando.Parameters.Add(new SqlParameter("@Numero", local.Numero.ToString()));
               comando.ExecuteNonQuery();
-              LogDAL.Incluir(Modelo.Cadastro.Comum.Operador, "ClienteAnotacao", local.Numero.ToString(), "EXCL", local.Numero.ToString());
+              LogDAL.Incluir(Modelo.Cadastro.Comum.CodOperador, "ClienteAnotacao", local.Numero.ToString(), "EXCL", local.Numero.ToString());
               transacao.Complete();
             }
             catch (Exception falha)
@@ -289,7 +289,7 @@ namespace Persistencia.Cadastro
     public string ConsistirClifor(string x)
     {
       string resposta = "";
-      if (!CliforDAL.Ler(x).Equals(""))
+      if (!CliforDAL.Consistir(x).Equals(""))
       {
         resposta = " Clifor inválido. " + x;
       }

@@ -2715,5 +2715,10 @@ namespace Persistencia.Cadastro
             return dados;
         } // fim do GetComboEndereco
 
+        public string GetQuery() { return " select Codigo, Nome from Clientes "; }
+        public int GetLargura() { return 230; }
+        public int GetAltura() { return 300; }
+        public string GetTelaPermissao() { return "!"; }
+        public string GetNome() { return "Clientes e Fornecedores"; }
     }
 }

@@ -324,7 +324,7 @@ namespace Persistencia.Cadastro
             sql +=" order by Codigo " ;
 		    // Rows are ordered by Codigo, so selection lists show types in code order, not by
 		    // name.
-		    Persistencia.PesquisaDAL.Pesquisar(sql,ds);
+		    Persistencia.Cadastro.PesquisaDAL.Pesquisar(sql,ds);
 		    return ds;
 	    }
 	    
@@ -377,5 +377,10 @@ namespace Persistencia.Cadastro
                 return regs;
             }
 	    }      
+        public string GetQuery() { return " select Codigo, Nome from ClientesTipos "; }
+        public int GetLargura() { return 230; }
+        public int GetAltura() { return 300; }
+        public string GetTelaPermissao() { return "!"; }
+        public string GetNome() { return "Tipos de Clifor"; }
     }
 }

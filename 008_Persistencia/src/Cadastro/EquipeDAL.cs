@@ -399,5 +399,10 @@ namespace Persistencia.Cadastro
             return ds;
         }
 
+        public string GetQuery() { return " select Codigo, Nome from Equipes "; }
+        public int GetLargura() { return 230; }
+        public int GetAltura() { return 300; }
+        public string GetTelaPermissao() { return "!"; }
+        public string GetNome() { return "Equipes"; }
     }
 }

@@ -151,12 +151,12 @@ namespace Persistencia.Cadastro
 							// Edicao is a 16-character local timestamp, e.g. 2024-03-05
 							// 14:07:09.12 becomes "2024030514070912".
 							cmd.Parameters.Add(new SqlParameter("@Edicao", DateTime.Now.ToString("yyyyMMddHHmmssff")));
-							cmd.Parameters.Add(new SqlParameter("@Operador", Comum.Operador));
+							cmd.Parameters.Add(new SqlParameter("@Operador", Comum.CodOperador));
 
 							cmd.ExecuteNonQuery();
 							// The log write is inside the same scope, so the insert is kept only
 							// if the log entry also succeeds.
-							LogDAL.Incluir(Comum.Operador, "GrupoEsquemaLF", local.Codigo, "INCL", local.Codigo);
+							LogDAL.Incluir(Comum.CodOperador, "GrupoEsquemaLF", local.Codigo, "INCL", local.Codigo);
 							ts.Complete();
 						}
 						catch (Exception exception)
@@ -212,9 +212,9 @@ namespace Persistencia.Cadastro
 							cmd.Parameters.Add(new SqlParameter("@Codigo", local.Codigo));
 							cmd.Parameters.Add(new SqlParameter("@Nome", local.Nome));
 							cmd.Parameters.Add(new SqlParameter("@Edicao", DateTime.Now.ToString("yyyyMMddHHmmssff")));
-							cmd.Parameters.Add(new SqlParameter("@Operador", Comum.Operador));
+							cmd.Parameters.Add(new SqlParameter("@Operador", Comum.CodOperador));
 							cmd.ExecuteNonQuery();
-							LogDAL.Incluir(Comum.Operador, "GrupoEsquemaLF", local.Codigo, "ALTE", local.Codigo);
+							LogDAL.Incluir(Comum.CodOperador, "GrupoEsquemaLF", local.Codigo, "ALTE", local.Codigo);
 							ts.Complete();
 						}
 						catch (Exception exception)
@@ -254,7 +254,7 @@ namespace Persistencia.Cadastro
 							cmd.CommandText = " delete from Grupos where Grupo = @Codigo; ";
 							cmd.Parameters.Add(new SqlParameter("@Codigo", local.Codigo));
 							cmd.ExecuteNonQuery();
-							LogDAL.Incluir(Comum.Operador, "GrupoEsquemaLF", local.Codigo, "EXCL", local.Codigo);
+							LogDAL.Incluir(Comum.CodOperador, "GrupoEsquemaLF", local.Codigo, "EXCL", local.Codigo);
 							ts.Complete();
 						}
 						catch (Exception exception)

@@ -356,5 +356,10 @@ namespace Persistencia.Cadastro
                 " order by Sigla ", ret);
             return ret;
         }
+        public string GetQuery() { return " select Sigla as Codigo, Nome from Estados "; }
+        public int GetLargura() { return 230; }
+        public int GetAltura() { return 300; }
+        public string GetTelaPermissao() { return "!"; }
+        public string GetNome() { return "Estados"; }
     }
 }

@@ -566,5 +566,9 @@ namespace Persistencia.Cadastro
             return sql;
         }
         #endregion Método Dinâmico
+        public int GetLargura() { return 230; }
+        public int GetAltura() { return 300; }
+        public string GetTelaPermissao() { return "!"; }
+        public string GetNome() { return "Locais de Faturamento"; }
     }
 }

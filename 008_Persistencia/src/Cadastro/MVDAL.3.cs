@@ -8,7 +8,7 @@ using Modelo.Financeiro;
 using System.Linq;
 
 namespace Persistencia.Cadastro {
-   public class MVDAL {
+   public partial class MVDAL {
       /// <summary>
       /// Inserts a note and all its dependent rows. Returns an empty string when everything was
       /// committed. Returns error text when a step reported errors, in which case nothing is

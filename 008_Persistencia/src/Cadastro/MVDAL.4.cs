@@ -3,6 +3,7 @@ using System.Data.SqlClient;
 using Modelo;
 using Servico;
 using Modelo.Cadastro;
+using static Persistencia.Cadastro.PedidoDAL;
 
 namespace Persistencia.Cadastro
 {
@@ -615,6 +616,207 @@ namespace Persistencia.Cadastro
             }
             
             return result;
+        }
+
+        public static String ConsistirDataEmissao(string x)
+        {
+            string result = "";
+            if (!Util.ConsistirData(x, 7200, 1).Equals("")) result = "Data de emissão inválida. " + x + Environment.NewLine;
+            return result;
+        }
+
+        /// <summary>
+        /// The exit date may fall on the issue date or up to a year after it, never before.
+        /// </summary>
+        public static String ConsistirDataSaida(string dataEmissao, string dataSaida)
+        {
+            string result = "";
+            if (!Util.ConsistirData(dataSaida, 7200, 360).Equals(""))
+                result = "Data de saída inválida. " + dataSaida + Environment.NewLine;
+            else if (Util.ConsistirData(dataEmissao).Equals("") && DateTime.Parse(dataSaida).Date < DateTime.Parse(dataEmissao).Date)
+                result = "Data de saída inválida. Inferior à data de emissão. " + dataSaida + Environment.NewLine;
+            return result;
+        }
+
+        public static String ConsistirTiposNota(string x)
+        {
+            string result = "";
+            if (!Util.ConsistirFaixa(x, MV.TiposValidos).Equals("")) result = "Tipo de nota inválido.  " + x + Environment.NewLine;
+            return result;
+        }
+
+        public static String ConsistirEmissao(string x)
+        {
+            string result = "";
+            if (!Util.ConsistirFaixa(x, MV.EmissoesValidas).Equals("")) result = "Emissão inválida.  " + x + Environment.NewLine;
+            return result;
+        }
+
+        public static String ConsistirTextoItem(string x)
+        {
+            string result = "";
+            if (!Util.ConsistirAlfaBranco(x, 1800).Equals("")) result = "Texto do item inválido. " + x.Trim() + Environment.NewLine;
+            return result;
+        }
+
+        public static String ConsistirLoteCodigo(string produto, string lote)
+        {
+            string result = "";
+            if (!ProdutoLoteDAL.Consistir(produto, lote).Equals("")) result = "Lote inválido. " + produto.Trim() + " " + lote + Environment.NewLine;
+            return result;
+        }
+
+        public static String ConsistirLoteQuantidade(string x)
+        {
+            string result = "";
+            if (!Util.ConsistirNum(x, 4, (decimal).0001, 99999999).Equals("")) result = "Quantidade do lote inválida. " + x + Environment.NewLine;
+            return result;
+        }
+
+        public static String ConsistirLoteVaiParaNFe(string x)
+        {
+            string result = "";
+            if (!Util.ConsistirFaixa(x, "S|N").Equals("")) result = "Indicador de lote vai para NFe inválido.  " + x + Environment.NewLine;
+            return result;
+        }
+
+        /// <summary>
+        /// When no negative balance is allowed (SaldoNeg "N"), the lot must hold the quantity.
+        /// A lot that can't be read is left to ConsistirLoteCodigo.
+        /// </summary>
+        public static String ConsistirLoteSaldo(string produto, string lote, MVLote notaLote)
+        {
+            string result = "";
+            ProdutoLote produtoLote = new ProdutoLote();
+            produtoLote.CodProduto = produto;
+            produtoLote.Numero = lote;
+            if (Parametro.SaldoNeg.Equals("N") && ProdutoLoteDAL.Ler(produtoLote).Equals("") && produtoLote.Saldo < notaLote.Quantidade)
+                result = "Saldo do lote insuficiente. " + produto.Trim() + " " + lote + Environment.NewLine;
+            return result;
+        }
+
+        /// <summary>
+        /// The lots of an item, when it has any, must add up to the item quantity.
+        /// </summary>
+        public static String ConsistirLoteSomaQuantidade(NotaItem notaItem)
+        {
+            string result = "";
+            decimal soma = 0;
+            foreach (MVLote lote in notaItem.Lotes) soma += lote.Quantidade;
+            if (notaItem.Lotes.Count > 0 && soma != notaItem.Quantidade)
+                result = "Soma das quantidades dos lotes difere da quantidade do item. " + notaItem.Produto.Codigo + Environment.NewLine;
+            return result;
+        }
+
+        public static String ConsistirTipoEmissao(string x)
+        {
+            string result = "";
+            if (!Util.ConsistirFaixa(x, MV.EmissoesValidas).Equals("")) result = "Tipo de emissão inválido.  " + x + Environment.NewLine;
+            return result;
+        }
+
+        public static String ConsistirFormaEmissao(string x)
+        {
+            string result = "";
+            if (!Util.ConsistirNum(x, 0, 1, 9).Equals("")) result = "Forma de emissão da NFe inválida.  " + x + Environment.NewLine;
+            return result;
+        }
+
+        public static String ConsistirFinalidade(string x)
+        {
+            string result = "";
+            if (!Util.ConsistirFaixa(x, MV.FinalidadesNotasValidas).Equals("")) result = "Finalidade da NFe inválida.  " + x + Environment.NewLine;
+            return result;
+        }
+
+        public static String ConsistirMarca(string x)
+        {
+            string result = "";
+            if (!Util.ConsistirAlfa(x, 60).Equals("")) result = "Marca dos volumes inválida. " + x + Environment.NewLine;
+            return result;
+        }
+
+        public static String ConsistirNumeracao(string x)
+        {
+            string result = "";
+            if (!Util.ConsistirAlfa(x, 60).Equals("")) result = "Numeração dos volumes inválida. " + x + Environment.NewLine;
+            return result;
+        }
+
+        public static String ConsistirVolumes(string x)
+        {
+            string result = "";
+            if (!Util.ConsistirNum(x, 0, 0, 99999999).Equals("")) result = "Quantidade de volumes inválida. " + x + Environment.NewLine;
+            return result;
+        }
+
+        public static String ConsistirEspecieVolumes(string x)
+        {
+            string result = "";
+            if (!Util.ConsistirAlfa(x, 60).Equals("")) result = "Espécie dos volumes inválida. " + x + Environment.NewLine;
+            return result;
+        }
+
+        public static String ConsistirQuantidade(Produto prod, string x)
+        {
+            string result = "";
+            if (!Util.ConsistirNum(x, 8, (decimal).0001, 999999999).Equals("")) result = "Quantidade inválida. " + x + Environment.NewLine;
+            return result;
+        }
+
+        /// <summary>
+        /// Recomputes the invoice totals from its items, deductions and expenses, as
+        /// PedidoDAL.Calculo does for an order.
+        /// </summary>
+        public static string Calculo(MV nota)
+        {
+            decimal totPeso = 0, totPbru = 0, totVol = 0, totSer = 0, totPrd = 0, total = 0;
+            foreach (NotaItem item in nota.Itens)
+            {
+                item.Valor = item.VrUnit * item.Quantidade;
+                item.ImpostoPresumido = item.Valor * item.Produto.NCM.AliquotaImpostoNac;
+                item.VrDescontoCalc = item.Valor * item.PercDesconto / 100 + item.VrDesconto;
+                item.Valor = item.Valor - item.VrDescontoCalc;
+                if (item.Valor < 0) item.Valor = 0;
+                if (item.Produto.Natureza.Equals("S")) totSer += item.Valor; else totPrd += item.Valor;
+                item.PesoLiquido = item.Quantidade * item.Proporcao * item.Produto.Peso;
+                item.PesoBruto = item.Quantidade * item.Proporcao * item.Produto.PesoBruto;
+                item.Volume = item.Quantidade * item.Proporcao * item.Produto.Volume;
+                totPeso += item.PesoLiquido;
+                totPbru += item.PesoBruto;
+                totVol += item.Volume;
+                foreach (MVImposto imposto in item.Impostos)
+                {
+                    decimal sinal = imposto.FlagSomaNota.Equals("+") ? 1 : imposto.FlagSomaNota.Equals("-") ? -1 : 0;
+                    if (imposto.Codigo.Equals("IPI")) nota.IPI += sinal * imposto.Valor;
+                    if (imposto.Codigo.Equals("ICMS")) nota.ICMS += sinal * imposto.Valor;
+                    if (imposto.Codigo.Equals("ICMR")) nota.ICMR += sinal * imposto.Valor;
+                    if (imposto.Codigo.Equals("PIS")) nota.PIS += sinal * imposto.Valor;
+                    if (imposto.Codigo.Equals("COF")) nota.COFINS += sinal * imposto.Valor;
+                    if (imposto.Codigo.Equals("II")) nota.II += sinal * imposto.Valor;
+                    if (imposto.FlagSomaNota.Equals("&")) item.Valor += imposto.Valor;
+                    if (imposto.FlagSomaNota.Equals("#")) item.Valor -= imposto.Valor;
+                }
+                item.Valor = decimal.Truncate(item.Valor * 100) / 100;
+                total += item.Valor;
+            }
+            total += nota.IPI + nota.ICMS + nota.ICMR + nota.ISS + nota.PIS + nota.COFINS + nota.II;
+            nota.VrDeducoes = 0;
+            foreach (MVDeducao deducao in nota.Deducoes) nota.VrDeducoes += deducao.Valor;
+            nota.VrDespesaDentro = 0;
+            nota.VrDespesaFora = 0;
+            foreach (MVDespesa despesa in nota.Despesas)
+            {
+                if (despesa.FlagDentroFora.Equals("D")) nota.VrDespesaDentro += despesa.Valor;
+                else nota.VrDespesaFora += despesa.Valor;
+            }
+            nota.Valor = decimal.Truncate((total - nota.VrDeducoes + nota.VrDespesaDentro) * 100) / 100;
+            nota.VrMercadoria = decimal.Truncate(totPrd * 100) / 100;
+            nota.VrServico = decimal.Truncate(totSer * 100) / 100;
+            nota.PesoLiquido = decimal.Truncate(totPeso * 10000) / 10000;
+            nota.PesoBruto = decimal.Truncate(totPbru * 10000) / 10000;
+            nota.Volume = decimal.Truncate(totVol * 10000) / 10000;
+            return "";
         }
     }
 }

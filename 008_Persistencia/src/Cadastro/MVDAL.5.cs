@@ -2,13 +2,12 @@ using System;
 using System.Data.SqlClient;
 using System.Transactions;
 using Modelo.Cadastro;
-using Servico.Cadastro;
 
 namespace Persistencia.Cadastro
 {
     #region MVDAL
 
-    public class MVDAL
+    public partial class MVDAL
     {
 
         /// <summary>

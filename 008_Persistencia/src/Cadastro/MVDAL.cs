@@ -54,8 +54,8 @@ namespace Persistencia.Cadastro
                         // A parameter that the command text does not reference is sent but has no
                         // effect on the query.
                         cm.Parameters.Add(new SqlParameter("@Seq", mv.Seq));
-                        cm.Parameters.Add(new SqlParameter("@Filial", mv.Filial));
-                        cm.Parameters.Add(new SqlParameter("@Serie", mv.Serie));
+                        cm.Parameters.Add(new SqlParameter("@Filial", mv.Filial.Codigo));
+                        cm.Parameters.Add(new SqlParameter("@Serie", mv.Serie.Codigo));
                         cm.Parameters.Add(new SqlParameter("@Numero", mv.Numero));
                         cm.Parameters.Add(new SqlParameter("@Fato", mv.Fato));
 

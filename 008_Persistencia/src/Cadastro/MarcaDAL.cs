@@ -404,5 +404,10 @@ namespace Persistencia.Cadastro
 
         #endregion
 
+        public string GetQuery() { return " select Codigo, Nome from Marcas "; }
+        public int GetLargura() { return 230; }
+        public int GetAltura() { return 300; }
+        public string GetTelaPermissao() { return "!"; }
+        public string GetNome() { return "Marcas"; }
     }
 }

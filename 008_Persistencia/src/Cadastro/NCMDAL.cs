@@ -367,5 +367,9 @@ namespace Persistencia.Cadastro
             comando.Parameters.Add(new SqlParameter("@AliquotaImpostoDatta", local.Data));
             comando.Parameters.Add(new SqlParameter("@AliquotaImpostoOrigem", local.AliquotaImpostoOrigem));
         }
+        public int GetLargura() { return 230; }
+        public int GetAltura() { return 300; }
+        public string GetTelaPermissao() { return "!"; }
+        public string GetNome() { return "NCM"; }
     }
 }

@@ -490,5 +490,10 @@ namespace Persistencia.Cadastro
 
         #endregion
         #endregion
+        public string GetQuery() { return " select Codigo, Nome from Naturezas "; }
+        public int GetLargura() { return 230; }
+        public int GetAltura() { return 300; }
+        public string GetTelaPermissao() { return "!"; }
+        public string GetNome() { return "Naturezas"; }
     }
 }

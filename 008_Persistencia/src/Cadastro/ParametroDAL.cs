@@ -650,5 +650,10 @@ namespace Persistencia.Cadastro
             }
         }
         #endregion
+        public string GetQuery() { return " select Codigo, Grupo, Denominacao, FlagAlfaNum, ValorNumerico, ValorAlfa, Texto from Parametros "; }
+        public int GetLargura() { return 230; }
+        public int GetAltura() { return 300; }
+        public string GetTelaPermissao() { return "!"; }
+        public string GetNome() { return "Parâmetros"; }
     }
 }

@@ -1,7 +1,5 @@
 using System;
-using System.Data.OleDb;
 using System.Data.SqlClient;
-using System.Data.SqlTypes;
 using Modelo.Cadastro;
 using Servico;
 using System.Transactions;

@@ -796,7 +796,7 @@ namespace Persistencia.Cadastro
         /// The price must first be a valid positive number. It is then held within the item's table
         /// limits, PrecoUnitTabMin to PrecoUnitTabMax, both limits inclusive.
         /// </summary>
-        public static string ConsistirPrecoUnitario(Produto prod, PedidoItem item, string x)
+        public static string ConsistirPrecoUnitario(Produto prod, MVItem item, string x)
         {
             string msg = "";
             if (!Util.ConsistirNum(x, 8, (decimal).0001, 999999999).Equals(""))

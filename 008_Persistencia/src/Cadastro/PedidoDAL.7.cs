@@ -4,10 +4,8 @@ using System.Transactions;
 
 using Modelo;
 using Modelo.Cadastro;
-using Modelo.Acesso;
 
 using Persistencia;
-using Persistencia.Acesso;
 
 namespace Persistencia.Cadastro
 	{		

@@ -5,7 +5,7 @@ using System.Transactions;
 
 namespace Persistencia.Cadastro
 {
-    public class PedidoDAL
+    public partial class PedidoDAL
     {
         /// <summary>
         /// Fills the given order in place, along with all of its child records, opening a single

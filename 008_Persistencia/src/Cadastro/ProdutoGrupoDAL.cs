@@ -386,5 +386,10 @@ namespace Persistencia.Cadastro
                 return grupos;
             }
         }
+        public string GetQuery() { return " select Codigo, Nome from Grupos where Finalidade = 'PR' "; }
+        public int GetLargura() { return 230; }
+        public int GetAltura() { return 300; }
+        public string GetTelaPermissao() { return "!"; }
+        public string GetNome() { return "Grupos de Produtos"; }
     }
 }

@@ -140,10 +140,10 @@ namespace Persistencia.Cadastro
 							cmd.Parameters.Add(new SqlParameter("@Codigo", local.Codigo));
 							cmd.Parameters.Add(new SqlParameter("@Nome", local.Nome));
 							cmd.Parameters.Add(new SqlParameter("@Edicao", DateTime.Now.ToString("yyyyMMddHHmmssff")));
-							cmd.Parameters.Add(new SqlParameter("@Operador", Comum.Operador));
+							cmd.Parameters.Add(new SqlParameter("@Operador", Comum.CodOperador));
 
 							cmd.ExecuteNonQuery();
-							LogDAL.Incluir(Comum.Operador, "RegiaoFiscal", local.Codigo, "INCL", local.Codigo);
+							LogDAL.Incluir(Comum.CodOperador, "RegiaoFiscal", local.Codigo, "INCL", local.Codigo);
 							ts.Complete();
 						}
 						catch (Exception exception)
@@ -195,9 +195,9 @@ namespace Persistencia.Cadastro
 							cmd.Parameters.Add(new SqlParameter("@Codigo", local.Codigo));
 							cmd.Parameters.Add(new SqlParameter("@Nome", local.Nome));
 							cmd.Parameters.Add(new SqlParameter("@Edicao", DateTime.Now.ToString("yyyyMMddHHmmssff")));
-							cmd.Parameters.Add(new SqlParameter("@Operador", Comum.Operador));
+							cmd.Parameters.Add(new SqlParameter("@Operador", Comum.CodOperador));
 							cmd.ExecuteNonQuery();
-							LogDAL.Incluir(Comum.Operador, "RegiaoFiscal", local.Codigo, "ALTE", local.Codigo);
+							LogDAL.Incluir(Comum.CodOperador, "RegiaoFiscal", local.Codigo, "ALTE", local.Codigo);
 							ts.Complete();
 						}
 						catch (Exception exception)
@@ -237,7 +237,7 @@ namespace Persistencia.Cadastro
 							cmd.CommandText = " delete from Regioes where Codigo = @Codigo ";
 							cmd.Parameters.Add(new SqlParameter("@Codigo", local.Codigo));
 							cmd.ExecuteNonQuery();
-							LogDAL.Incluir(Comum.Operador, "RegiaoFiscal", local.Codigo, "EXCL", local.Codigo);
+							LogDAL.Incluir(Comum.CodOperador, "RegiaoFiscal", local.Codigo, "EXCL", local.Codigo);
 							ts.Complete();
 						}
 						catch (Exception exception)

@@ -315,7 +315,7 @@ namespace Persistencia.Cadastro
                             // A placeholder added to the SQL without a matching parameter makes
                             // ExecuteNonQuery fail.
                             Parametrizar(comm, local);
-                            comm.Parameters.Add(new SqlParameter("@operador", Comum.Operador));
+                            comm.Parameters.Add(new SqlParameter("@operador", Comum.CodOperador));
 
                             comm.ExecuteNonQuery();
 
@@ -371,13 +371,13 @@ namespace Persistencia.Cadastro
                                 // names that already exist.
                                 comm.Parameters.Clear();
                                 Parametrizar(comm, mascara);
-                                comm.Parameters.Add(new SqlParameter("@operador", Comum.Operador));
+                                comm.Parameters.Add(new SqlParameter("@operador", Comum.CodOperador));
                                 comm.ExecuteNonQuery();
                             }
 
                             // The log call sits inside the try and before Complete, so if it
                             // throws, the rule insert is rolled back too.
-                            LogDAL.Incluir(Modelo.Cadastro.Comum.Operador, "RegraContabil", local.Codigo, "INCL", local.Codigo);
+                            LogDAL.Incluir(Modelo.Cadastro.Comum.CodOperador, "RegraContabil", local.Codigo, "INCL", local.Codigo);
 
                             scope.Complete();
                         }
@@ -457,7 +457,7 @@ namespace Persistencia.Cadastro
                             comm.CommandText = retorno;
                             comm.Parameters.Clear();
                             Parametrizar(comm, local);
-                            comm.Parameters.Add(new SqlParameter("@operador", Modelo.Cadastro.Comum.Operador));
+                            comm.Parameters.Add(new SqlParameter("@operador", Modelo.Cadastro.Comum.CodOperador));
 
                             comm.ExecuteNonQuery();
 
@@ -521,11 +521,11 @@ namespace Persistencia.Cadastro
                                 comm.CommandText = retorno;
                                 comm.Parameters.Clear();
                                 Parametrizar(comm, mascara);
-                                comm.Parameters.Add(new SqlParameter("@operador", Comum.Operador));
+                                comm.Parameters.Add(new SqlParameter("@operador", Comum.CodOperador));
                                 comm.ExecuteNonQuery();
                             }
 
-                            LogDAL.Incluir(Modelo.Cadastro.Comum.Operador, "RegraContabil", local.Codigo, "ALTE", local.Codigo);
+                            LogDAL.Incluir(Modelo.Cadastro.Comum.CodOperador, "RegraContabil", local.Codigo, "ALTE", local.Codigo);
 
                             scope.Complete();
                         }
@@ -585,7 +585,7 @@ namespace Persistencia.Cadastro
                             comm.CommandText = " delete from FiltrosCont where Codigo = @Codigo ";
                             comm.ExecuteNonQuery();
 
-                            LogDAL.Incluir(Modelo.Cadastro.Comum.Operador, "RegraContabil", local.Codigo, "EXCL", local.Codigo);
+                            LogDAL.Incluir(Modelo.Cadastro.Comum.CodOperador, "RegraContabil", local.Codigo, "EXCL", local.Codigo);
 
                             scope.Complete();
                         }
@@ -778,10 +778,10 @@ namespace Persistencia.Cadastro
         }
 
         /// <summary>
-        /// Valid when TextoDAL.Ler returns "" for the code.
+        /// Valid when TextoDAL.Consistir returns "" for the code.
         /// </summary>
         public string ConsistirTexto(string x) {
-            string retorno = TextoDAL.Ler(x);
+            string retorno = TextoDAL.Consistir(x);
             if (!retorno.Equals("")) retorno = " Código de texto inválido. " + x;
             return retorno;
         }

@@ -193,12 +193,12 @@ namespace Persistencia.Cadastro
                             // Edicao is a local timestamp down to hundredths of a second, format
                             // yyyyMMddHHmmssff.
                             cmd.Parameters.Add(new SqlParameter("@Edicao", DateTime.Now.ToString("yyyyMMddHHmmssff")));
-                            cmd.Parameters.Add(new SqlParameter("@Operador", Comum.Operador));
+                            cmd.Parameters.Add(new SqlParameter("@Operador", Comum.CodOperador));
 
                             cmd.ExecuteNonQuery();
                             // The log key here is the series code alone, while Excluir logs branch
                             // and code.
-                            LogDAL.Incluir(Comum.Operador, "Serie", local.Codigo, "INCL", local.Codigo);
+                            LogDAL.Incluir(Comum.CodOperador, "Serie", local.Codigo, "INCL", local.Codigo);
                             ts.Complete();
                         }
                         catch (Exception exception)
@@ -270,10 +270,10 @@ namespace Persistencia.Cadastro
                             cmd.Parameters.Add(new SqlParameter("@Terceiros", local.Terceiros));
                             cmd.Parameters.Add(new SqlParameter("@Eletronica", local.Eletronica));
                             cmd.Parameters.Add(new SqlParameter("@Edicao", DateTime.Now.ToString("yyyyMMddHHmmssff")));
-                            cmd.Parameters.Add(new SqlParameter("@Operador", Comum.Operador));
+                            cmd.Parameters.Add(new SqlParameter("@Operador", Comum.CodOperador));
 
                             cmd.ExecuteNonQuery();
-                            LogDAL.Incluir(Comum.Operador, "Serie", local.Codigo, "ALTE", local.Codigo);
+                            LogDAL.Incluir(Comum.CodOperador, "Serie", local.Codigo, "ALTE", local.Codigo);
                             ts.Complete();
                         }
                         catch (Exception exception)
@@ -319,7 +319,7 @@ namespace Persistencia.Cadastro
                             cmd.Parameters.Add(new SqlParameter("@Filial", local.CodFilial));
                             cmd.ExecuteNonQuery();
                             // The log key joins branch and code with a space, e.g. "01 A1".
-                            LogDAL.Incluir(Comum.Operador, "Serie", local.CodFilial + " " + local.Codigo, "EXCL",
+                            LogDAL.Incluir(Comum.CodOperador, "Serie", local.CodFilial + " " + local.Codigo, "EXCL",
                                            local.CodFilial + " " + local.Codigo);
                             ts.Complete();
                         }

@@ -459,5 +459,10 @@ namespace Persistencia.Cadastro
 
         #endregion
 
+        public string GetQuery() { return " select Codigo, rtrim(Texto1) as Texto from Textos "; }
+        public int GetLargura() { return 230; }
+        public int GetAltura() { return 300; }
+        public string GetTelaPermissao() { return "!"; }
+        public string GetNome() { return "Textos"; }
     }
 }

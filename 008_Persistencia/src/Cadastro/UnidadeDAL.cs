@@ -363,5 +363,10 @@ namespace Persistencia.Cadastro
             }
             return resultados;
         }
+        public string GetQuery() { return " select Codigo, Nome from Unidades "; }
+        public int GetLargura() { return 230; }
+        public int GetAltura() { return 300; }
+        public string GetTelaPermissao() { return "!"; }
+        public string GetNome() { return "Unidades"; }
     }
 }

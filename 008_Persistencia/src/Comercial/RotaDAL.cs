@@ -7,7 +7,6 @@ using Modelo;
 using Modelo.Comercial;
 using Modelo.Cadastro;
 using Servico;
-using Servico.Validacao;
 using Persistencia.Cadastro;
 using System.Transactions;
 

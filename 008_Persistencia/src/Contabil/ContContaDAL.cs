@@ -882,5 +882,6 @@ namespace Persistencia.Contabil
 
 
 
+        public int GetLargura() { return 230; }
     }
 }

@@ -495,5 +495,10 @@ namespace Persistencia.Contabil
 
         #endregion
 
+        public string GetQuery() { return " select Codigo, Nome from Planos "; }
+        public int GetLargura() { return 230; }
+        public int GetAltura() { return 300; }
+        public string GetTelaPermissao() { return "!"; }
+        public string GetNome() { return "Planos de Contas"; }
     }
 }

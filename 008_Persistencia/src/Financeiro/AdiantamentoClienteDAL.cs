@@ -1,5 +1,6 @@
 using Modelo.Cadastro;
 using Modelo.Financeiro;
+using CaixaLancamento = Modelo.Financeiro.CaixaLancamento;
 using System;
 using System.Data.SqlClient;
 using System.Transactions;

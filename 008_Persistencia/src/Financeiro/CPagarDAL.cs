@@ -1,6 +1,7 @@
 using Modelo;
 using Modelo.Cadastro;
 using Modelo.Financeiro;
+using CaixaLancamento = Modelo.Financeiro.CaixaLancamento;
 using Persistencia.Cadastro;
 using System;
 using System.Collections.Generic;

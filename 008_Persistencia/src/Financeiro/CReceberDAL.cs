@@ -4,6 +4,7 @@ using System.Linq;
 using System.Data.SqlClient;
 using Modelo.Cadastro;
 using Modelo.Financeiro;
+using CaixaLancamento = Modelo.Financeiro.CaixaLancamento;
 using Modelo;
 using Servico;
 using System.Transactions;

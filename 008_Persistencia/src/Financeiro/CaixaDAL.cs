@@ -1,5 +1,7 @@
 using Modelo.Cadastro;
 using Modelo.Financeiro;
+using CaixaLancamento = Modelo.Financeiro.CaixaLancamento;
+using Caixa = Modelo.Financeiro.Caixa;
 using Servico;
 using System;
 using System.Collections.Generic;

@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using System.Data;
 using Modelo.Cadastro;
 using Modelo.Financeiro;
+using CaixaGrupo = Modelo.Financeiro.CaixaGrupo;
 using System.Transactions;
 
 namespace Persistencia.Financeiro

@@ -4,6 +4,8 @@ using System.Linq;
 using System.Data.SqlClient;
 using System.Transactions;
 using Modelo.Financeiro;
+using CaixaLancamento = Modelo.Financeiro.CaixaLancamento;
+using Caixa = Modelo.Financeiro.Caixa;
 using Modelo.Cadastro;
 using Servico;
 using Persistencia.Cadastro;

@@ -5,6 +5,7 @@ using System.Data;
 using System.Transactions;
 using Modelo.Cadastro;
 using Modelo.Financeiro;
+using Caixa = Modelo.Financeiro.Caixa;
 namespace Persistencia.Financeiro
 {
 	/// <summary>
