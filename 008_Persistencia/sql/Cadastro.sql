@@ -484,29 +484,6 @@ create table ProdutosFiliais (
   primary key (SeqProduto, Filial)
 );
 
-create table Alternativos (
-  Empresa varchar(3) not null,
-  Codigo varchar(16) not null,
-  SeqProduto varchar(12) not null,
-  Nome varchar(60),
-  Unidade varchar(6),
-  Tipo varchar(3),
-  TipoProporcao varchar(1),
-  Proporcao decimal(18,6) not null,
-  PrecoBase varchar(4),
-  ProporcaoPreco decimal(18,6) not null,
-  Grade1 varchar(10),
-  Grade2 varchar(10),
-  Grade3 varchar(10),
-  VaiParaPDV varchar(1),
-  VaiParaPalm varchar(1),
-  VaiParaECommerce varchar(1),
-  GTIN varchar(14),
-  Edicao varchar(16),
-  Operador varchar(10),
-  primary key (Codigo)
-);
-
 create table Filiais (
   Empresa varchar(3) not null,
   Codigo varchar(6) not null,
@@ -605,5 +582,1827 @@ create table CCustos (
   GrupoExclusivo varchar(6),
   Edicao varchar(16),
   Operador varchar(10),
+  primary key (Codigo)
+);
+
+-- The tables of the other DALs of this area (issue 5), columns as their SQL names them.
+create table Adiantamentos (
+  CCusto varchar(60),
+  Clifor varchar(60),
+  Datta datetime,
+  Edicao varchar(16),
+  Empresa varchar(60),
+  Natureza varchar(60),
+  Observacao varchar(2000),
+  Operacao varchar(60),
+  Operador varchar(60),
+  SeqCPagar varchar(12),
+  SeqCReceber varchar(12),
+  SeqLanCaixa varchar(12),
+  SeqLanResiduo varchar(12),
+  Tipo varchar(60),
+  Valor decimal(18,4),
+  Documento varchar(60),
+  Seq integer primary key
+);
+
+create table AreaComum (
+  Codigo varchar(20) not null,
+  Nome varchar(60),
+  primary key (Codigo)
+);
+
+create table CaixaContas (
+  Codigo varchar(20),
+  Edicao varchar(16),
+  Empresa varchar(60),
+  Filial varchar(60),
+  Grupo varchar(60),
+  LimiteCredito decimal(18,4),
+  LinhasExtrato decimal(18,4),
+  Nome varchar(60),
+  Operador varchar(60),
+  OperadorExclusivo varchar(60),
+  PercJurosMes decimal(18,4),
+  Saldo decimal(18,4),
+  SaldoBloqueado decimal(18,4),
+  SaldoX decimal(18,4),
+  SaldoY decimal(18,4),
+  Seq varchar(12) not null,
+  Tipo varchar(60),
+  Tradutor varchar(60),
+  primary key (Seq)
+);
+
+create table CatCredito (
+  AceitaCartao varchar(60),
+  AceitaCheque varchar(60),
+  AceitaChequePre varchar(60),
+  AceitaChequeTerc varchar(60),
+  AceitaDinheiro varchar(60),
+  AceitaDupl varchar(60),
+  AceitaPromis varchar(60),
+  AtrasoMaximo decimal(18,4),
+  Classe varchar(60),
+  Codigo varchar(20) not null,
+  DescontoEspecial decimal(18,4),
+  Edicao varchar(16),
+  Empresa varchar(60),
+  EspeciePadrao varchar(60),
+  Estatus varchar(60),
+  FlagDebCred varchar(60),
+  Limite decimal(18,4),
+  LimiteMensal decimal(18,4),
+  MultaAtraso decimal(18,4),
+  Nome varchar(60),
+  Operador varchar(60),
+  Padrao varchar(60),
+  PercDescMax decimal(18,4),
+  PercDescMin decimal(18,4),
+  PercDescRev decimal(18,4),
+  PrazoEspecial decimal(18,4),
+  PrazoMaximo decimal(18,4),
+  PrazoMaxMedio decimal(18,4),
+  PrazoMinimo decimal(18,4),
+  PrazoMinMedio decimal(18,4),
+  TabelaDebCred varchar(60),
+  TaxaPermanencia decimal(18,4),
+  TextoCobranca varchar(2000),
+  VrDescMax decimal(18,4),
+  VrDescMin decimal(18,4),
+  primary key (Codigo)
+);
+
+create table CCustosGrupos (
+  Edicao varchar(16),
+  Nome varchar(60),
+  Operador varchar(60),
+  Codigo varchar(20) not null,
+  primary key (Codigo)
+);
+
+create table Cest (
+  Codigo varchar(20) not null,
+  Descricao varchar(2000),
+  Edicao varchar(16),
+  NCM varchar(60),
+  Operador varchar(60),
+  primary key (Codigo)
+);
+
+create table CFOP (
+  Alteravel varchar(60),
+  Bonificacao varchar(60),
+  Codigo varchar(20) not null,
+  ContraPartida varchar(60),
+  Dentro varchar(60),
+  Descricao varchar(2000),
+  Destinacao varchar(60),
+  Edicao varchar(16),
+  Empresa varchar(60),
+  EntCliente varchar(60),
+  EntConsignacao varchar(60),
+  EntFornec varchar(60),
+  EntInterna varchar(60),
+  EntMatTerceiros varchar(60),
+  EntProd varchar(60),
+  EntSai varchar(60),
+  EntTransf varchar(60),
+  Nome varchar(60),
+  NomeExtenso varchar(60),
+  Operador varchar(60),
+  SaiCliente varchar(60),
+  SaiConsignacao varchar(60),
+  SaiFornec varchar(60),
+  SaiInterna varchar(60),
+  SaiMatTerceiros varchar(60),
+  SaiProd varchar(60),
+  SaiTransf varchar(60),
+  Texto varchar(2000),
+  primary key (Codigo)
+);
+
+create table CFOPs (
+  Codigo varchar(20) not null,
+  Nome varchar(60),
+  primary key (Codigo)
+);
+
+create table Clientes (
+  Arquivo varchar(60),
+  Bairro varchar(60),
+  Bairro35 varchar(60),
+  CategCredito varchar(60),
+  CContabil varchar(60),
+  Celular varchar(60),
+  CEP varchar(60),
+  Cidade varchar(60),
+  Cidade35 varchar(60),
+  CNPJ varchar(60),
+  Codigo varchar(20) not null,
+  CodigoMunicipio varchar(60),
+  Compras decimal(18,4),
+  Contato varchar(60),
+  Datta datetime,
+  DattaInclusao datetime,
+  DattaNascimento datetime,
+  DiasAtraso decimal(18,4),
+  Distrito varchar(60),
+  Doc varchar(60),
+  Edicao varchar(16),
+  EMail varchar(60),
+  EMail60 varchar(60),
+  EMailFinanceiro varchar(60),
+  EMailNFe varchar(60),
+  Empresa varchar(60),
+  Endereco varchar(60),
+  EnderecoComplemento varchar(60),
+  EnderecoNumero varchar(60),
+  Essencia varchar(60),
+  Estado varchar(60),
+  Estatus varchar(60),
+  Fax varchar(60),
+  Ficha varchar(60),
+  Filiacao varchar(60),
+  GrupoImpostos varchar(60),
+  GrupoPrecos varchar(60),
+  HabilitacaoCodigo varchar(60),
+  HabilitacaoDatta datetime,
+  HabilitacaoSituacao varchar(60),
+  Holding varchar(60),
+  HorarioEntrega varchar(60),
+  InscEst varchar(60),
+  InscMunicipal varchar(60),
+  MorAtraso decimal(18,4),
+  Nome varchar(60),
+  NomeReduzido varchar(60),
+  Operador varchar(60),
+  Pais varchar(60),
+  Pessoa varchar(60),
+  PontoReferencia varchar(60),
+  Portador varchar(60),
+  Qualidade decimal(18,4),
+  RegiaoFiscal varchar(60),
+  RegiaoVendas varchar(60),
+  Renda decimal(18,4),
+  Sexo varchar(60),
+  Telefone varchar(60),
+  Texto varchar(2000),
+  Tipo varchar(60),
+  TipoContribuinte varchar(60),
+  TipoDoc varchar(60),
+  UltimaCompra datetime,
+  Vendedor varchar(60),
+  XComissao decimal(18,4),
+  XCusto decimal(18,4),
+  primary key (Codigo)
+);
+
+create table ClientesAnotacoes (
+  Clifor varchar(60),
+  Datta datetime not null,
+  Empresa varchar(60),
+  Observacao varchar(2000),
+  primary key (Datta)
+);
+
+create table ClientesEnderecos (
+  Bairro varchar(60),
+  Celular varchar(60),
+  CEP varchar(60),
+  Cidade varchar(60),
+  Classe varchar(60),
+  Cliente varchar(60),
+  Codigo varchar(20) not null,
+  Contato varchar(60),
+  Edicao varchar(16),
+  EMail varchar(60),
+  Empresa varchar(60),
+  Endereco varchar(60),
+  EnderecoComplemento varchar(60),
+  EnderecoNumero varchar(60),
+  Estado varchar(60),
+  Nome varchar(60),
+  Operador varchar(60),
+  Telefone varchar(60),
+  Tipo varchar(60),
+  primary key (Codigo)
+);
+
+create table ClientesTipos (
+  Codigo varchar(20) not null,
+  Edicao varchar(16),
+  Empresa varchar(60),
+  Nome varchar(60),
+  Operador varchar(60),
+  primary key (Codigo)
+);
+
+create table ColetasSolicitacoes (
+  CCusto varchar(60),
+  Codigo varchar(20) not null,
+  Coleta varchar(60),
+  DattaNecessidade datetime,
+  DattaSolicitacao datetime,
+  Destinacao varchar(60),
+  Edicao varchar(16),
+  Empresa varchar(60),
+  Liberacao varchar(60),
+  Observacao varchar(2000),
+  OperacaoLiberacao varchar(60),
+  Operador varchar(60),
+  OperadorSolicitante varchar(60),
+  ProdutoNome varchar(60),
+  Quantidade decimal(18,4),
+  SeqMVItem varchar(12) not null,
+  SeqPedidoItem varchar(12) not null,
+  SeqProduto varchar(12) not null,
+  Unidade varchar(60),
+  primary key (Codigo, SeqMVItem, SeqPedidoItem, SeqProduto)
+);
+
+create table CPagar (
+  Bordero varchar(60),
+  CCusto varchar(60),
+  CodigoBarra varchar(60),
+  Comissao decimal(18,4),
+  Comprador varchar(60),
+  DattaEmissao datetime,
+  DattaPag datetime,
+  DattaProposta datetime,
+  DattaVenc datetime,
+  DescIncond varchar(60),
+  DiasPermanencia decimal(18,4),
+  Documento varchar(60),
+  Edicao varchar(16),
+  Empresa varchar(60),
+  Especie varchar(60),
+  Filial varchar(60),
+  FlagEmitido varchar(60),
+  FormaReajuste varchar(60),
+  Fornecedor varchar(60),
+  Indice varchar(60),
+  Liberacao varchar(60),
+  LiberacaoOperador varchar(60),
+  Motivo varchar(2000),
+  Natureza varchar(60),
+  Numero decimal(18,4),
+  NumExterno varchar(60),
+  Operador varchar(60),
+  Padrao varchar(60),
+  Parcela varchar(60),
+  PercMulta decimal(18,4),
+  Portador varchar(60),
+  Posicao decimal(18,4),
+  Seq varchar(12) not null,
+  SeqNota varchar(12),
+  Situacao varchar(60),
+  TaxaAdminist decimal(18,4),
+  TaxaPermanencia decimal(18,4),
+  Texto varchar(2000),
+  Tic varchar(60),
+  Transacao varchar(60),
+  TransacaoReneg varchar(60),
+  Valor decimal(18,4),
+  VrAcrescimo decimal(18,4),
+  VrCancelado decimal(18,4),
+  VrDesconto decimal(18,4),
+  VrDespesas decimal(18,4),
+  VrIndexado decimal(18,4),
+  VrPago decimal(18,4),
+  VrProposto decimal(18,4),
+  VrVariacao decimal(18,4),
+  primary key (Seq)
+);
+
+create table CReceber (
+  Autorizacao varchar(60),
+  Bandeira varchar(60),
+  Bordero varchar(60),
+  CCusto varchar(60),
+  Cliente varchar(60),
+  CodigoBarra varchar(60),
+  Comissao decimal(18,4),
+  DattaEmissao datetime,
+  DattaPag datetime,
+  DattaProposta datetime,
+  DattaVenc datetime,
+  DescIncond varchar(60),
+  DiasPermanencia decimal(18,4),
+  Documento varchar(60),
+  Edicao varchar(16),
+  Empresa varchar(60),
+  Equipe varchar(60),
+  Especie varchar(60),
+  Filial varchar(60),
+  FlagEmitido varchar(60),
+  FlagIntegracao varchar(60),
+  FormaReajuste varchar(60),
+  Indice varchar(60),
+  Motivo varchar(2000),
+  Natureza varchar(60),
+  Numero decimal(18,4),
+  NumExterno varchar(60),
+  Operador varchar(60),
+  Padrao varchar(60),
+  Parcela varchar(60),
+  PercMulta decimal(18,4),
+  Portador varchar(60),
+  Posicao decimal(18,4),
+  Seq varchar(12) not null,
+  SeqNota varchar(12),
+  Situacao varchar(60),
+  TaxaAdminist decimal(18,4),
+  TaxaPermanencia decimal(18,4),
+  Texto varchar(2000),
+  Tic varchar(60),
+  Transacao varchar(60),
+  TransacaoReneg varchar(60),
+  Valor decimal(18,4),
+  Vendedor varchar(60),
+  VrAcrescimo decimal(18,4),
+  VrCancelado decimal(18,4),
+  VrDesconto decimal(18,4),
+  VrDespesas decimal(18,4),
+  VrIndexado decimal(18,4),
+  VrPago decimal(18,4),
+  VrProposto decimal(18,4),
+  VrVariacao decimal(18,4),
+  primary key (Seq)
+);
+
+create table Criterios (
+  Edicao varchar(16) not null,
+  Operador varchar(60),
+  Operadore varchar(60),
+  SubTela varchar(60),
+  Tela varchar(60),
+  Variaveis1 varchar(60),
+  Variaveis2 varchar(60),
+  primary key (Edicao)
+);
+
+create table CST (
+  Codigo varchar(20) not null,
+  ContraPartida varchar(60),
+  Descricao varchar(2000),
+  Edicao varchar(16),
+  EntSai varchar(60),
+  Imposto varchar(60),
+  Operador varchar(60),
+  Tributado varchar(60),
+  primary key (Codigo)
+);
+
+create table Despesas (
+  Codigo varchar(20) not null,
+  Edicao varchar(16),
+  Empresa varchar(60),
+  Nome varchar(60),
+  Operador varchar(60),
+  Tipo varchar(60),
+  primary key (Codigo)
+);
+
+create table EnderecosTipos (
+  Codigo varchar(20) not null,
+  Edicao varchar(16),
+  Empresa varchar(60),
+  Nome varchar(60),
+  Operador varchar(60),
+  primary key (Codigo)
+);
+
+create table Equipes (
+  Codigo varchar(20) not null,
+  Edicao varchar(16),
+  Empresa varchar(60),
+  Nome varchar(60),
+  Operador varchar(60),
+  OpVinculado varchar(60),
+  XComissao decimal(18,4),
+  XPreco varchar(60),
+  primary key (Codigo)
+);
+
+create table Especies (
+  Codigo varchar(20) not null,
+  Edicao varchar(16),
+  Empresa varchar(60),
+  EndTEF varchar(60),
+  FlagCaixa varchar(60),
+  FlagPagamento varchar(60),
+  FlagPDV varchar(60),
+  FlagRecebimento varchar(60),
+  Nome varchar(60),
+  Operador varchar(60),
+  PermitePrazo varchar(60),
+  Tipo varchar(60),
+  primary key (Codigo)
+);
+
+create table EsquemasLF (
+  ColunaLivro varchar(60),
+  Edicao varchar(16),
+  Empresa varchar(60),
+  FlagSoma varchar(60),
+  Grupo varchar(60) not null,
+  Operador varchar(60),
+  TipoImposto varchar(60),
+  TipoValor varchar(60),
+  primary key (Grupo)
+);
+
+create table Estados (
+  AliquotaPadraoIcms decimal(18,4) not null,
+  Edicao varchar(16),
+  Empresa varchar(60),
+  Nome varchar(60),
+  Operador varchar(60),
+  Pais varchar(60),
+  Sigla varchar(60),
+  primary key (AliquotaPadraoIcms)
+);
+
+create table Familias (
+  Edicao varchar(16),
+  Empresa varchar(60),
+  Familia varchar(60),
+  Grupo varchar(60) not null,
+  Nome varchar(60),
+  Operador varchar(60),
+  Subgrupo varchar(60),
+  primary key (Grupo)
+);
+
+create table FiltrosContMasc (
+  Campo varchar(60),
+  Codigo varchar(20) not null,
+  CredAgente varchar(60),
+  CredConta varchar(60),
+  CredPlano varchar(60),
+  CredPreConta varchar(60),
+  CredRateio varchar(60),
+  CredTipo varchar(60),
+  DebAgente varchar(60),
+  DebConta varchar(60),
+  DebPlano varchar(60),
+  DebPreConta varchar(60),
+  DebRateio varchar(60),
+  DebTipo varchar(60),
+  Edicao varchar(16),
+  Empresa varchar(60),
+  Mascara varchar(60),
+  Operador varchar(60),
+  Texto varchar(2000),
+  primary key (Codigo)
+);
+
+create table FiltrosImp (
+  AgenteI varchar(60),
+  AgenteS varchar(60),
+  CestI varchar(60),
+  CestS varchar(60),
+  CFOPI varchar(60),
+  CFOPS varchar(60),
+  Codigo varchar(20) not null,
+  CSTI varchar(60),
+  CSTS varchar(60),
+  DestinacaoI varchar(60),
+  DestinacaoS varchar(60),
+  Edicao varchar(16),
+  ELF varchar(60),
+  Empresa varchar(60),
+  Fato varchar(60),
+  FilialI varchar(60),
+  FilialS varchar(60),
+  FormaNegociacaoI varchar(60),
+  FormaNegociacaoS varchar(60),
+  GrImpAgenteI varchar(60),
+  GrImpAgenteS varchar(60),
+  GrImpProdI varchar(60),
+  GrImpProdS varchar(60),
+  GrupoI varchar(60),
+  GrupoS varchar(60),
+  Imposto varchar(60),
+  NatOperacaoI varchar(60),
+  NatOperacaoS varchar(60),
+  NaturezaI varchar(60),
+  NaturezaS varchar(60),
+  NBMI varchar(60),
+  NBMReduzidaI varchar(60),
+  NBMReduzidaS varchar(60),
+  NBMS varchar(60),
+  Nome varchar(60),
+  Operador varchar(60),
+  OperadorI varchar(60),
+  OperadorS varchar(60),
+  Ordem decimal(18,4),
+  PadraoI varchar(60),
+  PadraoS varchar(60),
+  ProdutoI varchar(60),
+  ProdutoS varchar(60),
+  RegiaoFiscalDestinoI varchar(60),
+  RegiaoFiscalDestinoS varchar(60),
+  RegiaoFiscalOrigemI varchar(60),
+  RegiaoFiscalOrigemS varchar(60),
+  Texto varchar(2000),
+  TipoAgenteI varchar(60),
+  TipoAgenteS varchar(60),
+  TipoContribuinteI varchar(60),
+  TipoContribuinteS varchar(60),
+  LocalFatI varchar(60),
+  LocalFatS varchar(60),
+  primary key (Codigo)
+);
+
+create table FiltrosPMZ (
+  CabCOFINS varchar(60),
+  CabComissao varchar(60),
+  CabCustoFixo varchar(60),
+  CabICMS varchar(60),
+  CabIPI varchar(60),
+  CabMVA varchar(60),
+  CabOutros varchar(60),
+  CabPIS varchar(60),
+  CabST varchar(60),
+  Codigo varchar(20) not null,
+  COFINS decimal(18,4),
+  Comissao decimal(18,4),
+  CustoFixo decimal(18,4),
+  Edicao varchar(16),
+  Empresa varchar(60),
+  Familia varchar(60),
+  FamiliaI varchar(60),
+  FilialI varchar(60),
+  FilialS varchar(60),
+  FornecedorI varchar(60),
+  FornecedorS varchar(60),
+  GrImpProdI varchar(60),
+  GrImpProdS varchar(60),
+  GrupoI varchar(60),
+  GrupoPrecoI varchar(60),
+  GrupoPrecoS varchar(60),
+  GrupoS varchar(60),
+  ICMS decimal(18,4),
+  IPI decimal(18,4),
+  Margem decimal(18,4),
+  Markup decimal(18,4),
+  MVA decimal(18,4),
+  NBMI varchar(60),
+  NBMS varchar(60),
+  Nome varchar(60),
+  Operador varchar(60),
+  Ordem decimal(18,4),
+  Outros decimal(18,4),
+  PIS decimal(18,4),
+  ProdutoI varchar(60),
+  ProdutoS varchar(60),
+  RegiaoFiscalOrigemI varchar(60),
+  RegiaoFiscalOrigemS varchar(60),
+  ST decimal(18,4),
+  SubgrupoI varchar(60),
+  SubgrupoS varchar(60),
+  primary key (Codigo)
+);
+
+create table FormasNeg (
+  Codigo varchar(20) not null,
+  Descricao varchar(2000),
+  Edicao varchar(16),
+  Empresa varchar(60),
+  FlagEC varchar(60),
+  FlagEF varchar(60),
+  FlagEI varchar(60),
+  FlagEP varchar(60),
+  FlagET varchar(60),
+  FlagSC varchar(60),
+  FlagSF varchar(60),
+  FlagSI varchar(60),
+  FlagSP varchar(60),
+  FlagST varchar(60),
+  Natureza varchar(60),
+  Nome varchar(60),
+  Operador varchar(60),
+  Padrao varchar(60),
+  Tipo varchar(60),
+  XComissao decimal(18,4),
+  primary key (Codigo)
+);
+
+create table Grupos (
+  Edicao varchar(16),
+  Empresa varchar(60),
+  Finalidade varchar(60) not null,
+  Grupo varchar(60) not null,
+  Nome varchar(60),
+  Operador varchar(60),
+  Codigo varchar(20),
+  primary key (Finalidade, Grupo)
+);
+
+create table Impostos (
+  Aliquota decimal(18,4),
+  AliquotaDifal decimal(18,4),
+  AliquotaFCP decimal(18,4),
+  AliquotaSimples decimal(18,4),
+  CodEnquadramentoIPI varchar(60),
+  Codigo varchar(20) not null,
+  Edicao varchar(16),
+  Empresa varchar(60),
+  EsquemaLF varchar(60),
+  FlagCredDeb varchar(60),
+  FlagDifal varchar(60),
+  FlagSomaICMR varchar(60),
+  FlagSomaICMS varchar(60),
+  FlagSomaIPI varchar(60),
+  FlagSomaISS varchar(60),
+  FlagSomaNota varchar(60),
+  FlagSomaRed varchar(60),
+  ModalidadeBC varchar(60),
+  MotivoDesoneraICMS varchar(2000),
+  Operador varchar(60),
+  PercAgregado decimal(18,4),
+  PercAproveitamento decimal(18,4),
+  PercRedBase decimal(18,4),
+  QuadroNF varchar(60),
+  STAliquota varchar(60),
+  STEsquemaLF varchar(60),
+  STFlagCredDeb varchar(60),
+  STFlagDevido varchar(60),
+  STFlagSomaNota varchar(60),
+  STFlagSomaRed varchar(60),
+  STModalidadeBC varchar(60),
+  STPercAproveitamento varchar(60),
+  STPercMVA varchar(60),
+  STPercRedBase varchar(60),
+  STQuadroNF varchar(60),
+  STTotalECF varchar(60),
+  TipoImposto varchar(60),
+  TotalECF varchar(60),
+  primary key (Codigo)
+);
+
+create table Indice (
+  Codigo varchar(20) not null,
+  Nome varchar(60),
+  Observacao varchar(2000),
+  primary key (Codigo)
+);
+
+create table Indices (
+  Codigo varchar(20) not null,
+  Edicao varchar(16),
+  Empresa varchar(60),
+  Nome varchar(60),
+  Observacao varchar(2000),
+  Operador varchar(60),
+  primary key (Codigo)
+);
+
+create table IndicesDatta (
+  Codigo varchar(20) not null,
+  primary key (Codigo)
+);
+
+create table IndicesDattas (
+  Codigo varchar(20) not null,
+  Datta datetime,
+  Edicao varchar(16),
+  Empresa varchar(60),
+  Operador varchar(60),
+  Valor decimal(18,4),
+  primary key (Codigo)
+);
+
+create table LocaisFat (
+  Codigo varchar(20) not null,
+  ContaCaixa varchar(60),
+  ECF varchar(60),
+  Edicao varchar(16),
+  Empresa varchar(60),
+  Filial varchar(60),
+  ModeloNota varchar(60),
+  Nome varchar(60),
+  Operador varchar(60),
+  Serie varchar(60),
+  primary key (Codigo)
+);
+
+create table Marcas (
+  Codigo varchar(20) not null,
+  Edicao varchar(16),
+  Empresa varchar(60),
+  Nome varchar(60),
+  Operador varchar(60),
+  primary key (Codigo)
+);
+
+create table Municipios (
+  Codigo varchar(20) not null,
+  Edicao varchar(16),
+  Empresa varchar(60),
+  Estado varchar(60),
+  Nome varchar(60),
+  Operador varchar(60),
+  primary key (Codigo)
+);
+
+create table MV (
+  AutorizacaoNFE varchar(60),
+  CCusto varchar(60),
+  CFOP varchar(60),
+  CFOPDescricao varchar(60),
+  CiFob varchar(60),
+  CodInfCompl varchar(60),
+  CodMunicPrestServ varchar(60),
+  CodObsFiscal varchar(60),
+  ComissaoBase decimal(18,4),
+  ComissaoPerc decimal(18,4),
+  ComissaoVr decimal(18,4),
+  ContigenciaDattaHora varchar(60),
+  ContigenciaJustificativa varchar(60),
+  CPG varchar(60),
+  DattaChegada datetime,
+  DattaDigitacao datetime,
+  DattaEmissao datetime,
+  DattaSaida datetime,
+  Deducoes decimal(18,4),
+  DescontoCalc decimal(18,4),
+  DescontoPerc decimal(18,4),
+  DescontoValor decimal(18,4),
+  DespesaComercial decimal(18,4),
+  DespesaDentro decimal(18,4),
+  DespesaFora decimal(18,4),
+  Destinacao varchar(60),
+  ECF varchar(60),
+  Edicao varchar(16),
+  Empresa varchar(60),
+  EspecieNota varchar(60),
+  Estatus varchar(60),
+  EstatusMotivo varchar(60),
+  Fato varchar(60),
+  Filial varchar(60),
+  FlagEmissao varchar(60),
+  FlagIntegracao varchar(60),
+  FormaNegociacao varchar(60),
+  ImpostoPresumido decimal(18,4),
+  LocalFat varchar(60),
+  Motivo varchar(2000),
+  Natureza varchar(60),
+  NFEFinalidade varchar(60),
+  NFEFormaEmissao varchar(60),
+  NFEMotivo varchar(60),
+  NFEResultado varchar(60),
+  NotaReferencia varchar(60),
+  Numero decimal(18,4),
+  NumeroDE varchar(60),
+  Operador varchar(60),
+  Padrao varchar(60),
+  Presencial varchar(60),
+  ProtocoloNFE varchar(60),
+  Qualidade decimal(18,4),
+  Razao decimal(18,4),
+  RazaoNegativa decimal(18,4),
+  RazaoPositiva decimal(18,4),
+  Seq varchar(12) not null,
+  Serie varchar(60),
+  Subserie varchar(60),
+  SubstitutoTributario varchar(60),
+  Texto varchar(2000),
+  TextoFiscal varchar(2000),
+  TextoObserv varchar(2000),
+  Tic varchar(60),
+  TipoNota varchar(60),
+  Transacao varchar(60),
+  Valor decimal(18,4),
+  VrMercadoria decimal(18,4),
+  VrServico decimal(18,4),
+  DataEmissao datetime,
+  primary key (Seq)
+);
+
+create table MVClientes (
+  Bairro varchar(60),
+  CEP varchar(60),
+  Cidade varchar(60),
+  Cliente varchar(60),
+  ClienteGenerico varchar(60),
+  Edicao varchar(16),
+  Empresa varchar(60),
+  Endereco varchar(60),
+  Equipe varchar(60),
+  Estado varchar(60),
+  Nome varchar(60),
+  Operador varchar(60),
+  Promotor varchar(60),
+  SeqNota varchar(12) not null,
+  Telefone varchar(60),
+  Vendedor varchar(60),
+  primary key (SeqNota)
+);
+
+create table MVDeducoes (
+  Aliquota decimal(18,4),
+  Base decimal(18,4),
+  Edicao varchar(16),
+  Operacao varchar(60),
+  Operador varchar(60),
+  SeqNota varchar(12) not null,
+  Tipo varchar(60) not null,
+  Valor decimal(18,4),
+  primary key (SeqNota, Tipo)
+);
+
+create table MVDespesas (
+  Codigo varchar(20) not null,
+  Edicao varchar(16),
+  Empresa varchar(60),
+  FlagComercial varchar(60),
+  FlagDentroFora varchar(60),
+  Fornecedor varchar(60),
+  Operador varchar(60),
+  SeqNota varchar(12) not null,
+  Texto varchar(2000),
+  Valor decimal(18,4),
+  primary key (Codigo, SeqNota)
+);
+
+create table MVGrade (
+  Grade varchar(60) not null,
+  Quantidade decimal(18,4),
+  SeqItem varchar(12) not null,
+  primary key (Grade, SeqItem)
+);
+
+create table MVImpostos (
+  Aliquota decimal(18,4),
+  Aliquotadifal decimal(18,4),
+  Aliquotafcp decimal(18,4),
+  Aliquotapartilhadifal decimal(18,4),
+  Aliquotasimples decimal(18,4),
+  Basedifal decimal(18,4),
+  Basefcp decimal(18,4),
+  Cfop varchar(60),
+  Codenquadramentoipi varchar(60),
+  Cst varchar(60),
+  Edicao varchar(16),
+  Empresa varchar(60),
+  Esquemalf varchar(60),
+  Filtro varchar(60),
+  Flagcreddeb varchar(60),
+  Flagdifal varchar(60),
+  Flagsomanota varchar(60),
+  Flagsomared varchar(60),
+  Imposto varchar(60),
+  Modalidadebc varchar(60),
+  Motivodesoneraicms varchar(2000),
+  Operador varchar(60),
+  Percagregado decimal(18,4),
+  Percaproveitamento decimal(18,4),
+  Percredbase decimal(18,4),
+  Quadronf varchar(60),
+  Seq varchar(12) not null,
+  Seqitem varchar(12),
+  Stflagdevido varchar(60),
+  Totalecf varchar(60),
+  Valor decimal(18,4),
+  Valordifal decimal(18,4),
+  Valorfcp decimal(18,4),
+  Valorpartilhadifal decimal(18,4),
+  Vragregado decimal(18,4),
+  Vrbase decimal(18,4),
+  Vrredbase decimal(18,4),
+  Vrredimposto decimal(18,4),
+  primary key (Seq)
+);
+
+create table MVInternos (
+  CCusto varchar(60),
+  Edicao varchar(16),
+  Empresa varchar(60),
+  Operador varchar(60),
+  SeqGF varchar(12) not null,
+  SeqMVCompra varchar(12) not null,
+  SeqMVProducao varchar(12) not null,
+  SeqNota varchar(12) not null,
+  primary key (SeqGF, SeqMVCompra, SeqMVProducao, SeqNota)
+);
+
+create table MVItens (
+  Alternativo varchar(60),
+  Bonificacao varchar(60),
+  Cest varchar(60),
+  CFOP varchar(60),
+  CST varchar(60),
+  Custo decimal(18,4),
+  CustoMedioAnterior decimal(18,4),
+  CustoMedioAtual decimal(18,4),
+  CustoMedioImportado decimal(18,4),
+  CustoUnitImp decimal(18,4),
+  CustoVenda decimal(18,4),
+  DescontoCalc decimal(18,4),
+  DescontoPerc decimal(18,4),
+  DescontoValor decimal(18,4),
+  Destinacao varchar(60),
+  Edicao varchar(16),
+  Empresa varchar(60),
+  Filial varchar(60),
+  Grupo varchar(60),
+  ImpostoPresumido decimal(18,4),
+  Item decimal(18,4),
+  Nome varchar(60),
+  NomeExtra varchar(60),
+  Operador varchar(60),
+  Peso decimal(18,4),
+  PrecoUnit decimal(18,4),
+  PrecoUnitTabela decimal(18,4),
+  Proporcao decimal(18,4),
+  Propriedade varchar(60),
+  Qualidade decimal(18,4),
+  Quantidade decimal(18,4),
+  Seq varchar(12) not null,
+  SeqNota varchar(12),
+  SeqPedidoItem varchar(12),
+  SeqProduto varchar(12),
+  Texto varchar(2000),
+  Unidade varchar(60),
+  Valor decimal(18,4),
+  Vendedor varchar(60),
+  Volume decimal(18,4),
+  SeqGF varchar(12),
+  primary key (Seq)
+);
+
+create table MVLote (
+  Edicao varchar(16),
+  Empresa varchar(60),
+  Lote varchar(60) not null,
+  Operador varchar(60),
+  Quantidade decimal(18,4),
+  SeqItem varchar(12) not null,
+  SeqProduto varchar(12) not null,
+  VaiParaNFe varchar(60),
+  primary key (Lote, SeqItem, SeqProduto)
+);
+
+create table MVPecas (
+  Medida1 decimal(18,4),
+  Medida2 decimal(18,4),
+  Medida3 decimal(18,4),
+  Quantidade decimal(18,4),
+  SeqItem varchar(12) not null,
+  primary key (SeqItem)
+);
+
+create table MVSerie (
+  SeqItem varchar(12) not null,
+  Serie varchar(60) not null,
+  primary key (SeqItem, Serie)
+);
+
+create table MVTransf (
+  Edicao varchar(16),
+  Empresa varchar(60),
+  Filial varchar(60),
+  Operador varchar(60),
+  SeqNota varchar(12) not null,
+  primary key (SeqNota)
+);
+
+create table MVTransp (
+  DattaPrevEntrega datetime,
+  Nome varchar(60),
+  SeqNota varchar(12) not null,
+  primary key (SeqNota)
+);
+
+create table Naturezas (
+  Agrupada varchar(60),
+  AgrupadaCustos varchar(60),
+  Codigo varchar(20) not null,
+  DespesaVenda decimal(18,4),
+  Edicao varchar(16),
+  Empresa varchar(60),
+  EntSai varchar(60),
+  Fiscal varchar(60),
+  Fluxo varchar(60),
+  Grupo varchar(60),
+  Nome varchar(60),
+  Nome40 varchar(60),
+  Operador varchar(60),
+  Tipo varchar(60),
+  TipoDespesa varchar(60),
+  primary key (Codigo)
+);
+
+create table NaturezasGrupos (
+  Codigo varchar(20) not null,
+  Edicao varchar(16),
+  Empresa varchar(60),
+  Nome varchar(60),
+  Operador varchar(60),
+  primary key (Codigo)
+);
+
+create table NCM (
+  AliquotaImpostoDatta datetime,
+  AliquotaImpostoEstadual decimal(18,4),
+  AliquotaImpostoFederal decimal(18,4),
+  AliquotaImpostoImp decimal(18,4),
+  AliquotaImpostoMunicipal decimal(18,4),
+  AliquotaImpostoNac decimal(18,4),
+  AliquotaImpostoOrigem decimal(18,4),
+  Codigo varchar(20) not null,
+  CodigoResumido varchar(60),
+  Denominacao varchar(60),
+  Edicao varchar(16),
+  Operador varchar(60),
+  primary key (Codigo)
+);
+
+create table Numeracoes (
+  Alteravel varchar(60),
+  Codigo varchar(20) not null,
+  CodigoInf varchar(60),
+  CodigoSup varchar(60),
+  Edicao varchar(16),
+  Empresa varchar(60),
+  Filial varchar(60),
+  Finalidade varchar(60),
+  Fiscal varchar(60),
+  Numero decimal(18,4),
+  NumeroInf varchar(60),
+  NumeroSup varchar(60),
+  SerieEspecie varchar(60),
+  Tipo varchar(60),
+  primary key (Codigo)
+);
+
+create table PcpGF (
+  CCusto varchar(60),
+  Codigo varchar(20),
+  CodigoProduto varchar(60),
+  DattaInicio datetime,
+  DattaPrevInicio datetime,
+  DattaprevTermino datetime,
+  DattaTermino datetime,
+  Descricao varchar(2000),
+  Destino varchar(60),
+  Edicao varchar(16),
+  Empresa varchar(60),
+  Estatus varchar(60),
+  MotivoNC varchar(2000),
+  Nome varchar(60),
+  Operador varchar(60),
+  Ordem decimal(18,4),
+  Posicao decimal(18,4),
+  QNConformidade varchar(60),
+  QProduzida varchar(60),
+  Quantidade decimal(18,4),
+  Seq varchar(12) not null,
+  SeqOS varchar(12),
+  SeqProduto varchar(12),
+  TipoGuia varchar(60),
+  Transacao varchar(60),
+  primary key (Seq)
+);
+
+create table PcpOS (
+  Batelada varchar(60),
+  BDI varchar(60),
+  Codigo varchar(20),
+  DattaInicio datetime,
+  DattaPrevInicio datetime,
+  DattaPrevTermino datetime,
+  DattaTermino datetime,
+  Descricao varchar(2000),
+  Edicao varchar(16),
+  Empresa varchar(60),
+  Estatus varchar(60),
+  Filial varchar(60),
+  Liberacao varchar(60),
+  LiberacaoDatta datetime,
+  LiberacaoOperador varchar(60),
+  Lote varchar(60),
+  Nome varchar(60),
+  Operador varchar(60),
+  Ordem decimal(18,4),
+  Posicao decimal(18,4),
+  Quantidade decimal(18,4),
+  Seq varchar(12) not null,
+  SeqProduto varchar(12),
+  Tic varchar(60),
+  TipoGuia varchar(60),
+  SeqPedidoItem varchar(12),
+  primary key (Seq)
+);
+
+create table Pedidos (
+  CCusto varchar(60),
+  CFOP varchar(60),
+  CFOPDescricao varchar(60),
+  Cifob varchar(60),
+  Codigo varchar(20),
+  CodMunicPrestServ varchar(60),
+  CPG varchar(60),
+  Datta datetime,
+  DattaPrevEntrega datetime,
+  DattaUltEntrega datetime,
+  Deducoes decimal(18,4),
+  DescontoCalc decimal(18,4),
+  DescontoPerc decimal(18,4),
+  DescontoValor decimal(18,4),
+  DespesaComercial decimal(18,4),
+  DespesaDentro decimal(18,4),
+  DespesaFora decimal(18,4),
+  Destinacao varchar(60),
+  Edicao varchar(16),
+  Empresa varchar(60),
+  Estatus varchar(60),
+  Fato varchar(60),
+  Filial varchar(60),
+  FormaNegociacao varchar(60),
+  HorarioEntrega varchar(60),
+  ICMR varchar(60),
+  ICMS decimal(18,4),
+  IPI decimal(18,4),
+  ISS varchar(60),
+  Liberacao varchar(60),
+  LiberacaoDatta datetime,
+  LiberacaoOperador varchar(60),
+  Natureza varchar(60),
+  NumeroExterno varchar(60),
+  Observacao varchar(2000),
+  Operador varchar(60),
+  Origem varchar(60),
+  Padrao varchar(60),
+  PercEntrega decimal(18,4),
+  Posicao decimal(18,4),
+  Qualidade decimal(18,4),
+  Razao decimal(18,4),
+  RazaoNegativa decimal(18,4),
+  RazaoPositiva decimal(18,4),
+  Seq varchar(12) not null,
+  SubstitutoTributario varchar(60),
+  Texto varchar(2000),
+  Tic varchar(60),
+  Tipo varchar(60),
+  Transportadora varchar(60),
+  Valor decimal(18,4),
+  primary key (Seq)
+);
+
+create table PedidosClientes (
+  Bairro varchar(60),
+  CEP varchar(60),
+  Cidade varchar(60),
+  Cliente varchar(60),
+  ClienteGenerico varchar(60),
+  CodEnderecoEntrega varchar(60),
+  Edicao varchar(16),
+  Empresa varchar(60),
+  Endereco varchar(60),
+  Equipe varchar(60),
+  Estado varchar(60),
+  Nome varchar(60),
+  Operador varchar(60),
+  SeqPedido varchar(12) not null,
+  Telefone varchar(60),
+  Vendedor varchar(60),
+  primary key (SeqPedido)
+);
+
+create table PedidosDeducoes (
+  Aliquota decimal(18,4),
+  Base decimal(18,4),
+  Edicao varchar(16),
+  Operacao varchar(60),
+  Operador varchar(60),
+  SeqPedido varchar(12) not null,
+  Tipo varchar(60) not null,
+  TipoReceita varchar(60),
+  Valor decimal(18,4),
+  primary key (SeqPedido, Tipo)
+);
+
+create table PedidosDespesas (
+  Codigo varchar(20) not null,
+  Edicao varchar(16),
+  Empresa varchar(60),
+  FlagComercial varchar(60),
+  FlagDentroFora varchar(60),
+  Fornecedor varchar(60),
+  Operador varchar(60),
+  SeqPedido varchar(12) not null,
+  Texto varchar(2000),
+  Valor decimal(18,4),
+  primary key (Codigo, SeqPedido)
+);
+
+create table PedidosDinamica (
+  Datta datetime not null,
+  Edicao varchar(16),
+  Empresa varchar(60),
+  Estatus varchar(60),
+  Evento varchar(60),
+  Gasto varchar(60),
+  Observacao varchar(2000),
+  Operador varchar(60),
+  Posicao decimal(18,4),
+  Responsavel varchar(60),
+  SeqPedido varchar(12) not null,
+  Tipo varchar(60) not null,
+  Numero decimal(18,4),
+  primary key (Datta, SeqPedido, Tipo)
+);
+
+create table PedidosFornec (
+  Comprador varchar(60),
+  Fornecedor varchar(60),
+  SeqPedido varchar(12) not null,
+  primary key (SeqPedido)
+);
+
+create table PedidosImpostos (
+  SeqItem varchar(12) not null,
+  primary key (SeqItem)
+);
+
+create table PedidosInternos (
+  CCusto varchar(60),
+  Edicao varchar(16),
+  Empresa varchar(60),
+  Operador varchar(60),
+  SeqPedido varchar(12) not null,
+  SeqPedidoSC varchar(12) not null,
+  TipoProducao varchar(60),
+  primary key (SeqPedido, SeqPedidoSC)
+);
+
+create table PedidosItens (
+  Alternativo varchar(60),
+  Bonificacao varchar(60),
+  Cest varchar(60),
+  CFOP varchar(60),
+  CodigoExternoProduto varchar(60),
+  CST varchar(60),
+  Custo decimal(18,4),
+  CustoMedio decimal(18,4),
+  CustoVenda decimal(18,4),
+  DattaPrevEntrega datetime,
+  DattaUltEntrega datetime,
+  DescontoCalc decimal(18,4),
+  DescontoCred decimal(18,4),
+  DescontoPerc decimal(18,4),
+  DescontoValor decimal(18,4),
+  Destinacao varchar(60),
+  Edicao varchar(16),
+  Empresa varchar(60),
+  Estatus varchar(60),
+  ICMR varchar(60),
+  ICMS decimal(18,4),
+  IPI decimal(18,4),
+  ISS varchar(60),
+  Item decimal(18,4),
+  Liberacao varchar(60),
+  LiberacaoDatta datetime,
+  LiberacaoOperador varchar(60),
+  MotivoCancelamento varchar(2000),
+  Nome varchar(60),
+  NomeExtra varchar(60),
+  Operador varchar(60),
+  Ordem decimal(18,4),
+  PrecoUnit decimal(18,4),
+  PrecoUnitTab decimal(18,4),
+  PrecoUnitTabMax decimal(18,4),
+  PrecoUnitTabMin decimal(18,4),
+  Proporcao decimal(18,4),
+  Propriedade varchar(60),
+  QCancelada varchar(60),
+  QExpedida varchar(60),
+  QFaturada varchar(60),
+  QPedida varchar(60),
+  Qualidade decimal(18,4),
+  RRImposto varchar(60),
+  Seq varchar(12) not null,
+  SeqGF varchar(12),
+  SeqPedido varchar(12),
+  SeqProduto varchar(12),
+  Texto varchar(2000),
+  Tipo varchar(60),
+  Unidade varchar(60),
+  Valor decimal(18,4),
+  Vendedor varchar(60),
+  primary key (Seq)
+);
+
+create table PedidosLotes (
+  Lote varchar(60) not null,
+  Quantidade decimal(18,4),
+  SeqItem varchar(12) not null,
+  SeqProduto varchar(12) not null,
+  primary key (Lote, SeqItem, SeqProduto)
+);
+
+create table PedidosMotivos (
+  Codigo varchar(20) not null,
+  Edicao varchar(16),
+  Empresa varchar(60),
+  Nome varchar(60),
+  Operador varchar(60),
+  Texto varchar(2000),
+  primary key (Codigo)
+);
+
+create table PedidosOrigens (
+  Codigo varchar(20) not null,
+  Edicao varchar(16),
+  Empresa varchar(60),
+  Nome varchar(60),
+  Operador varchar(60),
+  primary key (Codigo)
+);
+
+create table PedidosParc (
+  DattaVenc datetime,
+  DescIncond varchar(60),
+  DiasPermanencia decimal(18,4),
+  Edicao varchar(16),
+  Empresa varchar(60),
+  Especie varchar(60),
+  FlagPaga varchar(60),
+  FormaReajuste varchar(60),
+  Indice varchar(60),
+  Natureza varchar(60),
+  Operador varchar(60),
+  Parcela varchar(60) not null,
+  PercMulta decimal(18,4),
+  Portador varchar(60),
+  SeqPedido varchar(12) not null,
+  TaxaAdminist decimal(18,4),
+  TaxaPermanencia decimal(18,4),
+  Valor decimal(18,4),
+  VrDespesas decimal(18,4),
+  VrIndexado decimal(18,4),
+  VrVariacao decimal(18,4),
+  XComissao decimal(18,4),
+  primary key (Parcela, SeqPedido)
+);
+
+create table PedidosPecas (
+  SeqPedidoItem varchar(12) not null,
+  primary key (SeqPedidoItem)
+);
+
+create table PedidosProducao (
+  CCusto varchar(60),
+  Edicao varchar(16),
+  Empresa varchar(60),
+  Operador varchar(60),
+  SeqGF varchar(12) not null,
+  SeqPedido varchar(12) not null,
+  primary key (SeqGF, SeqPedido)
+);
+
+create table PedidosTransf (
+  Edicao varchar(16),
+  Empresa varchar(60),
+  Filial varchar(60),
+  Operador varchar(60),
+  SeqPedido varchar(12) not null,
+  primary key (SeqPedido)
+);
+
+create table Permissoes (
+  Alterar varchar(60),
+  Edicao varchar(16),
+  Excluir varchar(60),
+  Exibir varchar(60),
+  Grupo varchar(60) not null,
+  Incluir varchar(60),
+  Listar varchar(60),
+  Operador varchar(60),
+  Pesquisar varchar(60),
+  Tela varchar(60),
+  primary key (Grupo)
+);
+
+create table Portadores (
+  Bairro varchar(60),
+  Celular varchar(60),
+  CEP varchar(60),
+  Cidade varchar(60),
+  CNPJ varchar(60),
+  Codigo varchar(20) not null,
+  CodigoMunicipio varchar(60),
+  Doc varchar(60),
+  Edicao varchar(16),
+  EMail varchar(60),
+  Empresa varchar(60),
+  Endereco varchar(60),
+  Estado varchar(60),
+  Estatus varchar(60),
+  Fax varchar(60),
+  InscEst varchar(60),
+  Limite decimal(18,4),
+  ModeloDefault varchar(60),
+  Nome varchar(60),
+  NomeReduzido varchar(60),
+  Operador varchar(60),
+  Pais varchar(60),
+  Pessoa varchar(60),
+  Prazo decimal(18,4),
+  Taxa decimal(18,4),
+  Telefone varchar(60),
+  Tipo varchar(60),
+  TipoDoc varchar(60),
+  primary key (Codigo)
+);
+
+create table ProdutosLotes (
+  DattaFabricacao datetime,
+  DattaLiberacao datetime,
+  DattaValidade datetime,
+  Descricao varchar(2000),
+  Edicao varchar(16),
+  Empresa varchar(60),
+  FatorCorrecao decimal(18,4),
+  Lote varchar(60) not null,
+  MotivoNConf varchar(2000),
+  Operador varchar(60),
+  OrdemUso varchar(60),
+  Quantidade decimal(18,4),
+  QuantidadeLiberada decimal(18,4),
+  Saldo decimal(18,4),
+  SaldoBloqueado decimal(18,4),
+  SaldoLiberado decimal(18,4),
+  SaldoQuarentena decimal(18,4),
+  SeqProduto varchar(12) not null,
+  VaiParaNFe varchar(60),
+  primary key (Lote, SeqProduto)
+);
+
+create table ProdutosSeries (
+  DattaGarantia datetime,
+  DattaGarantiaExt datetime,
+  Edicao varchar(16),
+  Empresa varchar(60),
+  Fabricante varchar(60),
+  Filial varchar(60),
+  FlagEmEstoque varchar(60),
+  NFDattaFabricante varchar(60),
+  NFNumeroFabricante varchar(60),
+  NFSerieFabricante varchar(60),
+  Operador varchar(60),
+  Posicao decimal(18,4),
+  SeqProduto varchar(12) not null,
+  Serie varchar(60) not null,
+  primary key (SeqProduto, Serie)
+);
+
+create table PromotorClientes (
+  Cliente varchar(60) not null,
+  DattaFinal datetime,
+  DattaInicial datetime,
+  Promotor varchar(60),
+  primary key (Cliente)
+);
+
+create table Qualificacoes (
+  Codigo varchar(20) not null,
+  Edicao varchar(16),
+  Empresa varchar(60),
+  Nome varchar(60),
+  Operador varchar(60),
+  Peso decimal(18,4),
+  primary key (Codigo)
+);
+
+create table Queries (
+  Corpo varchar(2000) not null,
+  Edicao varchar(16),
+  Operador varchar(60),
+  OperadorGrupo varchar(60),
+  primary key (Corpo)
+);
+
+create table ReceitasTipos (
+  Codigo varchar(20) not null,
+  Nome varchar(60),
+  primary key (Codigo)
+);
+
+create table Regioes (
+  Codigo varchar(20) not null,
+  Edicao varchar(16),
+  Empresa varchar(60),
+  Nome varchar(60),
+  Operador varchar(60),
+  Tipo varchar(60),
+  primary key (Codigo)
+);
+
+create table RPA (
+  Adiantamento varchar(60),
+  AliqINSS varchar(60),
+  AliqISS varchar(60),
+  AliqSEST varchar(60),
+  Autorizacao varchar(60),
+  BaseAP decimal(18,4),
+  BaseIR decimal(18,4),
+  Datta datetime not null,
+  DattaCompetencia datetime,
+  DattaPrevista datetime,
+  Dependentes varchar(60),
+  Edicao varchar(16),
+  Empresa varchar(60),
+  Fornecedor varchar(60),
+  Numero decimal(18,4),
+  Operador varchar(60),
+  PercBaseINSS decimal(18,4),
+  PercBaseIR decimal(18,4),
+  PercBaseISS decimal(18,4),
+  PercBaseSEST decimal(18,4),
+  SeqLanCaixa varchar(12) not null,
+  Situacao varchar(60),
+  Valor decimal(18,4),
+  VrAP decimal(18,4),
+  VrDedDep decimal(18,4),
+  VrINSS decimal(18,4),
+  VrIR decimal(18,4),
+  VrISS decimal(18,4),
+  VrServico decimal(18,4),
+  VrSEST decimal(18,4),
+  primary key (Datta, SeqLanCaixa)
+);
+
+create table Series (
+  ECF varchar(60),
+  Edicao varchar(16),
+  Eletronica varchar(60),
+  Empresa varchar(60),
+  Estadual varchar(60),
+  Federal varchar(60),
+  Filial varchar(60),
+  Municipal varchar(60),
+  Operador varchar(60),
+  Propria varchar(60),
+  Serie varchar(60) not null,
+  Sintegra varchar(60),
+  Terceiros varchar(60),
+  primary key (Serie)
+);
+
+create table Similares (
+  Edicao varchar(16),
+  Operador varchar(60),
+  Proporcao decimal(18,4),
+  SeqProduto varchar(12) not null,
+  SeqSimilar varchar(12) not null,
+  Tipo varchar(60) not null,
+  primary key (SeqProduto, SeqSimilar, Tipo)
+);
+
+create table Subgrupos (
+  Edicao varchar(16),
+  Empresa varchar(60),
+  Grupo varchar(60) not null,
+  Nome varchar(60),
+  Operador varchar(60),
+  Subgrupo varchar(60),
+  primary key (Grupo)
+);
+
+create table TabPrecos (
+  Codigo varchar(20) not null,
+  Edicao varchar(16),
+  Empresa varchar(60),
+  Nome varchar(60),
+  Operador varchar(60),
+  primary key (Codigo)
+);
+
+create table Telas (
+  Caminho varchar(60),
+  Codigo varchar(20) not null,
+  Descricao varchar(2000),
+  DLL varchar(60),
+  Edicao varchar(16),
+  Linguagem varchar(60),
+  Menu varchar(60),
+  Nome varchar(60),
+  Operador varchar(60),
+  Vinculo varchar(60),
+  primary key (Codigo)
+);
+
+create table Textos (
+  Codigo varchar(20) not null,
+  Edicao varchar(16),
+  Empresa varchar(60),
+  Operador varchar(60),
+  Texto varchar(2000),
+  Texto1 varchar(2000),
+  Texto2 varchar(2000),
+  Texto3 varchar(2000),
+  primary key (Codigo)
+);
+
+create table Transp (
+  AnoVeiculo varchar(60),
+  ANTT varchar(60),
+  Cifob varchar(60),
+  Codigo varchar(20) not null,
+  CorVeiculo varchar(60),
+  Cubagem varchar(60),
+  Edicao varchar(16),
+  Empresa varchar(60),
+  Endereco varchar(60),
+  EspecieVeiculo varchar(60),
+  Estado varchar(60),
+  Estatus varchar(60),
+  Fornecedor varchar(60),
+  MarcaVeiculo varchar(60),
+  ModeloVeiculo varchar(60),
+  Municipio varchar(60),
+  Nome varchar(60),
+  Operador varchar(60),
+  Pais varchar(60),
+  Peso decimal(18,4),
+  Placa varchar(60),
+  Tipo varchar(60),
+  TipoVeiculo varchar(60),
+  Via varchar(60),
+  primary key (Codigo)
+);
+
+create table Tributacao (
+  Agente varchar(60),
+  AliquotaCOFINS decimal(18,4),
+  AliquotaDifalICMS decimal(18,4),
+  AliquotaFCPICMS decimal(18,4),
+  AliquotaICMS decimal(18,4),
+  AliquotaII decimal(18,4),
+  AliquotaIPI decimal(18,4),
+  AliquotaISS decimal(18,4),
+  AliquotaPIS decimal(18,4),
+  AliquotaSimplesICMS decimal(18,4),
+  AliquotaST decimal(18,4),
+  CFOP varchar(60),
+  CredDebCOFINS varchar(60),
+  CredDebICMS varchar(60),
+  CredDebII varchar(60),
+  CredDebIPI varchar(60),
+  CredDebISS varchar(60),
+  CredDebPIS varchar(60),
+  CredDebST varchar(60),
+  CSTCOFINS varchar(60),
+  CSTICMS varchar(60),
+  CSTII varchar(60),
+  CSTIPI varchar(60),
+  CSTISS varchar(60),
+  CSTPIS varchar(60),
+  CSTST varchar(60),
+  DevidoCOFINS varchar(60),
+  DevidoICMS varchar(60),
+  DevidoII varchar(60),
+  DevidoIPI varchar(60),
+  DevidoISS varchar(60),
+  DevidoPIS varchar(60),
+  DevidoST varchar(60),
+  EsquemaLFCOFINS varchar(60),
+  EsquemaLFIcmS varchar(60),
+  EsquemaLFII varchar(60),
+  EsquemaLFIPI varchar(60),
+  EsquemaLFISS varchar(60),
+  EsquemaLFPIS varchar(60),
+  EsquemaLFST varchar(60),
+  Fato varchar(60),
+  Filial varchar(60),
+  FlagDifalICMS varchar(60),
+  FormacaoBCCOFINS varchar(60),
+  FormacaoBCICMS varchar(60),
+  FormacaoBCII varchar(60),
+  FormacaoBCIPI varchar(60),
+  FormacaoBCISS varchar(60),
+  FormacaoBCPIS varchar(60),
+  FormacaoBCST varchar(60),
+  FormaNegociacao varchar(60),
+  GrImpAgente varchar(60),
+  Natureza varchar(60),
+  PercAgregadoCOFINS decimal(18,4),
+  PercAgregadoICMS decimal(18,4),
+  PercAgregadoII decimal(18,4),
+  PercAgregadoIPI decimal(18,4),
+  PercAgregadoISS decimal(18,4),
+  PercAgregadoPIS decimal(18,4),
+  PercAgregadoST decimal(18,4),
+  PercAproveitamentoCOFINS decimal(18,4),
+  PercAproveitamentoICMS decimal(18,4),
+  PercAproveitamentoII decimal(18,4),
+  PercAproveitamentoIPI decimal(18,4),
+  PercAproveitamentoISS decimal(18,4),
+  PercAproveitamentoPIS decimal(18,4),
+  PercAproveitamentoST decimal(18,4),
+  PercRedBaseCOFINS decimal(18,4),
+  PercRedBaseICMS decimal(18,4),
+  PercRedBaseII decimal(18,4),
+  PercRedBaseIPI decimal(18,4),
+  PercRedBaseISS decimal(18,4),
+  PercRedBasePIS decimal(18,4),
+  PercRedBaseST decimal(18,4),
+  Prioridade decimal(18,4),
+  QuadroCOFINS varchar(60),
+  QuadroICMS varchar(60),
+  QuadroII varchar(60),
+  QuadroIPI varchar(60),
+  QuadroISS varchar(60),
+  QuadroPIS varchar(60),
+  QuadroST varchar(60),
+  RegiaoFiscalDestino varchar(60),
+  RegiaoFiscalOrigem varchar(60),
+  SeqProduto varchar(12) not null,
+  SomaIPICOFINS varchar(60),
+  SomaIPIICMS varchar(60),
+  SomaIPIII varchar(60),
+  SomaIPIIPI varchar(60),
+  SomaIPIISS varchar(60),
+  SomaIPIPIS varchar(60),
+  SomaIPIST varchar(60),
+  SomaNotaCOFINS varchar(60),
+  SomaNotaICMS varchar(60),
+  SomaNotaII varchar(60),
+  SomaNotaIPI varchar(60),
+  SomaNotaISS varchar(60),
+  SomaNotaPIS varchar(60),
+  SomaNotaST varchar(60),
+  SomaRedCOFINS varchar(60),
+  SomaRedICMS varchar(60),
+  SomaRedII varchar(60),
+  SomaRedIPI varchar(60),
+  SomaRedISS varchar(60),
+  SomaRedPIS varchar(60),
+  SomaRedST varchar(60),
+  Texto varchar(2000),
+  TipoAgente varchar(60),
+  TipoNota varchar(60),
+  UFAgente varchar(60),
+  ValorPautaCOFINS decimal(18,4),
+  ValorPautaICMS decimal(18,4),
+  ValorPautaII decimal(18,4),
+  ValorPautaIPI decimal(18,4),
+  ValorPautaISS decimal(18,4),
+  ValorPautaPIS decimal(18,4),
+  ValorPautaST decimal(18,4),
+  primary key (SeqProduto)
+);
+
+create table Unidades (
+  Codigo varchar(20) not null,
+  Edicao varchar(16),
+  Empresa varchar(60),
+  Nome varchar(60),
+  Operador varchar(60),
   primary key (Codigo)
 );
