@@ -607,9 +607,23 @@ create table Adiantamentos (
 );
 
 create table AreaComum (
-  Codigo varchar(20) not null,
-  Nome varchar(60),
-  primary key (Codigo)
+  Datta datetime not null,
+  Empresa varchar(60),
+  RazaoSocial decimal(18,4),
+  Filial varchar(60),
+  FilialNome varchar(60),
+  LocalFat varchar(60),
+  Operador varchar(60),
+  OperadorNome varchar(60),
+  OperadorLiberacao varchar(60),
+  OperadorGrupo varchar(60),
+  FilialRestrita varchar(60),
+  ClienteRestrito varchar(60),
+  FornecedorRestro varchar(60),
+  VendedorRestrito varchar(60),
+  Tela varchar(60),
+  DLL varchar(60),
+  primary key (Datta)
 );
 
 create table CaixaContas (
@@ -719,6 +733,7 @@ create table CFOP (
   SaiProd varchar(60),
   SaiTransf varchar(60),
   Texto varchar(2000),
+  Imobilizado varchar(60),
   primary key (Codigo)
 );
 
@@ -803,6 +818,7 @@ create table ClientesAnotacoes (
   Datta datetime not null,
   Empresa varchar(60),
   Observacao varchar(2000),
+  Numero decimal(18,4),
   primary key (Datta)
 );
 
@@ -854,11 +870,11 @@ create table ColetasSolicitacoes (
   OperadorSolicitante varchar(60),
   ProdutoNome varchar(60),
   Quantidade decimal(18,4),
-  SeqMVItem varchar(12) not null,
-  SeqPedidoItem varchar(12) not null,
+  SeqMVItem varchar(12),
+  SeqPedidoItem varchar(12),
   SeqProduto varchar(12) not null,
   Unidade varchar(60),
-  primary key (Codigo, SeqMVItem, SeqPedidoItem, SeqProduto)
+  primary key (SeqProduto, Codigo)
 );
 
 create table CPagar (
@@ -968,6 +984,7 @@ create table CReceber (
   VrPago decimal(18,4),
   VrProposto decimal(18,4),
   VrVariacao decimal(18,4),
+  Date varchar(60),
   primary key (Seq)
 );
 
@@ -987,11 +1004,11 @@ create table CST (
   ContraPartida varchar(60),
   Descricao varchar(2000),
   Edicao varchar(16),
-  EntSai varchar(60),
-  Imposto varchar(60),
+  EntSai varchar(60) not null,
+  Imposto varchar(60) not null,
   Operador varchar(60),
   Tributado varchar(60),
-  primary key (Codigo)
+  primary key (Imposto, EntSai, Codigo)
 );
 
 create table Despesas (
@@ -1038,6 +1055,7 @@ create table Especies (
   Operador varchar(60),
   PermitePrazo varchar(60),
   Tipo varchar(60),
+  Boleto varchar(60),
   primary key (Codigo)
 );
 
@@ -1227,6 +1245,8 @@ create table FormasNeg (
   Padrao varchar(60),
   Tipo varchar(60),
   XComissao decimal(18,4),
+  Mercantil varchar(60),
+  Neutra varchar(60),
   primary key (Codigo)
 );
 
@@ -1280,6 +1300,8 @@ create table Impostos (
   STTotalECF varchar(60),
   TipoImposto varchar(60),
   TotalECF varchar(60),
+  Nota varchar(60),
+  Item decimal(18,4),
   primary key (Codigo)
 );
 
@@ -1297,6 +1319,8 @@ create table Indices (
   Nome varchar(60),
   Observacao varchar(2000),
   Operador varchar(60),
+  Indice varchar(60),
+  IndiceData varchar(60),
   primary key (Codigo)
 );
 
@@ -1419,6 +1443,9 @@ create table MV (
   VrMercadoria decimal(18,4),
   VrServico decimal(18,4),
   DataEmissao datetime,
+  Cliente varchar(60),
+  Fornecedor varchar(60),
+  Interna varchar(60),
   primary key (Seq)
 );
 
@@ -1451,6 +1478,7 @@ create table MVDeducoes (
   SeqNota varchar(12) not null,
   Tipo varchar(60) not null,
   Valor decimal(18,4),
+  Subtrai varchar(60),
   primary key (SeqNota, Tipo)
 );
 
@@ -1465,14 +1493,16 @@ create table MVDespesas (
   SeqNota varchar(12) not null,
   Texto varchar(2000),
   Valor decimal(18,4),
-  primary key (Codigo, SeqNota)
+  Dentro varchar(60),
+  Fora varchar(60),
+  primary key (SeqNota, Codigo)
 );
 
 create table MVGrade (
   Grade varchar(60) not null,
   Quantidade decimal(18,4),
   SeqItem varchar(12) not null,
-  primary key (Grade, SeqItem)
+  primary key (SeqItem, Grade)
 );
 
 create table MVImpostos (
@@ -1514,6 +1544,8 @@ create table MVImpostos (
   Vrbase decimal(18,4),
   Vrredbase decimal(18,4),
   Vrredimposto decimal(18,4),
+  Nota varchar(60),
+  Item decimal(18,4),
   primary key (Seq)
 );
 
@@ -1522,11 +1554,11 @@ create table MVInternos (
   Edicao varchar(16),
   Empresa varchar(60),
   Operador varchar(60),
-  SeqGF varchar(12) not null,
-  SeqMVCompra varchar(12) not null,
-  SeqMVProducao varchar(12) not null,
+  SeqGF varchar(12),
+  SeqMVCompra varchar(12),
+  SeqMVProducao varchar(12),
   SeqNota varchar(12) not null,
-  primary key (SeqGF, SeqMVCompra, SeqMVProducao, SeqNota)
+  primary key (SeqNota)
 );
 
 create table MVItens (
@@ -1581,9 +1613,9 @@ create table MVLote (
   Operador varchar(60),
   Quantidade decimal(18,4),
   SeqItem varchar(12) not null,
-  SeqProduto varchar(12) not null,
+  SeqProduto varchar(12),
   VaiParaNFe varchar(60),
-  primary key (Lote, SeqItem, SeqProduto)
+  primary key (SeqItem, Lote)
 );
 
 create table MVPecas (
@@ -1633,6 +1665,7 @@ create table Naturezas (
   Operador varchar(60),
   Tipo varchar(60),
   TipoDespesa varchar(60),
+  Mercantil varchar(60),
   primary key (Codigo)
 );
 
@@ -1837,7 +1870,7 @@ create table PedidosDespesas (
   SeqPedido varchar(12) not null,
   Texto varchar(2000),
   Valor decimal(18,4),
-  primary key (Codigo, SeqPedido)
+  primary key (SeqPedido, Codigo)
 );
 
 create table PedidosDinamica (
@@ -1854,7 +1887,7 @@ create table PedidosDinamica (
   SeqPedido varchar(12) not null,
   Tipo varchar(60) not null,
   Numero decimal(18,4),
-  primary key (Datta, SeqPedido, Tipo)
+  primary key (SeqPedido, Datta, Tipo)
 );
 
 create table PedidosFornec (
@@ -1865,8 +1898,41 @@ create table PedidosFornec (
 );
 
 create table PedidosImpostos (
-  SeqItem varchar(12) not null,
-  primary key (SeqItem)
+  SeqItem varchar(12),
+  Seq varchar(12) not null,
+  Imposto varchar(60),
+  CFOP varchar(60),
+  VrBase decimal(18,4),
+  Valor decimal(18,4),
+  Aliquota decimal(18,4),
+  PercRedBase decimal(18,4),
+  PercAgregado decimal(18,4),
+  TotalECF varchar(60),
+  QuadroNF varchar(60),
+  FlagSomaNota varchar(60),
+  FlagCredDeb varchar(60),
+  FlagSomaRed varchar(60),
+  VrRedbase decimal(18,4),
+  VrAgregado decimal(18,4),
+  VrRedImposto decimal(18,4),
+  Empresa varchar(60),
+  EsquemaLF varchar(60),
+  PercAproveitamento decimal(18,4),
+  Edicao varchar(16),
+  Operador varchar(60),
+  CST varchar(60),
+  FlagDifal varchar(60),
+  AliquotaDifal decimal(18,4),
+  BaseDifal decimal(18,4),
+  ValorDifal decimal(18,4),
+  AliquotaPartilhaDifal decimal(18,4),
+  ValorPartilhaDifal decimal(18,4),
+  AliquotaFCP decimal(18,4),
+  ValorFCP decimal(18,4),
+  CodEnquadramentoIPI varchar(60),
+  MotivoDesoneraICMS varchar(2000),
+  AliquotaSimples decimal(18,4),
+  primary key (Seq)
 );
 
 create table PedidosInternos (
@@ -1875,9 +1941,9 @@ create table PedidosInternos (
   Empresa varchar(60),
   Operador varchar(60),
   SeqPedido varchar(12) not null,
-  SeqPedidoSC varchar(12) not null,
+  SeqPedidoSC varchar(12),
   TipoProducao varchar(60),
-  primary key (SeqPedido, SeqPedidoSC)
+  primary key (SeqPedido)
 );
 
 create table PedidosItens (
@@ -1941,8 +2007,8 @@ create table PedidosLotes (
   Lote varchar(60) not null,
   Quantidade decimal(18,4),
   SeqItem varchar(12) not null,
-  SeqProduto varchar(12) not null,
-  primary key (Lote, SeqItem, SeqProduto)
+  SeqProduto varchar(12),
+  primary key (SeqItem, Lote)
 );
 
 create table PedidosMotivos (
@@ -1987,11 +2053,15 @@ create table PedidosParc (
   VrIndexado decimal(18,4),
   VrVariacao decimal(18,4),
   XComissao decimal(18,4),
-  primary key (Parcela, SeqPedido)
+  primary key (SeqPedido, Parcela)
 );
 
 create table PedidosPecas (
   SeqPedidoItem varchar(12) not null,
+  Largura varchar(60),
+  Altura varchar(60),
+  Comprimento varchar(60),
+  QPecas varchar(60),
   primary key (SeqPedidoItem)
 );
 
@@ -2000,9 +2070,9 @@ create table PedidosProducao (
   Edicao varchar(16),
   Empresa varchar(60),
   Operador varchar(60),
-  SeqGF varchar(12) not null,
+  SeqGF varchar(12),
   SeqPedido varchar(12) not null,
-  primary key (SeqGF, SeqPedido)
+  primary key (SeqPedido)
 );
 
 create table PedidosTransf (
@@ -2080,7 +2150,9 @@ create table ProdutosLotes (
   SaldoQuarentena decimal(18,4),
   SeqProduto varchar(12) not null,
   VaiParaNFe varchar(60),
-  primary key (Lote, SeqProduto)
+  Nome varchar(60),
+  Codigo varchar(20),
+  primary key (SeqProduto, Lote)
 );
 
 create table ProdutosSeries (
@@ -2120,11 +2192,11 @@ create table Qualificacoes (
 );
 
 create table Queries (
-  Corpo varchar(2000) not null,
+  Corpo varchar(2000),
   Edicao varchar(16),
   Operador varchar(60),
   OperadorGrupo varchar(60),
-  primary key (Corpo)
+  Seq integer primary key
 );
 
 create table ReceitasTipos (
@@ -2174,7 +2246,7 @@ create table RPA (
   VrISS decimal(18,4),
   VrServico decimal(18,4),
   VrSEST decimal(18,4),
-  primary key (Datta, SeqLanCaixa)
+  primary key (SeqLanCaixa, Datta)
 );
 
 create table Series (
@@ -2199,9 +2271,9 @@ create table Similares (
   Operador varchar(60),
   Proporcao decimal(18,4),
   SeqProduto varchar(12) not null,
-  SeqSimilar varchar(12) not null,
+  SeqSimilar varchar(12),
   Tipo varchar(60) not null,
-  primary key (SeqProduto, SeqSimilar, Tipo)
+  primary key (SeqProduto, Tipo)
 );
 
 create table Subgrupos (
@@ -2274,6 +2346,11 @@ create table Transp (
   Tipo varchar(60),
   TipoVeiculo varchar(60),
   Via varchar(60),
+  Sem varchar(60),
+  Frete varchar(60),
+  Terceiros varchar(60),
+  Remetente varchar(60),
+  Transporte varchar(60),
   primary key (Codigo)
 );
 

@@ -48,6 +48,7 @@ create table ChatChaters (
   Supervisor varchar(60),
   Telefone varchar(60),
   Territorio varchar(60),
+  Sim varchar(60),
   primary key (Codigo)
 );
 
@@ -80,6 +81,11 @@ create table ChatContatos (
   Resultado varchar(60),
   Tipo varchar(60) not null,
   Numero decimal(18,4),
+  NovoNumero varchar(60),
+  Falha varchar(60),
+  ChatContatoDAL varchar(60),
+  Erros varchar(60),
+  ALTE varchar(60),
   primary key (Tipo)
 );
 
@@ -103,6 +109,15 @@ create table ChatTarefas (
   Status varchar(60),
   Tipo varchar(60) not null,
   Numero decimal(18,4),
+  ChatTarefasDinamica varchar(60),
+  NovoNumero varchar(60),
+  Tarefa varchar(60),
+  ChatTarefa varchar(60),
+  INCL varchar(60),
+  Falha varchar(60),
+  ChatTarefaDAL varchar(60),
+  Erros varchar(60),
+  ALTE varchar(60),
   primary key (Tipo)
 );
 

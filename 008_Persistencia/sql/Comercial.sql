@@ -27,34 +27,34 @@ create table ContratosItens (
   Edicao varchar(16),
   Empresa varchar(60),
   Estatus varchar(60),
-  Item decimal(18,4) not null,
+  Item decimal(18,4),
   Operador varchar(60),
   PeriodoReajuste varchar(60),
   Prestacoes varchar(60),
   Quantidade decimal(18,4),
   SeqProduto varchar(12) not null,
-  SeqProdutoLocado varchar(12) not null,
+  SeqProdutoLocado varchar(12),
   Texto varchar(2000),
   Vendedor varchar(60),
   VrUnit decimal(18,4),
-  primary key (Item, SeqProduto, SeqProdutoLocado)
+  primary key (SeqProduto)
 );
 
 create table ContratosMV (
   Contrato varchar(60),
   Edicao varchar(16),
   Empresa varchar(60),
-  Item decimal(18,4) not null,
+  Item decimal(18,4),
   Operador varchar(60),
   SeqMVItem varchar(12) not null,
-  primary key (Item, SeqMVItem)
+  primary key (SeqMVItem)
 );
 
 create table ContratosSeries (
   Contrato varchar(60),
-  Item decimal(18,4) not null,
+  Item decimal(18,4),
   Serie varchar(60) not null,
-  primary key (Item, Serie)
+  primary key (Serie)
 );
 
 create table ContratosTipos (

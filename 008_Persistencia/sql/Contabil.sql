@@ -124,9 +124,9 @@ create table MetaBens (
   Empresa varchar(60),
   Operador varchar(60),
   Plano varchar(60) not null,
-  SeqBem varchar(12) not null,
+  SeqBem varchar(12),
   SeqConta varchar(12) not null,
-  primary key (Plano, SeqBem, SeqConta)
+  primary key (SeqConta, Plano)
 );
 
 create table MetaCaixa (
@@ -134,9 +134,9 @@ create table MetaCaixa (
   Empresa varchar(60),
   Operador varchar(60),
   Plano varchar(60) not null,
-  SeqCaixa varchar(12) not null,
+  SeqCaixa varchar(12),
   SeqConta varchar(12) not null,
-  primary key (Plano, SeqCaixa, SeqConta)
+  primary key (SeqConta, Plano)
 );
 
 create table MetaCCusto (
@@ -146,7 +146,7 @@ create table MetaCCusto (
   Operador varchar(60),
   Plano varchar(60) not null,
   SeqConta varchar(12) not null,
-  primary key (Codigo, Plano, SeqConta)
+  primary key (SeqConta, Codigo, Plano)
 );
 
 create table MetaClientes (
@@ -156,7 +156,7 @@ create table MetaClientes (
   Operador varchar(60),
   Plano varchar(60) not null,
   SeqConta varchar(12) not null,
-  primary key (Codigo, Plano, SeqConta)
+  primary key (SeqConta, Codigo, Plano)
 );
 
 create table MetaFiliais (
@@ -166,7 +166,7 @@ create table MetaFiliais (
   Operador varchar(60),
   Plano varchar(60) not null,
   SeqConta varchar(12) not null,
-  primary key (Codigo, Plano, SeqConta)
+  primary key (SeqConta, Codigo, Plano)
 );
 
 create table MetaFornec (
@@ -176,7 +176,7 @@ create table MetaFornec (
   Operador varchar(60),
   Plano varchar(60) not null,
   SeqConta varchar(12) not null,
-  primary key (Codigo, Plano, SeqConta)
+  primary key (SeqConta, Codigo, Plano)
 );
 
 create table MetaProdutos (
@@ -184,9 +184,9 @@ create table MetaProdutos (
   Empresa varchar(60),
   Operador varchar(60),
   Plano varchar(60) not null,
-  SeqConta varchar(12) not null,
+  SeqConta varchar(12),
   SeqProduto varchar(12) not null,
-  primary key (Plano, SeqConta, SeqProduto)
+  primary key (SeqProduto, Plano)
 );
 
 create table MetaVendedores (
@@ -196,7 +196,7 @@ create table MetaVendedores (
   Operador varchar(60),
   Plano varchar(60) not null,
   SeqConta varchar(12) not null,
-  primary key (Codigo, Plano, SeqConta)
+  primary key (SeqConta, Codigo, Plano)
 );
 
 create table Planos (
@@ -229,7 +229,7 @@ create table RateiosContas (
   Operador varchar(60),
   Percentual decimal(18,4),
   SeqConta varchar(12) not null,
-  primary key (Codigo, SeqConta)
+  primary key (SeqConta, Codigo)
 );
 
 create table SaldosCont (
@@ -242,5 +242,6 @@ create table SaldosCont (
   SaldoMensal decimal(18,4),
   Datta datetime not null,
   SeqConta varchar(12) not null,
-  primary key (Datta, SeqConta)
+  Empresa varchar(60),
+  primary key (SeqConta, Datta)
 );

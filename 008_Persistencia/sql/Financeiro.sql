@@ -25,7 +25,7 @@ create table AdiantamentosClientesCar (
   SeqCReceber varchar(12) not null,
   Transacao varchar(60),
   VrAplicado decimal(18,4),
-  primary key (Codigo, SeqCReceber)
+  primary key (SeqCReceber, Codigo)
 );
 
 create table AdiantamentosClientesCx (
@@ -34,7 +34,7 @@ create table AdiantamentosClientesCx (
   Empresa varchar(60),
   Operador varchar(60),
   SeqLanCaixa varchar(12) not null,
-  primary key (Codigo, SeqLanCaixa)
+  primary key (SeqLanCaixa, Codigo)
 );
 
 create table AdiantamentosFornec (
@@ -66,7 +66,7 @@ create table AdiantamentosFornecCap (
   SeqCPagar varchar(12) not null,
   Transacao varchar(60),
   VrAplicado decimal(18,4),
-  primary key (Codigo, SeqCPagar)
+  primary key (SeqCPagar, Codigo)
 );
 
 create table AdiantamentosFornecCar (
@@ -77,7 +77,7 @@ create table AdiantamentosFornecCar (
   SeqCReceber varchar(12) not null,
   Transacao varchar(60),
   VrAplicado decimal(18,4),
-  primary key (Codigo, SeqCReceber)
+  primary key (SeqCReceber, Codigo)
 );
 
 create table AdiantamentosFornecCx (
@@ -86,7 +86,7 @@ create table AdiantamentosFornecCx (
   Empresa varchar(60),
   Operador varchar(60),
   SeqLanCaixa varchar(12) not null,
-  primary key (Codigo, SeqLanCaixa)
+  primary key (SeqLanCaixa, Codigo)
 );
 
 create table CaixaLancamentos (
@@ -153,6 +153,10 @@ create table ChequesOcorrencias (
   Seq varchar(12) not null,
   SeqCaixaLanc varchar(12),
   SeqCheque varchar(12),
+  CaixaLancamentos varchar(60),
+  CaixaContas varchar(60),
+  CReceber varchar(60),
+  CPagar varchar(60),
   primary key (Seq)
 );
 

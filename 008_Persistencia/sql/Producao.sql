@@ -37,7 +37,7 @@ create table CQLaudos (
   Responsavel varchar(60),
   Resultado varchar(60),
   SeqProduto varchar(12) not null,
-  primary key (Datta, Lote, SeqProduto)
+  primary key (SeqProduto, Datta, Lote)
 );
 
 create table CQLaudosExames (
@@ -78,10 +78,10 @@ create table PcpGFPrevia (
   Edicao varchar(16),
   Empresa varchar(60),
   Operador varchar(60),
-  SeqGF varchar(12) not null,
-  SeqGFPrevia varchar(12) not null,
+  SeqGF varchar(12),
+  SeqGFPrevia varchar(12),
   SeqOS varchar(12) not null,
-  primary key (SeqGF, SeqGFPrevia, SeqOS)
+  primary key (SeqOS)
 );
 
 create table PcpInsumos (
@@ -98,9 +98,9 @@ create table PcpInsumos (
   QFixada varchar(60),
   QPrevista varchar(60),
   QReal varchar(60),
-  SeqGF varchar(12) not null,
+  SeqGF varchar(12),
   SeqProduto varchar(12) not null,
-  primary key (SeqGF, SeqProduto)
+  primary key (SeqProduto)
 );
 
 create table PcpMotivos (
@@ -126,7 +126,7 @@ create table PcpOperacoes (
   Ordem decimal(18,4),
   SeqGF varchar(12) not null,
   Transacao varchar(60),
-  primary key (Codigo, SeqGF)
+  primary key (SeqGF, Codigo)
 );
 
 create table PcpOrcamentos (
@@ -157,6 +157,8 @@ create table PcpOrcamentos (
   Valor decimal(18,4),
   Vendedor varchar(60),
   VrUnitario decimal(18,4),
+  PcpOS varchar(60),
+  Pedidos varchar(60),
   primary key (Seq)
 );
 
@@ -171,10 +173,11 @@ create table PcpOrcamentosInsumos (
   Quantidade decimal(18,4),
   QuantidadeOriginal decimal(18,4),
   QuantidadeTerc decimal(18,4),
-  SeqOrcamento varchar(12) not null,
+  SeqOrcamento varchar(12),
   SeqProduto varchar(12) not null,
   VrUnitario decimal(18,4),
-  primary key (SeqOrcamento, SeqProduto)
+  Item decimal(18,4),
+  primary key (SeqProduto)
 );
 
 create table PcpPlanos (
@@ -195,7 +198,9 @@ create table PcpPlanosItens (
   Quantidade decimal(18,4),
   SeqPlano varchar(12),
   SeqProduto varchar(12),
-  Seq integer primary key
+  Seq integer primary key,
+  ProdProgramcaoDAL varchar(60),
+  Falha varchar(60)
 );
 
 create table PcpPosicoes (
@@ -248,9 +253,9 @@ create table ProtoInsumos (
   Ordem decimal(18,4),
   Origem varchar(60),
   Quantidade decimal(18,4),
-  SeqGuia varchar(12) not null,
+  SeqGuia varchar(12),
   SeqProduto varchar(12) not null,
-  primary key (SeqGuia, SeqProduto)
+  primary key (SeqProduto)
 );
 
 create table ProtoOperacoes (
@@ -261,7 +266,7 @@ create table ProtoOperacoes (
   Minutos varchar(60),
   Operador varchar(60),
   SeqGuia varchar(12) not null,
-  primary key (Codigo, SeqGuia)
+  primary key (SeqGuia, Codigo)
 );
 
 create table ProtoProdutos (

@@ -538,6 +538,7 @@ namespace Persistencia.Cadastro
         public static String ConsistirVendedor(string x)
         {
             Vendedor vendedor = new Vendedor();
+            vendedor.Codigo = x.Trim();
             String result = VendedorDAL.Ler(vendedor);
             if (!result.Equals(""))
             {
