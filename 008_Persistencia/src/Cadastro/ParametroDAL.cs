@@ -650,7 +650,7 @@ namespace Persistencia.Cadastro
             }
         }
         #endregion
-        public string GetQuery() { return " select Codigo, Grupo, Denominacao, FlagAlfaNum, ValorNumerico, ValorAlfa, Texto from Parametros "; }
+        public string GetQuery() { return " select Codigo, '' as Grupo, Denominacao, FlagAlfaNum, ValorNumerico, ValorAlfa, Texto from Parametros "; }
         public int GetLargura() { return 230; }
         public int GetAltura() { return 300; }
         public string GetTelaPermissao() { return "!"; }
