@@ -59,9 +59,7 @@ namespace Tests
             Assert.Contains("Nome do produto no item inválido", MVDAL.Consistir(nota));
         }
 
-        // PedidoDAL writes 'insert into Pedidos (Pedidos.Seq, ...)', which SQL Server takes and the
-        // stand-in (stubs/SqlServer, issue 4) does not rewrite yet; it passes once it drops the qualifiers.
-        [Fact(Skip = "stand-in: table-qualified insert columns")]
+        [Fact]
         public void PedidoIncluidoVoltaComItem()
         {
             Cadastros();

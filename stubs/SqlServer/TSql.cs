@@ -2,7 +2,7 @@
 // SQLite's, and types the values read as SQL Server would. Rewritten: the Dbo. prefix, N'..',
 // getdate(), isnull, convert(char(10), x, 103|102), convert(Date, x), convert(decimal(p,s), x),
 // datediff(DAY, a, b), IDENT_CURRENT('T'), STR(x), + joining strings, select top N (also in
-// sub-selects and union members).
+// sub-selects and union members), table-qualified columns in an insert's column list.
 using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
@@ -116,6 +116,18 @@ namespace System.Data.SqlClient
         static void Reescrever(List<No> itens, Contexto ctx)
         {
             foreach (No n in itens) if (n.Tipo == 'g') Reescrever(n.Filhos, ctx);
+
+            // insert into T (T.Coluna, ...): the column list without table qualifiers
+            for (int i = 0; i < itens.Count; i++)
+            {
+                if (!itens[i].E("insert")) continue;
+                int t = Proximo(itens, i);
+                if (t >= 0 && itens[t].E("into")) t = Proximo(itens, t);
+                int g = t >= 0 ? Proximo(itens, t) : -1;
+                if (g < 0 || itens[g].Tipo != 'g') continue;
+                foreach (No c in itens[g].Filhos)
+                    if (c.Tipo == 'w' && c.Texto.Contains(".")) c.Texto = c.Texto.Substring(c.Texto.LastIndexOf('.') + 1);
+            }
 
             // function calls
             for (int i = 0; i < itens.Count; i++)
