@@ -29,7 +29,7 @@ public class DALCadastroTests
             "insert into NCM (Codigo, Denominacao) values ('22021000', 'Águas')");
         foreach (string imp in new[] { "ICMS", "IPI", "PIS", "COF" })
             foreach (string es in new[] { "E", "S" })
-                Executar("insert into CST (Empresa, Imposto, EntSai, Codigo, Nome) values ('001', '" + imp + "', '" + es + "', '00', 'x')");
+                Executar("insert into CST (Imposto, EntSai, Codigo, Descricao) values ('" + imp + "', '" + es + "', '00', 'x')");
     }
 
     static void Executar(params string[] comandos)

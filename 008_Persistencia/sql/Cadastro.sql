@@ -367,7 +367,7 @@ create table Alternativos (
     Codigo varchar(20) not null,
     SeqProduto integer,
     Nome varchar(60),
-    Tipo varchar(1),
+    Tipo varchar(3),
     Unidade varchar(4),
     Proporcao decimal(12,4),
     TipoProporcao varchar(1),
@@ -689,6 +689,7 @@ create table CatCredito (
 
 create table CCustosGrupos (
   Edicao varchar(16),
+  Empresa varchar(60),
   Nome varchar(60),
   Operador varchar(60),
   Codigo varchar(20) not null,
@@ -1090,7 +1091,7 @@ create table Familias (
   Nome varchar(60),
   Operador varchar(60),
   Subgrupo varchar(60),
-  primary key (Grupo)
+  primary key (Grupo, Subgrupo, Familia)
 );
 
 create table FiltrosContMasc (
@@ -2283,7 +2284,7 @@ create table Subgrupos (
   Nome varchar(60),
   Operador varchar(60),
   Subgrupo varchar(60),
-  primary key (Grupo)
+  primary key (Grupo, Subgrupo)
 );
 
 create table TabPrecos (
