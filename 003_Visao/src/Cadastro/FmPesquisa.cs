@@ -1,6 +1,7 @@
 using System;
 using System.Windows.Forms;
 using System.Data;
+using Excel = Microsoft.Office.Interop.Excel;
 
 namespace Visao.Cadastro
 {
@@ -165,7 +166,31 @@ namespace Visao.Cadastro
 
 		private void cmExcel_Click(object sender, System.EventArgs e)
 		{
+            Exportar(cmTabela);
 		}
+
+        /// <summary>
+        /// Puts the grid, header row first, into a new sheet of an Excel started from its class
+        /// id, and shows it. fmConsulta exports its grid through here too.
+        /// </summary>
+        public static void Exportar(DataGridView tabela)
+        {
+            Type objClassType = Type.GetTypeFromCLSID(new Guid("00024500-0000-0000-C000-000000000046"));
+            Excel.Application xlApp = (Excel.Application)Activator.CreateInstance(objClassType);
+            if (xlApp == null)
+            {
+                MessageBox.Show("Excel não está adequadamente instalado.");
+                return;
+            }
+            Excel.Worksheet planilha = (Excel.Worksheet)xlApp.Workbooks.Add(Type.Missing).Worksheets[1];
+            for (int coluna = 0; coluna < tabela.Columns.Count; coluna++)
+            {
+                planilha.Cells[1, coluna + 1] = tabela.Columns[coluna].HeaderText;
+                for (int linha = 0; linha < tabela.Rows.Count; linha++)
+                    planilha.Cells[linha + 2, coluna + 1] = tabela.Rows[linha].Cells[coluna].Value;
+            }
+            xlApp.Visible = true;
+        }
 
 		/// <summary>
 		/// The page setup dialog is bound to printDocument1, so its settings apply to this print.

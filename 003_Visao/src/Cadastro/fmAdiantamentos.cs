@@ -1,3 +1,4 @@
+using Framework;
 using System;
 using System.Data;
 using System.Drawing;
@@ -54,10 +55,10 @@ public class fmAdiantamentos : System.Windows.Forms.Form
     {
         // Entry 0 is the placeholder shown first, and its value "." matches no action. Only the
         // value "Pesquisar" triggers anything in cmFuncoes_SelectedIndexChanged.
-        Funcoes<string, string> [] vetor = new Funcoes<string, string>[2];
+        KeyValue<string, string> [] vetor = new KeyValue<string, string>[2];
 
-        vetor[0] = new Funcoes<string, string>("+ Funções ", "."          ); 
-        vetor[1] = new Funcoes<string, string>("Pesquisar e Listar ", "Pesquisar"); 
+        vetor[0] = new KeyValue<string, string>("+ Funções ", "."          ); 
+        vetor[1] = new KeyValue<string, string>("Pesquisar e Listar ", "Pesquisar"); 
                                                                     
         cmFuncoes.DataSource    = vetor;                           
         cmFuncoes.DisplayMember = "nome";                           

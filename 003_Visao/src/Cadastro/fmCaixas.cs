@@ -4,7 +4,7 @@ using System.Windows.Forms;
 
 using Modelo;
 using Modelo.Cadastro;
-using Servico.Cadastro;
+using Framework;
 using Persistencia.Cadastro;
 using System.Drawing.Imaging;
 using System.Drawing;
@@ -27,10 +27,10 @@ namespace Visao.Cadastro
 
             private void fmCaixas_Load(object sender, EventArgs e)
         {
-            a<string, string>[] cmFuncoesVetor = new a<string, string>[3];
-            cmFuncoesVetor[0] = new a<string, string>("+ Funções ", ".");
-            cmFuncoesVetor[1] = new a<string, string>("Pesquisar e Listar ", "Pesquisar");
-            cmFuncoesVetor[2] = new a<string, string>("Grupos ", "Grupos");
+            KeyValue<string, string>[] cmFuncoesVetor = new KeyValue<string, string>[3];
+            cmFuncoesVetor[0] = new KeyValue<string, string>("+ Funções ", ".");
+            cmFuncoesVetor[1] = new KeyValue<string, string>("Pesquisar e Listar ", "Pesquisar");
+            cmFuncoesVetor[2] = new KeyValue<string, string>("Grupos ", "Grupos");
             cmFuncoes.DataSource = cmFuncoesVetor;
             cmFuncoes.DisplayMember = "nome";
             cmFuncoes.ValueMember = "codigo";
@@ -88,12 +88,12 @@ namespace Visao.Cadastro
             if (permissao.Pesquisar.Equals("S")) Mostragem();
             // These codes must match the CASE in Mostragem. A new type added here and not there is
             // listed in the grid as "Caixa".
-            a<string, string>[] cmTipoVetor = new a<string, string>[5];
-            cmTipoVetor[0] = new a<string, string>("Tesouraria", "T");
-            cmTipoVetor[1] = new a<string, string>("Bancária", "B");
-            cmTipoVetor[2] = new a<string, string>("Caixa", "C");
-            cmTipoVetor[3] = new a<string, string>("Investimento", "I");
-            cmTipoVetor[4] = new a<string, string>("Poupança", "P");
+            KeyValue<string, string>[] cmTipoVetor = new KeyValue<string, string>[5];
+            cmTipoVetor[0] = new KeyValue<string, string>("Tesouraria", "T");
+            cmTipoVetor[1] = new KeyValue<string, string>("Bancária", "B");
+            cmTipoVetor[2] = new KeyValue<string, string>("Caixa", "C");
+            cmTipoVetor[3] = new KeyValue<string, string>("Investimento", "I");
+            cmTipoVetor[4] = new KeyValue<string, string>("Poupança", "P");
             cmTipo.DataSource = cmTipoVetor;
             cmTipo.DisplayMember = "nome";
             cmTipo.ValueMember = "codigo";

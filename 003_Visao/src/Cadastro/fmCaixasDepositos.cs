@@ -1,3 +1,4 @@
+using Framework;
 using System;
 using System.ComponentModel;
 using System.Data;
@@ -69,10 +70,10 @@ namespace Visao.Cadastro
         private void fmCaixasSaques_Load(object sender, EventArgs e)
         {
             // Combo Funcoes
-            ItemLista<string, string>[] parCd = new ItemLista<string, string>[]
+            KeyValue<string, string>[] parCd = new KeyValue<string, string>[]
                 {
-                    new ItemLista<string, string> ("+ Funções ","."),
-                    new ItemLista<string, string> ("Pesquisar e Listar ","Pesquisar")
+                    new KeyValue<string, string> ("+ Funções ","."),
+                    new KeyValue<string, string> ("Pesquisar e Listar ","Pesquisar")
                 };
             // Each item's display text comes from "nome" and its value from "codigo". The first
             // item's value "." triggers nothing when it is selected.

@@ -145,6 +145,10 @@ namespace Visao.Cadastro
             this.cmQuery.Size = new System.Drawing.Size(664, 55);
             this.cmQuery.TabIndex = 1;
             // 
+            // printDocument1
+            // 
+            this.printDocument1.PrintPage += new System.Drawing.Printing.PrintPageEventHandler(this.printDocument1_PrintPage);
+            // 
             // printDialog1
             // 
             this.printDialog1.UseEXDialog = true;

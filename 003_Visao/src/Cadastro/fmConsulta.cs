@@ -83,7 +83,7 @@ namespace Visao.Cadastro
 
         private void DrawGridBody(System.Drawing.Graphics g, ref int columnPosition, ref int rowPosition)
         {
-            foreach (System.Data.DataRow dataRow in ((System.Data.DataTable)cmTabela.DataSource).Rows)
+            foreach (System.Data.DataRow dataRow in ds.Tables[cmTabela.DataMember].Rows)
             {
                 columnPosition = 0;
                 g.DrawLine(Pens.Black, new System.Drawing.Point(0, rowPosition), new System.Drawing.Point(this.Width, rowPosition));
@@ -126,6 +126,11 @@ namespace Visao.Cadastro
             this.ds = ds;
             cmTabela.DataSource = ds;
             cmTabela.DataMember = "Pesquisa";
+        }
+
+        private void cmExcel_Click(object sender, EventArgs e)
+        {
+            FmPesquisa.Exportar(cmTabela);
         }
 
         private void cmSair_Click(object sender, EventArgs e)

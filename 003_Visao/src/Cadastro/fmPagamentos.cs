@@ -5,12 +5,12 @@ using System.Windows.Forms;
 using System.Data;
 
 using Persistencia.Cadastro;
-using Persistencia.Procedimento;
-using Modelo.Procedimento;
+
+
 using Servico;
-using Servico.Procedimento;
+
 using Modelo.Cadastro;
-using Visao.Relatorios;
+
 using Modelo;
 
 

@@ -4,9 +4,9 @@ using System.Drawing;
 using System.Windows.Forms;
 using Servico;
 using Modelo;
-using Persistencia.Banco_de_Dados;
+
 using System.Windows.Forms.DataVisualization.Charting;
-using Base.Tabelas;
+
 
 namespace Visao.Cadastro
 {

@@ -2,13 +2,13 @@ using System;
 using System.Data;
 using System.Data.SqlClient;
 using System.Windows.Forms;
-using Servico.Moeda;
+
 using Modelo;
-using Modelo.Cadastro.Impostos;
+
 using Persistencia;
 using Persistencia.Cadastro;
-using Persistencia.Estoque;
-using Visao.Diversos;
+
+
 
 namespace Visao.Cadastro
 {

@@ -1,7 +1,7 @@
 using Modelo.Cadastro;
-using Modelo.Acesso;
+
 using Persistencia.Cadastro;
-using Servico.Cadastro;
+
 using System;
 using System.Windows.Forms;
 

@@ -1,6 +1,7 @@
 namespace Visao.Cadastro
 {
 	using System;
+	using Framework;
 	using System.Drawing;
 	using System.ComponentModel;
 	using System.Windows.Forms;
@@ -52,7 +53,7 @@ namespace Visao.Cadastro
 		private void fmProdutosFamilias_Load(object sender, System.EventArgs e)
 		{
 			// Funcoes
-			{ a<string, string>[] Itens = {new a<string, string>("+ Funções ", "."), new a<string, string>("Pesquisar e Listar ", "Pesquisar")};
+			{ KeyValue<string, string>[] Itens = {new KeyValue<string, string>("+ Funções ", "."), new KeyValue<string, string>("Pesquisar e Listar ", "Pesquisar")};
 				cmFuncoes.DataSource = Itens;
 				cmFuncoes.DisplayMember = "nome";
 				cmFuncoes.ValueMember = "codigo";

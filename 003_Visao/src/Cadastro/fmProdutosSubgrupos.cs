@@ -1,3 +1,4 @@
+using Framework;
 using System;
 using System.Data;
 using System.Windows.Forms;
@@ -18,11 +19,11 @@ namespace Visao.Cadastro
 
         private void fmProdutosSubgrupos_Load(object sender, EventArgs e)
         {
-            ItemCombo<string, string>[] itens = new ItemCombo<string, string>[]
+            KeyValue<string, string>[] itens = new KeyValue<string, string>[]
             {
-                          new ItemCombo<string, string>("+ Funções ", "."),
-                          new ItemCombo<string, string>("Pesquisar e Listar ", "Pesquisar"),
-                          new ItemCombo<string, string>("Famílias ", "Famílias"),
+                          new KeyValue<string, string>("+ Funções ", "."),
+                          new KeyValue<string, string>("Pesquisar e Listar ", "Pesquisar"),
+                          new KeyValue<string, string>("Famílias ", "Famílias"),
             };
             cmFuncoes.DataSource = itens;
             cmFuncoes.DisplayMember = "nome";

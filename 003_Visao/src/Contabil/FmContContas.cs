@@ -6,9 +6,9 @@ using Modelo.Cadastro;
 using Persistencia.Cadastro;
 using Modelo.Contabil;
 using Persistencia.Contabil;
-using Servico.Dao;
+
 using Visao.Cadastro;
-using Servico.Geral;
+
 
 namespace Visao.Contabil
 {
