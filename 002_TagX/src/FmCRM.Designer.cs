@@ -37,6 +37,54 @@ namespace TagX
             this.chatersToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.agendaToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.contatosToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.cadastrosToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.bancosToolStripMenuItem1 = new System.Windows.Forms.ToolStripMenuItem();
+            this.carteirasToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.bancosToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.nCMToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.cestToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.cSTToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.territóriosToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.regiõesFiscaisToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.unidadesToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.estadosToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.filiaisToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.gruposImpostosToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.gruposPrecosToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.vendedoresECompradoresToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.espéciesToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.categoriasDeCréditoToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.tiposDeCliforToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.clientesEFornecedoresToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.regrasDeNegócioToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.gruposDeCCustoStripMenuItem4 = new System.Windows.Forms.ToolStripMenuItem();
+            this.centrosDeCustoToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.naturezasToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.produtosToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.cFOPToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.textosToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.transaçõesToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.sériesToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.locaisDeFaturamentoToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.transportadorasToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.marcasToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.consultaToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.mudaBancoToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.financeiroToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.condiçõesDePagamentoToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.grupoDeCaixaStripMenuItem4 = new System.Windows.Forms.ToolStripMenuItem();
+            this.caixaToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.saqueToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.depósitoToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.transferênciasToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.adiantamentosToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.contasAPagarToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.contasAReceberToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.faturamentoToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.saídaParaClienteToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.contabilidadeToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.planoToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.contasToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.sairToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.pictureBox1 = new System.Windows.Forms.PictureBox();
             this.cmVersao = new System.Windows.Forms.Label();
@@ -51,6 +99,10 @@ namespace TagX
             // 
             this.menuStrip1.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.toolStripMenuItem4,
+            this.cadastrosToolStripMenuItem,
+            this.financeiroToolStripMenuItem,
+            this.faturamentoToolStripMenuItem,
+            this.contabilidadeToolStripMenuItem,
             this.sairToolStripMenuItem});
             this.menuStrip1.Location = new System.Drawing.Point(0, 0);
             this.menuStrip1.Name = "menuStrip1";
@@ -153,6 +205,338 @@ namespace TagX
             this.contatosToolStripMenuItem.Size = new System.Drawing.Size(144, 22);
             this.contatosToolStripMenuItem.Text = "Contatos";
             this.contatosToolStripMenuItem.Click += new System.EventHandler(this.contatosToolStripMenuItem_Click);
+            // 
+            // cadastrosToolStripMenuItem
+            // 
+            this.cadastrosToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.bancosToolStripMenuItem1,
+            this.carteirasToolStripMenuItem,
+            this.bancosToolStripMenuItem,
+            this.nCMToolStripMenuItem,
+            this.cestToolStripMenuItem,
+            this.cSTToolStripMenuItem,
+            this.territóriosToolStripMenuItem,
+            this.regiõesFiscaisToolStripMenuItem,
+            this.unidadesToolStripMenuItem,
+            this.estadosToolStripMenuItem,
+            this.filiaisToolStripMenuItem,
+            this.gruposImpostosToolStripMenuItem,
+            this.gruposPrecosToolStripMenuItem,
+            this.vendedoresECompradoresToolStripMenuItem,
+            this.espéciesToolStripMenuItem,
+            this.categoriasDeCréditoToolStripMenuItem,
+            this.tiposDeCliforToolStripMenuItem,
+            this.clientesEFornecedoresToolStripMenuItem,
+            this.regrasDeNegócioToolStripMenuItem,
+            this.gruposDeCCustoStripMenuItem4,
+            this.centrosDeCustoToolStripMenuItem,
+            this.naturezasToolStripMenuItem,
+            this.produtosToolStripMenuItem,
+            this.cFOPToolStripMenuItem,
+            this.textosToolStripMenuItem,
+            this.transaçõesToolStripMenuItem,
+            this.sériesToolStripMenuItem,
+            this.locaisDeFaturamentoToolStripMenuItem,
+            this.transportadorasToolStripMenuItem,
+            this.marcasToolStripMenuItem,
+            this.consultaToolStripMenuItem,
+            this.mudaBancoToolStripMenuItem});
+            this.cadastrosToolStripMenuItem.Name = "cadastrosToolStripMenuItem";
+            this.cadastrosToolStripMenuItem.Text = "Cadastros";
+            // 
+            // bancosToolStripMenuItem1
+            // 
+            this.bancosToolStripMenuItem1.Name = "bancosToolStripMenuItem1";
+            this.bancosToolStripMenuItem1.Text = "Bancos";
+            this.bancosToolStripMenuItem1.Click += new System.EventHandler(this.bancosToolStripMenuItem1_Click);
+            // 
+            // carteirasToolStripMenuItem
+            // 
+            this.carteirasToolStripMenuItem.Name = "carteirasToolStripMenuItem";
+            this.carteirasToolStripMenuItem.Text = "Carteiras";
+            this.carteirasToolStripMenuItem.Click += new System.EventHandler(this.carteirasToolStripMenuItem_Click);
+            // 
+            // bancosToolStripMenuItem
+            // 
+            this.bancosToolStripMenuItem.Name = "bancosToolStripMenuItem";
+            this.bancosToolStripMenuItem.Text = "Equipes";
+            this.bancosToolStripMenuItem.Click += new System.EventHandler(this.bancosToolStripMenuItem_Click);
+            // 
+            // nCMToolStripMenuItem
+            // 
+            this.nCMToolStripMenuItem.Name = "nCMToolStripMenuItem";
+            this.nCMToolStripMenuItem.Text = "NCM";
+            this.nCMToolStripMenuItem.Click += new System.EventHandler(this.nCMToolStripMenuItem_Click);
+            // 
+            // cestToolStripMenuItem
+            // 
+            this.cestToolStripMenuItem.Name = "cestToolStripMenuItem";
+            this.cestToolStripMenuItem.Text = "Cest";
+            this.cestToolStripMenuItem.Click += new System.EventHandler(this.cestToolStripMenuItem_Click);
+            // 
+            // cSTToolStripMenuItem
+            // 
+            this.cSTToolStripMenuItem.Name = "cSTToolStripMenuItem";
+            this.cSTToolStripMenuItem.Text = "CST";
+            this.cSTToolStripMenuItem.Click += new System.EventHandler(this.cSTToolStripMenuItem_Click);
+            // 
+            // territóriosToolStripMenuItem
+            // 
+            this.territóriosToolStripMenuItem.Name = "territóriosToolStripMenuItem";
+            this.territóriosToolStripMenuItem.Text = "Territórios";
+            this.territóriosToolStripMenuItem.Click += new System.EventHandler(this.territóriosToolStripMenuItem_Click);
+            // 
+            // regiõesFiscaisToolStripMenuItem
+            // 
+            this.regiõesFiscaisToolStripMenuItem.Name = "regiõesFiscaisToolStripMenuItem";
+            this.regiõesFiscaisToolStripMenuItem.Text = "Regiões Fiscais";
+            this.regiõesFiscaisToolStripMenuItem.Click += new System.EventHandler(this.regiõesFiscaisToolStripMenuItem_Click);
+            // 
+            // unidadesToolStripMenuItem
+            // 
+            this.unidadesToolStripMenuItem.Name = "unidadesToolStripMenuItem";
+            this.unidadesToolStripMenuItem.Text = "Unidades";
+            this.unidadesToolStripMenuItem.Click += new System.EventHandler(this.unidadesToolStripMenuItem_Click);
+            // 
+            // estadosToolStripMenuItem
+            // 
+            this.estadosToolStripMenuItem.Name = "estadosToolStripMenuItem";
+            this.estadosToolStripMenuItem.Text = "Estados";
+            this.estadosToolStripMenuItem.Click += new System.EventHandler(this.estadosToolStripMenuItem_Click);
+            // 
+            // filiaisToolStripMenuItem
+            // 
+            this.filiaisToolStripMenuItem.Name = "filiaisToolStripMenuItem";
+            this.filiaisToolStripMenuItem.Text = "Filiais";
+            this.filiaisToolStripMenuItem.Click += new System.EventHandler(this.filiaisToolStripMenuItem_Click);
+            // 
+            // gruposImpostosToolStripMenuItem
+            // 
+            this.gruposImpostosToolStripMenuItem.Name = "gruposImpostosToolStripMenuItem";
+            this.gruposImpostosToolStripMenuItem.Text = "Grupos de Impostos";
+            this.gruposImpostosToolStripMenuItem.Click += new System.EventHandler(this.gruposImpostosToolStripMenuItem_Click);
+            // 
+            // gruposPrecosToolStripMenuItem
+            // 
+            this.gruposPrecosToolStripMenuItem.Name = "gruposPrecosToolStripMenuItem";
+            this.gruposPrecosToolStripMenuItem.Text = "Grupos de Preços";
+            this.gruposPrecosToolStripMenuItem.Click += new System.EventHandler(this.gruposPrecosToolStripMenuItem_Click);
+            // 
+            // vendedoresECompradoresToolStripMenuItem
+            // 
+            this.vendedoresECompradoresToolStripMenuItem.Name = "vendedoresECompradoresToolStripMenuItem";
+            this.vendedoresECompradoresToolStripMenuItem.Text = "Vendedores e Compradores";
+            this.vendedoresECompradoresToolStripMenuItem.Click += new System.EventHandler(this.vendedoresECompradoresToolStripMenuItem_Click);
+            // 
+            // espéciesToolStripMenuItem
+            // 
+            this.espéciesToolStripMenuItem.Name = "espéciesToolStripMenuItem";
+            this.espéciesToolStripMenuItem.Text = "Espécies";
+            this.espéciesToolStripMenuItem.Click += new System.EventHandler(this.espéciesToolStripMenuItem_Click);
+            // 
+            // categoriasDeCréditoToolStripMenuItem
+            // 
+            this.categoriasDeCréditoToolStripMenuItem.Name = "categoriasDeCréditoToolStripMenuItem";
+            this.categoriasDeCréditoToolStripMenuItem.Text = "Categorias de Crédito";
+            this.categoriasDeCréditoToolStripMenuItem.Click += new System.EventHandler(this.categoriasDeCréditoToolStripMenuItem_Click);
+            // 
+            // tiposDeCliforToolStripMenuItem
+            // 
+            this.tiposDeCliforToolStripMenuItem.Name = "tiposDeCliforToolStripMenuItem";
+            this.tiposDeCliforToolStripMenuItem.Text = "Tipos de Clifor";
+            this.tiposDeCliforToolStripMenuItem.Click += new System.EventHandler(this.tiposDeCliforToolStripMenuItem_Click);
+            // 
+            // clientesEFornecedoresToolStripMenuItem
+            // 
+            this.clientesEFornecedoresToolStripMenuItem.Name = "clientesEFornecedoresToolStripMenuItem";
+            this.clientesEFornecedoresToolStripMenuItem.Text = "Clientes e Fornecedores";
+            this.clientesEFornecedoresToolStripMenuItem.Click += new System.EventHandler(this.clientesEFornecedoresToolStripMenuItem_Click);
+            // 
+            // regrasDeNegócioToolStripMenuItem
+            // 
+            this.regrasDeNegócioToolStripMenuItem.Name = "regrasDeNegócioToolStripMenuItem";
+            this.regrasDeNegócioToolStripMenuItem.Text = "Regras de Negócio";
+            this.regrasDeNegócioToolStripMenuItem.Click += new System.EventHandler(this.regrasDeNegócioToolStripMenuItem_Click);
+            // 
+            // gruposDeCCustoStripMenuItem4
+            // 
+            this.gruposDeCCustoStripMenuItem4.Name = "gruposDeCCustoStripMenuItem4";
+            this.gruposDeCCustoStripMenuItem4.Text = "Grupos de CCusto";
+            this.gruposDeCCustoStripMenuItem4.Click += new System.EventHandler(this.gruposDeCCustoStripMenuItem4_Click);
+            // 
+            // centrosDeCustoToolStripMenuItem
+            // 
+            this.centrosDeCustoToolStripMenuItem.Name = "centrosDeCustoToolStripMenuItem";
+            this.centrosDeCustoToolStripMenuItem.Text = "Centros de Custo";
+            this.centrosDeCustoToolStripMenuItem.Click += new System.EventHandler(this.centrosDeCustoToolStripMenuItem_Click);
+            // 
+            // naturezasToolStripMenuItem
+            // 
+            this.naturezasToolStripMenuItem.Name = "naturezasToolStripMenuItem";
+            this.naturezasToolStripMenuItem.Text = "Naturezas";
+            this.naturezasToolStripMenuItem.Click += new System.EventHandler(this.naturezasToolStripMenuItem_Click);
+            // 
+            // produtosToolStripMenuItem
+            // 
+            this.produtosToolStripMenuItem.Name = "produtosToolStripMenuItem";
+            this.produtosToolStripMenuItem.Text = "Produtos";
+            this.produtosToolStripMenuItem.Click += new System.EventHandler(this.produtosToolStripMenuItem_Click);
+            // 
+            // cFOPToolStripMenuItem
+            // 
+            this.cFOPToolStripMenuItem.Name = "cFOPToolStripMenuItem";
+            this.cFOPToolStripMenuItem.Text = "CFOP";
+            this.cFOPToolStripMenuItem.Click += new System.EventHandler(this.cFOPToolStripMenuItem_Click);
+            // 
+            // textosToolStripMenuItem
+            // 
+            this.textosToolStripMenuItem.Name = "textosToolStripMenuItem";
+            this.textosToolStripMenuItem.Text = "Textos";
+            this.textosToolStripMenuItem.Click += new System.EventHandler(this.textosToolStripMenuItem_Click);
+            // 
+            // transaçõesToolStripMenuItem
+            // 
+            this.transaçõesToolStripMenuItem.Name = "transaçõesToolStripMenuItem";
+            this.transaçõesToolStripMenuItem.Text = "Transações";
+            this.transaçõesToolStripMenuItem.Click += new System.EventHandler(this.transaçõesToolStripMenuItem_Click);
+            // 
+            // sériesToolStripMenuItem
+            // 
+            this.sériesToolStripMenuItem.Name = "sériesToolStripMenuItem";
+            this.sériesToolStripMenuItem.Text = "Séries";
+            this.sériesToolStripMenuItem.Click += new System.EventHandler(this.sériesToolStripMenuItem_Click);
+            // 
+            // locaisDeFaturamentoToolStripMenuItem
+            // 
+            this.locaisDeFaturamentoToolStripMenuItem.Name = "locaisDeFaturamentoToolStripMenuItem";
+            this.locaisDeFaturamentoToolStripMenuItem.Text = "Locais de Faturamento";
+            this.locaisDeFaturamentoToolStripMenuItem.Click += new System.EventHandler(this.locaisDeFaturamentoToolStripMenuItem_Click);
+            // 
+            // transportadorasToolStripMenuItem
+            // 
+            this.transportadorasToolStripMenuItem.Name = "transportadorasToolStripMenuItem";
+            this.transportadorasToolStripMenuItem.Text = "Transportadoras";
+            this.transportadorasToolStripMenuItem.Click += new System.EventHandler(this.transportadorasToolStripMenuItem_Click);
+            // 
+            // marcasToolStripMenuItem
+            // 
+            this.marcasToolStripMenuItem.Name = "marcasToolStripMenuItem";
+            this.marcasToolStripMenuItem.Text = "Marcas";
+            this.marcasToolStripMenuItem.Click += new System.EventHandler(this.marcasToolStripMenuItem_Click);
+            // 
+            // consultaToolStripMenuItem
+            // 
+            this.consultaToolStripMenuItem.Name = "consultaToolStripMenuItem";
+            this.consultaToolStripMenuItem.Text = "Consulta";
+            this.consultaToolStripMenuItem.Click += new System.EventHandler(this.consultaToolStripMenuItem_Click);
+            // 
+            // mudaBancoToolStripMenuItem
+            // 
+            this.mudaBancoToolStripMenuItem.Name = "mudaBancoToolStripMenuItem";
+            this.mudaBancoToolStripMenuItem.Text = "Muda Banco";
+            this.mudaBancoToolStripMenuItem.Click += new System.EventHandler(this.mudaBancoToolStripMenuItem_Click);
+            // 
+            // financeiroToolStripMenuItem
+            // 
+            this.financeiroToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.condiçõesDePagamentoToolStripMenuItem,
+            this.grupoDeCaixaStripMenuItem4,
+            this.caixaToolStripMenuItem,
+            this.saqueToolStripMenuItem,
+            this.depósitoToolStripMenuItem,
+            this.transferênciasToolStripMenuItem,
+            this.adiantamentosToolStripMenuItem,
+            this.contasAPagarToolStripMenuItem,
+            this.contasAReceberToolStripMenuItem});
+            this.financeiroToolStripMenuItem.Name = "financeiroToolStripMenuItem";
+            this.financeiroToolStripMenuItem.Text = "Financeiro";
+            // 
+            // condiçõesDePagamentoToolStripMenuItem
+            // 
+            this.condiçõesDePagamentoToolStripMenuItem.Name = "condiçõesDePagamentoToolStripMenuItem";
+            this.condiçõesDePagamentoToolStripMenuItem.Text = "Condições de Pagamento";
+            this.condiçõesDePagamentoToolStripMenuItem.Click += new System.EventHandler(this.condiçõesDePagamentoToolStripMenuItem_Click);
+            // 
+            // grupoDeCaixaStripMenuItem4
+            // 
+            this.grupoDeCaixaStripMenuItem4.Name = "grupoDeCaixaStripMenuItem4";
+            this.grupoDeCaixaStripMenuItem4.Text = "Grupo de Caixa";
+            this.grupoDeCaixaStripMenuItem4.Click += new System.EventHandler(this.grupoDeCaixaStripMenuItem4_Click);
+            // 
+            // caixaToolStripMenuItem
+            // 
+            this.caixaToolStripMenuItem.Name = "caixaToolStripMenuItem";
+            this.caixaToolStripMenuItem.Text = "Caixa";
+            this.caixaToolStripMenuItem.Click += new System.EventHandler(this.caixaToolStripMenuItem_Click);
+            // 
+            // saqueToolStripMenuItem
+            // 
+            this.saqueToolStripMenuItem.Name = "saqueToolStripMenuItem";
+            this.saqueToolStripMenuItem.Text = "Saque";
+            this.saqueToolStripMenuItem.Click += new System.EventHandler(this.saqueToolStripMenuItem_Click);
+            // 
+            // depósitoToolStripMenuItem
+            // 
+            this.depósitoToolStripMenuItem.Name = "depósitoToolStripMenuItem";
+            this.depósitoToolStripMenuItem.Text = "Depósito";
+            this.depósitoToolStripMenuItem.Click += new System.EventHandler(this.depósitoToolStripMenuItem_Click);
+            // 
+            // transferênciasToolStripMenuItem
+            // 
+            this.transferênciasToolStripMenuItem.Name = "transferênciasToolStripMenuItem";
+            this.transferênciasToolStripMenuItem.Text = "Transferências";
+            this.transferênciasToolStripMenuItem.Click += new System.EventHandler(this.transferênciasToolStripMenuItem_Click);
+            // 
+            // adiantamentosToolStripMenuItem
+            // 
+            this.adiantamentosToolStripMenuItem.Name = "adiantamentosToolStripMenuItem";
+            this.adiantamentosToolStripMenuItem.Text = "Adiantamentos";
+            this.adiantamentosToolStripMenuItem.Click += new System.EventHandler(this.adiantamentosToolStripMenuItem_Click);
+            // 
+            // contasAPagarToolStripMenuItem
+            // 
+            this.contasAPagarToolStripMenuItem.Name = "contasAPagarToolStripMenuItem";
+            this.contasAPagarToolStripMenuItem.Text = "Contas a Pagar";
+            this.contasAPagarToolStripMenuItem.Click += new System.EventHandler(this.contasAPagarToolStripMenuItem_Click);
+            // 
+            // contasAReceberToolStripMenuItem
+            // 
+            this.contasAReceberToolStripMenuItem.Name = "contasAReceberToolStripMenuItem";
+            this.contasAReceberToolStripMenuItem.Text = "Contas a Receber";
+            this.contasAReceberToolStripMenuItem.Click += new System.EventHandler(this.contasAReceberToolStripMenuItem_Click);
+            // 
+            // faturamentoToolStripMenuItem
+            // 
+            this.faturamentoToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.saídaParaClienteToolStripMenuItem});
+            this.faturamentoToolStripMenuItem.Name = "faturamentoToolStripMenuItem";
+            this.faturamentoToolStripMenuItem.Text = "Faturamento";
+            // 
+            // saídaParaClienteToolStripMenuItem
+            // 
+            this.saídaParaClienteToolStripMenuItem.Name = "saídaParaClienteToolStripMenuItem";
+            this.saídaParaClienteToolStripMenuItem.Text = "Saída para Cliente";
+            this.saídaParaClienteToolStripMenuItem.Click += new System.EventHandler(this.saídaParaClienteToolStripMenuItem_Click);
+            // 
+            // contabilidadeToolStripMenuItem
+            // 
+            this.contabilidadeToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.planoToolStripMenuItem,
+            this.contasToolStripMenuItem});
+            this.contabilidadeToolStripMenuItem.Name = "contabilidadeToolStripMenuItem";
+            this.contabilidadeToolStripMenuItem.Text = "Contabilidade";
+            // 
+            // planoToolStripMenuItem
+            // 
+            this.planoToolStripMenuItem.Name = "planoToolStripMenuItem";
+            this.planoToolStripMenuItem.Text = "Plano de Contas";
+            this.planoToolStripMenuItem.Click += new System.EventHandler(this.planoToolStripMenuItem_Click);
+            // 
+            // contasToolStripMenuItem
+            // 
+            this.contasToolStripMenuItem.Name = "contasToolStripMenuItem";
+            this.contasToolStripMenuItem.Text = "Contas";
+            this.contasToolStripMenuItem.Click += new System.EventHandler(this.contasToolStripMenuItem_Click);
             // 
             // sairToolStripMenuItem
             // 
@@ -263,6 +647,54 @@ namespace TagX
         private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem7;
         private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem9;
         private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem1;
+        private System.Windows.Forms.ToolStripMenuItem cadastrosToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem bancosToolStripMenuItem1;
+        private System.Windows.Forms.ToolStripMenuItem carteirasToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem bancosToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem nCMToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem cestToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem cSTToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem territóriosToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem regiõesFiscaisToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem unidadesToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem estadosToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem filiaisToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem gruposImpostosToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem gruposPrecosToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem vendedoresECompradoresToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem espéciesToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem categoriasDeCréditoToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem tiposDeCliforToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem clientesEFornecedoresToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem regrasDeNegócioToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem gruposDeCCustoStripMenuItem4;
+        private System.Windows.Forms.ToolStripMenuItem centrosDeCustoToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem naturezasToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem produtosToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem cFOPToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem textosToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem transaçõesToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem sériesToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem locaisDeFaturamentoToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem transportadorasToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem marcasToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem consultaToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem mudaBancoToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem financeiroToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem condiçõesDePagamentoToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem grupoDeCaixaStripMenuItem4;
+        private System.Windows.Forms.ToolStripMenuItem caixaToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem saqueToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem depósitoToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem transferênciasToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem adiantamentosToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem contasAPagarToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem contasAReceberToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem faturamentoToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem saídaParaClienteToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem contabilidadeToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem planoToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem contasToolStripMenuItem;
     }
     #endregion
 }

@@ -44,7 +44,7 @@ namespace TagX
 
             // These session values are written before the release check below, so they are already
             // set when that check closes the form.
-            Modelo.Cadastro.Comum.Operador = Operador.Codigo;
+            Modelo.Cadastro.Comum.CodOperador = Operador.Codigo;
             Modelo.Cadastro.Comum.OperadorNome = Operador.Nome;
             Modelo.Cadastro.Comum.OperadorLiberacao = Operador.Liberacao;
             Modelo.Cadastro.Comum.OperadorGrupo = Operador.CodGrupo;
@@ -70,12 +70,12 @@ namespace TagX
                 return;
             }
 
-            Modelo.Cadastro.Comum.Filial = Grupo.CodFilial;
-            Modelo.Cadastro.Comum.FilialRestrita = Grupo.CodFilialRestrita;
-            Modelo.Cadastro.Comum.ClienteRestrito = Grupo.CodClienteRestrito;
-            Modelo.Cadastro.Comum.FornecedorRestrito = Grupo.CodClienteRestrito;
-            Modelo.Cadastro.Comum.VendedorRestrito = Grupo.CodVendedorRestrito;
-            Modelo.Cadastro.Comum.FilialRestrita = Grupo.CodFilialRestrita;
+            Modelo.Cadastro.Comum.CodFilial = Grupo.CodFilial;
+            Modelo.Cadastro.Comum.CodFilialRestrita = Grupo.CodFilialRestrita;
+            Modelo.Cadastro.Comum.CodClienteRestrito = Grupo.CodClienteRestrito;
+            Modelo.Cadastro.Comum.CodFornecedorRestrito = Grupo.CodClienteRestrito;
+            Modelo.Cadastro.Comum.CodVendedorRestrito = Grupo.CodVendedorRestrito;
+            Modelo.Cadastro.Comum.CodFilialRestrita = Grupo.CodFilialRestrita;
             // This replaces the operator's Liberacao with the group's value. From here on,
             // Comum.OperadorLiberacao holds the group's value, and that is what the next check and
             // the rest of the session see.
@@ -285,7 +285,7 @@ namespace TagX
 
         private void gruposDeCCustoStripMenuItem4_Click(object sender, EventArgs e)
         {
-            Visao.Cadastro.fmProdutosGrupos f1 = new Visao.Cadastro.fmProdutosGrupos();
+            Visao.Cadastro.fmCCustosGrupos f1 = new Visao.Cadastro.fmCCustosGrupos();
             f1.ShowDialog();
             f1.Dispose();
         }

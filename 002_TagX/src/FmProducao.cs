@@ -48,13 +48,14 @@ namespace TagX
         /// </summary>
         private void fm_Load(object sender, EventArgs e)
         {
-            FmIdent fmId = new FmIdent();
+            fmIdent fmId = new fmIdent();
             // ShowDialog blocks until the sign-in dialog closes, so GetValidacao and GetOperador
             // read its final state.
             fmId.ShowDialog();
             if (fmId.GetValidacao() == false)
             {
                 Close();
+                return;
             }
             // PEGA INFORMAÇÕES SOBRE O OPERADOR
             Operador operador = new Operador();
@@ -65,6 +66,7 @@ namespace TagX
             if (!enviado.Equals(""))
             {
                 Close();
+                return;
             }
 
             Comum.CodOperador = operador.Codigo;// VARIAVEIS GLOBAIS DO SISTEMA
@@ -76,6 +78,7 @@ namespace TagX
             if (!Comum.OperadorLiberacao.Equals("G"))
             {
                 Close();
+                return;
             }
 
             // PEGA INFORMACOES SOBRE O GRUPO 
@@ -87,6 +90,7 @@ namespace TagX
             if (!enviado.Equals(""))
             {
                 Close();
+                return;
             }
             Comum.CodFilial = operadorgrupo.CodFilial;
             Comum.CodFilialRestrita = operadorgrupo.CodFilialRestrita;
@@ -100,6 +104,7 @@ namespace TagX
             if (Comum.OperadorLiberacao.Equals("B"))
             {
                 Close();
+                return;
             }
             fmId.Dispose();
             // Parameters are loaded last, after the operator and group checks.
@@ -287,6 +292,7 @@ namespace TagX
             this.planoDeProduçãoToolStripMenuItem.Name = "planoDeProduçãoToolStripMenuItem";
             this.planoDeProduçãoToolStripMenuItem.Size = new System.Drawing.Size(249, 22);
             this.planoDeProduçãoToolStripMenuItem.Text = "Plano de Produção";
+            this.planoDeProduçãoToolStripMenuItem.Click += new System.EventHandler(this.PlanejamentoPlanosMenuItem_Click);
             // 
             // produçãoPlanejadaToolStripMenuItem
             // 

@@ -13,6 +13,9 @@ namespace TagX
             Parametro.Conexao = ConfigurationManager.ConnectionStrings["ERP"].ConnectionString;
             Comum.Conexao = Parametro.Conexao;
             Application.EnableVisualStyles();
+            // As Windows does, an error that escapes a screen's handler shows its message and the
+            // program goes on (Mono would end it).
+            Application.ThreadException += (s, e) => MessageBox.Show(e.Exception.Message, "Erro.", MessageBoxButtons.OK, MessageBoxIcon.Error);
             if (args.Length > 0 && args[0] == "producao")
                 Application.Run(new FmProducao());
             else
