@@ -12,6 +12,10 @@ namespace TagX
         {
             Parametro.Conexao = ConfigurationManager.ConnectionStrings["ERP"].ConnectionString;
             Comum.Conexao = Parametro.Conexao;
+            // The session's and the registers' defaults (date, company, default codes) before the
+            // login and ParametroDAL.Carga fill in theirs.
+            new Comum();
+            new Iniciante();
             Application.EnableVisualStyles();
             // As Windows does, an error that escapes a screen's handler shows its message and the
             // program goes on (Mono would end it).

@@ -1,7 +1,7 @@
 -- Rows the program needs to start: the first operator and its group (login ADM, password 1234;
--- Liberacao 'G' as FmCRM requires) and the parameter rows ParametroDAL.Carga reads, with the
--- defaults of Modelo.Cadastro.Parametro.
-insert into OperadoresGrupo (Grupo, Nome, Empresa, Filial, FilialRestrita, ClienteRestrito, FornecRestrito, VendedorRestrito, Liberacao, Nivel, Edicao, Operador) values ('ADM', 'Administradores', '001', '001', '', '', '', '', 'G', '', '', 'ADM');
+-- the operator's Liberacao 'G' as FmCRM requires, the group's 'T': every screen's rights) and the
+-- parameter rows ParametroDAL.Carga reads, with the defaults of Modelo.Cadastro.Parametro.
+insert into OperadoresGrupo (Grupo, Nome, Empresa, Filial, FilialRestrita, ClienteRestrito, FornecRestrito, VendedorRestrito, Liberacao, Nivel, Edicao, Operador) values ('ADM', 'Administradores', '001', '001', '', '', '', '', 'T', '', '', 'ADM');
 insert into Operadores (Codigo, Nome, Grupo, LocalFat, Senha, ValidadeSenha, Liberacao, Funcao, Hierarquia, EMail, PercDescontoAdicional, Edicao, Operador) values ('ADM', 'Admin', 'ADM', '', '1234', '2099-12-31', 'G', '', 1, '', 0, '', 'ADM');
 insert into Parametros (Codigo, Denominacao, Texto, FlagAlfaNum, ValorAlfa, ValorNumerico) values ('000100', 'SaldoNeg', '', 'A', 'S', 0);
 insert into Parametros (Codigo, Denominacao, Texto, FlagAlfaNum, ValorAlfa, ValorNumerico) values ('000150', 'SaldoTipoVer', '', 'A', 'G', 0);
