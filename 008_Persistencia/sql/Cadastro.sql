@@ -2095,8 +2095,8 @@ create table Permissoes (
   Listar varchar(60),
   Operador varchar(60),
   Pesquisar varchar(60),
-  Tela varchar(60),
-  primary key (Grupo)
+  Tela varchar(60) not null,
+  primary key (Grupo, Tela)
 );
 
 create table Portadores (
@@ -2257,14 +2257,14 @@ create table Series (
   Empresa varchar(60),
   Estadual varchar(60),
   Federal varchar(60),
-  Filial varchar(60),
+  Filial varchar(60) not null,
   Municipal varchar(60),
   Operador varchar(60),
   Propria varchar(60),
   Serie varchar(60) not null,
   Sintegra varchar(60),
   Terceiros varchar(60),
-  primary key (Serie)
+  primary key (Filial, Serie)
 );
 
 create table Similares (

@@ -100,7 +100,7 @@ namespace Visao.Cadastro
             {
                 // A code that is not found only gets an error mark if it also fails validation;
                 // the button still switches to "Incluir" either way.
-                if (!dal.ConsistirCodigo(cmCodigo.Text).Equals(""))
+                if (!CCustoGrupoDAL.ConsistirCodigo(cmCodigo.Text).Equals(""))
                 {
                     cmErro.SetError(cmCodigo, "Código Inválido.");
                 }
@@ -122,7 +122,7 @@ namespace Visao.Cadastro
         private void cmNome_Leave(object sender, EventArgs e)
         {
             cmErro.SetError(cmNome, "");
-            if (!dal.ConsistirNome(cmNome.Text).Equals(""))
+            if (!CCustoGrupoDAL.ConsistirNome(cmNome.Text).Equals(""))
             {
                 cmErro.SetError(cmNome, "Nome Inválido.");
             }
@@ -190,7 +190,7 @@ namespace Visao.Cadastro
                         MessageBoxButtons.YesNo, MessageBoxIcon.Question);
                     if (r == DialogResult.Yes)
                     {
-                        Operacoesqlretorno = dal.Excluir(g);
+                        Operacoesqlretorno = CCustoGrupoDAL.Excluir(g);
                         if (Operacoesqlretorno.Equals(""))
                         {
                             MessageBox.Show("Excluído", "Confirmação", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
@@ -210,8 +210,8 @@ namespace Visao.Cadastro
                 // the read result; each Consistir call returns an empty string when the value is
                 // valid, and their texts are joined into one message.
                 Operacoesqlretorno = "";
-                Operacoesqlretorno += dal.ConsistirCodigo(cmCodigo.Text);
-                Operacoesqlretorno += dal.ConsistirNome(cmNome.Text);
+                Operacoesqlretorno += CCustoGrupoDAL.ConsistirCodigo(cmCodigo.Text);
+                Operacoesqlretorno += CCustoGrupoDAL.ConsistirNome(cmNome.Text);
                 if (!Operacoesqlretorno.Equals(""))
                 {
                     MessageBox.Show("Consistência " + Operacoesqlretorno, "Erro", MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -224,7 +224,7 @@ namespace Visao.Cadastro
                 g.Nome = cmNome.Text;
                 if (operacao.Equals("INCL"))
                 {
-                    Operacoesqlretorno = dal.Incluir(g);
+                    Operacoesqlretorno = CCustoGrupoDAL.Incluir(g);
                     if (Operacoesqlretorno.Equals(""))
                     {
                         MessageBox.Show("Incluído", "Confirmação", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
@@ -236,7 +236,7 @@ namespace Visao.Cadastro
                 }
                 if (operacao.Equals("ALTE"))
                 {
-                    Operacoesqlretorno = dal.Alterar(g);
+                    Operacoesqlretorno = CCustoGrupoDAL.Alterar(g);
                     if (Operacoesqlretorno.Equals(""))
                     {
                         MessageBox.Show("Alterado", "Confirmação", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);

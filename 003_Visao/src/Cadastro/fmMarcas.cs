@@ -129,7 +129,7 @@ namespace Visao.Cadastro
 			else
 			{
 				// Código inválido
-				if (!dal.ConsistirCodigo(cmCodigo.Text).Equals(""))
+				if (!Persistencia.Cadastro.MarcaDAL.ConsistirCodigo(cmCodigo.Text).Equals(""))
 				{
 					cmErro.SetError(cmCodigo, "Código Inválido.");
 				}
@@ -157,7 +157,7 @@ namespace Visao.Cadastro
 		{
 			// The error is cleared first so that a corrected name drops the previous message.
 			cmErro.SetError(cmNome, "");
-			if (!dal.ConsistirNome(cmNome.Text).Equals(""))
+			if (!Persistencia.Cadastro.MarcaDAL.ConsistirNome(cmNome.Text).Equals(""))
 			{
 				cmErro.SetError(cmNome, "Nome Inválido.");
 			}
@@ -222,7 +222,7 @@ namespace Visao.Cadastro
 						MessageBoxButtons.YesNo, MessageBoxIcon.Question);
 					if (resultado == DialogResult.Yes)
 					{
-						resp = dal.Excluir(ocorrencia);
+						resp = Persistencia.Cadastro.MarcaDAL.Excluir(ocorrencia);
 						if (resp.Equals(""))
 						{
 							MessageBox.Show("Excluído", "Confirmação", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
@@ -239,8 +239,8 @@ namespace Visao.Cadastro
 				}
 
 				resp = "";
-				resp = dal.ConsistirCodigo(cmCodigo.Text);
-				resp = dal.ConsistirNome(cmNome.Text);
+				resp = Persistencia.Cadastro.MarcaDAL.ConsistirCodigo(cmCodigo.Text);
+				resp = Persistencia.Cadastro.MarcaDAL.ConsistirNome(cmNome.Text);
 
 				if (!resp.Equals(""))
 				{
@@ -258,7 +258,7 @@ namespace Visao.Cadastro
 				// Inclusão
 				if (operacao.Equals("INCL"))
 				{
-					resp = dal.Incluir(ocorrencia);
+					resp = Persistencia.Cadastro.MarcaDAL.Incluir(ocorrencia);
 					if (resp.Equals(""))
 					{
 						MessageBox.Show("Incluído", "Confirmação", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
@@ -272,7 +272,7 @@ namespace Visao.Cadastro
 				// Alteração
 				if (operacao.Equals("ALTE"))
 				{
-					resp = dal.Alterar(ocorrencia);
+					resp = Persistencia.Cadastro.MarcaDAL.Alterar(ocorrencia);
 					if (resp.Equals(""))
 					{
 						MessageBox.Show("Alterado", "Confirmação", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);

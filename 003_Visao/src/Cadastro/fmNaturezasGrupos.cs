@@ -119,7 +119,7 @@ namespace Visao.Cadastro
             {
                 // A missing code is checked for format here only to flag it; the button still
                 // switches to inclusion even when the code is rejected.
-                if (!dal.ConsistirCodigo(cmCodigo.Text).Equals(""))
+                if (!Persistencia.Cadastro.NaturezaGrupoDAL.ConsistirCodigo(cmCodigo.Text).Equals(""))
                 {
                     cmErro.SetError(cmCodigo, "Código Inválido.");
                 }
@@ -143,7 +143,7 @@ namespace Visao.Cadastro
         private void cmNome_Leave(object sender, EventArgs e)
         {
             cmErro.SetError(cmNome, "");
-            if (!dal.ConsistirNome(cmNome.Text).Equals(""))
+            if (!Persistencia.Cadastro.NaturezaGrupoDAL.ConsistirNome(cmNome.Text).Equals(""))
             {
                 cmErro.SetError(cmNome, "Nome Inválido.");
             }
@@ -201,7 +201,7 @@ namespace Visao.Cadastro
                     DialogResult result = MessageBox.Show("Foi solicitada uma exclusão. Confirma?", "Confirmação", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
                     if (result == DialogResult.Yes)
                     {
-                        retorno = dal.Excluir(simples);
+                        retorno = Persistencia.Cadastro.NaturezaGrupoDAL.Excluir(simples);
                         if (retorno.Equals(""))
                         {
                             MessageBox.Show("Excluído", "Confirmação", MessageBoxButtons.OK, MessageBoxIcon.Information);
@@ -221,8 +221,8 @@ namespace Visao.Cadastro
                 // Both check messages are joined, so one dialog lists every problem; an empty
                 // total means both fields passed.
                 retorno = "";
-                retorno += dal.ConsistirCodigo(cmCodigo.Text);
-                retorno += dal.ConsistirNome(cmNome.Text);
+                retorno += Persistencia.Cadastro.NaturezaGrupoDAL.ConsistirCodigo(cmCodigo.Text);
+                retorno += Persistencia.Cadastro.NaturezaGrupoDAL.ConsistirNome(cmNome.Text);
 
                 if (!retorno.Equals(""))
                 {
@@ -238,7 +238,7 @@ namespace Visao.Cadastro
 
                 if (operacao.Equals("INCL"))
                 {
-                    retorno = dal.Incluir(simples);
+                    retorno = Persistencia.Cadastro.NaturezaGrupoDAL.Incluir(simples);
                     if (retorno.Equals(""))
                     {
                         MessageBox.Show("Incluído", "Confirmação", MessageBoxButtons.OK, MessageBoxIcon.Information);
@@ -251,7 +251,7 @@ namespace Visao.Cadastro
 
                 if (operacao.Equals("ALTE"))
                 {
-                    retorno = dal.Alterar(simples);
+                    retorno = Persistencia.Cadastro.NaturezaGrupoDAL.Alterar(simples);
                     if (retorno.Equals(""))
                     {
                         MessageBox.Show("Alterado", "Confirmação", MessageBoxButtons.OK, MessageBoxIcon.Information);
@@ -311,7 +311,7 @@ namespace Visao.Cadastro
 
         private void Pesquisa()
         {
-            var pesquisa = new Visao.FmPesquisa(dal.GetNome(), dal.GetTelaPermissao(), dal.GetQuery(),
+            var pesquisa = new Visao.Cadastro.FmPesquisa(Persistencia.Cadastro.NaturezaGrupoDAL.GetNome(), Persistencia.Cadastro.NaturezaGrupoDAL.GetTelaPermissao(), Persistencia.Cadastro.NaturezaGrupoDAL.GetQuery(),
                 dal.GetLargura(), dal.GetAltura());
             pesquisa.ShowDialog();
             // An empty result means the search closed without a choice, so the code field keeps

@@ -103,7 +103,7 @@ namespace Visao.Cadastro
 		{
 			cmErro.SetError(cmGrupo, "");
 			// A non-empty message from the check means the group is invalid.
-			if (!dal.ConsistirGrupo(cmGrupo.Text).Equals(""))
+			if (!ProdutoFamiliaDAL.ConsistirGrupo(cmGrupo.Text).Equals(""))
 			{
 				cmErro.SetError(cmGrupo, "Grupo Inválido.");
 			}
@@ -118,7 +118,7 @@ namespace Visao.Cadastro
 		private void cmSubgrupo_Leave(object sender, System.EventArgs e)
 		{
 			cmErro.SetError(cmSubgrupo, "");
-			if (!dal.ConsistirSubgrupo(cmGrupo.Text, cmSubgrupo.Text).Equals(""))
+			if (!ProdutoFamiliaDAL.ConsistirSubgrupo(cmGrupo.Text, cmSubgrupo.Text).Equals(""))
 			{
 				cmErro.SetError(cmGrupo, "Subgrupo Inválido.");
 			}
@@ -138,8 +138,8 @@ namespace Visao.Cadastro
 
 			ProdutoFamilia o = new ProdutoFamilia();
 			// Chave
-			o.CodGrupo = cmGrupo.Text;
-			o.CodSubgrupo = cmSubgrupo.Text;
+			o.Grupo = cmGrupo.Text;
+			o.Subgrupo = cmSubgrupo.Text;
 			o.Codigo = cmCodigo.Text;
 
 			// Ler
@@ -164,15 +164,15 @@ namespace Visao.Cadastro
             }
 			else 
 			{
-				if (!dal.ConsistirGrupo(cmGrupo.Text).Equals(""))
+				if (!ProdutoFamiliaDAL.ConsistirGrupo(cmGrupo.Text).Equals(""))
 				{
 					cmErro.SetError(cmCodigo, "Grupo Inválido.");
 				}
-				if (!dal.ConsistirSubgrupo(cmGrupo.Text, cmSubgrupo.Text).Equals(""))
+				if (!ProdutoFamiliaDAL.ConsistirSubgrupo(cmGrupo.Text, cmSubgrupo.Text).Equals(""))
 				{
 					cmErro.SetError(cmCodigo, "Subgrupo Inválido.");
 				}
-				if (!dal.ConsistirCodigo(cmCodigo.Text).Equals(""))
+				if (!ProdutoFamiliaDAL.ConsistirCodigo(cmCodigo.Text).Equals(""))
 				{
 					cmErro.SetError(cmCodigo, "Código Inválido.");
 				}
@@ -196,7 +196,7 @@ namespace Visao.Cadastro
 		private void cmNome_Leave(object sender, System.EventArgs e)
 		{
 			cmErro.SetError(cmNome, "");
-			if (!dal.ConsistirNome(cmNome.Text).Equals(""))
+			if (!ProdutoFamiliaDAL.ConsistirNome(cmNome.Text).Equals(""))
 			{
 				cmErro.SetError(cmNome, "Nome Inválido.");
 			}
@@ -238,8 +238,8 @@ namespace Visao.Cadastro
 
 				ProdutoFamilia o = new ProdutoFamilia();
 				// Chave
-				o.CodGrupo = cmGrupo.Text;
-				o.CodSubgrupo = cmSubgrupo.Text;
+				o.Grupo = cmGrupo.Text;
+				o.Subgrupo = cmSubgrupo.Text;
 				o.Codigo = cmCodigo.Text;
 				// Ler
 				MSG = ProdutoFamiliaDAL.Ler(o);
@@ -273,7 +273,7 @@ namespace Visao.Cadastro
 					DialogResult resultado = MessageBox.Show("Foi solicitada uma exclusão. Confirma?","Confirmação", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
 					if (resultado == DialogResult.Yes)
 					{
-						MSG = dal.Excluir(o);
+						MSG = ProdutoFamiliaDAL.Excluir(o);
 						if (MSG.Equals(""))
 						{
 							MessageBox.Show("Excluído","Confirmação", MessageBoxButtons.OK, MessageBoxIcon.Information);
@@ -293,9 +293,9 @@ namespace Visao.Cadastro
 				// Consistir
 
 				MSG = "";
-				MSG += dal.ConsistirSubgrupo(cmGrupo.Text.Trim(), cmSubgrupo.Text.Trim());
-				MSG += dal.ConsistirCodigo(cmCodigo.Text);
-				MSG += dal.ConsistirNome(cmNome.Text);
+				MSG += ProdutoFamiliaDAL.ConsistirSubgrupo(cmGrupo.Text.Trim(), cmSubgrupo.Text.Trim());
+				MSG += ProdutoFamiliaDAL.ConsistirCodigo(cmCodigo.Text);
+				MSG += ProdutoFamiliaDAL.ConsistirNome(cmNome.Text);
 
 				if (!MSG.Equals(""))
 				{
@@ -305,8 +305,8 @@ namespace Visao.Cadastro
 				}
 				// The key is set again with group and subgroup trimmed, so the saved values match
 				// what was checked above.
-				o.CodGrupo = cmGrupo.Text.Trim();
-				o.CodSubgrupo = cmSubgrupo.Text.Trim();
+				o.Grupo = cmGrupo.Text.Trim();
+				o.Subgrupo = cmSubgrupo.Text.Trim();
 				o.Codigo = cmCodigo.Text;
 				// Campos
 				o.Nome = cmNome.Text;
@@ -315,7 +315,7 @@ namespace Visao.Cadastro
 
 				if (operacao.Equals("INCL"))
 				{
-					MSG = dal.Incluir(o);
+					MSG = ProdutoFamiliaDAL.Incluir(o);
 					if (MSG.Equals(""))
 					{
 						MessageBox.Show("Incluído","Confirmação", MessageBoxButtons.OK, MessageBoxIcon.Information);
@@ -330,7 +330,7 @@ namespace Visao.Cadastro
 
 				if (operacao.Equals("ALTE"))
 				{
-					MSG = dal.Alterar(o);
+					MSG = ProdutoFamiliaDAL.Alterar(o);
 					if (MSG.Equals(""))
 					{
 						MessageBox.Show("Alterado","Confirmação", MessageBoxButtons.OK, MessageBoxIcon.Information);
@@ -383,6 +383,9 @@ namespace Visao.Cadastro
 			// Mostragem
 			ds.Clear();
 			Persistencia.Cadastro.PesquisaDAL.Pesquisar("select Grupo, Subgrupo, Familia, Nome from Familias " , ds);
+			// Unbound first: Mono's grid, sizing its columns to all cells, fails when it is
+			// rebound straight to a new source.
+			cmTabela.DataSource = null;
 			cmTabela.DataSource = ds;
 			// This name must match the table that PesquisaDAL fills in the data set.
 			cmTabela.DataMember = "Pesquisa";
@@ -391,7 +394,7 @@ namespace Visao.Cadastro
 
 		private void Pesquisa()
 		{
-			FmPesquisa Tela = new FmPesquisa(dal.GetNome(), dal.GetTelaPermissao(), dal.GetQuery(), dal.GetLargura(),dal.GetAltura());
+			FmPesquisa Tela = new FmPesquisa(ProdutoFamiliaDAL.GetNome(), ProdutoFamiliaDAL.GetTelaPermissao(), ProdutoFamiliaDAL.GetQuery(), dal.GetLargura(),dal.GetAltura());
 			Tela.ShowDialog();
 			// An empty return means nothing was chosen, so the code field keeps its current text.
 			if (!Tela.GetRetorno().Equals(""))

@@ -92,7 +92,7 @@ namespace Visao.Cadastro
             }
             else                            // Não existe o registro
             {
-                if (!dal.ConsistirCodigo(cmCodigo.Text).Equals(""))
+                if (!Persistencia.Cadastro.ProdutoGrupoDAL.ConsistirCodigo(cmCodigo.Text).Equals(""))
                 {
                     cmErro.SetError(cmCodigo, "Código Inválido.");
                 }
@@ -114,7 +114,7 @@ namespace Visao.Cadastro
         private void cmNome_Leave(object sender, System.EventArgs e)
         {
             cmErro.SetError(cmNome, "");
-            if (!dal.ConsistirNome(cmNome.Text).Equals(""))
+            if (!Persistencia.Cadastro.ProdutoGrupoDAL.ConsistirNome(cmNome.Text).Equals(""))
             {
                 cmErro.SetError(cmNome, "Nome Inválido.");
             }
@@ -177,7 +177,7 @@ namespace Visao.Cadastro
                     dr = System.Windows.Forms.MessageBox.Show("Foi solicitada uma exclusão. Confirma?", "Confirmação", System.Windows.Forms.MessageBoxButtons.YesNo, System.Windows.Forms.MessageBoxIcon.Question);
                     if (dr == System.Windows.Forms.DialogResult.Yes)
                     {
-                        Retorno = dal.Excluir(x);
+                        Retorno = Persistencia.Cadastro.ProdutoGrupoDAL.Excluir(x);
                         if (Retorno.Equals(""))
                         {
                             System.Windows.Forms.MessageBox.Show("Excluído", "Confirmação", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Information);
@@ -196,8 +196,8 @@ namespace Visao.Cadastro
 
                 // Executa a Inclusão ou Alteração
                 Retorno = "";
-                Retorno = Retorno + dal.ConsistirCodigo(cmCodigo.Text);
-                Retorno = Retorno + dal.ConsistirNome(cmNome.Text);
+                Retorno = Retorno + Persistencia.Cadastro.ProdutoGrupoDAL.ConsistirCodigo(cmCodigo.Text);
+                Retorno = Retorno + Persistencia.Cadastro.ProdutoGrupoDAL.ConsistirNome(cmNome.Text);
 
                 if (!Retorno.Equals(""))
                 {
@@ -211,7 +211,7 @@ namespace Visao.Cadastro
 
                 if (operacao.Equals("INCL"))
                 {
-                    Retorno = dal.Incluir(x);
+                    Retorno = Persistencia.Cadastro.ProdutoGrupoDAL.Incluir(x);
                     if (Retorno.Equals(""))
                     {
                         System.Windows.Forms.MessageBox.Show("Incluído", "Confirmação", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Information);
@@ -223,7 +223,7 @@ namespace Visao.Cadastro
                 }
                 if (operacao.Equals("ALTE"))
                 {
-                    Retorno = dal.Alterar(x);
+                    Retorno = Persistencia.Cadastro.ProdutoGrupoDAL.Alterar(x);
                     if (Retorno.Equals(""))
                     {
                         System.Windows.Forms.MessageBox.Show("Alterado", "Confirmação", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Information);

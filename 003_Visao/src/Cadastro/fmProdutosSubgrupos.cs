@@ -65,7 +65,7 @@ namespace Visao.Cadastro
         private void cmGrupo_Leave(object sender, EventArgs e)
         {
             cmErro.SetError(cmGrupo, "");
-            if (!dal.ConsistirGrupo(cmGrupo.Text).Equals(""))
+            if (!ProdutoSubgrupoDAL.ConsistirGrupo(cmGrupo.Text).Equals(""))
             {
                 cmErro.SetError(cmGrupo, "Grupo Inválido.");
             }
@@ -79,7 +79,7 @@ namespace Visao.Cadastro
         {
 
             Modelo.Cadastro.ProdutoSubgrupo MODELO = new Modelo.Cadastro.ProdutoSubgrupo();
-            MODELO.CodGrupo = cmGrupo.Text;
+            MODELO.Grupo = cmGrupo.Text;
             MODELO.Codigo = cmCodigo.Text;
             String erro = ProdutoSubgrupoDAL.Ler(MODELO);
             if (erro.Equals(""))
@@ -99,11 +99,11 @@ namespace Visao.Cadastro
             }
             else
             {
-                if (!dal.ConsistirGrupo(cmGrupo.Text).Equals(""))
+                if (!ProdutoSubgrupoDAL.ConsistirGrupo(cmGrupo.Text).Equals(""))
                 {
                     cmErro.SetError(cmCodigo, "Grupo Inválido.");
                 }
-                if (!dal.ConsistirCodigo(cmCodigo.Text).Equals(""))
+                if (!ProdutoSubgrupoDAL.ConsistirCodigo(cmCodigo.Text).Equals(""))
                 {
                     cmErro.SetError(cmCodigo, "Código Inválido.");
                 }
@@ -126,7 +126,7 @@ namespace Visao.Cadastro
         private void cmNome_Leave(object sender, EventArgs e)
         {
             cmErro.SetError(cmNome, "");
-            if (!dal.ConsistirNome(cmNome.Text).Equals(""))
+            if (!ProdutoSubgrupoDAL.ConsistirNome(cmNome.Text).Equals(""))
             {
                 cmErro.SetError(cmNome, "Nome Inválido.");
             }
@@ -155,7 +155,7 @@ namespace Visao.Cadastro
             {
                 String erro;
                 Modelo.Cadastro.ProdutoSubgrupo MODELO = new Modelo.Cadastro.ProdutoSubgrupo();
-                MODELO.CodGrupo = cmGrupo.Text;
+                MODELO.Grupo = cmGrupo.Text;
                 MODELO.Codigo = cmCodigo.Text;
                 erro = ProdutoSubgrupoDAL.Ler(MODELO);
                 if (erro.Equals("") && operacao.Equals("INCL"))
@@ -183,7 +183,7 @@ namespace Visao.Cadastro
                         MessageBoxIcon.Question);
                     if (dr == DialogResult.Yes)
                     {
-                        erro = dal.Excluir(MODELO);
+                        erro = ProdutoSubgrupoDAL.Excluir(MODELO);
                         if (erro.Equals(""))
                         {
                             MessageBox.Show("Excluído", "Confirmação", MessageBoxButtons.OK, MessageBoxIcon.Information);
@@ -198,21 +198,21 @@ namespace Visao.Cadastro
                     return;
                 }
                 erro = "";
-                erro = erro + dal.ConsistirGrupo(cmGrupo.Text);
-                erro = erro + dal.ConsistirCodigo(cmCodigo.Text);
-                erro = erro + dal.ConsistirNome(cmNome.Text);
+                erro = erro + ProdutoSubgrupoDAL.ConsistirGrupo(cmGrupo.Text);
+                erro = erro + ProdutoSubgrupoDAL.ConsistirCodigo(cmCodigo.Text);
+                erro = erro + ProdutoSubgrupoDAL.ConsistirNome(cmNome.Text);
                 if (!erro.Equals(""))
                 {
                     MessageBox.Show("Consistência: " + erro, "Erro", MessageBoxButtons.OK, MessageBoxIcon.Error);
                     cmGrupo.Focus();
                     return;
                 }
-                MODELO.CodGrupo = cmGrupo.Text;
+                MODELO.Grupo = cmGrupo.Text;
                 MODELO.Codigo = cmCodigo.Text;
                 MODELO.Nome = cmNome.Text;
                 if (operacao.Equals("INCL"))
                 {
-                    erro = dal.Incluir(MODELO);
+                    erro = ProdutoSubgrupoDAL.Incluir(MODELO);
                     if (erro.Equals(""))
                     {
                         MessageBox.Show("Incluído", "Confirmação", MessageBoxButtons.OK, MessageBoxIcon.Information);
@@ -225,7 +225,7 @@ namespace Visao.Cadastro
                 if (operacao.Equals("ALTE"))
                 {
 
-                    erro = dal.Alterar(MODELO);
+                    erro = ProdutoSubgrupoDAL.Alterar(MODELO);
                     if (erro.Equals(""))
                     {
                         MessageBox.Show("Alterado", "Confirmação", MessageBoxButtons.OK, MessageBoxIcon.Information);
@@ -252,7 +252,8 @@ namespace Visao.Cadastro
         {
             if (cmTabela.CurrentRow == null)
                 return;
-            cmCodigo.Text = cmTabela.CurrentRow.Cells[0].Value.ToString();
+            cmGrupo.Text = cmTabela.CurrentRow.Cells[0].Value.ToString();
+            cmCodigo.Text = cmTabela.CurrentRow.Cells[1].Value.ToString();
             cmCodigo.Focus();
         }
 
@@ -277,6 +278,9 @@ namespace Visao.Cadastro
             };
             ds.Clear();
             PesquisaDAL.Pesquisar("select Grupo, Subgrupo, Nome from Subgrupos ", ds);
+            // Unbound first: Mono's grid, sizing its columns to all cells, fails when it is
+            // rebound straight to a new source.
+            cmTabela.DataSource = null;
             cmTabela.DataSource = ds;
             cmTabela.DataMember = "Pesquisa";
             ds.Dispose();
@@ -284,7 +288,7 @@ namespace Visao.Cadastro
         }
         private void Pesquisa()
         {
-            FmPesquisa fmPesquisa = new FmPesquisa(dal.GetNome(), dal.GetTelaPermissao(), dal.GetQuery(), dal.GetLargura(), dal.GetAltura());
+            FmPesquisa fmPesquisa = new FmPesquisa(ProdutoSubgrupoDAL.GetNome(), ProdutoSubgrupoDAL.GetTelaPermissao(), ProdutoSubgrupoDAL.GetQuery(), dal.GetLargura(), dal.GetAltura());
             fmPesquisa.ShowDialog();
             if (!fmPesquisa.GetRetorno().Equals(""))
             {

@@ -267,6 +267,7 @@ namespace Visao.Cadastro
             this.cmLista.TabIndex = 36;
             this.cmLista.UseCompatibleStateImageBehavior = false;
             this.cmLista.View = System.Windows.Forms.View.Details;
+            this.cmLista.Click += new System.EventHandler(this.cmLista_Click);
             // 
             // label2
             // 

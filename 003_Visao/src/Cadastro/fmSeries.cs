@@ -347,7 +347,9 @@ namespace Visao.Cadastro
 
         private void cmLista_Click(object sender, EventArgs e)
         {
-            cmCodigo.Text = cmLista.SelectedItems[0].SubItems[0].Text;
+            // The first column is the branch's name, the second the series.
+            cmFilial.Text = cmLista.SelectedItems[0].SubItems[0].Text;
+            cmCodigo.Text = cmLista.SelectedItems[0].SubItems[1].Text;
             cmCodigo.Focus();
         }
 

@@ -145,7 +145,7 @@ namespace Visao.Cadastro
                 {
                     // Not found: a non-empty ConsistirCodigo result marks the code itself as
                     // unacceptable, separately from it simply being new.
-                    if (!dal.ConsistirCodigo(cmCodigo.Text).Equals(""))
+                    if (!TextoDAL.ConsistirCodigo(cmCodigo.Text).Equals(""))
                     {
                         cmErro.SetError(this.cmCodigo, "Código Inválido.");
                     }
@@ -171,7 +171,7 @@ namespace Visao.Cadastro
         {
             cmErro.SetError(this.cmCorpo, "");
             // The error mark is cleared first so a corrected body loses an earlier error.
-            if (!dal.ConsistirCorpo(cmCorpo.Text).Equals(""))
+            if (!TextoDAL.ConsistirCorpo(cmCorpo.Text).Equals(""))
             {
                 cmErro.SetError(this.cmCorpo, "Corpo do Texto Inválido.");
             }
@@ -234,7 +234,7 @@ namespace Visao.Cadastro
                     DialogResult confexc = MessageBox.Show("Foi solicitada uma exclusão. Confirma?", "Confirmação", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
                     if (confexc == DialogResult.Yes)
                     {
-                        msg = dal.Excluir(texto);
+                        msg = TextoDAL.Excluir(texto);
                         if (msg.Equals(""))
                         {
                             MessageBox.Show("Excluído", "Confirmação", MessageBoxButtons.OK, MessageBoxIcon.Information);
@@ -252,8 +252,8 @@ namespace Visao.Cadastro
                 // an empty string when valid, so the joined text is empty only if both code and
                 // body pass.
                 msg = "";
-                msg = msg + dal.ConsistirCodigo(cmCodigo.Text);
-                msg = msg + dal.ConsistirCorpo(cmCorpo.Text);
+                msg = msg + TextoDAL.ConsistirCodigo(cmCodigo.Text);
+                msg = msg + TextoDAL.ConsistirCorpo(cmCorpo.Text);
 
                 if (!msg.Equals(""))
                 {
@@ -269,7 +269,7 @@ namespace Visao.Cadastro
 
                 if (operacao.Equals("INCL"))
                 {
-                    msg = dal.Incluir(texto);
+                    msg = TextoDAL.Incluir(texto);
                     if (msg.Equals(""))
                     {
                         MessageBox.Show("Incluído", "Confirmação", MessageBoxButtons.OK, MessageBoxIcon.Information);
@@ -281,7 +281,7 @@ namespace Visao.Cadastro
                 }
                 if (operacao.Equals("ALTE"))
                 {
-                    msg = dal.Alterar(texto);
+                    msg = TextoDAL.Alterar(texto);
                     if (msg.Equals(""))
                     {
                         MessageBox.Show("Alterado", "Confirmação", MessageBoxButtons.OK, MessageBoxIcon.Information);

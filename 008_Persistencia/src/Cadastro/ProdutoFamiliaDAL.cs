@@ -411,7 +411,7 @@ namespace Persistencia.Cadastro
         /// </summary>
         public static string GetQuery()
         {
-            return " select Grupo, Subgrupo, Familia, Nome from Familias  ";
+            return " select Familia, Grupo, Subgrupo, Nome from Familias  ";
         }
 
         /// <summary>

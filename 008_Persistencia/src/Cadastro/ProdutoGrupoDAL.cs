@@ -386,7 +386,7 @@ namespace Persistencia.Cadastro
                 return grupos;
             }
         }
-        public string GetQuery() { return " select Codigo, Nome from Grupos where Finalidade = 'PR' "; }
+        public string GetQuery() { return " select Grupo, Nome from Grupos where Finalidade = 'PR' "; }
         public int GetLargura() { return 230; }
         public int GetAltura() { return 300; }
         public string GetTelaPermissao() { return "!"; }

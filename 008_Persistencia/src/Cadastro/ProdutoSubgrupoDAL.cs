@@ -325,9 +325,8 @@ namespace Persistencia.Cadastro
 
         public static string GetQuery()
         {            
-            // The table name is written here as SubGrupos, and the trailing semicolon is part of
-            // the returned text.
-            return "  select Grupo, Subgrupo, Nome from SubGrupos;  ";
+            // The search returns the first column: the subgroup's code goes first.
+            return " select Subgrupo, Grupo, Nome from SubGrupos ";
         }
 
         public int GetLargura()

@@ -481,9 +481,9 @@ namespace Persistencia.Cadastro
         public string GetQuery()
         {
             // The listing joins Filiais to show the branch name. A series whose branch has no
-            // Filiais row does not appear.
-            return @" select  Filiais.Nome, 
-                              Series.Serie, 
+            // Filiais row does not appear. The search returns the first column, the series.
+            return @" select  Series.Serie, 
+                              Filiais.Nome, 
                               Series.Federal,
                               Series.Estadual,
                               Series.Municipal,
