@@ -2257,14 +2257,14 @@ create table Series (
   Empresa varchar(60),
   Estadual varchar(60),
   Federal varchar(60),
-  Filial varchar(60),
+  Filial varchar(60) not null,
   Municipal varchar(60),
   Operador varchar(60),
   Propria varchar(60),
   Serie varchar(60) not null,
   Sintegra varchar(60),
   Terceiros varchar(60),
-  primary key (Serie)
+  primary key (Filial, Serie)
 );
 
 create table Similares (
