@@ -464,6 +464,9 @@ namespace Visao.Cadastro
                 "   from CaixaContas, Grupos " +
                 "   where Grupos.Grupo = CaixaContas.Grupo ";
             PesquisaDAL.Pesquisar(CMD, ds);
+            // Unbound first: Mono's grid, sizing its columns to all cells, fails when it is
+            // rebound straight to a new source.
+            cmTabela.DataSource = null;
             cmTabela.DataSource = ds;
             // "Pesquisa" must be the table name that PesquisaDAL.Pesquisar gives its result, or
             // the grid binds nothing.
@@ -596,6 +599,7 @@ namespace Visao.Cadastro
             this.cmFuncoes.Size = new System.Drawing.Size(247, 23);
             this.cmFuncoes.TabIndex = 7;
             this.cmFuncoes.TabStop = false;
+            this.cmFuncoes.SelectedIndexChanged += new System.EventHandler(this.cmFuncoes_SelectedIndexChanged);
             // 
             // cmCodigo
             // 
@@ -606,6 +610,8 @@ namespace Visao.Cadastro
             this.cmCodigo.TabIndex = 2;
             this.cmTip.SetToolTip(this.cmCodigo, "Entre com o código\r\n");
             this.cmCodigo.Click += new System.EventHandler(this.cmCodigo_Leave);
+            this.cmCodigo.Enter += new System.EventHandler(this.cmCodigo_Enter);
+            this.cmCodigo.KeyDown += new System.Windows.Forms.KeyEventHandler(this.cmCodigo_KeyDown);
             this.cmCodigo.Leave += new System.EventHandler(this.cmCodigo_Leave);
             // 
             // cmTip

@@ -651,6 +651,7 @@ namespace Visao.Cadastro
             this.cmFuncoes.Size = new System.Drawing.Size(247, 23);
             this.cmFuncoes.TabIndex = 7;
             this.cmFuncoes.TabStop = false;
+            this.cmFuncoes.SelectedIndexChanged += new System.EventHandler(this.cmFuncoes_SelectedIndexChanged);
             // 
             // cmNumero
             // 
@@ -660,6 +661,8 @@ namespace Visao.Cadastro
             this.cmNumero.Size = new System.Drawing.Size(61, 20);
             this.cmNumero.TabIndex = 2;
             this.cmNumero.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
+            this.cmNumero.Enter += new System.EventHandler(this.cmCodigo_Enter);
+            this.cmNumero.KeyDown += new System.Windows.Forms.KeyEventHandler(this.cmNumero_KeyDown);
             this.cmTip.SetToolTip(this.cmNumero, "Entre com o código\r\n");
             this.cmNumero.Click += new System.EventHandler(this.cmNumero_Leave);
             this.cmNumero.Leave += new System.EventHandler(this.cmNumero_Leave);
@@ -732,6 +735,7 @@ namespace Visao.Cadastro
             this.cmDataDocumento.Name = "cmDataDocumento";
             this.cmDataDocumento.Size = new System.Drawing.Size(131, 20);
             this.cmDataDocumento.TabIndex = 18;
+            this.cmDataDocumento.Leave += new System.EventHandler(this.cmDataDocumento_Leave);
             // 
             // cmArquivo
             // 
@@ -740,6 +744,7 @@ namespace Visao.Cadastro
             this.cmArquivo.Name = "cmArquivo";
             this.cmArquivo.Size = new System.Drawing.Size(208, 20);
             this.cmArquivo.TabIndex = 20;
+            this.cmArquivo.Leave += new System.EventHandler(this.cmArquivoLeave);
             // 
             // label7
             // 
@@ -759,6 +764,7 @@ namespace Visao.Cadastro
             this.cmDocumento.Name = "cmDocumento";
             this.cmDocumento.Size = new System.Drawing.Size(208, 20);
             this.cmDocumento.TabIndex = 16;
+            this.cmDocumento.Leave += new System.EventHandler(this.cmDocumento_Leave);
             // 
             // label5
             // 
@@ -780,6 +786,7 @@ namespace Visao.Cadastro
             this.cmHistorico.ScrollBars = System.Windows.Forms.ScrollBars.Vertical;
             this.cmHistorico.Size = new System.Drawing.Size(289, 78);
             this.cmHistorico.TabIndex = 14;
+            this.cmHistorico.Leave += new System.EventHandler(this.cmHistorico_Leave);
             // 
             // label30
             // 
@@ -798,6 +805,7 @@ namespace Visao.Cadastro
             this.cmData.Name = "cmData";
             this.cmData.Size = new System.Drawing.Size(131, 20);
             this.cmData.TabIndex = 1;
+            this.cmData.Leave += new System.EventHandler(this.cmData_Leave);
             // 
             // label3
             // 

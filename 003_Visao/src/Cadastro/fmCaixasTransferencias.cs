@@ -208,10 +208,6 @@ namespace Visao.Cadastro
             }
         }
 
-        /// <summary>
-        /// This handler is not wired up in InitializeComponent, so the deposited account is checked
-        /// only in Confirmar.
-        /// </summary>
         private void cmContaDepositada_Leave(object sender, EventArgs e)
         {
             cmErro.SetError(cmContaDepositada, "");
@@ -292,10 +288,6 @@ namespace Visao.Cadastro
             }
         }
 
-        /// <summary>
-        /// The document date, the file field and the movement date have no Leave wiring in
-        /// InitializeComponent, so they are validated only on confirm.
-        /// </summary>
         private void cmDataDocumento_Leave(object sender, EventArgs e)
         {
             cmErro.SetError(cmDataDocumento, "");
@@ -531,6 +523,7 @@ namespace Visao.Cadastro
             this.cmFuncoes.Size = new System.Drawing.Size(247, 23);
             this.cmFuncoes.TabIndex = 7;
             this.cmFuncoes.TabStop = false;
+            this.cmFuncoes.SelectedIndexChanged += new System.EventHandler(this.cmFuncoes_SelectedIndexChanged);
             // 
             // cmNumero
             // 
@@ -540,6 +533,8 @@ namespace Visao.Cadastro
             this.cmNumero.Size = new System.Drawing.Size(61, 20);
             this.cmNumero.TabIndex = 2;
             this.cmNumero.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
+            this.cmNumero.Enter += new System.EventHandler(this.cmCodigo_Enter);
+            this.cmNumero.KeyDown += new System.Windows.Forms.KeyEventHandler(this.cmNumero_KeyDown);
             this.cmTip.SetToolTip(this.cmNumero, "Entre com o código\r\n");
             this.cmNumero.Click += new System.EventHandler(this.cmNumero_Leave);
             this.cmNumero.Leave += new System.EventHandler(this.cmNumero_Leave);
@@ -614,6 +609,7 @@ namespace Visao.Cadastro
             this.cmDataDocumento.Name = "cmDataDocumento";
             this.cmDataDocumento.Size = new System.Drawing.Size(131, 20);
             this.cmDataDocumento.TabIndex = 20;
+            this.cmDataDocumento.Leave += new System.EventHandler(this.cmDataDocumento_Leave);
             // 
             // cmArquivo
             // 
@@ -622,6 +618,7 @@ namespace Visao.Cadastro
             this.cmArquivo.Name = "cmArquivo";
             this.cmArquivo.Size = new System.Drawing.Size(208, 20);
             this.cmArquivo.TabIndex = 22;
+            this.cmArquivo.Leave += new System.EventHandler(this.cmArquivoLeave);
             // 
             // label7
             // 
@@ -641,6 +638,7 @@ namespace Visao.Cadastro
             this.cmDocumento.Name = "cmDocumento";
             this.cmDocumento.Size = new System.Drawing.Size(208, 20);
             this.cmDocumento.TabIndex = 18;
+            this.cmDocumento.Leave += new System.EventHandler(this.cmDocumento_Leave);
             // 
             // label5
             // 
@@ -662,6 +660,7 @@ namespace Visao.Cadastro
             this.cmHistorico.ScrollBars = System.Windows.Forms.ScrollBars.Vertical;
             this.cmHistorico.Size = new System.Drawing.Size(289, 78);
             this.cmHistorico.TabIndex = 16;
+            this.cmHistorico.Leave += new System.EventHandler(this.cmHistorico_Leave);
             // 
             // label30
             // 
@@ -680,6 +679,7 @@ namespace Visao.Cadastro
             this.cmData.Name = "cmData";
             this.cmData.Size = new System.Drawing.Size(131, 20);
             this.cmData.TabIndex = 1;
+            this.cmData.Leave += new System.EventHandler(this.cmData_Leave);
             // 
             // label3
             // 
@@ -869,6 +869,7 @@ namespace Visao.Cadastro
             this.cmContaDepositada.Name = "cmContaDepositada";
             this.cmContaDepositada.Size = new System.Drawing.Size(208, 23);
             this.cmContaDepositada.TabIndex = 5;
+            this.cmContaDepositada.Leave += new System.EventHandler(this.cmContaDepositada_Leave);
             // 
             // fmCaixasTransferencias
             // 

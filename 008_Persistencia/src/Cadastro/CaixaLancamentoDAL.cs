@@ -497,9 +497,11 @@ namespace Persistencia.Cadastro
                             comando.ExecuteNonQuery();
 
 
-                            // Runs after the delete and inside the scope, so the balance is
-                            // computed without the removed entry and is rolled back if the log
-                            // write fails.
+                            // Runs after the delete and inside the scope, so it is rolled back
+                            // if the log write fails. The entry is undone by applying its
+                            // opposite: a deleted deposit takes its value out again, a deleted
+                            // withdrawal puts it back.
+                            local.Fato = local.Fato.Trim().Equals("DEP") ? "SAQ" : "DEP";
                             CaixaDAL.AtualizarSaldo(local);
 
 
