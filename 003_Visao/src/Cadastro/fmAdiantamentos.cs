@@ -563,6 +563,7 @@ public class fmAdiantamentos : System.Windows.Forms.Form
             this.cmFuncoes.Size = new System.Drawing.Size(247, 23);
             this.cmFuncoes.TabIndex = 7;
             this.cmFuncoes.TabStop = false;
+            this.cmFuncoes.SelectedIndexChanged += new System.EventHandler(this.cmFuncoes_SelectedIndexChanged);
             // 
             // cmNumero
             // 
@@ -572,6 +573,8 @@ public class fmAdiantamentos : System.Windows.Forms.Form
             this.cmNumero.Size = new System.Drawing.Size(61, 20);
             this.cmNumero.TabIndex = 2;
             this.cmNumero.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
+            this.cmNumero.Enter += new System.EventHandler(this.cmCodigo_Enter);
+            this.cmNumero.KeyDown += new System.Windows.Forms.KeyEventHandler(this.cmNumero_KeyDown);
             this.cmTip.SetToolTip(this.cmNumero, "Entre com o código\r\n");
             this.cmNumero.Click += new System.EventHandler(this.cmNumero_Leave);
             this.cmNumero.Leave += new System.EventHandler(this.cmNumero_Leave);
@@ -712,6 +715,7 @@ public class fmAdiantamentos : System.Windows.Forms.Form
             this.cmData.Name = "cmData";
             this.cmData.Size = new System.Drawing.Size(131, 20);
             this.cmData.TabIndex = 4;
+            this.cmData.Leave += new System.EventHandler(this.cmData_Leave);
             // 
             // label3
             // 

@@ -65,6 +65,8 @@ namespace Modelo.Cadastro
             SeqCPagar = "";
             SeqLanCaixa = "";
             SeqLanResiduo = "";
+            CodCaixa = "";
+            SeqCaixa = "";
         }
     }
 }

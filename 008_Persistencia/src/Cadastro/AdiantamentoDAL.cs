@@ -63,6 +63,16 @@ namespace Persistencia.Cadastro
           {
             resposta = "Não Existe";
           }
+          // The account is the one of the advance's cash entry.
+          leitor.Close();
+          comando.CommandText = " select CaixaContas.Codigo, CaixaContas.Seq from CaixaLancamentos, CaixaContas where CaixaLancamentos.Seq = @SeqLanCaixa and CaixaContas.Seq = CaixaLancamentos.Conta ";
+          comando.Parameters.Add(new SqlParameter("@SeqLanCaixa", local.SeqLanCaixa));
+          leitor = comando.ExecuteReader();
+          while (leitor.Read())
+          {
+            local.CodCaixa = leitor["Codigo"].ToString();
+            local.SeqCaixa = leitor["Seq"].ToString();
+          }
         }
         catch (SqlException sqle)
         {
@@ -219,7 +229,7 @@ namespace Persistencia.Cadastro
             try
             {
 
-              comando.CommandText = @" update Adiantamentos set  Observacao = @Observacao,  Documento = @Documento,  Natureza = @Natureza,  CCusto = @CCusto,   Edicao = @Edicao,   Operador = @Operador  where Numero = @Numero ";
+              comando.CommandText = @" update Adiantamentos set  Observacao = @Observacao,  Documento = @Documento,  Natureza = @Natureza,  CCusto = @CCusto,   Edicao = @Edicao,   Operador = @Operador  where Seq = @Seq ";
               Parametrizar(comando, local);
               comando.Parameters.Add(new SqlParameter("@Edicao", DateTime.Now.ToString("yyyyMMddHHmmssff")));
               comando.Parameters.Add(new SqlParameter("@Operador", Modelo.Cadastro.Comum.CodOperador.ToString()));
@@ -470,6 +480,7 @@ namespace Persistencia.Cadastro
       comando.Parameters.Add(new SqlParameter("@Datta", local.Data));
       comando.Parameters.Add(new SqlParameter("@Valor", local.Valor));
       comando.Parameters.Add(new SqlParameter("@Observacao", local.Observacao));
+      comando.Parameters.Add(new SqlParameter("@Documento", local.Documento));
       comando.Parameters.Add(new SqlParameter("@Natureza", local.CodNatureza.Trim()));
       comando.Parameters.Add(new SqlParameter("@CCusto", local.CodCCusto.Trim()));
       // Blank link sequences are sent as NULL rather than an empty string. Ler reads the NULLs

@@ -1,0 +1,53 @@
+using System;
+using Modelo.Cadastro;
+using Persistencia.Cadastro;
+using Tests;
+using Xunit;
+
+// fmAdiantamentos, fmCPagar with fmPagamentos, fmCReceber with fmRecebimentos: each job through the
+// Persistencia.Cadastro DAL calls the screen makes, in its order.
+public class TitulosTests
+{
+    public TitulosTests()
+    {
+        BancoTeste.Novo();
+        Comum.OperadorLiberacao = "G"; Comum.CodFilial = "001";
+        new Iniciante();
+        Iniciante.Natureza = "N1"; Iniciante.CCusto = "CC1"; Iniciante.Especie = "$";
+        BancoTeste.Executar("insert into Especies (Codigo, Nome) values ('$', 'Dinheiro')");
+        BancoTeste.Executar("insert into Naturezas (Codigo, Nome) values ('N1', 'Despesas')");
+        BancoTeste.Executar("insert into CCustos (Empresa, Codigo, Nome, Limite) values ('001', 'CC1', 'Adm', 0)");
+        BancoTeste.Executar("insert into Clientes (Codigo, Nome) values ('C001', 'Cliente Um')");
+        BancoTeste.Executar("insert into Grupos (Empresa, Grupo, Nome, Finalidade) values ('001', 'CX11', 'Caixas', 'CX')");
+        BancoTeste.Executar("insert into CaixaContas (Seq, Codigo, Nome, Grupo, Tipo, Saldo, SaldoBloqueado, PercJurosMes, LinhasExtrato, Filial) values ('000000000002', 'CAIXA1', 'Caixa', 'CX11', 'C', 100, 0, 0, 300, '001')");
+    }
+
+    static decimal Saldo()
+    {
+        var c = new Caixa(); c.Codigo = "CAIXA1";
+        Assert.Equal("", CaixaDAL.Ler(c));
+        return c.Saldo;
+    }
+
+    [Fact]
+    public void AdiantamentoDeClienteEntraNoCaixaEMudaObservacao()
+    {
+        var dal = new AdiantamentoDAL();
+        Assert.NotEqual("", AdiantamentoDAL.Ler(new Adiantamento()));
+        Assert.NotEqual("", dal.ConsistirClifor(""));
+        Assert.Equal("", dal.ConsistirNumero("0") + dal.ConsistirClifor("C001") + dal.ConsistirData(DateTime.Now.ToString())
+            + dal.ConsistirConta("CAIXA1") + dal.ConsistirValor("50,00") + dal.ConsistirEspecie("$")
+            + dal.ConsistirNatureza("N1") + dal.ConsistirCCusto("CC1") + dal.ConsistirHistorico("") + dal.ConsistirDocumento(""));
+        var a = new Adiantamento(); a.CodClifor = "C001"; a.CodCaixa = "CAIXA1"; a.Valor = 50; a.Observacao = "Sinal";
+        Assert.Equal("", dal.Incluir(a));
+        Assert.Equal(150m, Saldo());
+        var lido = new Adiantamento(); lido.Seq = 1;
+        Assert.Equal("", AdiantamentoDAL.Ler(lido));
+        Assert.Equal("CAIXA1", lido.CodCaixa);
+        lido.Observacao = "Sinal confirmado"; lido.Documento = "REC-1";
+        Assert.Equal("", dal.Alterar(lido));
+        Assert.Equal("REC-1", BancoTeste.Valor("select Documento from Adiantamentos where Seq = 1"));
+        Assert.Equal("", AdiantamentoDAL.Ler(lido));
+        Assert.Equal("Sinal confirmado", lido.Observacao);
+    }
+}
