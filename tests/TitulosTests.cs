@@ -19,6 +19,9 @@ public class TitulosTests
         BancoTeste.Executar("insert into CCustos (Empresa, Codigo, Nome, Limite) values ('001', 'CC1', 'Adm', 0)");
         BancoTeste.Executar("insert into Clientes (Codigo, Nome) values ('C001', 'Cliente Um')");
         BancoTeste.Executar("insert into Grupos (Empresa, Grupo, Nome, Finalidade) values ('001', 'CX11', 'Caixas', 'CX')");
+        BancoTeste.Executar("insert into Filiais (Empresa, Codigo, Nome, Numero, XComissao, XCustoVenda, PercRepasseSimples, DattaConstituicao) values ('001', '001', 'Matriz', 1, 0, 0, 0, '2020-01-01')");
+        BancoTeste.Executar("insert into Portadores (Codigo, Nome) values ('CART', 'Carteira')");
+        BancoTeste.Executar("insert into Vendedores (Empresa, Codigo, Nome, Tipo, Estatus, XComissao) values ('001', 'CP1', 'Comprador', 'C', 'A', 0)");
         BancoTeste.Executar("insert into CaixaContas (Seq, Codigo, Nome, Grupo, Tipo, Saldo, SaldoBloqueado, PercJurosMes, LinhasExtrato, Filial) values ('000000000002', 'CAIXA1', 'Caixa', 'CX11', 'C', 100, 0, 0, 300, '001')");
     }
 
@@ -49,5 +52,55 @@ public class TitulosTests
         Assert.Equal("REC-1", BancoTeste.Valor("select Documento from Adiantamentos where Seq = 1"));
         Assert.Equal("", AdiantamentoDAL.Ler(lido));
         Assert.Equal("Sinal confirmado", lido.Observacao);
+    }
+
+    // fmCPagar's Confirmar: the title with the screen's supplier, wallet and buyer.
+    static Financeiro Titulo(decimal numero)
+    {
+        var t = new Financeiro(); t.Numero = numero; t.Parcela = "1"; t.Valor = 300; t.Posicao = "P";
+        t.CodClifor = "C001"; t.CodCarteira = "CART"; t.CodVendedor = "CP1"; t.Texto = "Compra";
+        return t;
+    }
+
+    [Fact]
+    public void ContaAPagarIncluiLeAlteraExclui()
+    {
+        var dal = new CPagarDAL();
+        Assert.NotEqual("", CPagarDAL.Ler(Titulo(100)));
+        Assert.NotEqual("", dal.ConsistirValor(""));
+        Assert.Equal("", dal.ConsistirFilial("001") + dal.ConsistirNumero("100") + dal.ConsistirDataVenc(DateTime.Now.ToString())
+            + dal.ConsistirPosicao("P") + dal.ConsistirValor("300,00") + dal.ConsistirEspecie("$") + dal.ConsistirNatureza("N1")
+            + dal.ConsistirCCusto("CC1") + dal.ConsistirTexto("Compra") + dal.ConsistirDocumento(""));
+        Assert.Equal("", dal.Incluir(Titulo(100)));
+        var t = Titulo(100);
+        Assert.Equal("", CPagarDAL.Ler(t));
+        Assert.Equal("P", t.Posicao);
+        t.Texto = "Compra urgente";
+        Assert.Equal("", dal.Alterar(t));
+        Assert.Equal("Compra urgente", BancoTeste.Valor("select Texto from CPagar where Numero = 100"));
+        Assert.Equal("", dal.Excluir(t));
+        Assert.NotEqual("", CPagarDAL.Ler(Titulo(100)));
+    }
+
+    [Fact]
+    public void PagamentoLiquidaOTituloESaiDoCaixaEOEstornoDevolve()
+    {
+        var dal = new CPagarDAL();
+        dal.Incluir(Titulo(100));
+        var t = Titulo(100);
+        Assert.Equal("", CPagarDAL.Ler(t));
+        Assert.Equal("", dal.ConsistirCaixa("CAIXA1") + dal.ConsistirCarteira("CART") + dal.ConsistirValor("300,00"));
+        t.DataPag = DateTime.Now; t.VrPago = 300; t.CodCaixa = "CAIXA1"; t.Operacao = "PAG";
+        Assert.Equal("", dal.Alterar(t));
+        Assert.Equal(-200m, Saldo());
+        t = Titulo(100);
+        Assert.Equal("", CPagarDAL.Ler(t));
+        Assert.Equal("L", t.Situacao);
+        Assert.Equal("P", t.Motivo);
+        Assert.Equal(300m, t.VrPago);
+        t.VrPago = 300; t.CodCaixa = "CAIXA1"; t.Operacao = "EST";
+        Assert.Equal("", dal.Alterar(t));
+        Assert.Equal(100m, Saldo());
+        Assert.Equal("A", BancoTeste.Valor("select Situacao from CPagar where Numero = 100"));
     }
 }

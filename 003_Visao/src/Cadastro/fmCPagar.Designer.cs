@@ -470,6 +470,9 @@ namespace Visao.Cadastro
                 financeiro.CodCCusto = cmCCusto.SelectedValue.ToString();
                 financeiro.Texto = cmTexto.Text;
                 financeiro.Documento = cmDocumento.Text;
+                financeiro.CodClifor = cmClifor.Text;
+                financeiro.CodCarteira = cmCarteira.SelectedValue.ToString();
+                financeiro.CodVendedor = cmVendedores.SelectedValue.ToString();
 
                 if (operacao.Equals("INCL"))
                 {
@@ -674,6 +677,7 @@ namespace Visao.Cadastro
             this.cmNumero.Size = new Size(61, 20);
             this.cmNumero.TabIndex = 3;
             this.cmNumero.TextAlign = HorizontalAlignment.Right;
+            this.cmNumero.KeyDown += new KeyEventHandler(this.cmNumero_KeyDown);
             this.cmTip.SetToolTip(this.cmNumero, "Entre com o número do título");
             this.cmNumero.Click += new EventHandler(this.cmNumero_Leave);
             this.cmNumero.Leave += new EventHandler(this.cmNumero_Leave);
@@ -1046,6 +1050,7 @@ namespace Visao.Cadastro
             this.cmDocumento.Name = "cmDocumento";
             this.cmDocumento.Size = new Size(101, 20);
             this.cmDocumento.TabIndex = 34;
+            this.cmDocumento.Leave += new EventHandler(this.cmDocumento_Leave);
             // 
             // label5
             // 
@@ -1065,6 +1070,7 @@ namespace Visao.Cadastro
             this.cmTexto.Name = "cmTexto";
             this.cmTexto.Size = new Size(557, 20);
             this.cmTexto.TabIndex = 20;
+            this.cmTexto.Leave += new EventHandler(this.cmTexto_Leave);
             // 
             // label30
             // 

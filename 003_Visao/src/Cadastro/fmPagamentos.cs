@@ -630,6 +630,7 @@ namespace Visao.Cadastro
 			this.cmNumero.Size = new System.Drawing.Size(61, 20);
 			this.cmNumero.TabIndex = 3;
 			this.cmNumero.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
+			this.cmNumero.KeyDown += new System.Windows.Forms.KeyEventHandler(this.cmNumero_KeyDown);
 			this.cmTip.SetToolTip(this.cmNumero, "Entre com o número do título");
 			this.cmNumero.Click += new System.EventHandler(this.cmNumero_Leave);
 			this.cmNumero.Leave += new System.EventHandler(this.cmNumero_Leave);
@@ -764,6 +765,7 @@ namespace Visao.Cadastro
 			this.cmTexto.Name = "cmTexto";
 			this.cmTexto.Size = new System.Drawing.Size(557, 20);
 			this.cmTexto.TabIndex = 20;
+			this.cmTexto.Leave += new System.EventHandler(this.cmTexto_Leave);
 			// 
 			// label30
 			// 
