@@ -2095,8 +2095,8 @@ create table Permissoes (
   Listar varchar(60),
   Operador varchar(60),
   Pesquisar varchar(60),
-  Tela varchar(60),
-  primary key (Grupo)
+  Tela varchar(60) not null,
+  primary key (Grupo, Tela)
 );
 
 create table Portadores (

@@ -3,7 +3,7 @@
 
 -- The tables of the other DALs of this area (issue 5), columns as their SQL names them.
 create table ChatAgendas (
-  Chater varchar(60) not null,
+  Chater varchar(60),
   Consultor varchar(60),
   Data datetime,
   Detalhamento varchar(2000),
@@ -11,8 +11,7 @@ create table ChatAgendas (
   Motivo varchar(2000),
   Origem varchar(60),
   Status varchar(60),
-  Numero decimal(18,4),
-  primary key (Chater)
+  Numero integer primary key
 );
 
 create table ChatAssuntos (
@@ -43,7 +42,7 @@ create table ChatChaters (
   Empresa varchar(60),
   Nome varchar(60),
   Potencial decimal(18,4),
-  Razao decimal(18,4),
+  Razao varchar(60),
   Status varchar(60),
   Supervisor varchar(60),
   Telefone varchar(60),
@@ -79,14 +78,13 @@ create table ChatContatos (
   Detalhamento varchar(2000),
   Duracao decimal(18,4),
   Resultado varchar(60),
-  Tipo varchar(60) not null,
-  Numero decimal(18,4),
+  Tipo varchar(60),
+  Numero integer primary key,
   NovoNumero varchar(60),
   Falha varchar(60),
   ChatContatoDAL varchar(60),
   Erros varchar(60),
-  ALTE varchar(60),
-  primary key (Tipo)
+  ALTE varchar(60)
 );
 
 create table ChatResultados (
@@ -107,8 +105,8 @@ create table ChatTarefas (
   Motivo varchar(2000),
   Prioridade decimal(18,4),
   Status varchar(60),
-  Tipo varchar(60) not null,
-  Numero decimal(18,4),
+  Tipo varchar(60),
+  Numero integer primary key,
   ChatTarefasDinamica varchar(60),
   NovoNumero varchar(60),
   Tarefa varchar(60),
@@ -117,17 +115,15 @@ create table ChatTarefas (
   Falha varchar(60),
   ChatTarefaDAL varchar(60),
   Erros varchar(60),
-  ALTE varchar(60),
-  primary key (Tipo)
+  ALTE varchar(60)
 );
 
 create table ChatTarefasDinamica (
-  Data datetime not null,
+  Data datetime,
   Detalhamento varchar(2000),
   Executor varchar(60),
   Motivo varchar(2000),
   Status varchar(60),
   Tarefa varchar(60),
-  Numero decimal(18,4),
-  primary key (Data)
+  Numero integer primary key
 );

@@ -125,7 +125,7 @@ namespace Visao.Chat
             {
                 // An unknown code is marked only when it also fails the code check. A valid new
                 // code just switches the button to insert.
-                if (!dal.ConsistirCodigo(CmCodigo.Text).Equals(""))
+                if (!ChatAssuntoDAL.ConsistirCodigo(CmCodigo.Text).Equals(""))
                 {
                     cmErro.SetError(CmCodigo, "Código Inválido.");
                 }
@@ -149,7 +149,7 @@ namespace Visao.Chat
         {
             // The old mark is cleared first, so a corrected name loses it.
             cmErro.SetError(CmNome, "");
-            if (!dal.ConsistirNome(CmNome.Text).Equals(""))
+            if (!ChatAssuntoDAL.ConsistirNome(CmNome.Text).Equals(""))
             {
                 cmErro.SetError(CmNome, "Nome Inválido.");
             }
@@ -217,7 +217,7 @@ namespace Visao.Chat
                                         MessageBoxButtons.YesNo, MessageBoxIcon.Question);
                     if (r == DialogResult.Yes)
                     {
-                        retorno = dal.Excluir(modelo);
+                        retorno = ChatAssuntoDAL.Excluir(modelo);
                         if (retorno.Equals(""))
                         {
                             MessageBox.Show("Excluído", "Confirmação", MessageBoxButtons.OK, MessageBoxIcon.Information);
@@ -237,12 +237,12 @@ namespace Visao.Chat
                 // The check messages are joined, so several failing fields come out together in
                 // one message. An empty total means every check passed.
                 retorno = "";
-                retorno += dal.ConsistirCodigo(CmCodigo.Text);
-                retorno += dal.ConsistirNome(CmNome.Text);
+                retorno += ChatAssuntoDAL.ConsistirCodigo(CmCodigo.Text);
+                retorno += ChatAssuntoDAL.ConsistirNome(CmNome.Text);
                 // The category codes are "T", "C" and "A" from the list built on load, and Trim
                 // keeps stray spaces out of the check. If no item is selected, SelectedValue is
                 // null and the exception goes to the catch below.
-                retorno += dal.ConsistirCategoria(CmCategorias.SelectedValue.ToString().Trim());
+                retorno += ChatAssuntoDAL.ConsistirCategoria(CmCategorias.SelectedValue.ToString().Trim());
                 if (!retorno.Equals(""))
                 {
                     MessageBox.Show("Consistência " + retorno + " " + Linha, "Erro", MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -254,7 +254,7 @@ namespace Visao.Chat
 
                 if (operacao.Equals("INCL"))
                 {
-                    retorno = dal.Incluir(modelo);
+                    retorno = ChatAssuntoDAL.Incluir(modelo);
                     if (retorno.Equals(""))
                     {
                         MessageBox.Show("Incluído", "Confirmação", MessageBoxButtons.OK, MessageBoxIcon.Information);
@@ -266,7 +266,7 @@ namespace Visao.Chat
                 }
                 if (operacao.Equals("ALTE"))
                 {
-                    retorno = dal.Alterar(modelo);
+                    retorno = ChatAssuntoDAL.Alterar(modelo);
                     if (retorno.Equals(""))
                     {
                         MessageBox.Show("Alterado", "Confirmação", MessageBoxButtons.OK, MessageBoxIcon.Information);
@@ -323,6 +323,9 @@ namespace Visao.Chat
             System.Data.DataSet ds = new System.Data.DataSet();
             ds.Clear();
             PesquisaDAL.Pesquisar("select Codigo, Nome, Categoria from ChatAssuntos ", ds);
+            // Unbound first: Mono's grid, sizing its columns to all cells, fails when it is
+            // rebound straight to a new source.
+            CmTabela.DataSource = null;
             CmTabela.DataSource = ds;
             // The bound table name must match the one PesquisaDAL.Pesquisar gives its result.
             CmTabela.DataMember = "Pesquisa";
@@ -330,7 +333,7 @@ namespace Visao.Chat
         }
         private void Pesquisa()
         {
-            FmPesquisa fmpesquisa = new FmPesquisa(dal.GetNome(), dal.GetTelaPermissao(), dal.GetQuery(), dal.GetLargura(), dal.GetAltura());
+            FmPesquisa fmpesquisa = new FmPesquisa(ChatAssuntoDAL.GetNome(), ChatAssuntoDAL.GetTelaPermissao(), ChatAssuntoDAL.GetQuery(), dal.GetLargura(), dal.GetAltura());
             fmpesquisa.ShowDialog();
 
             // Closing the search without a choice returns an empty string, which leaves the

@@ -1,5 +1,6 @@
 using Modelo.Cadastro;
 using System;
+using Persistencia.Chat;
 using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
@@ -105,7 +106,7 @@ namespace Visao.Chat
             {
                 // An invalid code is flagged but still leaves inclusion mode on. Confirmar checks
                 // it again before saving.
-                if (!dal.ConsistirCodigo(CmCodigo.Text).Equals(""))
+                if (!ChatAtividadeDAL.ConsistirCodigo(CmCodigo.Text).Equals(""))
                 {
                     cmErro.SetError(CmCodigo, "Código Inválido.");
                 }
@@ -127,7 +128,7 @@ namespace Visao.Chat
         private void cmNome_Leave(object sender, EventArgs e)
         {
             cmErro.SetError(CmNome, "");
-            if (!dal.ConsistirNome(CmNome.Text).Equals(""))
+            if (!ChatAtividadeDAL.ConsistirNome(CmNome.Text).Equals(""))
             {
                 cmErro.SetError(CmNome, "Nome Inválido.");
             }
@@ -195,7 +196,7 @@ namespace Visao.Chat
                     d = MessageBox.Show("Foi solicitada uma exclusão. Confirma?", "Confirmação", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
                     if (d == DialogResult.Yes)
                     {
-                        msg = dal.Excluir(t);
+                        msg = ChatAtividadeDAL.Excluir(t);
                         if (msg.Equals(""))
                         {
                             MessageBox.Show("Excluído", "Confirmação", MessageBoxButtons.OK, MessageBoxIcon.Information);
@@ -213,8 +214,8 @@ namespace Visao.Chat
                 // blocks the save.
                 Linha = "#146";
                 msg = "";
-                msg += dal.ConsistirCodigo(CmCodigo.Text);
-                msg += dal.ConsistirNome(CmNome.Text);
+                msg += ChatAtividadeDAL.ConsistirCodigo(CmCodigo.Text);
+                msg += ChatAtividadeDAL.ConsistirNome(CmNome.Text);
                 if (!msg.Equals(""))
                 {
                     MessageBox.Show("Consistência " + msg + " " + Linha, "Erro", MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -224,7 +225,7 @@ namespace Visao.Chat
                 t.Nome = CmNome.Text;
                 if (operacao.Equals("INCL"))
                 {
-                    msg = dal.Incluir(t);
+                    msg = ChatAtividadeDAL.Incluir(t);
                     if (msg.Equals(""))
                     {
                         MessageBox.Show("Incluído", "Confirmação", MessageBoxButtons.OK, MessageBoxIcon.Information);
@@ -236,7 +237,7 @@ namespace Visao.Chat
                 }
                 if (operacao.Equals("ALTE"))
                 {
-                    msg = dal.Alterar(t);
+                    msg = ChatAtividadeDAL.Alterar(t);
                     if (msg.Equals(""))
                     {
                         MessageBox.Show("Alterado", "Confirmação", MessageBoxButtons.OK, MessageBoxIcon.Information);
@@ -303,7 +304,7 @@ namespace Visao.Chat
 
         private void Pesquisa()
         {
-            Visao.Cadastro.FmPesquisa form = new Visao.Cadastro.FmPesquisa(dal.GetNome(), dal.GetTelaPermissao(), dal.GetQuery(), dal.GetLargura(), dal.GetAltura());
+            Visao.Cadastro.FmPesquisa form = new Visao.Cadastro.FmPesquisa(ChatAtividadeDAL.GetNome(), ChatAtividadeDAL.GetTelaPermissao(), ChatAtividadeDAL.GetQuery(), dal.GetLargura(), dal.GetAltura());
             form.ShowDialog();
             // An empty return means nothing was chosen, so the typed code stays.
             if (!form.GetRetorno().Equals(""))

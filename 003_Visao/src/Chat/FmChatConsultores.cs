@@ -1,4 +1,5 @@
 using System;
+using Persistencia.Chat;
 using System.Data;
 using System.Windows.Forms;
 using Modelo.Cadastro;
@@ -111,7 +112,7 @@ namespace Visao.Chat {
             permissao.Excluir.Equals("S") ||
             permissao.Exibir.Equals("S")) {
           CmNome.Text = param.Nome;
-          CmOperadores.SelectedValue = param.CodOperador;
+          CmOperadores.SelectedValue = param.Operador.Codigo;
           CmEMail.Text = param.EMail;
           CmAcessoComercial.SelectedValue = param.AcessoComercial;
         }
@@ -119,7 +120,7 @@ namespace Visao.Chat {
       else {
         // An unknown code still switches the button to inclusion. An invalid code only raises the
         // error marker, and inclusion stays enabled when the group may include.
-        if (!dal.ConsistirCodigo(CmCodigo.Text).Equals("")) {
+        if (!ChatConsultorDAL.ConsistirCodigo(CmCodigo.Text).Equals("")) {
           cmErro.SetError(CmCodigo, "Código Inválido.");
         }
         CmEditar.Text = "Incluir";
@@ -137,35 +138,35 @@ namespace Visao.Chat {
 
     private void cmNome_Leave(object sender, EventArgs e) {
       cmErro.SetError(CmNome, "");
-      if (!dal.ConsistirNome(CmNome.Text).Equals("")) {
+      if (!ChatConsultorDAL.ConsistirNome(CmNome.Text).Equals("")) {
         cmErro.SetError(CmNome, "Nome Inválido.");
       }
     }
 
     private void cmOperadores_Leave(object sender, EventArgs e) {
       cmErro.SetError(CmOperadores, "");
-      if (!dal.ConsistirOperador(CmOperadores.SelectedValue.ToString()).Equals("")) {
+      if (!ChatConsultorDAL.ConsistirOperador(CmOperadores.SelectedValue.ToString()).Equals("")) {
         cmErro.SetError(CmOperadores, "Operador Inválido.");
       }
     }
 
     private void cmAcessoComercial_Leave(object sender, EventArgs e) {
       cmErro.SetError(CmAcessoComercial, "");
-      if (!dal.ConsistirAcessoComercial(CmAcessoComercial.SelectedValue.ToString()).Equals("")) {
+      if (!ChatConsultorDAL.ConsistirAcessoComercial(CmAcessoComercial.SelectedValue.ToString()).Equals("")) {
         cmErro.SetError(CmAcessoComercial, "Acesso comercial Inválido.");
       }
     }
 
     private void cmEMail_Leave(object sender, EventArgs e) {
       cmErro.SetError(CmEMail, "");
-      if (!dal.ConsistirEMail(CmEMail.Text).Equals("")) {
+      if (!ChatConsultorDAL.ConsistirEMail(CmEMail.Text).Equals("")) {
         cmErro.SetError(CmEMail, "EMail Inválido.");
       }
     }
 
     private void CmVendedores_Leave(object sender, EventArgs e) {
       cmErro.SetError(CmVendedores, "");
-      if (!dal.ConsistirVendedor(CmVendedores.SelectedValue.ToString()).Equals("")) {
+      if (!ChatConsultorDAL.ConsistirVendedor(CmVendedores.SelectedValue.ToString()).Equals("")) {
         cmErro.SetError(CmVendedores, "Vendedor Inválido.");
       }
     }
@@ -212,7 +213,7 @@ namespace Visao.Chat {
         if (operacao.Equals("EXCL")) {
           DialogResult Resposta = MessageBox.Show("Foi solicitada uma exclusão. Confirma?", "Confirmação", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
           if (Resposta == DialogResult.Yes) {
-            Retorno = dal.Excluir(param);
+            Retorno = ChatConsultorDAL.Excluir(param);
             if (Retorno.Equals("")) {
               MessageBox.Show("Excluído", "Confirmação", MessageBoxButtons.OK, MessageBoxIcon.Information);
             }
@@ -229,12 +230,12 @@ namespace Visao.Chat {
         // Each Consistir call returns an empty string when the value is valid. Concatenating them
         // gathers every message, and any text at all blocks the save.
         Retorno = "";
-        Retorno += dal.ConsistirCodigo(CmCodigo.Text);
-        Retorno += dal.ConsistirNome(CmNome.Text);
-        Retorno += dal.ConsistirOperador(CmOperadores.SelectedValue.ToString().Trim());
-        Retorno += dal.ConsistirEMail(CmEMail.Text);
-        Retorno += dal.ConsistirAcessoComercial(CmAcessoComercial.SelectedValue.ToString().Trim());
-        Retorno += dal.ConsistirVendedor(CmVendedores.SelectedValue.ToString().Trim());
+        Retorno += ChatConsultorDAL.ConsistirCodigo(CmCodigo.Text);
+        Retorno += ChatConsultorDAL.ConsistirNome(CmNome.Text);
+        Retorno += ChatConsultorDAL.ConsistirOperador(CmOperadores.SelectedValue.ToString().Trim());
+        Retorno += ChatConsultorDAL.ConsistirEMail(CmEMail.Text);
+        Retorno += ChatConsultorDAL.ConsistirAcessoComercial(CmAcessoComercial.SelectedValue.ToString().Trim());
+        Retorno += ChatConsultorDAL.ConsistirVendedor(CmVendedores.SelectedValue.ToString().Trim());
 
         if (!Retorno.Equals("")) {
           // Linha tags the message with the step that failed.
@@ -243,13 +244,13 @@ namespace Visao.Chat {
         }
         param.Codigo = CmCodigo.Text;
         param.Nome = CmNome.Text;
-        param.CodOperador = CmOperadores.SelectedValue.ToString().Trim();
+        param.Operador.Codigo = CmOperadores.SelectedValue.ToString().Trim();
         param.EMail = CmEMail.Text;
         param.AcessoComercial = CmAcessoComercial.SelectedValue.ToString().Trim();
         param.CodVendedor = CmVendedores.SelectedValue.ToString().Trim();
 
         if (operacao.Equals("INCL")) {
-          Retorno = dal.Incluir(param);
+          Retorno = ChatConsultorDAL.Incluir(param);
           if (Retorno.Equals("")) {
             MessageBox.Show("Incluído", "Confirmação", MessageBoxButtons.OK, MessageBoxIcon.Information);
           }
@@ -258,10 +259,10 @@ namespace Visao.Chat {
           }
         }
         if (operacao.Equals("ALTE")) {
-          Retorno = dal.Alterar(param);
+          Retorno = ChatConsultorDAL.Alterar(param);
           if (Retorno.Equals("")) {
             MessageBox.Show("Alterado", "Confirmação", MessageBoxButtons.OK, MessageBoxIcon.Information);
-            MessageBox.Show(param.Codigo + " " + param.CodOperador, "Confirmação", MessageBoxButtons.OK, MessageBoxIcon.Information);
+            MessageBox.Show(param.Codigo + " " + param.Operador.Codigo, "Confirmação", MessageBoxButtons.OK, MessageBoxIcon.Information);
           }
           else {
             MessageBox.Show(Retorno, "Erro..", MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -315,6 +316,9 @@ namespace Visao.Chat {
       Comando += @" from ChatConsultores ";
 
       Persistencia.Cadastro.PesquisaDAL.Pesquisar(Comando, ds);
+      // Unbound first: Mono's grid, sizing its columns to all cells, fails when it is
+      // rebound straight to a new source.
+      CmTabela.DataSource = null;
       CmTabela.DataSource = ds;
       // Pesquisar must name its result table "Pesquisa" for the grid to bind.
       CmTabela.DataMember = "Pesquisa";
@@ -322,7 +326,7 @@ namespace Visao.Chat {
     }
 
     private void Pesquisa() {
-      Visao.Cadastro.FmPesquisa fmPesquisa = new Visao.Cadastro.FmPesquisa(dal.GetNome(), dal.GetTelaPermissao(), dal.GetQuery(), dal.GetLargura(), dal.GetAltura());
+      Visao.Cadastro.FmPesquisa fmPesquisa = new Visao.Cadastro.FmPesquisa(ChatConsultorDAL.GetNome(), ChatConsultorDAL.GetTelaPermissao(), ChatConsultorDAL.GetQuery(), dal.GetLargura(), dal.GetAltura());
       fmPesquisa.ShowDialog();
       // An empty return means nothing was chosen, and the code field is left as it was.
       if (!fmPesquisa.GetRetorno().Equals("")) {

@@ -116,7 +116,7 @@ namespace Visao.Chat
             {
                 // An invalid code is only flagged here; the button still switches to Incluir, and
                 // Confirmar checks the code again.
-                if (!dal.ConsistirCodigo(CmCodigo.Text).Equals(""))
+                if (!ChatResultadoDAL.ConsistirCodigo(CmCodigo.Text).Equals(""))
                 {
                     cmErro.SetError(CmCodigo, "Código Inválido.");
                 }
@@ -141,7 +141,7 @@ namespace Visao.Chat
         private void cmNome_Leave(object sender, EventArgs e)
         {
             cmErro.SetError(CmNome, "");
-            if (!dal.ConsistirNome(CmNome.Text).Equals(""))
+            if (!ChatResultadoDAL.ConsistirNome(CmNome.Text).Equals(""))
             {
                 cmErro.SetError(CmNome, "Nome Inválido.");
             }
@@ -211,7 +211,7 @@ namespace Visao.Chat
                                                         "Confirmação", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
                     if (resp == DialogResult.Yes)
                     {
-                        erro = dal.Excluir(cliente);
+                        erro = ChatResultadoDAL.Excluir(cliente);
                         if (erro.Equals(""))
                         {
                             MessageBox.Show("Excluído", "Confirmação", MessageBoxButtons.OK, MessageBoxIcon.Information);
@@ -229,9 +229,9 @@ namespace Visao.Chat
                 // Every check's message is concatenated so all failures show at once; an empty
                 // total means all passed.
                 erro = "";
-                erro += dal.ConsistirCodigo(CmCodigo.Text);
-                erro += dal.ConsistirNome(CmNome.Text);
-                erro += dal.ConsistirCategoria(CmCategorias.SelectedValue.ToString().Trim());
+                erro += ChatResultadoDAL.ConsistirCodigo(CmCodigo.Text);
+                erro += ChatResultadoDAL.ConsistirNome(CmNome.Text);
+                erro += ChatResultadoDAL.ConsistirCategoria(CmCategorias.SelectedValue.ToString().Trim());
                 if (!erro.Equals(""))
                 {
                     MessageBox.Show("Consistência " + erro + " " + Linha, "Erro", MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -244,7 +244,7 @@ namespace Visao.Chat
                     cliente.Categoria = CmCategorias.SelectedValue.ToString().Trim();
                     if (operacao.Equals("INCL"))
                     {
-                        erro = dal.Incluir(cliente);
+                        erro = ChatResultadoDAL.Incluir(cliente);
                         if (erro.Equals(""))
                         {
                             MessageBox.Show("Incluído", "Confirmação", MessageBoxButtons.OK, MessageBoxIcon.Information);
@@ -256,7 +256,7 @@ namespace Visao.Chat
                     }
                     if (operacao.Equals("ALTE"))
                     {
-                        erro = dal.Alterar(cliente);
+                        erro = ChatResultadoDAL.Alterar(cliente);
                         if (erro.Equals(""))
                         {
                             MessageBox.Show("Alterado", "Confirmação", MessageBoxButtons.OK, MessageBoxIcon.Information);
@@ -320,6 +320,9 @@ namespace Visao.Chat
             DataSet cs = new DataSet();
             cs.Clear();
             PesquisaDAL.Pesquisar("select Codigo, Nome, Categoria from ChatResultados ", cs);
+            // Unbound first: Mono's grid, sizing its columns to all cells, fails when it is
+            // rebound straight to a new source.
+            CmTabela.DataSource = null;
             CmTabela.DataSource = cs;
             // The binding expects the table to be named "Pesquisa".
             CmTabela.DataMember = "Pesquisa";
@@ -330,7 +333,7 @@ namespace Visao.Chat
         //******* Pesquisa os Códigos 
         private void Pesquisa()
         {
-            FmPesquisa fPesquisa = new FmPesquisa(dal.GetNome(), dal.GetTelaPermissao(), dal.GetQuery(), dal.GetLargura(), dal.GetAltura());
+            FmPesquisa fPesquisa = new FmPesquisa(ChatResultadoDAL.GetNome(), ChatResultadoDAL.GetTelaPermissao(), ChatResultadoDAL.GetQuery(), dal.GetLargura(), dal.GetAltura());
             fPesquisa.ShowDialog();
             // An empty return means nothing was chosen, and the code box is left unchanged.
             if (!fPesquisa.GetRetorno().Equals(""))

@@ -135,7 +135,7 @@ namespace Visao.Chat
             cmErro.SetError(CmNumero, "");
             // An invalid number moves focus to the exit button rather than on to the contact
             // fields.
-            if (!dal.ConsistirNumero(CmNumero.Text).Equals(""))
+            if (!ChatContatoDAL.ConsistirNumero(CmNumero.Text).Equals(""))
             {
                 cmErro.SetError(CmNumero, "Número Inválido.");
                 cmSair.Focus();
@@ -164,14 +164,14 @@ namespace Visao.Chat
                     {
                         CmTipos.SelectedValue = Chat.Tipo;
                         CmData.Value = Chat.Data;
-                        CmCodigoChater.Text = Chat.CodChater;
+                        CmCodigoChater.Text = Chat.Chater.Codigo;
                         CmContatados.Text = Chat.Contatados;
-                        CmConsultores.SelectedValue = Chat.CodConsultor;
+                        CmConsultores.SelectedValue = Chat.Consultor.Codigo;
                         CmDuracao.Text = Chat.Duracao.ToString();
-                        CmAssuntos.SelectedValue = Chat.CodAssunto;
-                        CmAgenda.Text = Chat.NumAgenda.ToString();
+                        CmAssuntos.SelectedValue = Chat.Assunto.Codigo;
+                        CmAgenda.Text = Chat.Agenda.Numero.ToString();
                         CmDetalhamento.Text = Chat.Detalhamento;
-                        CmResultados.SelectedValue = Chat.Resultado;
+                        CmResultados.SelectedValue = Chat.Resultado.Codigo;
                     }
                 }
                 else
@@ -199,7 +199,7 @@ namespace Visao.Chat
         private void cmTipos_Leave(object sender, EventArgs e)
         {
             cmErro.SetError(CmTipos, "");
-            if (!dal.ConsistirTipo(CmTipos.SelectedValue.ToString()).Equals(""))
+            if (!ChatContatoDAL.ConsistirTipo(CmTipos.SelectedValue.ToString()).Equals(""))
             {
                 cmErro.SetError(CmTipos, "Tipo Inválido.");
             }
@@ -207,7 +207,7 @@ namespace Visao.Chat
         private void cmData_Leave(object sender, EventArgs e)
         {
             cmErro.SetError(CmData, "");
-            if (!dal.ConsistirData(CmData.Text).Equals(""))
+            if (!ChatContatoDAL.ConsistirData(CmData.Text).Equals(""))
             {
                 cmErro.SetError(CmData, "Data Inválida.");
             }
@@ -217,13 +217,13 @@ namespace Visao.Chat
             cmErro.SetError(CmCodigoChater, "");
             // A code that fails the check opens the chater lookup, seeded with the typed text. An
             // empty return keeps what was typed.
-            if (!dal.ConsistirChater(CmCodigoChater.Text.ToString()).Equals(""))
+            if (!ChatContatoDAL.ConsistirChater(CmCodigoChater.Text.ToString()).Equals(""))
             {
                 ChatChaterDAL bd = new ChatChaterDAL();
                 Cadastro.FmPesquisa form = new Cadastro.FmPesquisa(
-                    bd.GetNome(),
-                    bd.GetTelaPermissao(),
-                    bd.GetQuery(CmCodigoChater.Text),
+                    ChatChaterDAL.GetNome(),
+                    ChatChaterDAL.GetTelaPermissao(),
+                    ChatChaterDAL.GetQuery(CmCodigoChater.Text),
                     bd.GetLargura(),
                     bd.GetAltura()
                 );
@@ -236,7 +236,7 @@ namespace Visao.Chat
             }
             // The check runs again after the lookup, so a cancelled lookup leaves the field
             // marked.
-            if (!dal.ConsistirChater(CmCodigoChater.Text).Equals(""))
+            if (!ChatContatoDAL.ConsistirChater(CmCodigoChater.Text).Equals(""))
             {
                 cmErro.SetError(CmCodigoChater, "Chater Inválido.");
             }
@@ -251,7 +251,7 @@ namespace Visao.Chat
         private void cmContatados_Leave(object sender, EventArgs e)
         {
             cmErro.SetError(CmContatados, "");
-            if (!dal.ConsistirContatados(CmContatados.Text).Equals(""))
+            if (!ChatContatoDAL.ConsistirContatados(CmContatados.Text).Equals(""))
             {
                 cmErro.SetError(CmContatados, "Contatados inválido.");
             }
@@ -259,7 +259,7 @@ namespace Visao.Chat
         private void cmConsultores_Leave(object sender, EventArgs e)
         {
             cmErro.SetError(CmConsultores, "");
-            if (!dal.ConsistirConsultor(CmConsultores.SelectedValue.ToString()).Equals(""))
+            if (!ChatContatoDAL.ConsistirConsultor(CmConsultores.SelectedValue.ToString()).Equals(""))
             {
                 cmErro.SetError(CmConsultores, "Consultor Inválido.");
             }
@@ -267,7 +267,7 @@ namespace Visao.Chat
         private void cmDuracao_Leave(object sender, EventArgs e)
         {
             cmErro.SetError(CmDuracao, "");
-            if (!dal.ConsistirDuracao(CmDuracao.Text).Equals(""))
+            if (!ChatContatoDAL.ConsistirDuracao(CmDuracao.Text).Equals(""))
             {
                 cmErro.SetError(CmDuracao, "Duração inválida.");
             }
@@ -275,7 +275,7 @@ namespace Visao.Chat
         private void cmAssuntos_Leave(object sender, EventArgs e)
         {
             cmErro.SetError(CmAssuntos, "");
-            if (!dal.ConsistirAssunto(CmAssuntos.SelectedValue.ToString()).Equals(""))
+            if (!ChatContatoDAL.ConsistirAssunto(CmAssuntos.SelectedValue.ToString()).Equals(""))
             {
                 cmErro.SetError(CmAssuntos, "Assunto inválido.");
             }
@@ -283,7 +283,7 @@ namespace Visao.Chat
         private void cmAgenda_Leave(object sender, EventArgs e)
         {
             cmErro.SetError(CmAgenda, "");
-            if (!dal.ConsistirAgenda(CmAgenda.Text).Equals(""))
+            if (!ChatContatoDAL.ConsistirAgenda(CmAgenda.Text).Equals(""))
             {
                 cmErro.SetError(CmAgenda, "Agenda inválida.");
             }
@@ -291,7 +291,7 @@ namespace Visao.Chat
         private void cmDetalhamento_Leave(object sender, EventArgs e)
         {
             cmErro.SetError(CmDetalhamento, "");
-            if (!dal.ConsistirDetalhamento(CmDetalhamento.Text).Equals(""))
+            if (!ChatContatoDAL.ConsistirDetalhamento(CmDetalhamento.Text).Equals(""))
             {
                 cmErro.SetError(CmDetalhamento, "Detalhamento Inválido.");
             }
@@ -299,7 +299,7 @@ namespace Visao.Chat
         private void CmResultados_Leave(object sender, EventArgs e)
         {
             cmErro.SetError(CmResultados, "");
-            if (!dal.ConsistirResultado(CmResultados.SelectedValue.ToString()).Equals(""))
+            if (!ChatContatoDAL.ConsistirResultado(CmResultados.SelectedValue.ToString()).Equals(""))
             {
                 cmErro.SetError(CmResultados, "Resultado inválido.");
             }
@@ -334,7 +334,7 @@ namespace Visao.Chat
             {
                 string cok = "";
                 Linha = "#107";
-                cok += dal.ConsistirNumero(CmNumero.Text);
+                cok += ChatContatoDAL.ConsistirNumero(CmNumero.Text);
                 if (!cok.Equals(""))
                 {
                     MessageBox.Show(
@@ -405,7 +405,7 @@ namespace Visao.Chat
                     );
                     if (resultado == DialogResult.Yes)
                     {
-                        cok = dal.Excluir(Chat);
+                        cok = ChatContatoDAL.Excluir(Chat);
                         if (cok.Equals(""))
                         {
                             MessageBox.Show(
@@ -433,17 +433,17 @@ namespace Visao.Chat
                 // Every check runs and the messages are concatenated, so one box lists all
                 // failures at once. Any non-empty result aborts before the record is written.
                 cok = "";
-                cok += dal.ConsistirNumero(CmNumero.Text);
-                cok += dal.ConsistirTipo(CmTipos.SelectedValue.ToString());
-                cok += dal.ConsistirData(CmData.Value.ToString());
-                cok += dal.ConsistirChater(CmCodigoChater.Text);
-                cok += dal.ConsistirContatados(CmContatados.Text);
-                cok += dal.ConsistirConsultor(CmConsultores.SelectedValue.ToString());
-                cok += dal.ConsistirDuracao(CmDuracao.Text);
-                cok += dal.ConsistirAssunto(CmAssuntos.SelectedValue.ToString().Trim());
-                cok += dal.ConsistirAgenda(CmAgenda.Text);
-                cok += dal.ConsistirDetalhamento(CmDetalhamento.Text);
-                cok += dal.ConsistirResultado(CmResultados.SelectedValue.ToString().Trim());
+                cok += ChatContatoDAL.ConsistirNumero(CmNumero.Text);
+                cok += ChatContatoDAL.ConsistirTipo(CmTipos.SelectedValue.ToString());
+                cok += ChatContatoDAL.ConsistirData(CmData.Value.ToString());
+                cok += ChatContatoDAL.ConsistirChater(CmCodigoChater.Text);
+                cok += ChatContatoDAL.ConsistirContatados(CmContatados.Text);
+                cok += ChatContatoDAL.ConsistirConsultor(CmConsultores.SelectedValue.ToString());
+                cok += ChatContatoDAL.ConsistirDuracao(CmDuracao.Text);
+                cok += ChatContatoDAL.ConsistirAssunto(CmAssuntos.SelectedValue.ToString().Trim());
+                cok += ChatContatoDAL.ConsistirAgenda(CmAgenda.Text);
+                cok += ChatContatoDAL.ConsistirDetalhamento(CmDetalhamento.Text);
+                cok += ChatContatoDAL.ConsistirResultado(CmResultados.SelectedValue.ToString().Trim());
                 if (!cok.Equals(""))
                 {
                     MessageBox.Show(
@@ -460,17 +460,17 @@ namespace Visao.Chat
                 // Codes are trimmed before they are stored.
                 Chat.Tipo = CmTipos.SelectedValue.ToString().Trim();
                 Chat.Data = DateTime.Parse(CmData.Text);
-                Chat.CodChater = CmCodigoChater.Text;
+                Chat.Chater.Codigo = CmCodigoChater.Text;
                 Chat.Contatados = CmContatados.Text;
-                Chat.CodConsultor = CmConsultores.SelectedValue.ToString().Trim();
+                Chat.Consultor.Codigo = CmConsultores.SelectedValue.ToString().Trim();
                 Chat.Duracao = int.Parse(CmDuracao.Text);
-                Chat.CodAssunto = CmAssuntos.SelectedValue.ToString().Trim();
-                Chat.CodResultado = CmResultados.SelectedValue.ToString().Trim();
-                Chat.NumAgenda = int.Parse(CmAgenda.Text);
+                Chat.Assunto.Codigo = CmAssuntos.SelectedValue.ToString().Trim();
+                Chat.Resultado.Codigo = CmResultados.SelectedValue.ToString().Trim();
+                Chat.Agenda.Numero = int.Parse(CmAgenda.Text);
                 Chat.Detalhamento = CmDetalhamento.Text;
                 if (operacao.Equals("INCL"))
                 {
-                    cok = dal.Incluir(Chat);
+                    cok = ChatContatoDAL.Incluir(Chat);
                     if (cok.Equals(""))
                     {
                         MessageBox.Show(
@@ -492,7 +492,7 @@ namespace Visao.Chat
                 }
                 if (operacao.Equals("ALTE"))
                 {
-                    cok = dal.Alterar(Chat);
+                    cok = ChatContatoDAL.Alterar(Chat);
                     if (cok.Equals(""))
                     {
                         MessageBox.Show(
@@ -561,6 +561,9 @@ namespace Visao.Chat
                 " from ChatContatos ",
                 cxPesquisa
             );
+            // Unbound first: Mono's grid, sizing its columns to all cells, fails when it is
+            // rebound straight to a new source.
+            CmTabela.DataSource = null;
             CmTabela.DataSource = cxPesquisa;
             // The grid binds the table named "Pesquisa", so the fill must create a table under
             // that name.
@@ -570,9 +573,9 @@ namespace Visao.Chat
         private void Pesquisa()
         {
             Cadastro.FmPesquisa form = new Cadastro.FmPesquisa(
-                    dal.GetNome(),
-                    dal.GetTelaPermissao(),
-                    dal.GetQuery(),
+                    ChatContatoDAL.GetNome(),
+                    ChatContatoDAL.GetTelaPermissao(),
+                    ChatContatoDAL.GetQuery(),
                     dal.GetLargura(),
                     dal.GetAltura()
                 );

@@ -254,8 +254,8 @@ namespace Persistencia.Chat
         public static string ConsistirCategoria(string x)
         {
             string retorno = "";
-            // Categoria must be T or C, as given by ConsistirFaixa's pipe-separated list.
-            if (!Servico.Util.ConsistirFaixa(x, "T|C").Equals(""))
+            // Categoria must be one of ChatResultado.Categorias (T, C or A), as given by ConsistirFaixa's pipe-separated list.
+            if (!Servico.Util.ConsistirFaixa(x, "T|C|A").Equals(""))
                 retorno = "Categoria inválida.  " + x + System.Environment.NewLine;
             return retorno;
         }
