@@ -17,12 +17,12 @@ create table CQExamesProdutos (
   Descricao varchar(2000),
   Edicao varchar(16),
   Especificacao varchar(60),
-  Exame varchar(60),
+  Exame varchar(60) not null,
   LimiteInferior decimal(18,4),
   LimiteSuperior decimal(18,4),
   Operador varchar(60),
   SeqProduto varchar(12) not null,
-  primary key (SeqProduto)
+  primary key (SeqProduto, Exame)
 );
 
 create table CQLaudos (
@@ -44,13 +44,13 @@ create table CQLaudosExames (
   Descricao varchar(2000) not null,
   Edicao varchar(16),
   Especificacao varchar(60),
-  Exame varchar(60),
-  Laudo varchar(60),
+  Exame varchar(60) not null,
+  Laudo varchar(60) not null,
   Operador varchar(60),
   Resultado varchar(60),
   ResultadoDescritivo varchar(60),
   ResultadoNumerico varchar(60),
-  primary key (Descricao)
+  primary key (Laudo, Exame)
 );
 
 create table PcpDinamica (
