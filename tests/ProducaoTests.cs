@@ -84,5 +84,57 @@ namespace Tests
             ProdCQExameProdutoDAL.Editar(produto);
             Assert.Equal(7, ProdCQExameProdutoDAL.GetTable("PA1").Single().LimiteSuperior);
         }
+
+        // An engineering of PA1 for a base of 12,5: one phase that makes it, consuming 7,5 of MP1,
+        // with one operation; what FmProdEngenharia builds from its grids.
+        static ProdEngenharia Engenharia()
+        {
+            BancoTeste.Executar("insert into CCustos (Empresa, Codigo, Nome, Filial, Estatus, Limite) values ('001', 'CC1', 'Producao', '001', 'A', 0)");
+            var eng = new ProdEngenharia();
+            ProdEngenhariaDAL.Inicializar(eng);
+            eng.CodAlternativo = "PA1"; eng.SeqProduto = "000000000001"; eng.Batelada = 10; eng.Quantitativo = 12.5m;
+            var fase = new ProdEngenhariaFase();
+            fase.CodigoFase = "F10"; fase.Nome = "Mistura"; fase.Descricao = "Mistura a frio"; fase.CodCCusto = "CC1";
+            fase.CodProdutoGerado = "PA1"; fase.SeqProdutoGerado = "000000000001"; fase.Quantidade = 12.5m; fase.FatorAjuste = 1;
+            var insumo = new ProdEngenhariaInsumo();
+            insumo.Ordem = "0010"; insumo.CodProdutoConsumido = "MP1"; insumo.SeqProdutoConsumido = "000000000002";
+            insumo.Quantidade = 7.5m; insumo.CodCCusto = "CC1"; insumo.PercPerda = 0.5m;
+            fase.Insumos.Add(insumo);
+            fase.Operacoes.Add(new ProdEngenhariaOperacao { Codigo = "MIX", Descricao = "Misturar", Minutos = 30 });
+            eng.Fases.Add(fase);
+            return eng;
+        }
+
+        // FmProdEngenharia: not found, an unnamed phase refused, include, read back (decimals and
+        // the input's order as written), change, the stock inputs for 25, delete.
+        [Fact]
+        public void EngenhariaIncluiLeAlteraExclui()
+        {
+            var eng = Engenharia();
+            Assert.NotEqual("", ProdEngenhariaDAL.Ler(new ProdEngenharia { CodAlternativo = "PA1" }));
+            eng.Fases[0].Nome = "";
+            Assert.Contains("Nome", ProdEngenhariaDAL.Consistir(eng));
+            eng.Fases[0].Nome = "Mistura";
+            Assert.Equal("", ProdEngenhariaDAL.Consistir(eng));
+            ProdEngenhariaDAL.Incluir(eng);
+
+            var lida = new ProdEngenharia();
+            ProdEngenhariaDAL.Inicializar(lida);
+            lida.CodAlternativo = "PA1";
+            Assert.Equal("", ProdEngenhariaDAL.Ler(lida));
+            Assert.Equal(12.5m, lida.Quantitativo);
+            Assert.Equal("0010", lida.Fases[0].Insumos[0].Ordem);
+            Assert.Equal(0.5m, lida.Fases[0].Insumos[0].PercPerda);
+
+            lida.Batelada = 20;
+            lida.Fases[0].Operacoes[0].Minutos = 45;
+            ProdEngenhariaDAL.Alterar(lida);
+            Assert.Equal(45m, BancoTeste.Valor("select Minutos from ProtoOperacoes"));
+            Assert.Equal(15m, ProdEngenhariaDAL.GetInsumos("PA1", 25).Single().Quantidade);
+
+            ProdEngenhariaDAL.Excluir(new ProdEngenharia { CodAlternativo = "PA1" });
+            Assert.NotEqual("", ProdEngenhariaDAL.Ler("PA1"));
+            Assert.Equal(0L, BancoTeste.Valor("select count(*) from ProtoFases"));
+        }
     }
 }

@@ -232,7 +232,7 @@ create table ProtoFases (
   Destino varchar(60),
   Edicao varchar(16),
   Empresa varchar(60),
-  FatorAjuste varchar(60),
+  FatorAjuste decimal(18,4),
   Nome varchar(60),
   Operador varchar(60),
   Quantidade decimal(18,4),
@@ -248,14 +248,14 @@ create table ProtoInsumos (
   Edicao varchar(16),
   Empresa varchar(60),
   FlagQVariavel varchar(60),
-  IndicePerda varchar(60),
+  IndicePerda decimal(18,4),
   Operador varchar(60),
-  Ordem decimal(18,4),
+  Ordem varchar(6),
   Origem varchar(60),
   Quantidade decimal(18,4),
-  SeqGuia varchar(12),
+  SeqGuia varchar(12) not null,
   SeqProduto varchar(12) not null,
-  primary key (SeqProduto)
+  primary key (SeqGuia, SeqProduto)
 );
 
 create table ProtoOperacoes (
@@ -263,7 +263,7 @@ create table ProtoOperacoes (
   Descricao varchar(2000),
   Edicao varchar(16),
   FlagTempoVariavel varchar(60),
-  Minutos varchar(60),
+  Minutos decimal(18,4),
   Operador varchar(60),
   SeqGuia varchar(12) not null,
   primary key (SeqGuia, Codigo)
@@ -271,11 +271,11 @@ create table ProtoOperacoes (
 
 create table ProtoProdutos (
   Alternativo varchar(60),
-  Batelada varchar(60),
+  Batelada decimal(18,4),
   Edicao varchar(16),
   Empresa varchar(60),
   Operador varchar(60),
-  Quantitativo varchar(60),
+  Quantitativo decimal(18,4),
   SeqProduto varchar(12) not null,
   primary key (SeqProduto)
 );

@@ -2,7 +2,8 @@
 // SQLite's, and types the values read as SQL Server would. Rewritten: the Dbo. prefix, N'..',
 // getdate(), isnull, convert(char(10), x, 103|102), convert(Date, x), convert(decimal(p,s), x),
 // datediff(DAY, a, b), IDENT_CURRENT('T'), STR(x), + joining strings, select top N (also in
-// sub-selects and union members), table-qualified columns in an insert's column list.
+// sub-selects and union members), table-qualified columns in an insert's column list and in an
+// update's set list.
 using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
@@ -127,6 +128,18 @@ namespace System.Data.SqlClient
                 if (g < 0 || itens[g].Tipo != 'g') continue;
                 foreach (No c in itens[g].Filhos)
                     if (c.Tipo == 'w' && c.Texto.Contains(".")) c.Texto = c.Texto.Substring(c.Texto.LastIndexOf('.') + 1);
+            }
+
+            // update T set T.Coluna = ...: the assigned columns without table qualifiers
+            for (int i = 0; i < itens.Count; i++)
+            {
+                if (!itens[i].E("set")) continue;
+                for (int j = i + 1; j < itens.Count && !itens[j].E("where"); j++)
+                {
+                    int k = Proximo(itens, j);
+                    if (itens[j].Tipo == 'w' && itens[j].Texto.Contains(".") && k >= 0 && itens[k].Texto == "=")
+                        itens[j].Texto = itens[j].Texto.Substring(itens[j].Texto.LastIndexOf('.') + 1);
+                }
             }
 
             // function calls
