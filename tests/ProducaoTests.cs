@@ -136,5 +136,32 @@ namespace Tests
             Assert.NotEqual("", ProdEngenhariaDAL.Ler("PA1"));
             Assert.Equal(0L, BancoTeste.Valor("select count(*) from ProtoFases"));
         }
+
+        // FmProdProgramacao: plan 0 is new, an empty description is refused, Editar stores it and
+        // gives its number, the item reads back with what its product's orders have to ship,
+        // changes, and the plan is deleted.
+        [Fact]
+        public void PlanoGravaLeAlteraExclui()
+        {
+            var plano = new ProdProgramacao { Descricao = "" };
+            Assert.NotEqual("", ProdProgramacaoDAL.Ler(plano));
+            var item = new ProdProgramacaoItem { Quantidade = 25, Data = System.DateTime.Today };
+            item.Produto.Codigo = "PA1"; item.Produto.Seq = "000000000001";
+            plano.Itens.Add(item);
+            Assert.Contains("Descrição", ProdProgramacaoDAL.Consistir(plano));
+            plano.Descricao = "Plano de dezembro";
+            ProdProgramacaoDAL.Editar(plano);
+            Assert.Equal(1m, plano.Seq);
+
+            var lido = new ProdProgramacao { Seq = 1 };
+            Assert.Equal("", ProdProgramacaoDAL.Ler(lido));
+            Assert.Equal(0m, lido.Itens.Single().ASair);
+            lido.Itens[0].Quantidade = 30;
+            ProdProgramacaoDAL.Editar(lido);
+            Assert.Equal(30m, BancoTeste.Valor("select Quantidade from PcpPlanosItens"));
+
+            ProdProgramacaoDAL.Excluir(lido);
+            Assert.NotEqual("", ProdProgramacaoDAL.Ler(1m));
+        }
     }
 }
