@@ -17,12 +17,12 @@ create table CQExamesProdutos (
   Descricao varchar(2000),
   Edicao varchar(16),
   Especificacao varchar(60),
-  Exame varchar(60),
+  Exame varchar(60) not null,
   LimiteInferior decimal(18,4),
   LimiteSuperior decimal(18,4),
   Operador varchar(60),
   SeqProduto varchar(12) not null,
-  primary key (SeqProduto)
+  primary key (SeqProduto, Exame)
 );
 
 create table CQLaudos (
@@ -44,13 +44,13 @@ create table CQLaudosExames (
   Descricao varchar(2000) not null,
   Edicao varchar(16),
   Especificacao varchar(60),
-  Exame varchar(60),
-  Laudo varchar(60),
+  Exame varchar(60) not null,
+  Laudo varchar(60) not null,
   Operador varchar(60),
   Resultado varchar(60),
   ResultadoDescritivo varchar(60),
   ResultadoNumerico varchar(60),
-  primary key (Descricao)
+  primary key (Laudo, Exame)
 );
 
 create table PcpDinamica (
@@ -232,7 +232,7 @@ create table ProtoFases (
   Destino varchar(60),
   Edicao varchar(16),
   Empresa varchar(60),
-  FatorAjuste varchar(60),
+  FatorAjuste decimal(18,4),
   Nome varchar(60),
   Operador varchar(60),
   Quantidade decimal(18,4),
@@ -248,14 +248,14 @@ create table ProtoInsumos (
   Edicao varchar(16),
   Empresa varchar(60),
   FlagQVariavel varchar(60),
-  IndicePerda varchar(60),
+  IndicePerda decimal(18,4),
   Operador varchar(60),
-  Ordem decimal(18,4),
+  Ordem varchar(6),
   Origem varchar(60),
   Quantidade decimal(18,4),
-  SeqGuia varchar(12),
+  SeqGuia varchar(12) not null,
   SeqProduto varchar(12) not null,
-  primary key (SeqProduto)
+  primary key (SeqGuia, SeqProduto)
 );
 
 create table ProtoOperacoes (
@@ -263,7 +263,7 @@ create table ProtoOperacoes (
   Descricao varchar(2000),
   Edicao varchar(16),
   FlagTempoVariavel varchar(60),
-  Minutos varchar(60),
+  Minutos decimal(18,4),
   Operador varchar(60),
   SeqGuia varchar(12) not null,
   primary key (SeqGuia, Codigo)
@@ -271,11 +271,11 @@ create table ProtoOperacoes (
 
 create table ProtoProdutos (
   Alternativo varchar(60),
-  Batelada varchar(60),
+  Batelada decimal(18,4),
   Edicao varchar(16),
   Empresa varchar(60),
   Operador varchar(60),
-  Quantitativo varchar(60),
+  Quantitativo decimal(18,4),
   SeqProduto varchar(12) not null,
   primary key (SeqProduto)
 );
