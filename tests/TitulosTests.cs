@@ -22,6 +22,8 @@ public class TitulosTests
         BancoTeste.Executar("insert into Filiais (Empresa, Codigo, Nome, Numero, XComissao, XCustoVenda, PercRepasseSimples, DattaConstituicao) values ('001', '001', 'Matriz', 1, 0, 0, 0, '2020-01-01')");
         BancoTeste.Executar("insert into Portadores (Codigo, Nome) values ('CART', 'Carteira')");
         BancoTeste.Executar("insert into Vendedores (Empresa, Codigo, Nome, Tipo, Estatus, XComissao) values ('001', 'CP1', 'Comprador', 'C', 'A', 0)");
+        BancoTeste.Executar("insert into Equipes (Codigo, Nome) values ('E1', 'Equipe')");
+        BancoTeste.Executar("insert into Vendedores (Empresa, Codigo, Nome, Tipo, Estatus, Equipe, XComissao) values ('001', 'VD1', 'Vendedor', 'V', 'A', 'E1', 0)");
         BancoTeste.Executar("insert into CaixaContas (Seq, Codigo, Nome, Grupo, Tipo, Saldo, SaldoBloqueado, PercJurosMes, LinhasExtrato, Filial) values ('000000000002', 'CAIXA1', 'Caixa', 'CX11', 'C', 100, 0, 0, 300, '001')");
     }
 
@@ -102,5 +104,46 @@ public class TitulosTests
         Assert.Equal("", dal.Alterar(t));
         Assert.Equal(100m, Saldo());
         Assert.Equal("A", BancoTeste.Valor("select Situacao from CPagar where Numero = 100"));
+    }
+
+    static Financeiro Receber()
+    {
+        var t = Titulo(200); t.CodVendedor = "VD1"; t.Texto = "Venda";
+        return t;
+    }
+
+    [Fact]
+    public void ContaAReceberIncluiLeAlteraExclui()
+    {
+        var dal = new CReceberDAL();
+        Assert.NotEqual("", CReceberDAL.Ler(Receber()));
+        var sem = Receber(); sem.CodClifor = "";
+        Assert.NotEqual("", dal.Incluir(sem));
+        Assert.Equal("", dal.Incluir(Receber()));
+        var t = Receber();
+        Assert.Equal("", CReceberDAL.Ler(t));
+        Assert.Equal("E1", t.CodEquipe);
+        t.Texto = "Venda entregue";
+        Assert.Equal("", dal.Alterar(t));
+        Assert.Equal("Venda entregue", BancoTeste.Valor("select Texto from CReceber where Numero = 200"));
+        Assert.Equal("", dal.Excluir(t));
+        Assert.NotEqual("", CReceberDAL.Ler(Receber()));
+    }
+
+    [Fact]
+    public void RecebimentoLiquidaOTituloEEntraNoCaixa()
+    {
+        var dal = new CReceberDAL();
+        dal.Incluir(Receber());
+        var t = Receber();
+        Assert.Equal("", CReceberDAL.Ler(t));
+        Assert.Equal("", dal.ConsistirCaixa("CAIXA1") + dal.ConsistirValor("500,00"));
+        t.DataPag = DateTime.Now; t.VrPago = 300; t.CodCaixa = "CAIXA1"; t.Operacao = "REC";
+        Assert.Equal("", dal.Alterar(t));
+        Assert.Equal(400m, Saldo());
+        t = Receber();
+        Assert.Equal("", CReceberDAL.Ler(t));
+        Assert.Equal("L", t.Situacao);
+        Assert.Equal(300m, t.VrPago);
     }
 }

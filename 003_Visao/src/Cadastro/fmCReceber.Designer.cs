@@ -139,6 +139,7 @@ namespace Visao.Cadastro
             this.cmNumero.Size = new System.Drawing.Size(61, 20);
             this.cmNumero.TabIndex = 3;
             this.cmNumero.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
+            this.cmNumero.KeyDown += new System.Windows.Forms.KeyEventHandler(this.cmNumero_KeyDown);
             this.cmTip.SetToolTip(this.cmNumero, "Entre com o número do título");
             this.cmNumero.Click += new System.EventHandler(this.cmNumero_Leave);
             this.cmNumero.Leave += new System.EventHandler(this.cmNumero_Leave);
@@ -512,6 +513,7 @@ namespace Visao.Cadastro
             this.cmDocumento.Name = "cmDocumento";
             this.cmDocumento.Size = new System.Drawing.Size(101, 20);
             this.cmDocumento.TabIndex = 34;
+            this.cmDocumento.Leave += new System.EventHandler(this.cmDocumento_Leave);
             // 
             // label5
             // 
@@ -531,6 +533,7 @@ namespace Visao.Cadastro
             this.cmTexto.Name = "cmTexto";
             this.cmTexto.Size = new System.Drawing.Size(557, 20);
             this.cmTexto.TabIndex = 20;
+            this.cmTexto.Leave += new System.EventHandler(this.cmTexto_Leave);
             // 
             // label30
             // 

@@ -539,8 +539,8 @@ namespace Visao.Cadastro
 
 
                 // Only these fields are copied to the object before Incluir or Alterar. The rate,
-                // days, commission, seller, wallet and pattern fields on the screen are shown here
-                // but never written back.
+                // days, commission and pattern fields on the screen are shown here but never
+                // written back.
                 objeto1.CodFilial = cmFiliais.SelectedValue.ToString();
                 objeto1.Numero = Decimal.Parse(cmNumero.Text);
                 objeto1.Parcela = cmParcela.Text;
@@ -552,6 +552,9 @@ namespace Visao.Cadastro
                 objeto1.CodCCusto = cmCCusto.SelectedValue.ToString();
                 objeto1.Texto = cmTexto.Text;
                 objeto1.Documento = cmDocumento.Text;
+                objeto1.CodClifor = cmClifor.Text;
+                objeto1.CodCarteira = cmCarteira.SelectedValue.ToString();
+                objeto1.CodVendedor = cmVendedores.SelectedValue.ToString();
 
                 if (operacao.Equals("INCL"))
                 {
