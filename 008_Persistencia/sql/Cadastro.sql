@@ -1039,7 +1039,7 @@ create table Equipes (
   Operador varchar(60),
   OpVinculado varchar(60),
   XComissao decimal(18,4),
-  XPreco varchar(60),
+  XPreco decimal(18,4),
   primary key (Codigo)
 );
 
@@ -1686,7 +1686,7 @@ create table NCM (
   AliquotaImpostoImp decimal(18,4),
   AliquotaImpostoMunicipal decimal(18,4),
   AliquotaImpostoNac decimal(18,4),
-  AliquotaImpostoOrigem decimal(18,4),
+  AliquotaImpostoOrigem varchar(60),
   Codigo varchar(20) not null,
   CodigoResumido varchar(60),
   Denominacao varchar(60),
@@ -2095,8 +2095,8 @@ create table Permissoes (
   Listar varchar(60),
   Operador varchar(60),
   Pesquisar varchar(60),
-  Tela varchar(60),
-  primary key (Grupo)
+  Tela varchar(60) not null,
+  primary key (Grupo, Tela)
 );
 
 create table Portadores (

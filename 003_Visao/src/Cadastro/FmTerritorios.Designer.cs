@@ -86,7 +86,7 @@ namespace Visao.Cadastro
             else                    // Código não encontrado, mas pode ser inclusão.
             {
                 // Verifica se o Código é aceitável...
-                if (!dal.ConsistirCodigo(cmCodigo.Text).Equals(""))
+                if (!TerritorioDAL.ConsistirCodigo(cmCodigo.Text).Equals(""))
                 {
                     cmErro.SetError(cmCodigo, "Código Inválido.");
                 }
@@ -108,7 +108,7 @@ namespace Visao.Cadastro
         private void cmNome_Leave(object sender, EventArgs e)
         {
             cmErro.SetError(cmNome, "");
-            if (!dal.ConsistirNome(cmNome.Text).Equals(""))
+            if (!TerritorioDAL.ConsistirNome(cmNome.Text).Equals(""))
             {
                 cmErro.SetError(cmNome, "Nome Inválido.");
             }
@@ -169,7 +169,7 @@ namespace Visao.Cadastro
                     DialogResult dr = MessageBox.Show("Foi solicitada uma exclusão. Confirma?", "Confirmação", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
                     if (dr == DialogResult.Yes)
                     {
-                        Mens = dal.Excluir(reg);     
+                        Mens = TerritorioDAL.Excluir(reg);     
                         if (Mens.Equals(""))
                         {
                             MessageBox.Show("Excluído", "Confirmação", MessageBoxButtons.OK, MessageBoxIcon.Information);
@@ -185,8 +185,8 @@ namespace Visao.Cadastro
                 }
 
                 Mens = "";
-                Mens += dal.ConsistirCodigo(cmCodigo.Text);
-                Mens += dal.ConsistirNome(cmNome.Text);
+                Mens += TerritorioDAL.ConsistirCodigo(cmCodigo.Text);
+                Mens += TerritorioDAL.ConsistirNome(cmNome.Text);
                 if (!Mens.Equals(""))
                 {
                     MessageBox.Show("Consistência: " + Mens, "Erro", MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -199,7 +199,7 @@ namespace Visao.Cadastro
 
                 if (operacao.Equals("INCL"))
                 {
-                    Mens = dal.Incluir(reg);
+                    Mens = TerritorioDAL.Incluir(reg);
                     if (Mens.Equals(""))
                     {
                         MessageBox.Show("Incluído", "Confirmação", MessageBoxButtons.OK, MessageBoxIcon.Information);
@@ -212,7 +212,7 @@ namespace Visao.Cadastro
 
                 if (operacao.Equals("ALTE"))
                 {
-                    Mens = dal.Alterar(reg);
+                    Mens = TerritorioDAL.Alterar(reg);
                     if (Mens.Equals(""))
                     {
                         MessageBox.Show("Alterado", "Confirmação", MessageBoxButtons.OK, MessageBoxIcon.Information);
@@ -257,6 +257,9 @@ namespace Visao.Cadastro
             DataSet ds = new DataSet();
             ds.Clear();
             Persistencia.Cadastro.PesquisaDAL.Pesquisar("select Codigo, Nome from Regioes where Tipo = 'VD' or Tipo = 'VF' ", ds);
+            // Unbound first: Mono's grid, sizing its columns to all cells, fails when it is
+            // rebound straight to a new source.
+            cmTabela.DataSource = null;
             cmTabela.DataSource = ds;
             cmTabela.DataMember = "Pesquisa";
             ds.Dispose();
@@ -264,7 +267,7 @@ namespace Visao.Cadastro
 
         private void Pesquisa()
         {
-            FmPesquisa fmPesquisa = new FmPesquisa(dal.GetNome(), dal.GetTelaPermissao(), dal.GetQuery(), dal.GetLargura(), dal.GetAltura());
+            FmPesquisa fmPesquisa = new FmPesquisa(TerritorioDAL.GetNome(), TerritorioDAL.GetTelaPermissao(), TerritorioDAL.GetQuery(), dal.GetLargura(), dal.GetAltura());
             fmPesquisa.ShowDialog();
             if (!fmPesquisa.GetRetorno().Equals(""))
             {

@@ -101,7 +101,7 @@ namespace Visao.Cadastro
             {
                 // A code that is not found is still checked for format, so an invalid code is
                 // marked here while a valid new code simply offers inclusion.
-                msg = dal.ConsistirCodigo(cmCodigo.Text);
+                msg = BancoDAL.ConsistirCodigo(cmCodigo.Text);
                 if (!msg.Equals(""))
                 {
                     cmErro.SetError(cmCodigo, "Código Inválido.");
@@ -125,7 +125,7 @@ namespace Visao.Cadastro
         private void cmNome_Leave(object sender, EventArgs e)
         {
             cmErro.SetError(cmNome, "");
-            string msg = dal.ConsistirNome(cmNome.Text);
+            string msg = BancoDAL.ConsistirNome(cmNome.Text);
             if (!msg.Equals(""))
             {
                 cmErro.SetError(cmNome, "Nome Inválido.");
@@ -190,7 +190,7 @@ namespace Visao.Cadastro
                     DialogResult confirme = MessageBox.Show("Foi solicitada uma exclusão. Confirma?", "Confirmação", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
                     if (confirme == DialogResult.Yes)
                     {
-                        msg = dal.Excluir(banco);
+                        msg = BancoDAL.Excluir(banco);
                         if (msg.Equals(""))
                         {
                             MessageBox.Show("Excluído", "Confirmação", MessageBoxButtons.OK, MessageBoxIcon.Information);
@@ -212,8 +212,8 @@ namespace Visao.Cadastro
                 msg = "";
                 // The two check messages are joined, so one dialog reports every failing field; an
                 // empty result means both checks passed.
-                msg += dal.ConsistirCodigo(cmCodigo.Text); ;
-                msg += dal.ConsistirNome(cmNome.Text); ;
+                msg += BancoDAL.ConsistirCodigo(cmCodigo.Text); ;
+                msg += BancoDAL.ConsistirNome(cmNome.Text); ;
 
                 // MENSAGEM DE ERRO
                 if (!msg.Equals(""))
@@ -229,7 +229,7 @@ namespace Visao.Cadastro
                 // INSERIR
                 if (operacao.Equals("INCL"))
                 {
-                    msg = dal.Incluir(banco);
+                    msg = BancoDAL.Incluir(banco);
                     if (msg.Equals(""))
                     {
                         MessageBox.Show("Incluído", "Confirmação", MessageBoxButtons.OK, MessageBoxIcon.Information);
@@ -244,7 +244,7 @@ namespace Visao.Cadastro
                 // ALTERAR
                 if (operacao.Equals("ALTE"))
                 {
-                    msg = dal.Alterar(banco);
+                    msg = BancoDAL.Alterar(banco);
                     if (msg.Equals(""))
                     {
                         MessageBox.Show("Alterado", "Confirmação", MessageBoxButtons.OK, MessageBoxIcon.Information);
@@ -302,6 +302,9 @@ namespace Visao.Cadastro
             ds.Clear();                //Limpando o DataSet.
             // PesquisaDAL fills a table named "Pesquisa", which DataMember has to match.
             PesquisaDAL.Pesquisar("select Codigo, Nome from Bancos ", ds);
+            // Unbound first: Mono's grid, sizing its columns to all cells, fails when it is
+            // rebound straight to a new source.
+            cmTabela.DataSource = null;
             cmTabela.DataSource = ds;  //Ligando o DataGridView ao DataSet
             cmTabela.DataMember = "Pesquisa";
             ds.Dispose();

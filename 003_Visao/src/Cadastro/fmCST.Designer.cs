@@ -316,6 +316,7 @@ namespace Visao.Cadastro
             this.Text = "CST";
             this.Load += new System.EventHandler(this.fmCSTs_Load);
             this.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.fmCSTs_KeyPress);
+            this.KeyDown += new System.Windows.Forms.KeyEventHandler(this.cmCSTs_KeyDown);
             ((System.ComponentModel.ISupportInitialize)(this.cmErro)).EndInit();
             this.tabControl1.ResumeLayout(false);
             this.cmTab.ResumeLayout(false);

@@ -138,15 +138,15 @@ namespace Visao.Cadastro
             {
                 // Error marks are set here but never cleared in this handler, so a mark stays
                 // until another handler resets it.
-                if (dal.ConsistirCodigo(cmCodigo.Text) != "")
+                if (Persistencia.Cadastro.CSTDAL.ConsistirCodigo(cmCodigo.Text) != "")
                 {
                     cmErro.SetError(cmCodigo, "Código Inválido.");
                 }
-                 if (dal.ConsistirImposto(cmImposto.SelectedValue.ToString()) != "")
+                 if (Persistencia.Cadastro.CSTDAL.ConsistirImposto(cmImposto.SelectedValue.ToString()) != "")
                 {
                     cmErro.SetError(cmImposto, "Imposto Inválido..");
                 }
-                if (dal.ConsistirEntSai(cmES.SelectedValue.ToString()) != "")
+                if (Persistencia.Cadastro.CSTDAL.ConsistirEntSai(cmES.SelectedValue.ToString()) != "")
                 {
                     cmErro.SetError(cmES, "Entrada / Saída Inválido..");
                 }
@@ -161,7 +161,7 @@ namespace Visao.Cadastro
         private void cmDescricao_Leave(object sender, EventArgs e)
         {
             cmErro.SetError(cmDescricao, "");
-            if (dal.ConsistirDescricao(cmDescricao.Text) != "")
+            if (Persistencia.Cadastro.CSTDAL.ConsistirDescricao(cmDescricao.Text) != "")
             {
                 cmErro.SetError(cmDescricao, "Descrição inválida.");
             }
@@ -170,7 +170,7 @@ namespace Visao.Cadastro
         private void cmCPartida_Leave(object sender, EventArgs e)
         {
             cmErro.SetError(cmContraPartida, "");
-            if (dal.ConsistirContraPartida(cmContraPartida.Text) != "")
+            if (Persistencia.Cadastro.CSTDAL.ConsistirContraPartida(cmContraPartida.Text) != "")
             {
                 cmErro.SetError(cmContraPartida, "Contra partida inválida.");
             }
@@ -179,7 +179,7 @@ namespace Visao.Cadastro
         private void cmTributado_Leave(object sender, EventArgs e)
         {
             cmErro.SetError(cmTributado, "");
-            if (dal.ConsistirTributado(cmTributado.SelectedValue.ToString()) != "")
+            if (Persistencia.Cadastro.CSTDAL.ConsistirTributado(cmTributado.SelectedValue.ToString()) != "")
             {
                 cmErro.SetError(cmTributado, "Tributado? inválido.");
             }
@@ -247,7 +247,7 @@ namespace Visao.Cadastro
                     DialogResult result = MessageBox.Show("Foi solicitada uma exclusão. Confirma?", "Confirmação", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
                     if (result == DialogResult.Yes)
                     {
-                        res = dal.Excluir(mCST);
+                        res = Persistencia.Cadastro.CSTDAL.Excluir(mCST);
                         if (res == "")
                         {
                             MessageBox.Show("Excluído", "Confirmação", MessageBoxButtons.OK, MessageBoxIcon.Information);
@@ -266,12 +266,12 @@ namespace Visao.Cadastro
                 // them means any single message stops the save. The messages are not shown here;
                 // the per-field Leave handlers set the error marks.
                 res = "";
-                res = res + dal.ConsistirCodigo(cmCodigo.Text);
-                res = res + dal.ConsistirImposto(cmImposto.SelectedValue.ToString());
-                res = res + dal.ConsistirEntSai(cmES.SelectedValue.ToString());
-                res = res + dal.ConsistirDescricao(cmDescricao.Text);
-                res = res + dal.ConsistirContraPartida(cmContraPartida.Text);
-                res = res + dal.ConsistirTributado(cmTributado.SelectedValue.ToString());
+                res = res + Persistencia.Cadastro.CSTDAL.ConsistirCodigo(cmCodigo.Text);
+                res = res + Persistencia.Cadastro.CSTDAL.ConsistirImposto(cmImposto.SelectedValue.ToString());
+                res = res + Persistencia.Cadastro.CSTDAL.ConsistirEntSai(cmES.SelectedValue.ToString());
+                res = res + Persistencia.Cadastro.CSTDAL.ConsistirDescricao(cmDescricao.Text);
+                res = res + Persistencia.Cadastro.CSTDAL.ConsistirContraPartida(cmContraPartida.Text);
+                res = res + Persistencia.Cadastro.CSTDAL.ConsistirTributado(cmTributado.SelectedValue.ToString());
                 if (!string.IsNullOrEmpty(res))
                 {
                     cmCodigo.Focus();
@@ -285,7 +285,7 @@ namespace Visao.Cadastro
                 mCST.Tributado = cmTributado.SelectedValue.ToString();
                 if (operacao.Equals("INCL"))
                 {
-                    res = dal.Incluir(mCST);
+                    res = Persistencia.Cadastro.CSTDAL.Incluir(mCST);
                     if (res == "")
                     {
                         MessageBox.Show("Incluído", "Confirmação", MessageBoxButtons.OK, MessageBoxIcon.Information);
@@ -297,7 +297,7 @@ namespace Visao.Cadastro
                 }
                 if (operacao.Equals("ALTE"))
                 {
-                    res = dal.Alterar(mCST);
+                    res = Persistencia.Cadastro.CSTDAL.Alterar(mCST);
                     if (res == "")
                     {
                         MessageBox.Show("Alterado", "Confirmação", MessageBoxButtons.OK, MessageBoxIcon.Information);
@@ -362,7 +362,10 @@ namespace Visao.Cadastro
         {
             DataSet tabela = new DataSet();
             tabela.Clear();
-            Persistencia.Cadastro.PesquisaDAL.Pesquisar(dal.GetQuery(), tabela);
+            Persistencia.Cadastro.PesquisaDAL.Pesquisar(Persistencia.Cadastro.CSTDAL.GetQuery(), tabela);
+            // Unbound first: Mono's grid, sizing its columns to all cells, fails when it is
+            // rebound straight to a new source.
+            cmTabela.DataSource = null;
             cmTabela.DataSource = tabela;
             cmTabela.DataMember = "Pesquisa";
             tabela.Dispose();
@@ -374,7 +377,7 @@ namespace Visao.Cadastro
         /// </summary>
         private void Pesquisa()
         {
-            FmPesquisa fm = new FmPesquisa(dal.GetNome(), dal.GetTelaPermissao(), dal.GetQuery(), dal.GetLargura(), dal.GetAltura());
+            FmPesquisa fm = new FmPesquisa(Persistencia.Cadastro.CSTDAL.GetNome(), Persistencia.Cadastro.CSTDAL.GetTelaPermissao(), Persistencia.Cadastro.CSTDAL.GetQuery(), dal.GetLargura(), dal.GetAltura());
             fm.ShowDialog();
             if (!fm.GetRetorno().Equals(""))
             {

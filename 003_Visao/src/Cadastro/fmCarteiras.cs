@@ -740,6 +740,9 @@ namespace Visao.Cadastro
                 " Endereco, Bairro, Cidade, CEP, Estado " +
                 "   from Portadores ";
             PesquisaDAL.Pesquisar(sql, ds);
+            // Unbound first: Mono's grid, sizing its columns to all cells, fails when it is
+            // rebound straight to a new source.
+            cmTabela.DataSource = null;
             cmTabela.DataSource = ds;
             cmTabela.DataMember = "Pesquisa";
             // The grid is still bound to this DataSet after Dispose; disposing it does not clear

@@ -139,7 +139,7 @@ namespace Visao.Cadastro {
             }
             else {
                 // Sugestão para código Inválido
-                if (!dal.ConsistirCodigo(cmCodigo.Text).Equals("")) {
+                if (!Persistencia.Cadastro.CategoriaCreditoDAL.ConsistirCodigo(cmCodigo.Text).Equals("")) {
                     // Only the code field's error is set here. It is cleared again when the field
                     // is entered.
                     cmErro.SetError(cmCodigo, "Código Inválido.");
@@ -163,7 +163,7 @@ namespace Visao.Cadastro {
         private void cmNome_Leave(
                 object sender, EventArgs e) {
             cmErro.SetError(cmNome, "");
-            if (!dal.ConsistirNome(cmNome.Text).Equals("")) {
+            if (!Persistencia.Cadastro.CategoriaCreditoDAL.ConsistirNome(cmNome.Text).Equals("")) {
                 cmErro.SetError(cmNome, "Nome Inválido.");
             }
         }
@@ -171,7 +171,7 @@ namespace Visao.Cadastro {
         private void cmLimite_Leave(
                 object sender, EventArgs e) {
             cmErro.SetError(cmLimite, "");
-            if (!dal.ConsistirLimite(cmLimite.Text).Equals("")) {
+            if (!Persistencia.Cadastro.CategoriaCreditoDAL.ConsistirLimite(cmLimite.Text).Equals("")) {
                 cmErro.SetError(cmLimite, "Limite Inválido.");
             }
         }
@@ -179,7 +179,7 @@ namespace Visao.Cadastro {
         private void cmLimiteMensal_Leave(
                 object sender, EventArgs e) {
             cmErro.SetError(cmLimiteMensal, "");
-            if (!dal.ConsistirLimiteMensal(cmLimiteMensal.Text).Equals("")) {
+            if (!Persistencia.Cadastro.CategoriaCreditoDAL.ConsistirLimiteMensal(cmLimiteMensal.Text).Equals("")) {
                 cmErro.SetError(cmLimiteMensal, "Limite Mensal Inválido.");
             }
         }
@@ -187,7 +187,7 @@ namespace Visao.Cadastro {
         private void cmMultaAtraso_Leave(
                 object sender, EventArgs e) {
             cmErro.SetError(cmMultaAtraso, "");
-            if (!dal.ConsistirMultaAtraso(cmMultaAtraso.Text).Equals("")) {
+            if (!Persistencia.Cadastro.CategoriaCreditoDAL.ConsistirMultaAtraso(cmMultaAtraso.Text).Equals("")) {
                 cmErro.SetError(cmMultaAtraso, "Multa por atraso inválida.");
             }
         }
@@ -195,7 +195,7 @@ namespace Visao.Cadastro {
         private void cmTextoCobranca_Leave(
                 object sender, EventArgs e) {
             cmErro.SetError(cmTextoCobranca, "");
-            if (!dal.ConsistirTextoCobranca(cmTextoCobranca.Text).Equals("")) {
+            if (!Persistencia.Cadastro.CategoriaCreditoDAL.ConsistirTextoCobranca(cmTextoCobranca.Text).Equals("")) {
                 cmErro.SetError(cmTextoCobranca, "Texto para Cobrança Inválido.");
             }
         }
@@ -203,7 +203,7 @@ namespace Visao.Cadastro {
         private void cmStatus_Leave(
                 object sender, EventArgs e) {
             cmErro.SetError(cmStatus, "");
-            if (!dal.ConsistirStatus(cmStatus.Text).Equals("")) {
+            if (!Persistencia.Cadastro.CategoriaCreditoDAL.ConsistirStatus(cmStatus.Text).Equals("")) {
                 cmErro.SetError(cmStatus, "Status Inválido.");
             }
         }
@@ -211,7 +211,7 @@ namespace Visao.Cadastro {
         private void cmClasse_Leave(
                 object sender, EventArgs e) {
             cmErro.SetError(cmClasse, "");
-            if (!dal.ConsistirClasse(cmClasse.Text).Equals("")) {
+            if (!Persistencia.Cadastro.CategoriaCreditoDAL.ConsistirClasse(cmClasse.Text).Equals("")) {
                 cmErro.SetError(cmClasse, "Classe Inválida.");
             }
         }
@@ -219,7 +219,7 @@ namespace Visao.Cadastro {
         private void cmPercDescRev_Leave(
                 object sender, EventArgs e) {
             cmErro.SetError(cmPercDescRev, "");
-            if (!dal.ConsistirPercDescRev(cmPercDescRev.Text).Equals("")) {
+            if (!Persistencia.Cadastro.CategoriaCreditoDAL.ConsistirPercDescRev(cmPercDescRev.Text).Equals("")) {
                 cmErro.SetError(cmPercDescRev, "Percentual de Desconto Reversível Inválido.");
             }
         }
@@ -227,7 +227,7 @@ namespace Visao.Cadastro {
         private void cmPrazoMaximo_Leave(
                 object sender, EventArgs e) {
             cmErro.SetError(cmPrazoMaximo, "");
-            if (!dal.ConsistirPrazoMaximo(cmPrazoMaximo.Text).Equals("")) {
+            if (!Persistencia.Cadastro.CategoriaCreditoDAL.ConsistirPrazoMaximo(cmPrazoMaximo.Text).Equals("")) {
                 cmErro.SetError(cmPrazoMaximo, "Prazo Máximo Inválido.");
             }
         }
@@ -235,7 +235,7 @@ namespace Visao.Cadastro {
         private void cmPrazoMaxMedio_Leave(
                 object sender, EventArgs e) {
             cmErro.SetError(cmPrazoMaxMedio, "");
-            if (!dal.ConsistirPrazoMaxMedio(cmPrazoMaxMedio.Text).Equals("")) {
+            if (!Persistencia.Cadastro.CategoriaCreditoDAL.ConsistirPrazoMaxMedio(cmPrazoMaxMedio.Text).Equals("")) {
                 cmErro.SetError(cmPrazoMaxMedio, "Prazo Máximo Médio Inválido.");
             }
         }
@@ -243,7 +243,7 @@ namespace Visao.Cadastro {
         private void cmPercDescMax_Leave(
                 object sender, EventArgs e) {
             cmErro.SetError(cmPercDescMax, "");
-            if (!dal.ConsistirPercDescMax(cmPercDescMax.Text).Equals("")) {
+            if (!Persistencia.Cadastro.CategoriaCreditoDAL.ConsistirPercDescMax(cmPercDescMax.Text).Equals("")) {
                 cmErro.SetError(cmPercDescMax, "Percentual de Descnto Máximo Inválido.");
             }
         }
@@ -251,7 +251,7 @@ namespace Visao.Cadastro {
         private void cmVrDescMax_Leave(
                 object sender, EventArgs e) {
             cmErro.SetError(cmVrDescMax, "");
-            if (!dal.ConsistirVrDescMax(cmVrDescMax.Text).Equals("")) {
+            if (!Persistencia.Cadastro.CategoriaCreditoDAL.ConsistirVrDescMax(cmVrDescMax.Text).Equals("")) {
                 cmErro.SetError(cmVrDescMax, "Valor do Desconto Máximo Inválido.");
             }
         }
@@ -259,7 +259,7 @@ namespace Visao.Cadastro {
         private void cmAtrasoMaximo_Leave(
                 object sender, EventArgs e) {
             cmErro.SetError(cmAtrasoMaximo, "");
-            if (!dal.ConsistirAtrasoMaximo(cmAtrasoMaximo.Text).Equals("")) {
+            if (!Persistencia.Cadastro.CategoriaCreditoDAL.ConsistirAtrasoMaximo(cmAtrasoMaximo.Text).Equals("")) {
                 cmErro.SetError(cmAtrasoMaximo, "Atraso Máximo Inválido.");
             }
         }
@@ -267,7 +267,7 @@ namespace Visao.Cadastro {
         private void cmPrazoMinimo_Leave(
                 object sender, EventArgs e) {
             cmErro.SetError(cmPrazoMinimo, "");
-            if (!dal.ConsistirPrazoMinimo(cmPrazoMinimo.Text).Equals("")) {
+            if (!Persistencia.Cadastro.CategoriaCreditoDAL.ConsistirPrazoMinimo(cmPrazoMinimo.Text).Equals("")) {
                 cmErro.SetError(cmPrazoMinimo, "Prazo Mínimo Inválido.");
             }
         }
@@ -275,7 +275,7 @@ namespace Visao.Cadastro {
         private void cmPrazoMinMedio_Leave(
                 object sender, EventArgs e) {
             cmErro.SetError(cmPrazoMinMedio, "");
-            if (!dal.ConsistirPrazoMinMedio(cmPrazoMinMedio.Text).Equals("")) {
+            if (!Persistencia.Cadastro.CategoriaCreditoDAL.ConsistirPrazoMinMedio(cmPrazoMinMedio.Text).Equals("")) {
                 cmErro.SetError(cmPrazoMinMedio, "Prazo Mínimo Médio Inválida.");
             }
         }
@@ -283,7 +283,7 @@ namespace Visao.Cadastro {
         private void cmPercDescMin_Leave(
                 object sender, EventArgs e) {
             cmErro.SetError(cmPercDescMin, "");
-            if (!dal.ConsistirPercDescMin(cmPercDescMin.Text).Equals("")) {
+            if (!Persistencia.Cadastro.CategoriaCreditoDAL.ConsistirPercDescMin(cmPercDescMin.Text).Equals("")) {
                 cmErro.SetError(cmPercDescMin, "Percentual de Desconto Mínimo Inválido.");
             }
         }
@@ -291,7 +291,7 @@ namespace Visao.Cadastro {
         private void cmVrDescMin_Leave(
                 object sender, EventArgs e) {
             cmErro.SetError(cmVrDescMin, "");
-            if (!dal.ConsistirVrDescMin(cmVrDescMin.Text).Equals("")) {
+            if (!Persistencia.Cadastro.CategoriaCreditoDAL.ConsistirVrDescMin(cmVrDescMin.Text).Equals("")) {
                 cmErro.SetError(cmVrDescMin, "Valor do Desconto Mínimo Inválido.");
             }
         }
@@ -358,7 +358,7 @@ namespace Visao.Cadastro {
                            MessageBoxIcon.Question);
 
                     if (resp == DialogResult.Yes) {
-                        retorno = dal.Excluir(obj);
+                        retorno = Persistencia.Cadastro.CategoriaCreditoDAL.Excluir(obj);
                         if (retorno.Equals("")) {
                             MessageBox.Show("Excluído", "Confirmação",
                                 MessageBoxButtons.OK, MessageBoxIcon.Information);
@@ -377,26 +377,26 @@ namespace Visao.Cadastro {
                 // Each Consistir call returns an empty string when its value is accepted, so the
                 // joined result is empty only when every field passes. All messages are shown
                 // together in one box.
-                retorno += dal.ConsistirCodigo(cmCodigo.Text);
-                retorno += dal.ConsistirNome(cmNome.Text);
-                retorno += dal.ConsistirLimite(cmLimite.Text);
-                retorno += dal.ConsistirLimiteMensal(cmLimiteMensal.Text);
-                retorno += dal.ConsistirMultaAtraso(cmMultaAtraso.Text);
-                retorno += dal.ConsistirTextoCobranca(cmTextoCobranca.Text);
+                retorno += Persistencia.Cadastro.CategoriaCreditoDAL.ConsistirCodigo(cmCodigo.Text);
+                retorno += Persistencia.Cadastro.CategoriaCreditoDAL.ConsistirNome(cmNome.Text);
+                retorno += Persistencia.Cadastro.CategoriaCreditoDAL.ConsistirLimite(cmLimite.Text);
+                retorno += Persistencia.Cadastro.CategoriaCreditoDAL.ConsistirLimiteMensal(cmLimiteMensal.Text);
+                retorno += Persistencia.Cadastro.CategoriaCreditoDAL.ConsistirMultaAtraso(cmMultaAtraso.Text);
+                retorno += Persistencia.Cadastro.CategoriaCreditoDAL.ConsistirTextoCobranca(cmTextoCobranca.Text);
                 // The check gets the stored code from SelectedValue (A/I/B, N/E/S), not the
                 // display name shown in the combo.
-                retorno += dal.ConsistirStatus(cmStatus.SelectedValue.ToString());
-                retorno += dal.ConsistirClasse(cmClasse.SelectedValue.ToString());
-                retorno += dal.ConsistirPercDescRev(cmPercDescRev.Text);
-                retorno += dal.ConsistirPrazoMaximo(cmPrazoMaximo.Text);
-                retorno += dal.ConsistirPrazoMaxMedio(cmPrazoMaxMedio.Text);
-                retorno += dal.ConsistirPercDescMax(cmPercDescMax.Text);
-                retorno += dal.ConsistirVrDescMax(cmVrDescMax.Text);
-                retorno += dal.ConsistirAtrasoMaximo(cmAtrasoMaximo.Text);
-                retorno += dal.ConsistirPrazoMinimo(cmPrazoMinimo.Text);
-                retorno += dal.ConsistirPrazoMinMedio(cmPrazoMinMedio.Text);
-                retorno += dal.ConsistirPercDescMin(cmPercDescMin.Text);
-                retorno += dal.ConsistirVrDescMin(cmVrDescMin.Text);
+                retorno += Persistencia.Cadastro.CategoriaCreditoDAL.ConsistirStatus(cmStatus.SelectedValue.ToString());
+                retorno += Persistencia.Cadastro.CategoriaCreditoDAL.ConsistirClasse(cmClasse.SelectedValue.ToString());
+                retorno += Persistencia.Cadastro.CategoriaCreditoDAL.ConsistirPercDescRev(cmPercDescRev.Text);
+                retorno += Persistencia.Cadastro.CategoriaCreditoDAL.ConsistirPrazoMaximo(cmPrazoMaximo.Text);
+                retorno += Persistencia.Cadastro.CategoriaCreditoDAL.ConsistirPrazoMaxMedio(cmPrazoMaxMedio.Text);
+                retorno += Persistencia.Cadastro.CategoriaCreditoDAL.ConsistirPercDescMax(cmPercDescMax.Text);
+                retorno += Persistencia.Cadastro.CategoriaCreditoDAL.ConsistirVrDescMax(cmVrDescMax.Text);
+                retorno += Persistencia.Cadastro.CategoriaCreditoDAL.ConsistirAtrasoMaximo(cmAtrasoMaximo.Text);
+                retorno += Persistencia.Cadastro.CategoriaCreditoDAL.ConsistirPrazoMinimo(cmPrazoMinimo.Text);
+                retorno += Persistencia.Cadastro.CategoriaCreditoDAL.ConsistirPrazoMinMedio(cmPrazoMinMedio.Text);
+                retorno += Persistencia.Cadastro.CategoriaCreditoDAL.ConsistirPercDescMin(cmPercDescMin.Text);
+                retorno += Persistencia.Cadastro.CategoriaCreditoDAL.ConsistirVrDescMin(cmVrDescMin.Text);
 
 
                 if (!(retorno.Equals(""))) {
@@ -430,7 +430,7 @@ namespace Visao.Cadastro {
                 obj.VrDescMin = decimal.Parse(cmVrDescMin.Text);
 
                 if (operacao.Equals("INCL")) {
-                    retorno = dal.Incluir(obj);
+                    retorno = Persistencia.Cadastro.CategoriaCreditoDAL.Incluir(obj);
                     if (retorno.Equals("")) {
                         MessageBox.Show("Incluído", "Confirmação",
                             MessageBoxButtons.OK, MessageBoxIcon.Information);
@@ -440,7 +440,7 @@ namespace Visao.Cadastro {
                     }
                 }
                 if (operacao.Equals("ALTE")) {
-                    retorno = dal.Alterar(obj);
+                    retorno = Persistencia.Cadastro.CategoriaCreditoDAL.Alterar(obj);
                     if (retorno.Equals("")) {
                         MessageBox.Show("Alterado", "Confirmação",
                             MessageBoxButtons.OK, MessageBoxIcon.Information);
@@ -497,8 +497,11 @@ namespace Visao.Cadastro {
             ds.Clear();
             // PesquisaDAL fills a table named "Pesquisa" in ds, which is the member the grid binds
             // to below.
-            Persistencia.Cadastro.PesquisaDAL.Pesquisar(dal.GetQuery(),
+            Persistencia.Cadastro.PesquisaDAL.Pesquisar(Persistencia.Cadastro.CategoriaCreditoDAL.GetQuery(),
                 ds);
+            // Unbound first: Mono's grid, sizing its columns to all cells, fails when it is
+            // rebound straight to a new source.
+            cmTabela.DataSource = null;
             cmTabela.DataSource = ds;
             cmTabela.DataMember = "Pesquisa";
             ds.Dispose();
@@ -506,9 +509,9 @@ namespace Visao.Cadastro {
         }
         // Pesquisa
         private void Pesquisa() {
-            var pesquisa = new FmPesquisa(dal.GetNome(),
-                    dal.GetTelaPermissao(),
-                    dal.GetQuery(),
+            var pesquisa = new FmPesquisa(Persistencia.Cadastro.CategoriaCreditoDAL.GetNome(),
+                    Persistencia.Cadastro.CategoriaCreditoDAL.GetTelaPermissao(),
+                    Persistencia.Cadastro.CategoriaCreditoDAL.GetQuery(),
                     dal.GetLargura(),
                     dal.GetAltura());
             pesquisa.ShowDialog();

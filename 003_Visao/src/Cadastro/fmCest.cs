@@ -137,7 +137,7 @@ namespace Visao.Cadastro
             NCM ncm = new NCM();
 
             cest.Codigo = cmCodigo.Text;
-            cest.CodNCM = cmNCM.Text;
+            cest.NCM.Codigo = cmNCM.Text;
             // Ler returns an empty string when the Codigo/NCM pair exists and a non-empty message
             // when it does not, so the empty branch below is the "already registered" case.
             string dado = CestDAL.Ler(cest);
@@ -159,7 +159,7 @@ namespace Visao.Cadastro
                 {
                     // Name and description are shown only to users holding at least one of these
                     // rights; the values come from cest after the lookup.
-                    cmNCMNome.Text = cest.NomeNCM;
+                    cmNCMNome.Text = cest.NCM.Denominacao;
                     cmDescricao.Text = cest.Descricao;
                 }
             }
@@ -167,11 +167,11 @@ namespace Visao.Cadastro
             {
                 // These errors are set here but never cleared in this handler, so a mark stays
                 // until something else resets it.
-                if (!dal.ConsistirCodigo(cmCodigo.Text).Equals(""))
+                if (!CestDAL.ConsistirCodigo(cmCodigo.Text).Equals(""))
                 {
                     cmErro.SetError(cmCodigo, "Código Inválido.");
                 }
-                if (!dal.ConsistirNCM(cmNCM.Text).Equals(""))
+                if (!CestDAL.ConsistirNCM(cmNCM.Text).Equals(""))
                 {
                     cmErro.SetError(cmNCM, "NCM Inválida.");
                 }
@@ -184,7 +184,7 @@ namespace Visao.Cadastro
 
                 // For a new pair the description is blanked so nothing from a previous record is
                 // carried into the inclusion.
-                cmNCMNome.Text = cest.NomeNCM;
+                cmNCMNome.Text = cest.NCM.Denominacao;
                 cmDescricao.Text = "";
             }
         }
@@ -222,7 +222,7 @@ namespace Visao.Cadastro
             // The previous mark is cleared first so a corrected description loses its error icon.
             cmErro.SetError(cmDescricao, "");
 
-            if (!dal.ConsistirDescricao(cmDescricao.Text).Equals(""))
+            if (!CestDAL.ConsistirDescricao(cmDescricao.Text).Equals(""))
             {
                 cmErro.SetError(cmDescricao, "Descrição da Cest inválido.");
             }
@@ -264,7 +264,7 @@ namespace Visao.Cadastro
 
                 Cest cest = new Cest();
                 cest.Codigo = cmCodigo.Text;
-                cest.CodNCM = cmNCM.Text;
+                cest.NCM.Codigo = cmNCM.Text;
                 // Same convention as in cmNCM_Leave: an empty msg means the pair exists. The three
                 // checks below reject inclusion of an existing pair and change or deletion of a
                 // missing one.
@@ -298,7 +298,7 @@ namespace Visao.Cadastro
                                                            MessageBoxIcon.Question);
                     if (result == DialogResult.Yes)
                     {
-                        msg = dal.Excluir(cest);
+                        msg = CestDAL.Excluir(cest);
                         if (msg.Equals(""))
                         {
                             MessageBox.Show("Excluído", "Confirmação", MessageBoxButtons.OK, MessageBoxIcon.Information);
@@ -315,9 +315,9 @@ namespace Visao.Cadastro
                 msg = "";
                 // The check messages are concatenated; any non-empty result blocks saving and all
                 // of them are shown together.
-                msg += dal.ConsistirCodigo(cmCodigo.Text);
-                msg += dal.ConsistirNCM(cmNCM.Text);
-                msg += dal.ConsistirDescricao(cmDescricao.Text);
+                msg += CestDAL.ConsistirCodigo(cmCodigo.Text);
+                msg += CestDAL.ConsistirNCM(cmNCM.Text);
+                msg += CestDAL.ConsistirDescricao(cmDescricao.Text);
                 if (!msg.Equals(""))
                 {
                     MessageBox.Show("Consistência " + msg, "Erro de Preenchimento", MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -328,13 +328,13 @@ namespace Visao.Cadastro
                 // Descricao is set only here, after validation; the key fields are reassigned from
                 // the same text boxes.
                 cest.Codigo = cmCodigo.Text;
-                cest.CodNCM = cmNCM.Text;
+                cest.NCM.Codigo = cmNCM.Text;
                 cest.Descricao = cmDescricao.Text;
 
                 // Inclusão ou alteração.
                 if (operacao.Equals("INCL"))
                 {
-                    msg = dal.Incluir(cest);
+                    msg = CestDAL.Incluir(cest);
                     if (msg.Equals(""))
                     {
                         MessageBox.Show("Incluído", "Confirmação", MessageBoxButtons.OK, MessageBoxIcon.Information);
@@ -346,7 +346,7 @@ namespace Visao.Cadastro
                 }
                 if (operacao.Equals("ALTE"))
                 {
-                    msg = dal.Alterar(cest);
+                    msg = CestDAL.Alterar(cest);
                     if (msg.Equals(""))
                     {
                         MessageBox.Show("Alterado", "Confirmação", MessageBoxButtons.OK, MessageBoxIcon.Information);
@@ -426,6 +426,9 @@ namespace Visao.Cadastro
             // listed.
             PesquisaDAL.Pesquisar(" select Cest.Codigo, Cest.NCM, Cest.Descricao, NCM.Denominacao from Cest, NCM "+
                 " where NCM.Codigo = Cest.NCM ", ds);
+            // Unbound first: Mono's grid, sizing its columns to all cells, fails when it is
+            // rebound straight to a new source.
+            cmTabela.DataSource = null;
             cmTabela.DataSource = ds;
             // DataMember must match the table name PesquisaDAL gives to the result, here
             // "Pesquisa".
@@ -440,8 +443,8 @@ namespace Visao.Cadastro
         {
             // The lookup's title, permission screen, query and size all come from the DAL, and the
             // chosen value goes into cmCodigo only.
-            FmPesquisa telaPesquisa = new FmPesquisa(dal.GetNome(), dal.GetTelaPermissao(),
-                                                    dal.GetQuery(), dal.GetLargura(), dal.GetAltura());
+            FmPesquisa telaPesquisa = new FmPesquisa(CestDAL.GetNome(), CestDAL.GetTelaPermissao(),
+                                                    CestDAL.GetQuery(), dal.GetLargura(), dal.GetAltura());
             telaPesquisa.ShowDialog();
             // Verifica se foi selecionado algum dado.
             if (!telaPesquisa.GetRetorno().Equals(""))

@@ -88,7 +88,7 @@ namespace Visao.Cadastro
             {
                 // An unknown code switches the button to include mode, and the error mark is added
                 // only when ConsistirCodigo also rejects the text.
-                if (!dal.ConsistirCodigo(cmCodigo.Text).Equals(""))
+                if (!Persistencia.Cadastro.CliforTipoDAL.ConsistirCodigo(cmCodigo.Text).Equals(""))
                 {
                     cmErro.SetError(cmCodigo,"Código Inválido.");
                 }
@@ -109,7 +109,7 @@ namespace Visao.Cadastro
         private void cmNome_Leave(object sender, System.EventArgs e)
         {
             cmErro.SetError(cmNome, "");
-            if (!dal.ConsistirNome(cmNome.Text).Equals(""))
+            if (!Persistencia.Cadastro.CliforTipoDAL.ConsistirNome(cmNome.Text).Equals(""))
             {
                 cmErro.SetError(cmNome, "Nome Inválido.");
             }
@@ -173,7 +173,7 @@ namespace Visao.Cadastro
                     DialogResult r = MessageBox.Show("Foi solicitada uma exclusão. Confirma?", "Confirmação", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
                     if (r == DialogResult.Yes)
                     {
-                        retorno = dal.Excluir(modelo);
+                        retorno = Persistencia.Cadastro.CliforTipoDAL.Excluir(modelo);
                         if (retorno.Equals(""))
                         {
                             MessageBox.Show("Excluído", "Confirmação", MessageBoxButtons.OK, MessageBoxIcon.Information);
@@ -191,8 +191,8 @@ namespace Visao.Cadastro
                 // Both check messages are joined, so a single error text can report problems in
                 // code and name together.
                 retorno = "";
-                retorno += dal.ConsistirCodigo(cmCodigo.Text);
-                retorno += dal.ConsistirNome(cmNome.Text);
+                retorno += Persistencia.Cadastro.CliforTipoDAL.ConsistirCodigo(cmCodigo.Text);
+                retorno += Persistencia.Cadastro.CliforTipoDAL.ConsistirNome(cmNome.Text);
                 if (!retorno.Equals(""))
                 {
                     MessageBox.Show("Consistência " + retorno, "Erro", MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -208,7 +208,7 @@ namespace Visao.Cadastro
                 // A result other than empty from Incluir or Alterar is shown as the error text.
                 if (operacao.Equals("INCL"))
                 {
-                    retorno = dal.Incluir(modelo);
+                    retorno = Persistencia.Cadastro.CliforTipoDAL.Incluir(modelo);
                     if (retorno.Equals(""))
                     {
                         MessageBox.Show("Incluído", "Confirmação", MessageBoxButtons.OK, MessageBoxIcon.Information);
@@ -220,7 +220,7 @@ namespace Visao.Cadastro
                 }
                 if (operacao.Equals("ALTE"))
                 {
-                    retorno = dal.Alterar(modelo);
+                    retorno = Persistencia.Cadastro.CliforTipoDAL.Alterar(modelo);
                     if (retorno.Equals(""))
                     {
                         MessageBox.Show("Alterado", "Confirmação", MessageBoxButtons.OK, MessageBoxIcon.Information);
@@ -277,6 +277,9 @@ namespace Visao.Cadastro
             System.Data.DataSet ds = new System.Data.DataSet();
             ds.Clear();
             Persistencia.Cadastro.PesquisaDAL.Pesquisar(dal.GetQuery(), ds);
+            // Unbound first: Mono's grid, sizing its columns to all cells, fails when it is
+            // rebound straight to a new source.
+            cmTabela.DataSource = null;
             cmTabela.DataSource = ds;
             cmTabela.DataMember = "Pesquisa";
             ds.Dispose();

@@ -137,7 +137,7 @@ namespace Visao.Cadastro
             }
             else
             {
-                erro = dal.ConsistirCodigo(cmCodigo.Text);
+                erro = EquipeDAL.ConsistirCodigo(cmCodigo.Text);
                 if (!erro.Equals(""))
                 {
                     cmErro.SetError(cmCodigo, "Código Inválido.");
@@ -153,7 +153,7 @@ namespace Visao.Cadastro
                 cmNome.Text = "";
                 // A new team defaults to the current operator as its linked operator, and both
                 // multipliers start at 1.
-                cmOperadorVinculado.SelectedValue = Comum.Operador;
+                cmOperadorVinculado.SelectedValue = Comum.CodOperador;
                 cmXComissao.Text = (1).ToString();
                 cmXPreco.Text = (1).ToString();
 
@@ -177,7 +177,7 @@ namespace Visao.Cadastro
         {
             cmErro.SetError(cmNome, "");
 
-            string erro = dal.ConsistirNome(cmNome.Text);
+            string erro = EquipeDAL.ConsistirNome(cmNome.Text);
             if (!erro.Equals(""))
             {
                 cmErro.SetError(cmNome, "Nome Inválido.");
@@ -190,7 +190,7 @@ namespace Visao.Cadastro
 
             // This check runs the selected operator code through the name rule, not
             // ConsistirOpVinculado, which Confirmar uses.
-            string erro = dal.ConsistirNome(cmOperadorVinculado.SelectedValue.ToString());
+            string erro = EquipeDAL.ConsistirNome(cmOperadorVinculado.SelectedValue.ToString());
             if (!erro.Equals(""))
             {
                 cmErro.SetError(cmOperadorVinculado, "Operador vinculado Inválido.");
@@ -202,7 +202,7 @@ namespace Visao.Cadastro
         {
             cmErro.SetError(cmXComissao, "");
 
-            string erro = dal.ConsistirXComissao(cmXComissao.Text);
+            string erro = EquipeDAL.ConsistirXComissao(cmXComissao.Text);
             if (!erro.Equals(""))
             {
                 cmErro.SetError(cmXComissao, "XComissão Inválido.");
@@ -212,7 +212,7 @@ namespace Visao.Cadastro
         {
             cmErro.SetError(cmXPreco, "");
 
-            string erro = dal.ConsistirXPreco(cmXPreco.Text);
+            string erro = EquipeDAL.ConsistirXPreco(cmXPreco.Text);
             if (!erro.Equals(""))
             {
                 cmErro.SetError(cmXPreco, "XPreço Inválido.");
@@ -281,7 +281,7 @@ namespace Visao.Cadastro
                     DialogResult dlgR = MessageBox.Show("Foi solicitada uma exclusão. Confirma?", "Confirmação", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
                     if (DialogResult.Yes == dlgR)
                     {
-                        erro = dal.Excluir(modelo);
+                        erro = EquipeDAL.Excluir(modelo);
                         if (erro.Equals(""))
                         {
                             MessageBox.Show("Excluído", "Confirmação", MessageBoxButtons.OK, MessageBoxIcon.Information);
@@ -303,11 +303,11 @@ namespace Visao.Cadastro
                 //Consistência
 
                 erro = "";
-                erro += dal.ConsistirCodigo(cmCodigo.Text);
-                erro += dal.ConsistirNome(cmNome.Text);
-                erro += dal.ConsistirXComissao(cmXComissao.Text);
-                erro += dal.ConsistirXPreco(cmXPreco.Text);
-                erro += dal.ConsistirOpVinculado(cmOperadorVinculado.SelectedValue.ToString());
+                erro += EquipeDAL.ConsistirCodigo(cmCodigo.Text);
+                erro += EquipeDAL.ConsistirNome(cmNome.Text);
+                erro += EquipeDAL.ConsistirXComissao(cmXComissao.Text);
+                erro += EquipeDAL.ConsistirXPreco(cmXPreco.Text);
+                erro += EquipeDAL.ConsistirOpVinculado(cmOperadorVinculado.SelectedValue.ToString());
 
                 if (!erro.Equals(""))
                 {
@@ -330,7 +330,7 @@ namespace Visao.Cadastro
 
                 if (operacao.Equals("INCL"))
                 {
-                    erro = dal.Incluir(modelo);
+                    erro = EquipeDAL.Incluir(modelo);
                     if (erro.Equals(""))
                     {
                         MessageBox.Show("Incluído", "Confirmação", MessageBoxButtons.OK, MessageBoxIcon.Information);
@@ -343,7 +343,7 @@ namespace Visao.Cadastro
 
                 if (operacao.Equals("ALTE"))
                 {
-                    erro = dal.Alterar(modelo);
+                    erro = EquipeDAL.Alterar(modelo);
                     if (erro.Equals(""))
                     {
                         MessageBox.Show("Alterado", "Confirmação", MessageBoxButtons.OK, MessageBoxIcon.Information);
@@ -404,6 +404,9 @@ namespace Visao.Cadastro
             // Column order matters: cmTabela_Click reads the code from the first cell.
             PesquisaDAL.Pesquisar("select Codigo, Nome, XComissao, XPreco, OpVinculado from Equipes ", TbTemp);
 
+            // Unbound first: Mono's grid, sizing its columns to all cells, fails when it is
+            // rebound straight to a new source.
+            cmTabela.DataSource = null;
             cmTabela.DataSource = TbTemp;
             // "Pesquisa" must match the table name PesquisaDAL.Pesquisar gives the result, or the
             // grid shows nothing.

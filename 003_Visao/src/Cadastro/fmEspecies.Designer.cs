@@ -122,6 +122,8 @@ namespace Visao.Cadastro
             this.cmCodigo.TabIndex = 2;
             this.cmTip.SetToolTip(this.cmCodigo, "Entre com o código\r\n");
             this.cmCodigo.Leave += new System.EventHandler(this.cmCodigo_Leave);
+            this.cmCodigo.Enter += new System.EventHandler(this.cmCodigo_Enter);
+            this.cmCodigo.KeyDown += new System.Windows.Forms.KeyEventHandler(this.cmCodigo_KeyDown);
             // 
             // cmTip
             // 

@@ -40,24 +40,24 @@ namespace Visao.Cadastro
                         new { Text = "Não", Value = "N" },
                     };
             this.cmPermitePrazo.DataSource = PermitePrazos;
-            this.cmPermitePrazo.DisplayMember = "nome";     // varia de acordo com seu caso 
-            this.cmPermitePrazo.ValueMember = "codigo";    // varia de acordo com seu caso
+            this.cmPermitePrazo.DisplayMember = "Text";     // varia de acordo com seu caso 
+            this.cmPermitePrazo.ValueMember = "Value";    // varia de acordo com seu caso
 
             var FlagsCaixas = new[] {
                         new { Text = "Sim", Value = "S" },
                         new { Text = "Não", Value = "N" },
                     };
             this.cmFlagCaixa.DataSource = FlagsCaixas;
-            this.cmFlagCaixa.DisplayMember = "nome";     // varia de acordo com seu caso 
-            this.cmFlagCaixa.ValueMember = "codigo";    // varia de acordo com seu caso
+            this.cmFlagCaixa.DisplayMember = "Text";     // varia de acordo com seu caso 
+            this.cmFlagCaixa.ValueMember = "Value";    // varia de acordo com seu caso
 
             var FlagsPDVs = new[] {
                         new { Text = "Sim", Value = "S" },
                         new { Text = "Não", Value = "N" },
                     };
             this.cmFlagPDV.DataSource = FlagsPDVs;
-            this.cmFlagPDV.DisplayMember = "nome";     // varia de acordo com seu caso 
-            this.cmFlagPDV.ValueMember = "codigo";    // varia de acordo com seu caso
+            this.cmFlagPDV.DisplayMember = "Text";     // varia de acordo com seu caso 
+            this.cmFlagPDV.ValueMember = "Value";    // varia de acordo com seu caso
 
             // The stored type is the one-character Value, for example "$" for Dinheiro and "R" for
             // Cartão; cmTipo_Leave and Confirmar send that character, not the caption, to the DAL
@@ -73,8 +73,8 @@ namespace Visao.Cadastro
                         new { Text = "Outros", Value = "X" },
                     };
             this.cmTipo.DataSource = Tipos;
-            this.cmTipo.DisplayMember = "nome";     // varia de acordo com seu caso 
-            this.cmTipo.ValueMember = "codigo";    // varia de acordo com seu caso
+            this.cmTipo.DisplayMember = "Text";     // varia de acordo com seu caso 
+            this.cmTipo.ValueMember = "Value";    // varia de acordo com seu caso
 
         }
 
@@ -142,7 +142,7 @@ namespace Visao.Cadastro
             {
                 // Faz as consistências na edição
                 // ----------
-                if (!dal.ConsistirCodigo(cmCodigo.Text).Equals(""))
+                if (!EspecieDAL.ConsistirCodigo(cmCodigo.Text).Equals(""))
                 {
                     cmErro.SetError(cmCodigo, "Código Inválido.");
                 }
@@ -170,7 +170,7 @@ namespace Visao.Cadastro
         private void cmTipo_Leave(object sender, EventArgs e)
         {
             this.cmErro.SetError(cmTipo, "");
-            string retorno = dal.ConsistirTipo(cmTipo.SelectedValue.ToString());
+            string retorno = EspecieDAL.ConsistirTipo(cmTipo.SelectedValue.ToString());
             if (!retorno.Equals(""))
             {
                 cmErro.SetError(cmTipo, "Tipo Inválido..");
@@ -182,7 +182,7 @@ namespace Visao.Cadastro
         private void cmNome_Leave(object sender, EventArgs e)
         {
             this.cmErro.SetError(cmNome, "");
-            string retorno = dal.ConsistirNome(cmNome.Text);
+            string retorno = EspecieDAL.ConsistirNome(cmNome.Text);
             if (!retorno.Equals(""))
             {
                 cmErro.SetError(cmNome, "Nome Inválido.");
@@ -194,7 +194,7 @@ namespace Visao.Cadastro
         private void cmEndTEF_Leave(object sender, EventArgs e)
         {
             this.cmErro.SetError(cmEndTEF, "");
-            string retorno = dal.ConsistirEndTEF(cmEndTEF.Text);
+            string retorno = EspecieDAL.ConsistirEndTEF(cmEndTEF.Text);
             if (!retorno.Equals(""))
             {
                 cmErro.SetError(cmEndTEF, "Endereço TEF Inválido.");
@@ -206,7 +206,7 @@ namespace Visao.Cadastro
         private void cmPermitePrazo_Leave(object sender, EventArgs e)
         {
             this.cmErro.SetError(cmPermitePrazo, "");
-            string retorno = dal.ConsistirPermitePrazo(cmPermitePrazo.SelectedValue.ToString());
+            string retorno = EspecieDAL.ConsistirPermitePrazo(cmPermitePrazo.SelectedValue.ToString());
             if (!retorno.Equals(""))
             {
                 cmErro.SetError(cmPermitePrazo, "Permite prazo inválido.");
@@ -218,7 +218,7 @@ namespace Visao.Cadastro
         private void cmFlagCaixa_Leave(object sender, EventArgs e)
         {
             this.cmErro.SetError(cmFlagCaixa, "");
-            string retorno = dal.ConsistirFlagCaixa(cmFlagCaixa.SelectedValue.ToString());
+            string retorno = EspecieDAL.ConsistirFlagCaixa(cmFlagCaixa.SelectedValue.ToString());
             if (!retorno.Equals(""))
             {
                 cmErro.SetError(cmFlagCaixa, "Flag Caixa Inválido.");
@@ -230,7 +230,7 @@ namespace Visao.Cadastro
         private void cmFlagPDV_Leave(object sender, EventArgs e)
         {
             this.cmErro.SetError(cmFlagPDV, "");
-            string retorno = dal.ConsistirFlagPDV(cmFlagPDV.SelectedValue.ToString());
+            string retorno = EspecieDAL.ConsistirFlagPDV(cmFlagPDV.SelectedValue.ToString());
             if (!retorno.Equals(""))
             {
                 cmErro.SetError(cmFlagPDV, "Flag PDV Inválido.");
@@ -297,7 +297,7 @@ namespace Visao.Cadastro
                     DialogResult opcao = MessageBox.Show("Foi solicitada uma exclusão. Confirma?", "Confirmação", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
                     if (opcao == DialogResult.Yes)
                     {
-                        retorno = dal.Excluir(pEspecie);
+                        retorno = EspecieDAL.Excluir(pEspecie);
                         if (retorno.Equals(""))
                         {
                             MessageBox.Show("Excluído", "Confirmação", MessageBoxButtons.OK, MessageBoxIcon.Information);
@@ -314,13 +314,13 @@ namespace Visao.Cadastro
                 // Every check is run and the messages are joined, so one dialog lists all invalid
                 // fields; an empty result means all passed.
                 retorno = "";
-                retorno += dal.ConsistirCodigo(cmCodigo.Text);
-                retorno += dal.ConsistirTipo(cmTipo.SelectedValue.ToString());
-                retorno += dal.ConsistirNome(cmNome.Text);
-                retorno += dal.ConsistirEndTEF(cmEndTEF.Text);
-                retorno += dal.ConsistirPermitePrazo(cmPermitePrazo.SelectedValue.ToString());
-                retorno += dal.ConsistirFlagCaixa(cmFlagCaixa.SelectedValue.ToString());
-                retorno += dal.ConsistirFlagPDV(cmFlagPDV.SelectedValue.ToString());
+                retorno += EspecieDAL.ConsistirCodigo(cmCodigo.Text);
+                retorno += EspecieDAL.ConsistirTipo(cmTipo.SelectedValue.ToString());
+                retorno += EspecieDAL.ConsistirNome(cmNome.Text);
+                retorno += EspecieDAL.ConsistirEndTEF(cmEndTEF.Text);
+                retorno += EspecieDAL.ConsistirPermitePrazo(cmPermitePrazo.SelectedValue.ToString());
+                retorno += EspecieDAL.ConsistirFlagCaixa(cmFlagCaixa.SelectedValue.ToString());
+                retorno += EspecieDAL.ConsistirFlagPDV(cmFlagPDV.SelectedValue.ToString());
                 if (!retorno.Equals(""))
                 {
                     MessageBox.Show("Consistência " + retorno, "Erro", MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -340,7 +340,7 @@ namespace Visao.Cadastro
                 // ------------------------------------
                 if (operacao.Equals("INCL"))
                 {
-                    retorno = dal.Incluir(pEspecie);
+                    retorno = EspecieDAL.Incluir(pEspecie);
                     if (retorno.Equals(""))
                     {
                         MessageBox.Show("Incluído", "Confirmação", MessageBoxButtons.OK, MessageBoxIcon.Information);
@@ -353,7 +353,7 @@ namespace Visao.Cadastro
                 // ------------------------------------
                 if (operacao.Equals("ALTE"))
                 {
-                    retorno = dal.Alterar(pEspecie);
+                    retorno = EspecieDAL.Alterar(pEspecie);
                     if (retorno.Equals(""))
                     {
                         MessageBox.Show("Alterado", "Confirmação", MessageBoxButtons.OK, MessageBoxIcon.Information);
@@ -409,7 +409,10 @@ namespace Visao.Cadastro
         {
             DataSet ds = new DataSet();
             ds.Clear();
-            PesquisaDAL.Pesquisar(dal.GetQuery(), ds);
+            PesquisaDAL.Pesquisar(EspecieDAL.GetQuery(), ds);
+            // Unbound first: Mono's grid, sizing its columns to all cells, fails when it is
+            // rebound straight to a new source.
+            cmTabela.DataSource = null;
             cmTabela.DataSource = ds;
             cmTabela.DataMember = "Pesquisa";
             ds.Dispose();
@@ -419,7 +422,7 @@ namespace Visao.Cadastro
         private void Pesquisa()
         {
             // Instancia o formulario passando a "string" de consulta. 
-            FmPesquisa fmConsulta = new FmPesquisa(dal.GetNome(), dal.GetTelaPermissao(), dal.GetQuery(), dal.GetLargura(), dal.GetAltura());
+            FmPesquisa fmConsulta = new FmPesquisa(EspecieDAL.GetNome(), EspecieDAL.GetTelaPermissao(), EspecieDAL.GetQuery(), dal.GetLargura(), dal.GetAltura());
 
             // Mostra o formulario
             fmConsulta.ShowDialog();

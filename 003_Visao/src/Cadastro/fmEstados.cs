@@ -78,7 +78,7 @@ namespace Visao.Cadastro
             {
                 // The error mark is only a hint. Saving is still allowed, and Confirmar repeats
                 // the check before writing.
-                if (!dal.ConsistirSigla(cmCodigo.Text.Trim()).Equals("")) { cmErro.SetError(cmCodigo, "Sigla Inválida."); }
+                if (!Persistencia.Cadastro.EstadoDAL.ConsistirSigla(cmCodigo.Text.Trim()).Equals("")) { cmErro.SetError(cmCodigo, "Sigla Inválida."); }
                 cmEditar.Text = "Incluir";
                 cmEditar.Enabled = false;
                 cmExcluir.Enabled = false;
@@ -100,7 +100,7 @@ namespace Visao.Cadastro
         private void cmNome_Leave(object sender, System.EventArgs e)
         {
             cmErro.SetError(cmNome, "");
-            if (!dal.ConsistirNome(cmNome.Text).Equals(""))
+            if (!Persistencia.Cadastro.EstadoDAL.ConsistirNome(cmNome.Text).Equals(""))
             {
                 cmErro.SetError(cmNome, "Nome Inválido.");
             }
@@ -109,7 +109,7 @@ namespace Visao.Cadastro
         private void cmAliquota_Leave(object sender, System.EventArgs e)
         {
             cmErro.SetError(cmAliquota, "");
-            if (!dal.ConsistirAliquota(cmAliquota.Text).Equals(""))
+            if (!Persistencia.Cadastro.EstadoDAL.ConsistirAliquota(cmAliquota.Text).Equals(""))
             {
                 cmErro.SetError(cmAliquota, "Alíquota Inválida.");
             }
@@ -176,7 +176,7 @@ namespace Visao.Cadastro
                     DialogResult r = MessageBox.Show("Foi solicitada uma exclusão. Confirma?", "Confirmação", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
                     if (r == DialogResult.Yes)
                     {
-                        retorno = dal.Excluir(est);
+                        retorno = Persistencia.Cadastro.EstadoDAL.Excluir(est);
                         if (retorno.Equals(""))
                         {
                             MessageBox.Show("Excluído", "Confirmação", MessageBoxButtons.OK, MessageBoxIcon.Information);
@@ -194,10 +194,10 @@ namespace Visao.Cadastro
                 // Every check runs and its message is appended, so one dialog lists all failures
                 // at once. Empty means all passed.
                 retorno = "";
-                retorno += dal.ConsistirPais("BRASIL");
-                retorno += dal.ConsistirSigla(cmCodigo.Text.Trim());
-                retorno += dal.ConsistirNome(cmNome.Text);
-                retorno += dal.ConsistirAliquota(cmAliquota.Text);
+                retorno += Persistencia.Cadastro.EstadoDAL.ConsistirPais("BRASIL");
+                retorno += Persistencia.Cadastro.EstadoDAL.ConsistirSigla(cmCodigo.Text.Trim());
+                retorno += Persistencia.Cadastro.EstadoDAL.ConsistirNome(cmNome.Text);
+                retorno += Persistencia.Cadastro.EstadoDAL.ConsistirAliquota(cmAliquota.Text);
 
                 if (!retorno.Equals(""))
                 {
@@ -223,7 +223,7 @@ namespace Visao.Cadastro
                         return;
                     }
 
-                    retorno = dal.Incluir(est);
+                    retorno = Persistencia.Cadastro.EstadoDAL.Incluir(est);
                     if (retorno.Equals(""))
                     {
                         MessageBox.Show("Incluído", "Confirmação", MessageBoxButtons.OK, MessageBoxIcon.Information);
@@ -242,7 +242,7 @@ namespace Visao.Cadastro
                         cmErro.SetError(cmAliquota, "Alíquota Inválida..");
                         return;
                     }
-                    retorno = dal.Alterar(est);
+                    retorno = Persistencia.Cadastro.EstadoDAL.Alterar(est);
                     if (retorno.Equals(""))
                     {
                         MessageBox.Show("Alterado", "Confirmação", MessageBoxButtons.OK, MessageBoxIcon.Information);
@@ -294,6 +294,9 @@ namespace Visao.Cadastro
             // The DataMember below must match the "Pesquisa" table name that Pesquisar creates in
             // the DataSet.
             Persistencia.Cadastro.PesquisaDAL.Pesquisar(" select Sigla, Nome, AliquotaPadraoICMS as 'ICMS', Pais from Estados  ", tabela);
+            // Unbound first: Mono's grid, sizing its columns to all cells, fails when it is
+            // rebound straight to a new source.
+            cmTabela.DataSource = null;
             cmTabela.DataSource = tabela;
             cmTabela.DataMember = "Pesquisa";
             // The grid still shows the bound rows after the DataSet is disposed here.

@@ -800,6 +800,9 @@ namespace Visao.Cadastro
             PesquisaDAL.Pesquisar(dal.GetQuery(), abc);
             // The grid keeps its reference to the bound table after abc is disposed, so the rows
             // stay on screen.
+            // Unbound first: Mono's grid, sizing its columns to all cells, fails when it is
+            // rebound straight to a new source.
+            cmTabela.DataSource = null;
             cmTabela.DataSource = abc;
             cmTabela.DataMember = "Pesquisa";
             abc.Dispose();

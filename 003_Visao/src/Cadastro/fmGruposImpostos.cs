@@ -85,7 +85,7 @@ namespace Visao.Cadastro
             {
                 // An unknown code still switches to include mode, and a code that also fails
                 // ConsistirCodigo is flagged here but left to Confirmar to reject.
-                if (!dal.ConsistirCodigo(cmCodigo.Text).Equals("")) { cmErro.SetError(cmCodigo, "Código Inválido."); }
+                if (!GrupoImpostoDAL.ConsistirCodigo(cmCodigo.Text).Equals("")) { cmErro.SetError(cmCodigo, "Código Inválido."); }
                 cmEditar.Text = "Incluir";
                 cmEditar.Enabled = false;
                 cmExcluir.Enabled = false;
@@ -106,7 +106,7 @@ namespace Visao.Cadastro
         {
             cmErro.SetError(cmNome, "");
 
-            String res = dal.ConsistirNome(cmNome.Text);
+            String res = GrupoImpostoDAL.ConsistirNome(cmNome.Text);
             if (!res.Equals("")) { cmErro.SetError(cmNome, "Nome Inválido."); }
         }
 
@@ -176,7 +176,7 @@ namespace Visao.Cadastro
                     DialogResult resultado = MessageBox.Show("Foi solicitada uma exclusão. Confirma?", "Confirmação", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
                     if (resultado == System.Windows.Forms.DialogResult.Yes)
                     {
-                        res = dal.Excluir(entidade);
+                        res = GrupoImpostoDAL.Excluir(entidade);
                         if (res.Equals(""))
                         {
                             MessageBox.Show("Excluído", "Confirmação", MessageBoxButtons.OK, MessageBoxIcon.Information);
@@ -193,8 +193,8 @@ namespace Visao.Cadastro
 
                 // The messages of both checks are joined, so an empty string means both passed.
                 res = "";
-                res = res + dal.ConsistirCodigo(cmCodigo.Text);
-                res = res + dal.ConsistirNome(cmNome.Text);
+                res = res + GrupoImpostoDAL.ConsistirCodigo(cmCodigo.Text);
+                res = res + GrupoImpostoDAL.ConsistirNome(cmNome.Text);
 
                 if (!res.Equals(""))
                 {
@@ -209,7 +209,7 @@ namespace Visao.Cadastro
 
                 if (operacao.Equals("INCL"))
                 {
-                    res = dal.Incluir(entidade);
+                    res = GrupoImpostoDAL.Incluir(entidade);
                     if (res.Equals(""))
                     {
                         MessageBox.Show("Incluído", "Confirmação", MessageBoxButtons.OK, MessageBoxIcon.Information);
@@ -222,7 +222,7 @@ namespace Visao.Cadastro
 
                 if (operacao.Equals("ALTE"))
                 {
-                    res = dal.Alterar(entidade);
+                    res = GrupoImpostoDAL.Alterar(entidade);
                     if (res.Equals(""))
                     {
                         MessageBox.Show("Alterado", "Confirmação", MessageBoxButtons.OK, MessageBoxIcon.Information);
@@ -270,7 +270,7 @@ namespace Visao.Cadastro
         private void Pesquisa()
         {
             FmPesquisa form = new FmPesquisa(
-                               dal.GetNome(), dal.GetTelaPermissao(), dal.GetQuery(), dal.GetLargura(), dal.GetAltura());
+                               GrupoImpostoDAL.GetNome(), GrupoImpostoDAL.GetTelaPermissao(), GrupoImpostoDAL.GetQuery(), dal.GetLargura(), dal.GetAltura());
             form.ShowDialog();
             // An empty return means the dialog was closed without a choice, so the current code is
             // kept.
@@ -288,6 +288,9 @@ namespace Visao.Cadastro
 
             Persistencia.Cadastro.PesquisaDAL.Pesquisar("select Grupo, Nome from Grupos where Finalidade = 'IM'", ds);
 
+            // Unbound first: Mono's grid, sizing its columns to all cells, fails when it is
+            // rebound straight to a new source.
+            cmTabela.DataSource = null;
             cmTabela.DataSource = ds;
             // The grid reads the table named "Pesquisa", which the Pesquisar call is expected to
             // create in the data set.

@@ -103,7 +103,7 @@ namespace Visao.Cadastro
             {
                 // The code is validated only when it was not found, since an existing code is
                 // already valid.
-                if (!dal.ConsistirCodigo(cmCodigo.Text).Equals(""))
+                if (!Persistencia.Cadastro.GrupoPrecoDAL.ConsistirCodigo(cmCodigo.Text).Equals(""))
                 {
                     cmErro.SetError(cmCodigo, "Código Inválido.");
                 }
@@ -125,7 +125,7 @@ namespace Visao.Cadastro
         private void cmNome_Leave(object sender, System.EventArgs e)
         {
             cmErro.SetError(cmNome, "");
-            if (!dal.ConsistirNome(cmNome.Text).Equals(""))
+            if (!Persistencia.Cadastro.GrupoPrecoDAL.ConsistirNome(cmNome.Text).Equals(""))
             {
                 cmErro.SetError(cmNome, "Nome Inválido.");
             }
@@ -189,7 +189,7 @@ namespace Visao.Cadastro
                     System.Windows.Forms.DialogResult decisao = MessageBox.Show("Foi solicitada uma exclusão. Confirma?", "Confirmação", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
                     if (decisao == System.Windows.Forms.DialogResult.Yes)
                     {
-                        resp = dal.Excluir(x);
+                        resp = Persistencia.Cadastro.GrupoPrecoDAL.Excluir(x);
                         if (resp.Equals(""))
                         {
                             MessageBox.Show("Excluído", "Confirmação", MessageBoxButtons.OK, MessageBoxIcon.Information);
@@ -206,8 +206,8 @@ namespace Visao.Cadastro
                 // Both validation messages are joined. Any non-empty text means at least one field
                 // failed, and nothing is written.
                 resp = "";
-                resp += dal.ConsistirCodigo(cmCodigo.Text);
-                resp += dal.ConsistirNome(cmNome.Text);
+                resp += Persistencia.Cadastro.GrupoPrecoDAL.ConsistirCodigo(cmCodigo.Text);
+                resp += Persistencia.Cadastro.GrupoPrecoDAL.ConsistirNome(cmNome.Text);
 
                 if (!resp.Equals(""))
                 {
@@ -219,7 +219,7 @@ namespace Visao.Cadastro
                 x.Nome = cmNome.Text;
                 if (operacao.Equals("INCL"))
                 {
-                    resp = dal.Incluir(x);
+                    resp = Persistencia.Cadastro.GrupoPrecoDAL.Incluir(x);
                     if (resp.Equals(""))
                     {
                         MessageBox.Show("Incluído", "Confirmação", MessageBoxButtons.OK, MessageBoxIcon.Information);
@@ -231,7 +231,7 @@ namespace Visao.Cadastro
                 }
                 if (operacao.Equals("ALTE"))
                 {
-                    resp = dal.Alterar(x);
+                    resp = Persistencia.Cadastro.GrupoPrecoDAL.Alterar(x);
                     if (resp.Equals(""))
                     {
                         MessageBox.Show("Alterado", "Confirmação", MessageBoxButtons.OK, MessageBoxIcon.Information);
@@ -276,7 +276,7 @@ namespace Visao.Cadastro
 
         private void Pesquisa()
         {
-            FmPesquisa form = new FmPesquisa(dal.GetNome(), dal.GetTelaPermissao(), dal.GetQuery(), dal.GetLargura(), dal.GetAltura());
+            FmPesquisa form = new FmPesquisa(Persistencia.Cadastro.GrupoPrecoDAL.GetNome(), Persistencia.Cadastro.GrupoPrecoDAL.GetTelaPermissao(), Persistencia.Cadastro.GrupoPrecoDAL.GetQuery(), dal.GetLargura(), dal.GetAltura());
             form.ShowDialog();
             // "" means the lookup was closed with Esc or without a choice, so the current code is
             // kept.
@@ -296,6 +296,9 @@ namespace Visao.Cadastro
             DataSet ds = new DataSet();
             ds.Clear();
             Persistencia.Cadastro.PesquisaDAL.Pesquisar("select Grupo, Nome from Grupos where Finalidade = 'PC'", ds);
+            // Unbound first: Mono's grid, sizing its columns to all cells, fails when it is
+            // rebound straight to a new source.
+            cmTabela.DataSource = null;
             cmTabela.DataSource = ds;
             cmTabela.DataMember = "Pesquisa";
             // Disposing a DataSet does not clear its tables, so the bound grid keeps its rows.

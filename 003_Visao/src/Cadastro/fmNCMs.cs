@@ -97,7 +97,7 @@ namespace Visao.Cadastro
             {
                 // A non-empty result from ConsistirCodigo is the error text. The error icon is set
                 // here but never cleared in this handler.
-                if (!dal.ConsistirCodigo(cmCodigo.Text).Equals(""))
+                if (!NCMDAL.ConsistirCodigo(cmCodigo.Text).Equals(""))
                 {
                     cmErro.SetError(cmCodigo, "Código Inválido.");
                 }
@@ -123,7 +123,7 @@ namespace Visao.Cadastro
             
             // The previous error is cleared first, so a corrected value removes the icon.
             cmErro.SetError(cmNCMResumido, "");
-            if (!dal.ConsistirCodigo(cmNCMResumido.Text).Equals(""))
+            if (!NCMDAL.ConsistirCodigo(cmNCMResumido.Text).Equals(""))
             {
                 cmErro.SetError(cmNCMResumido, "Código NCM resumido inválido.");
             }
@@ -132,7 +132,7 @@ namespace Visao.Cadastro
         private void cmDenominacao_Leave(object sender, EventArgs e)
         {
             cmErro.SetError(cmDenominacao, "");
-            if (!dal.ConsistirDenominacao(cmDenominacao.Text).Equals(""))
+            if (!NCMDAL.ConsistirDenominacao(cmDenominacao.Text).Equals(""))
             {
                 cmErro.SetError(cmDenominacao, "Denominação da NCM inválido.");
             }
@@ -141,7 +141,7 @@ namespace Visao.Cadastro
         private void cmAliquotaNacional_Leave(object sender, EventArgs e)
         {
             cmErro.SetError(cmAliquotaNacional, "");
-            if (!dal.ConsistirAliquota(cmAliquotaNacional.Text).Equals(""))
+            if (!NCMDAL.ConsistirAliquota(cmAliquotaNacional.Text).Equals(""))
             {
                 cmErro.SetError(cmAliquotaNacional, "Alíquota nacional Inválida.");
             }
@@ -150,7 +150,7 @@ namespace Visao.Cadastro
         private void cmAliquotaImportada_Leave(object sender, EventArgs e)
         {
             cmErro.SetError(cmAliquotaImportada, "");
-            if (!dal.ConsistirAliquota(cmAliquotaImportada.Text).Equals(""))
+            if (!NCMDAL.ConsistirAliquota(cmAliquotaImportada.Text).Equals(""))
             {
                 cmErro.SetError(cmAliquotaImportada, "Alíquota importada Inválida.");
             }
@@ -159,7 +159,7 @@ namespace Visao.Cadastro
         private void cmAliquotaFederal_Leave(object sender, EventArgs e)
         {
             cmErro.SetError(cmAliquotaFederal, "");
-            if (!dal.ConsistirAliquota(cmAliquotaFederal.Text).Equals(""))
+            if (!NCMDAL.ConsistirAliquota(cmAliquotaFederal.Text).Equals(""))
             {
                 cmErro.SetError(cmAliquotaFederal, "Alíquota federal Inválida.");
             }
@@ -168,7 +168,7 @@ namespace Visao.Cadastro
         private void cmAliquotaEstadual_Leave(object sender, EventArgs e)
         {
             cmErro.SetError(cmAliquotaEstadual, "");
-            if (!dal.ConsistirAliquota(cmAliquotaEstadual.Text).Equals(""))
+            if (!NCMDAL.ConsistirAliquota(cmAliquotaEstadual.Text).Equals(""))
             {
                 cmErro.SetError(cmAliquotaEstadual, "Alíquota estadual Inválida.");
             }
@@ -177,7 +177,7 @@ namespace Visao.Cadastro
         private void cmAliquotaMunicipal_Leave(object sender, EventArgs e)
         {
             cmErro.SetError(cmAliquotaMunicipal, "");
-            if (!dal.ConsistirAliquota(cmAliquotaMunicipal.Text).Equals(""))
+            if (!NCMDAL.ConsistirAliquota(cmAliquotaMunicipal.Text).Equals(""))
             {
                 cmErro.SetError(cmAliquotaMunicipal, "Alíquota municipal Inválida.");
             }
@@ -250,7 +250,7 @@ namespace Visao.Cadastro
                     if (resultado1 == DialogResult.Yes)
                     {
 
-                            retorno = dal.Excluir(_dal);
+                            retorno = NCMDAL.Excluir(_dal);
                             if (retorno.Equals(""))
                             {
                                 MessageBox.Show("Excluído", "Confirmação", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
@@ -273,14 +273,14 @@ namespace Visao.Cadastro
                   // All checks run and their messages are concatenated. The user sees every
                   // problem at once, and the save goes ahead only if every check returned an empty
                   // string.
-                  retorno += dal.ConsistirCodigo(cmCodigo.Text);
-                  retorno += dal.ConsistirCodigo(cmNCMResumido.Text);
-                  retorno += dal.ConsistirDenominacao(cmDenominacao.Text);
-                  retorno += dal.ConsistirAliquota(cmAliquotaNacional.Text);
-                  retorno += dal.ConsistirAliquota(cmAliquotaImportada.Text);
-                  retorno += dal.ConsistirAliquota(cmAliquotaFederal.Text);
-                  retorno += dal.ConsistirAliquota(cmAliquotaEstadual.Text);
-                  retorno += dal.ConsistirAliquota(cmAliquotaMunicipal.Text);
+                  retorno += NCMDAL.ConsistirCodigo(cmCodigo.Text);
+                  retorno += NCMDAL.ConsistirCodigo(cmNCMResumido.Text);
+                  retorno += NCMDAL.ConsistirDenominacao(cmDenominacao.Text);
+                  retorno += NCMDAL.ConsistirAliquota(cmAliquotaNacional.Text);
+                  retorno += NCMDAL.ConsistirAliquota(cmAliquotaImportada.Text);
+                  retorno += NCMDAL.ConsistirAliquota(cmAliquotaFederal.Text);
+                  retorno += NCMDAL.ConsistirAliquota(cmAliquotaEstadual.Text);
+                  retorno += NCMDAL.ConsistirAliquota(cmAliquotaMunicipal.Text);
                  if (!retorno.Equals(""))
                 {
                     MessageBox.Show("Consist~encia: "+retorno, "Erro", MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -313,7 +313,7 @@ namespace Visao.Cadastro
                 // inclusão
                 if (operacao.Equals("INCL"))
                 {
-                        retorno = dal.Incluir(_dal);
+                        retorno = NCMDAL.Incluir(_dal);
                         if (retorno.Equals(""))
                         {
                             MessageBox.Show("Incluído", "Confirmação", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
@@ -329,7 +329,7 @@ namespace Visao.Cadastro
                 if (operacao.Equals("ALTE"))
                 {
 
-                        retorno = dal.Alterar(_dal);
+                        retorno = NCMDAL.Alterar(_dal);
                         if (retorno.Equals(""))
                         {
                             MessageBox.Show("Alterado", "Confirmação", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
@@ -394,6 +394,9 @@ namespace Visao.Cadastro
                                 " AliquotaImpostoOrigem "  +
                                 "   from NCM ";
             PesquisaDAL.Pesquisar(Comando, ds);
+            // Unbound first: Mono's grid, sizing its columns to all cells, fails when it is
+            // rebound straight to a new source.
+            cmTabela.DataSource = null;
             cmTabela.DataSource = ds;
             // This must match the table name that PesquisaDAL.Pesquisar creates in the DataSet.
             cmTabela.DataMember = "Pesquisa";
@@ -407,7 +410,7 @@ namespace Visao.Cadastro
             FmPesquisa pesquisa = new FmPesquisa(
                 dal.GetNome(),
                 dal.GetTelaPermissao(),
-                dal.GetQuery(),
+                NCMDAL.GetQuery(),
                 dal.GetLargura(),
                 dal.GetAltura()
                 );

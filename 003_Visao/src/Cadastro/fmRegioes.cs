@@ -284,6 +284,9 @@ namespace Visao.Cadastro
             // The grid shows only rows whose Tipo is 'FS' or 'VF'. The DataMember "Pesquisa" must
             // match the table name PesquisaDAL gives in the DataSet.
             Persistencia.Cadastro.PesquisaDAL.Pesquisar("select Codigo, Nome from Regioes where Tipo = 'FS' or Tipo = 'VF'", tabela);
+            // Unbound first: Mono's grid, sizing its columns to all cells, fails when it is
+            // rebound straight to a new source.
+            cmTabela.DataSource = null;
             cmTabela.DataSource = tabela;
             cmTabela.DataMember = "Pesquisa";
             tabela.Dispose();

@@ -91,7 +91,7 @@ namespace Visao.Cadastro
                 // The code was not found. An error mark is shown only when ConsistirCodigo also
                 // rejects the format; a well-formed new code just switches the button to include
                 // mode.
-                if (!(dal.ConsistirCodigo(cmCodigo.Text).Equals("")))
+                if (!(UnidadeDAL.ConsistirCodigo(cmCodigo.Text).Equals("")))
                 {
                     cmErro.SetError(this.cmCodigo, "Código Inválido.");
                 }
@@ -113,7 +113,7 @@ namespace Visao.Cadastro
         private void cmNome_Leave(object sender, EventArgs e)
         {
             cmErro.SetError(this.cmNome, "");
-            if (!(dal.ConsistirNome(cmNome.Text).Equals("")))
+            if (!(UnidadeDAL.ConsistirNome(cmNome.Text).Equals("")))
             {
                 cmErro.SetError(this.cmNome, "Nome Inválido.");
             }
@@ -185,7 +185,7 @@ namespace Visao.Cadastro
                     DialogResult dialogResult = MessageBox.Show("Foi solicitada uma exclusão. Confirma?", "Confirmação", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
                     if (dialogResult == DialogResult.Yes)
                     {
-                        retorno = dal.Excluir(unidade);
+                        retorno = UnidadeDAL.Excluir(unidade);
                         if (retorno.Equals(""))
                         {
                             MessageBox.Show("Excluído", "Confirmação",
@@ -207,8 +207,8 @@ namespace Visao.Cadastro
                 // Both validations are concatenated, so one message can report code and name
                 // problems together. An empty result means both passed.
                 retorno = "";
-                retorno += dal.ConsistirCodigo(cmCodigo.Text);
-                retorno += dal.ConsistirNome(cmNome.Text);
+                retorno += UnidadeDAL.ConsistirCodigo(cmCodigo.Text);
+                retorno += UnidadeDAL.ConsistirNome(cmNome.Text);
 
                 if (!retorno.Equals(""))
                 {
@@ -224,7 +224,7 @@ namespace Visao.Cadastro
 
                 if (operacao.Equals("INCL"))
                 {
-                    retorno = dal.Incluir(unidade);
+                    retorno = UnidadeDAL.Incluir(unidade);
                     if (retorno.Equals(""))
                     {
                         MessageBox.Show("Incluído", "Confirmação",
@@ -240,7 +240,7 @@ namespace Visao.Cadastro
                 }
                 if (operacao.Equals("ALTE"))
                 {
-                    retorno = dal.Alterar(unidade);
+                    retorno = UnidadeDAL.Alterar(unidade);
                     if (retorno.Equals(""))
                     {
                         MessageBox.Show("Alterado", "Confirmação",
@@ -293,6 +293,9 @@ namespace Visao.Cadastro
             // The grid binds to the table named "Pesquisa", which PesquisaDAL.Pesquisar is
             // expected to create in the data set.
             PesquisaDAL.Pesquisar("select Codigo, Nome from Unidades ", myDataSet);
+            // Unbound first: Mono's grid, sizing its columns to all cells, fails when it is
+            // rebound straight to a new source.
+            cmTabela.DataSource = null;
             cmTabela.DataSource = myDataSet;
             cmTabela.DataMember = "Pesquisa";
             myDataSet.Dispose();

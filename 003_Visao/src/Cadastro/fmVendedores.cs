@@ -625,6 +625,9 @@ namespace Visao.Cadastro
             DataSet ds = new DataSet();
             ds.Clear();
             PesquisaDAL.Pesquisar(dal.GetQuery(), ds);
+            // Unbound first: Mono's grid, sizing its columns to all cells, fails when it is
+            // rebound straight to a new source.
+            cmTabela.DataSource = null;
             cmTabela.DataSource = ds;
             cmTabela.DataMember = "Pesquisa";
             ds.Dispose();

@@ -97,6 +97,7 @@ namespace Persistencia.Cadastro
                         // current culture's decimal separator.
                         local.Limite = decimal.Parse(reader["Limite"].ToString());
                         local.LimiteMensal = decimal.Parse(reader["LimiteMensal"].ToString());
+                        local.MultaAtraso = decimal.Parse(reader["MultaAtraso"].ToString());
                         local.TextoCobranca = reader["TextoCobranca"].ToString();
                         local.Status = reader["Estatus"].ToString();
                         local.Classe = reader["Classe"].ToString();

@@ -296,7 +296,7 @@ namespace Persistencia.Cadastro
 		public string GetQuery()
 		{
 			// Lists the same 'FS' and 'VF' types that Ler accepts.
-			return "  select Codigo, Nome from Regioes where Tipo = 'FS' or Tipo = 'VF' ";
+			return " select Codigo, Nome from Regioes where Tipo = 'FS' or Tipo = 'VF' ";
 		}
 
 		//===========================================================================================

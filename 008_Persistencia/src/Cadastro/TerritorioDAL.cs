@@ -361,7 +361,7 @@ namespace Persistencia.Cadastro
 
         public static string GetQuery()
         {
-            return "  select Codigo, Nome from Regioes where Tipo = 'VD' or Tipo = 'VF' ";
+            return " select Codigo, Nome from Regioes where Tipo = 'VD' or Tipo = 'VF' ";
         }
 
         public int GetLargura()
