@@ -142,6 +142,8 @@ namespace Tests
             Assert.NotEqual("", EstadoDAL.ConsistirSigla("XX"));
             var e = new Estado { Pais = "BRASIL", Sigla = "MG", Nome = "Minas Gerais", AliquotaPadraoICMS = 18m };
             Assert.Equal("", EstadoDAL.Incluir(e));
+            // Another state of the same rate: the table is keyed by Sigla.
+            Assert.Equal("", EstadoDAL.Incluir(new Estado { Pais = "BRASIL", Sigla = "SP", Nome = "Sao Paulo", AliquotaPadraoICMS = 18m }));
             e = new Estado { Sigla = "MG" };
             Assert.Equal("", EstadoDAL.Ler(e));
             e.AliquotaPadraoICMS = 17.5m;

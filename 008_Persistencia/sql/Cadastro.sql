@@ -1073,14 +1073,14 @@ create table EsquemasLF (
 );
 
 create table Estados (
-  AliquotaPadraoIcms decimal(18,4) not null,
+  AliquotaPadraoIcms decimal(18,4),
   Edicao varchar(16),
   Empresa varchar(60),
   Nome varchar(60),
   Operador varchar(60),
   Pais varchar(60),
-  Sigla varchar(60),
-  primary key (AliquotaPadraoIcms)
+  Sigla varchar(60) not null,
+  primary key (Sigla)
 );
 
 create table Familias (

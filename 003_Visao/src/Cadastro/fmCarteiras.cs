@@ -206,15 +206,15 @@ namespace Visao.Cadastro
                     cmInscEst.Text = _Carteira.InscEst;
                     cmTipoDoc.Text = _Carteira.TipoDoc;
                     cmDocumento.Text = _Carteira.Doc;
-                    cmEndereco.Text = _Carteira.Endereco;
-                    cmBairro.Text = _Carteira.Bairro;
-                    cmCidade.Text = _Carteira.Cidade;
-                    cmCEP.Text = _Carteira.CEP;
-                    cmEstado.Text = _Carteira.Estado;
-                    cmTelefone.Text = _Carteira.Telefone;
-                    cmCelular.Text = _Carteira.Celular;
-                    cmFax.Text = _Carteira.Fax;
-                    cmEMail.Text = _Carteira.EMail;
+                    cmEndereco.Text = _Carteira.Endereco.Logradouro;
+                    cmBairro.Text = _Carteira.Endereco.Bairro;
+                    cmCidade.Text = _Carteira.Endereco.Cidade;
+                    cmCEP.Text = _Carteira.Endereco.CEP;
+                    cmEstado.Text = _Carteira.Endereco.Estado;
+                    cmTelefone.Text = _Carteira.Endereco.Telefone;
+                    cmCelular.Text = _Carteira.Endereco.Celular;
+                    cmFax.Text = _Carteira.Endereco.Fax;
+                    cmEMail.Text = _Carteira.Endereco.EMail;
                     // These use the current culture, matching decimal.Parse in Confirmar. In
                     // pt-BR, 1234.5 shows as "1.234,50" and parses back to 1234.50. Taxa keeps 4
                     // decimals, and Prazo is rounded to a whole number for display.
@@ -222,7 +222,7 @@ namespace Visao.Cadastro
                     cmTaxa.Text = _Carteira.Taxa.ToString("N4");
                     cmPrazo.Text = _Carteira.Prazo.ToString("N0");
                     cmModelo.Text = _Carteira.CodModelo;
-                    cmCodigoMunicipio.Text = _Carteira.CodMunicipio;
+                    cmCodigoMunicipio.Text = _Carteira.Endereco.CodMunicipio;
                     // SelectedValue is set last and picks the item by its code; the two Text
                     // assignments before it only affect the shown text.
                     cmTipo.Text = _Carteira.TipoNome;
@@ -240,7 +240,7 @@ namespace Visao.Cadastro
             {
                 // Not found: the code is checked for format, but the mode still becomes "Incluir"
                 // even when the code is invalid. The final check happens in Confirmar.
-                if (!dal.ConsistirCodigo(cmCodigo.Text).Equals(""))
+                if (!CarteiraDAL.ConsistirCodigo(cmCodigo.Text).Equals(""))
                 {
                     cmErro.SetError(cmCodigo, "Código Inválido.");
                 }
@@ -267,7 +267,7 @@ namespace Visao.Cadastro
         private void cmTipo_Leave(object sender, System.EventArgs e)
         {
             cmErro.SetError(cmTipo, "");
-            String _Erro = dal.ConsistirTipo(cmTipo.Text);
+            String _Erro = CarteiraDAL.ConsistirTipo(cmTipo.Text);
             if (!_Erro.Equals(""))
             {
                 cmErro.SetError(cmTipo, "Tipo Inválido.");
@@ -277,7 +277,7 @@ namespace Visao.Cadastro
         private void cmNome_Leave(object sender, System.EventArgs e)
         {
             cmErro.SetError(cmNome, "");
-            if (!dal.ConsistirNome(cmNome.Text).Equals(""))
+            if (!CarteiraDAL.ConsistirNome(cmNome.Text).Equals(""))
             {
                 cmErro.SetError(cmNome, "Nome Inválido.");
             }
@@ -286,7 +286,7 @@ namespace Visao.Cadastro
         private void cmNomeReduzido_Leave(object sender, System.EventArgs e)
         {
             cmErro.SetError(cmNomeReduzido, "");
-            String _Erro = dal.ConsistirNomeReduzido(cmNomeReduzido.Text);
+            String _Erro = CarteiraDAL.ConsistirNomeReduzido(cmNomeReduzido.Text);
             if (!_Erro.Equals(""))
             {
                 cmErro.SetError(cmNomeReduzido, "Nome reduzido Inválido.");
@@ -296,7 +296,7 @@ namespace Visao.Cadastro
         private void cmStatus_Leave(object sender, System.EventArgs e)
         {
             cmErro.SetError(cmStatus, "");
-            String _Erro = dal.ConsistirStatus(cmStatus.Text);
+            String _Erro = CarteiraDAL.ConsistirStatus(cmStatus.Text);
             if (!_Erro.Equals(""))
             {
                 cmErro.SetError(cmStatus, "Status Inválido.");
@@ -306,7 +306,7 @@ namespace Visao.Cadastro
         private void cmCNPJ_Leave(object sender, System.EventArgs e)
         {
             cmErro.SetError(cmCNPJ, "");
-            String _Erro = dal.ConsistirCNPJ(cmCNPJ.Text);
+            String _Erro = CarteiraDAL.ConsistirCNPJ(cmCNPJ.Text);
             if (!_Erro.Equals(""))
             {
                 cmErro.SetError(cmCNPJ, "CNPJ Inválido.");
@@ -320,7 +320,7 @@ namespace Visao.Cadastro
         private void cmInscEst_Leave(object sender, System.EventArgs e)
         {
             cmErro.SetError(cmInscEst, "");
-            String _Erro = dal.ConsistirInscricao(cmInscEst.Text, cmEstado.Text);
+            String _Erro = CarteiraDAL.ConsistirInscricao(cmInscEst.Text, cmEstado.Text);
             if (!_Erro.Equals(""))
             {
                 cmErro.SetError(cmInscEst, "Inscrição estadual Inválido.");
@@ -330,7 +330,7 @@ namespace Visao.Cadastro
         private void cmEMail_Leave(object sender, System.EventArgs e)
         {
             cmErro.SetError(cmEMail, "");
-            if (!dal.ConsistirEMail(cmEMail.Text).Equals(""))
+            if (!CarteiraDAL.ConsistirEMail(cmEMail.Text).Equals(""))
             {
                 cmErro.SetError(cmEMail, "EMail Inválido.");
             }
@@ -345,7 +345,7 @@ namespace Visao.Cadastro
             cmErro.SetError(cmTipoDoc, "");
             if (!cmTipoDoc.Text.Equals(""))
             {
-                String _Erro = dal.ConsistirTipoDoc(cmTipoDoc.Text);
+                String _Erro = CarteiraDAL.ConsistirTipoDoc(cmTipoDoc.Text);
                 if (!_Erro.Equals(""))
                 {
                     cmErro.SetError(cmTipoDoc, "Tipo documento Inválido.");
@@ -361,7 +361,7 @@ namespace Visao.Cadastro
             cmErro.SetError(cmDocumento, "");
             if (!cmDocumento.Text.Equals(""))
             {
-                String _Erro = dal.ConsistirDoc(cmDocumento.Text);
+                String _Erro = CarteiraDAL.ConsistirDoc(cmDocumento.Text);
                 if (!_Erro.Equals(""))
                 {
                     cmErro.SetError(cmDocumento, "Documento Inválido.");
@@ -372,7 +372,7 @@ namespace Visao.Cadastro
         private void cmEndereco_Leave(object sender, System.EventArgs e)
         {
             cmErro.SetError(cmEndereco, "");
-            if (!dal.ConsistirEndereco(cmEndereco.Text).Equals(""))
+            if (!CarteiraDAL.ConsistirEndereco(cmEndereco.Text).Equals(""))
             {
                 cmErro.SetError(cmEndereco, "Endereço Inválido.");
             }
@@ -381,7 +381,7 @@ namespace Visao.Cadastro
         private void cmBairro_Leave(object sender, System.EventArgs e)
         {
             cmErro.SetError(cmBairro, "");
-            if (!dal.ConsistirBairro(cmBairro.Text).Equals(""))
+            if (!CarteiraDAL.ConsistirBairro(cmBairro.Text).Equals(""))
             {
                 cmErro.SetError(cmBairro, "Bairro Inválido.");
             }
@@ -390,7 +390,7 @@ namespace Visao.Cadastro
         private void cmCidade_Leave(object sender, System.EventArgs e)
         {
             cmErro.SetError(cmCidade, "");
-            if (!dal.ConsistirCidade(cmCidade.Text).Equals(""))
+            if (!CarteiraDAL.ConsistirCidade(cmCidade.Text).Equals(""))
             {
                 cmErro.SetError(cmCidade, "Cidade Inválida.");
             }
@@ -399,7 +399,7 @@ namespace Visao.Cadastro
         private void cmEstado_Leave(object sender, System.EventArgs e)
         {
             cmErro.SetError(cmEstado, "");
-            String _Erro = dal.ConsistirEstado(cmEstado.Text);
+            String _Erro = CarteiraDAL.ConsistirEstado(cmEstado.Text);
             if (!_Erro.Equals(""))
             {
                 cmErro.SetError(cmEstado, "Estado Inválido.");
@@ -409,7 +409,7 @@ namespace Visao.Cadastro
         private void cmCEP_Leave(object sender, System.EventArgs e)
         {
             cmErro.SetError(cmCEP, "");
-            String _Erro = dal.ConsistirCEP(cmCEP.Text);
+            String _Erro = CarteiraDAL.ConsistirCEP(cmCEP.Text);
             if (!_Erro.Equals(""))
             {
                 cmErro.SetError(cmCEP, "CEP Inválido.");
@@ -419,7 +419,7 @@ namespace Visao.Cadastro
         private void cmCodigoMunicipio_Leave(object sender, System.EventArgs e)
         {
             cmErro.SetError(cmCodigoMunicipio, "");
-            if (!dal.ConsistirMunicipio(cmCodigoMunicipio.Text).Equals(""))
+            if (!CarteiraDAL.ConsistirMunicipio(cmCodigoMunicipio.Text).Equals(""))
             {
                 cmErro.SetError(cmCodigoMunicipio, "Código de Município Inválido.");
             }
@@ -428,7 +428,7 @@ namespace Visao.Cadastro
         private void cmPessoa_Leave(object sender, System.EventArgs e)
         {
             cmErro.SetError(cmPessoa, "");
-            String _Erro = dal.ConsistirPessoa(cmPessoa.Text);
+            String _Erro = CarteiraDAL.ConsistirPessoa(cmPessoa.Text);
             if (!_Erro.Equals(""))
             {
                 cmErro.SetError(cmPessoa, "Pessoa Inválido.");
@@ -438,7 +438,7 @@ namespace Visao.Cadastro
         private void cmModelo_Leave(object sender, System.EventArgs e)
         {
             cmErro.SetError(cmModelo, "");
-            if (!dal.ConsistirModelo(cmModelo.Text).Equals(""))
+            if (!CarteiraDAL.ConsistirModelo(cmModelo.Text).Equals(""))
             {
                 cmErro.SetError(cmModelo, "Modelo de boleto Inválido.");
             }
@@ -447,7 +447,7 @@ namespace Visao.Cadastro
         private void cmTelefone_Leave(object sender, System.EventArgs e)
         {
             cmErro.SetError(cmTelefone, "");
-            if (!dal.ConsistirTelefone(cmTelefone.Text).Equals(""))
+            if (!CarteiraDAL.ConsistirTelefone(cmTelefone.Text).Equals(""))
             {
                 cmErro.SetError(cmTelefone, "Telefone Inválido.");
             }
@@ -456,7 +456,7 @@ namespace Visao.Cadastro
         private void cmCelular_Leave(object sender, System.EventArgs e)
         {
             cmErro.SetError(cmCelular, "");
-            if (!dal.ConsistirCelular(cmCelular.Text).Equals(""))
+            if (!CarteiraDAL.ConsistirCelular(cmCelular.Text).Equals(""))
             {
                 cmErro.SetError(cmCelular, "Celular Inválido.");
             }
@@ -465,7 +465,7 @@ namespace Visao.Cadastro
         private void cmFax_Leave(object sender, System.EventArgs e)
         {
             cmErro.SetError(cmFax, "");
-            if (!dal.ConsistirFax(cmFax.Text).Equals(""))
+            if (!CarteiraDAL.ConsistirFax(cmFax.Text).Equals(""))
             {
                 cmErro.SetError(cmFax, "Fax de boleto Inválido.");
             }
@@ -474,7 +474,7 @@ namespace Visao.Cadastro
         private void cmLimite_Leave(object sender, System.EventArgs e)
         {
             cmErro.SetError(cmLimite, "");
-            if (!dal.ConsistirLimite(cmLimite.Text).Equals(""))
+            if (!CarteiraDAL.ConsistirLimite(cmLimite.Text).Equals(""))
             {
                 cmErro.SetError(cmLimite, "Limite Inválido.");
             }
@@ -483,7 +483,7 @@ namespace Visao.Cadastro
         private void cmTaxa_Leave(object sender, System.EventArgs e)
         {
             cmErro.SetError(cmTaxa, "");
-            if (!dal.ConsistirTaxa(cmTaxa.Text).Equals(""))
+            if (!CarteiraDAL.ConsistirTaxa(cmTaxa.Text).Equals(""))
             {
                 cmErro.SetError(cmTaxa, "Taxa Inválida.");
             }
@@ -492,7 +492,7 @@ namespace Visao.Cadastro
         private void cmPrazo_Leave(object sender, System.EventArgs e)
         {
             cmErro.SetError(cmPrazo, "");
-            if (!dal.ConsistirPrazo(cmPrazo.Text).Equals(""))
+            if (!CarteiraDAL.ConsistirPrazo(cmPrazo.Text).Equals(""))
             {
                 cmErro.SetError(cmPrazo, "Prazo Inválido.");
             }
@@ -559,7 +559,7 @@ namespace Visao.Cadastro
                     DialogResult resposta = MessageBox.Show("Foi solicitada uma exclusão. Confirma?", "Confirmação", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
                     if (resposta == DialogResult.Yes)
                     {
-                        _Erro = dal.Excluir(cmCodigo.Text);
+                        _Erro = CarteiraDAL.Excluir(cmCodigo.Text);
                         if (_Erro.Equals(""))
                         {
                             MessageBox.Show("Excluído", "Confirmação", MessageBoxButtons.OK, MessageBoxIcon.Information);
@@ -577,30 +577,30 @@ namespace Visao.Cadastro
                 // pass. Failures are shown together in one message. The combos are checked by
                 // their code (SelectedValue), not by display text as in the Leave handlers.
                 _Erro = "";
-                _Erro += dal.ConsistirCodigo(cmCodigo.Text);
-                _Erro += dal.ConsistirNome(cmNome.Text);
-                _Erro += dal.ConsistirNomeReduzido(cmNomeReduzido.Text);
-                _Erro += dal.ConsistirPessoa(cmPessoa.SelectedValue.ToString());
-                _Erro += dal.ConsistirStatus(cmStatus.SelectedValue.ToString());
-                _Erro += dal.ConsistirTipo(cmTipo.SelectedValue.ToString());
-                _Erro += dal.ConsistirLimite(cmLimite.Text);
-                _Erro += dal.ConsistirPrazo(cmPrazo.Text);
-                _Erro += dal.ConsistirTaxa(cmTaxa.Text);
-                _Erro += dal.ConsistirInscricao(cmInscEst.Text, cmEstado.Text);
-                _Erro += dal.ConsistirCNPJ(cmCNPJ.Text);
-                _Erro += dal.ConsistirTipoDoc(cmTipoDoc.Text);
-                _Erro += dal.ConsistirDoc(cmDocumento.Text);
-                _Erro += dal.ConsistirEndereco(cmEndereco.Text);
-                _Erro += dal.ConsistirBairro(cmBairro.Text);
-                _Erro += dal.ConsistirCidade(cmCidade.Text);
-                _Erro += dal.ConsistirCEP(cmCEP.Text);
-                _Erro += dal.ConsistirEstado(cmEstado.Text);
-                _Erro += dal.ConsistirMunicipio(cmCodigoMunicipio.Text);
-                _Erro += dal.ConsistirTelefone(cmTelefone.Text);
-                _Erro += dal.ConsistirCelular(cmCelular.Text);
-                _Erro += dal.ConsistirFax(cmFax.Text);
-                _Erro += dal.ConsistirEMail(cmEMail.Text);
-                _Erro += dal.ConsistirModelo(cmModelo.Text);
+                _Erro += CarteiraDAL.ConsistirCodigo(cmCodigo.Text);
+                _Erro += CarteiraDAL.ConsistirNome(cmNome.Text);
+                _Erro += CarteiraDAL.ConsistirNomeReduzido(cmNomeReduzido.Text);
+                _Erro += CarteiraDAL.ConsistirPessoa(cmPessoa.SelectedValue.ToString());
+                _Erro += CarteiraDAL.ConsistirStatus(cmStatus.SelectedValue.ToString());
+                _Erro += CarteiraDAL.ConsistirTipo(cmTipo.SelectedValue.ToString());
+                _Erro += CarteiraDAL.ConsistirLimite(cmLimite.Text);
+                _Erro += CarteiraDAL.ConsistirPrazo(cmPrazo.Text);
+                _Erro += CarteiraDAL.ConsistirTaxa(cmTaxa.Text);
+                _Erro += CarteiraDAL.ConsistirInscricao(cmInscEst.Text, cmEstado.Text);
+                _Erro += CarteiraDAL.ConsistirCNPJ(cmCNPJ.Text);
+                _Erro += CarteiraDAL.ConsistirTipoDoc(cmTipoDoc.Text);
+                _Erro += CarteiraDAL.ConsistirDoc(cmDocumento.Text);
+                _Erro += CarteiraDAL.ConsistirEndereco(cmEndereco.Text);
+                _Erro += CarteiraDAL.ConsistirBairro(cmBairro.Text);
+                _Erro += CarteiraDAL.ConsistirCidade(cmCidade.Text);
+                _Erro += CarteiraDAL.ConsistirCEP(cmCEP.Text);
+                _Erro += CarteiraDAL.ConsistirEstado(cmEstado.Text);
+                _Erro += CarteiraDAL.ConsistirMunicipio(cmCodigoMunicipio.Text);
+                _Erro += CarteiraDAL.ConsistirTelefone(cmTelefone.Text);
+                _Erro += CarteiraDAL.ConsistirCelular(cmCelular.Text);
+                _Erro += CarteiraDAL.ConsistirFax(cmFax.Text);
+                _Erro += CarteiraDAL.ConsistirEMail(cmEMail.Text);
+                _Erro += CarteiraDAL.ConsistirModelo(cmModelo.Text);
 
                 if (!_Erro.Equals(""))
                 {
@@ -626,23 +626,23 @@ namespace Visao.Cadastro
                 _Carteira.CNPJ = cmCNPJ.Text;
                 _Carteira.TipoDoc = cmTipoDoc.Text;
                 _Carteira.Doc = cmDocumento.Text;
-                _Carteira.Endereco = cmEndereco.Text;
-                _Carteira.Bairro = cmBairro.Text;
-                _Carteira.Cidade = cmCidade.Text;
-                _Carteira.CEP = cmCEP.Text;
-                _Carteira.Estado = cmEstado.Text;
+                _Carteira.Endereco.Logradouro = cmEndereco.Text;
+                _Carteira.Endereco.Bairro = cmBairro.Text;
+                _Carteira.Endereco.Cidade = cmCidade.Text;
+                _Carteira.Endereco.CEP = cmCEP.Text;
+                _Carteira.Endereco.Estado = cmEstado.Text;
                 // The country is always written as "BRASIL"; no field on the screen sets it.
-                _Carteira.Pais = "BRASIL";
-                _Carteira.CodMunicipio = cmCodigoMunicipio.Text;
-                _Carteira.Telefone = cmTelefone.Text;
-                _Carteira.Celular = cmCelular.Text;
-                _Carteira.Fax = cmFax.Text;
-                _Carteira.EMail = cmEMail.Text;
+                _Carteira.Endereco.Pais = "BRASIL";
+                _Carteira.Endereco.CodMunicipio = cmCodigoMunicipio.Text;
+                _Carteira.Endereco.Telefone = cmTelefone.Text;
+                _Carteira.Endereco.Celular = cmCelular.Text;
+                _Carteira.Endereco.Fax = cmFax.Text;
+                _Carteira.Endereco.EMail = cmEMail.Text;
                 _Carteira.CodModelo = cmModelo.Text;
 
                 if (operacao.Equals("INCL"))
                 {
-                    _Erro = dal.Incluir(_Carteira);
+                    _Erro = CarteiraDAL.Incluir(_Carteira);
                     if (_Erro.Equals(""))
                     {
                         MessageBox.Show("Incluído", "Confirmação", MessageBoxButtons.OK, MessageBoxIcon.Information);
@@ -655,7 +655,7 @@ namespace Visao.Cadastro
 
                 if (operacao.Equals("ALTE"))
                 {
-                    _Erro = dal.Alterar(_Carteira);
+                    _Erro = CarteiraDAL.Alterar(_Carteira);
                     if (_Erro.Equals(""))
                     {
                         MessageBox.Show("Alterado", "Confirmação", MessageBoxButtons.OK, MessageBoxIcon.Information);
@@ -756,7 +756,7 @@ namespace Visao.Cadastro
         /// </summary>
         private void Pesquisa()
         {
-            FmPesquisa _Pesquisa = new FmPesquisa(dal.GetNome(),dal.GetTelaPermissao(),dal.GetQuery(),dal.GetLargura(),dal.GetAltura());
+            FmPesquisa _Pesquisa = new FmPesquisa(CarteiraDAL.GetNome(),CarteiraDAL.GetTelaPermissao(),CarteiraDAL.GetQuery(),dal.GetLargura(),dal.GetAltura());
             _Pesquisa.ShowDialog();
             if (!_Pesquisa.GetRetorno().Equals(""))
             {
@@ -914,6 +914,8 @@ namespace Visao.Cadastro
             this.cmCodigo.Name = "cmCodigo";
             this.cmCodigo.Size = new System.Drawing.Size(60, 20);
             this.cmCodigo.TabIndex = 2;
+            this.cmCodigo.Enter += new System.EventHandler(this.cmCodigo_Enter);
+            this.cmCodigo.KeyDown += new System.Windows.Forms.KeyEventHandler(this.cmCodigo_KeyDown);
             this.cmTip.SetToolTip(this.cmCodigo, "Entre com o código\r\n");
             this.cmCodigo.Click += new System.EventHandler(this.cmCodigo_Leave);
             this.cmCodigo.Leave += new System.EventHandler(this.cmCodigo_Leave);

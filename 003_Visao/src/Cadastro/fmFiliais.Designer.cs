@@ -300,6 +300,7 @@ namespace Visao.Cadastro
             this.cmRegiaoFiscal.Name = "cmRegiaoFiscal";
             this.cmRegiaoFiscal.Size = new System.Drawing.Size(127, 23);
             this.cmRegiaoFiscal.TabIndex = 13;
+            this.cmRegiaoFiscal.Leave += new System.EventHandler(this.cmRegiaoFiscal_Leave);
             // 
             // cmTerritorio
             // 
@@ -313,6 +314,7 @@ namespace Visao.Cadastro
             this.cmTerritorio.Name = "cmTerritorio";
             this.cmTerritorio.Size = new System.Drawing.Size(127, 23);
             this.cmTerritorio.TabIndex = 11;
+            this.cmTerritorio.Leave += new System.EventHandler(this.cmTerritorio_Leave);
             // 
             // cmEstado
             // 
@@ -326,6 +328,7 @@ namespace Visao.Cadastro
             this.cmEstado.Name = "cmEstado";
             this.cmEstado.Size = new System.Drawing.Size(47, 23);
             this.cmEstado.TabIndex = 25;
+            this.cmEstado.Leave += new System.EventHandler(this.cmEstado_Leave);
             // 
             // cmDataConstituicao
             // 
@@ -334,6 +337,7 @@ namespace Visao.Cadastro
             this.cmDataConstituicao.Name = "cmDataConstituicao";
             this.cmDataConstituicao.Size = new System.Drawing.Size(102, 20);
             this.cmDataConstituicao.TabIndex = 51;
+            this.cmDataConstituicao.Leave += new System.EventHandler(this.cmDataConstituicao_Leave);
             // 
             // cmPlanoOficial
             // 

@@ -151,22 +151,22 @@ namespace Visao.Cadastro
                 {
                     cmNome.Text                     = rec.Nome;
                     cmCNPJ.Text                     = rec.CNPJ;
-                    cmInscEst.Text                  = rec.InscEst;
+                    cmInscEst.Text                  = rec.InscricaoEstadual;
                     cmTerritorio.SelectedValue      = rec.CodTerritorio;
                     cmRegiaoFiscal.SelectedValue    = rec.CodRegiaoFiscal;
-                    cmEndereco.Text                 = rec.Endereco;
-                    cmComplemento.Text              = rec.EnderecoComplemento;
-                    cmNumero.Text                   = rec.EnderecoNumero.ToString();
-                    cmBairro.Text                   = rec.Bairro;
-                    cmCidade.Text                   = rec.Cidade;
-                    cmCEP.Text                      = rec.CEP;
+                    cmEndereco.Text                 = rec.Endereco.Logradouro;
+                    cmComplemento.Text              = rec.Endereco.Complemento;
+                    cmNumero.Text                   = rec.Endereco.Numero.ToString();
+                    cmBairro.Text                   = rec.Endereco.Bairro;
+                    cmCidade.Text                   = rec.Endereco.Cidade;
+                    cmCEP.Text                      = rec.Endereco.CEP;
                     // The value must match a Sigla in the Estados table. Otherwise the combo
                     // cannot select it.
                     cmEstado.SelectedValue          = rec.Estado;  
-                    cmContato.Text                  = rec.Contato;
-                    cmTelefone.Text                 = rec.Telefone;
-                    cmFax.Text                      = rec.Fax;
-                    cmEMail.Text                    = rec.EMail;
+                    cmContato.Text                  = rec.Endereco.Contato;
+                    cmTelefone.Text                 = rec.Endereco.Telefone;
+                    cmFax.Text                      = rec.Endereco.Fax;
+                    cmEMail.Text                    = rec.Endereco.EMail;
                     cmPlanoOficial.Text             = rec.CodPlanoOficial;
                     cmRazaoFiscal.Text              = rec.RazaoFiscal;
                     cmCNAE.Text                     = rec.CNAE;
@@ -192,7 +192,7 @@ namespace Visao.Cadastro
             {
                 // An unknown code that also fails the code rule is marked invalid but still
                 // switches to insert mode. Confirmar catches it again through ConsistirCodigo.
-                if (!dal.ConsistirCodigo(cmCodigo.Text).Equals(""))
+                if (!FilialDAL.ConsistirCodigo(cmCodigo.Text).Equals(""))
                 {
                     cmErro.SetError(cmCodigo, "Código Inválido.");
                 }
@@ -217,7 +217,7 @@ namespace Visao.Cadastro
         {
             cmErro.SetError(cmNome, "");
 
-            string erro = dal.ConsistirNome(cmNome.Text);
+            string erro = FilialDAL.ConsistirNome(cmNome.Text);
             if (!erro.Equals(""))
             {
                 cmErro.SetError(cmNome, "Nome Inválido.");
@@ -229,7 +229,7 @@ namespace Visao.Cadastro
         {
             cmErro.SetError(cmCNPJ, "");
 
-            string erro = dal.ConsistirCNPJ(cmCNPJ.Text);
+            string erro = FilialDAL.ConsistirCNPJ(cmCNPJ.Text);
             if (!erro.Equals(""))
             {
                 cmErro.SetError(cmCNPJ, "CNPJ Inválido.");
@@ -242,7 +242,7 @@ namespace Visao.Cadastro
 
             // The state registration is checked against the state selected at this moment.
             // Changing the state afterwards does not re-run this check, but Confirmar does.
-            string erro = dal.ConsistirInscricao(cmInscEst.Text, cmEstado.SelectedValue.ToString());
+            string erro = FilialDAL.ConsistirInscricao(cmInscEst.Text, cmEstado.SelectedValue.ToString());
             if (!erro.Equals(""))
             {
                 cmErro.SetError(cmInscEst, "Inscrição estadual Inválido.");
@@ -254,7 +254,7 @@ namespace Visao.Cadastro
         {
             cmErro.SetError(cmTerritorio, "");
 
-            string erro = dal.ConsistirTerritorio(cmTerritorio.SelectedValue.ToString());
+            string erro = FilialDAL.ConsistirTerritorio(cmTerritorio.SelectedValue.ToString());
             if (!erro.Equals(""))
             {
                 cmErro.SetError(cmTerritorio, "Território de vendas Inválido.");
@@ -266,7 +266,7 @@ namespace Visao.Cadastro
         {
             cmErro.SetError(cmRegiaoFiscal, "");
 
-            string erro = dal.ConsistirRegiaoFiscal(cmRegiaoFiscal.SelectedValue.ToString());
+            string erro = FilialDAL.ConsistirRegiaoFiscal(cmRegiaoFiscal.SelectedValue.ToString());
             if (!erro.Equals(""))
             {
                 cmErro.SetError(cmRegiaoFiscal, "Região fiscal inválida."); 
@@ -282,7 +282,7 @@ namespace Visao.Cadastro
             // ConsistirEndereco, which decides whether blank is allowed.
             if (!cmEndereco.Text.Equals(""))
             {
-                string erro = dal.ConsistirEndereco(cmEndereco.Text);
+                string erro = FilialDAL.ConsistirEndereco(cmEndereco.Text);
                 if (!erro.Equals(""))
                 {
                     cmErro.SetError(cmEndereco, "Endereço Inválido.");
@@ -294,7 +294,7 @@ namespace Visao.Cadastro
         {
             cmErro.SetError(cmNumero, "");
 
-            string erro = dal.ConsistirNumero(cmNumero.Text);
+            string erro = FilialDAL.ConsistirNumero(cmNumero.Text);
             if (!erro.Equals(""))
             {
                 cmErro.SetError(cmNumero, "Endereço número inválido.");
@@ -304,7 +304,7 @@ namespace Visao.Cadastro
         private void cmComplemento_Leave(object sender, EventArgs e)
         {
             cmErro.SetError(cmComplemento, "");
-            string erro = dal.ConsistirEnderecoComplemento(cmComplemento.Text);
+            string erro = FilialDAL.ConsistirEnderecoComplemento(cmComplemento.Text);
             if (!erro.Equals(""))
             {
                 cmErro.SetError(cmComplemento, "Complemento de Endereço Inválido.");
@@ -315,7 +315,7 @@ namespace Visao.Cadastro
         {
             cmErro.SetError(cmBairro, "");
 
-            string erro = dal.ConsistirBairro(cmBairro.Text);
+            string erro = FilialDAL.ConsistirBairro(cmBairro.Text);
             if (!erro.Equals(""))
             {
                 cmErro.SetError(cmBairro, "Bairro Inválido.");
@@ -326,7 +326,7 @@ namespace Visao.Cadastro
         {
             cmErro.SetError(cmCidade, "");
 
-            string erro = dal.ConsistirCidade(cmCidade.Text);
+            string erro = FilialDAL.ConsistirCidade(cmCidade.Text);
             if (!erro.Equals(""))
             {
                 cmErro.SetError(cmCidade, "Cidade Inválida.");
@@ -337,7 +337,7 @@ namespace Visao.Cadastro
         {
             cmErro.SetError(cmCEP, "");
 
-            string erro = dal.ConsistirCEP(cmCEP.Text);
+            string erro = FilialDAL.ConsistirCEP(cmCEP.Text);
             if (!erro.Equals(""))
             {
                 cmErro.SetError(cmCEP, "CEP Inválido.");
@@ -348,7 +348,7 @@ namespace Visao.Cadastro
         {
             cmErro.SetError(cmEstado, "");
 
-            string erro = dal.ConsistirEstado(cmEstado.SelectedValue.ToString());
+            string erro = FilialDAL.ConsistirEstado(cmEstado.SelectedValue.ToString());
             if (!erro.Equals(""))
             {
                 cmErro.SetError(cmEstado, "Estado Inválido.");
@@ -359,7 +359,7 @@ namespace Visao.Cadastro
         {
             cmErro.SetError(cmContato, "");
 
-            string erro = dal.ConsistirContato(cmContato.Text);
+            string erro = FilialDAL.ConsistirContato(cmContato.Text);
             if (!erro.Equals(""))
             {
                 cmErro.SetError(cmContato, "Contato Inválido.");
@@ -370,7 +370,7 @@ namespace Visao.Cadastro
         {
             cmErro.SetError(cmTelefone, "");
 
-            string erro = dal.ConsistirTelefone(cmTelefone.Text);
+            string erro = FilialDAL.ConsistirTelefone(cmTelefone.Text);
             
             if (!erro.Equals(""))
             {
@@ -383,7 +383,7 @@ namespace Visao.Cadastro
         {
             cmErro.SetError(cmFax, "");
 
-            string erro = dal.ConsistirFax(cmFax.Text);
+            string erro = FilialDAL.ConsistirFax(cmFax.Text);
             if (!erro.Equals(""))
             {
                 cmErro.SetError(cmFax, "Fax Inválido.");
@@ -395,7 +395,7 @@ namespace Visao.Cadastro
         {
             cmErro.SetError(cmEMail, "");
 
-            String erro = dal.ConsistirEMail(cmEMail.Text);
+            String erro = FilialDAL.ConsistirEMail(cmEMail.Text);
             if (!erro.Equals(""))
             {
                 cmErro.SetError(cmEMail, "EMail Inválido.");
@@ -407,7 +407,7 @@ namespace Visao.Cadastro
         {
             cmErro.SetError(cmStatus, "");
 
-            string erro = dal.ConsistirStatus(cmStatus.Text);
+            string erro = FilialDAL.ConsistirStatus(cmStatus.Text);
             if (!erro.Equals(""))
             {
                 cmErro.SetError(cmStatus, "Status Inválido.");
@@ -418,7 +418,7 @@ namespace Visao.Cadastro
         {
             cmErro.SetError(cmPlanoOficial, "");
 
-            string erro = dal.ConsistirPlanoOficial(cmPlanoOficial.Text);
+            string erro = FilialDAL.ConsistirPlanoOficial(cmPlanoOficial.Text);
             if (!erro.Equals(""))
             {
                 cmErro.SetError(cmPlanoOficial, "Plano Oficial Inválido.");
@@ -429,7 +429,7 @@ namespace Visao.Cadastro
         {
             cmErro.SetError(cmRazaoFiscal, "");
 
-            string erro = dal.ConsistirRazaoFiscal(cmRazaoFiscal.Text);
+            string erro = FilialDAL.ConsistirRazaoFiscal(cmRazaoFiscal.Text);
             if (!erro.Equals(""))
             {
                 cmErro.SetError(cmRazaoFiscal, "Razão Fiscal Inválida.");
@@ -440,7 +440,7 @@ namespace Visao.Cadastro
         {
             cmErro.SetError(cmCNAE, "");
 
-            string erro = dal.ConsistirCNAE(cmCNAE.Text);
+            string erro = FilialDAL.ConsistirCNAE(cmCNAE.Text);
             if (!erro.Equals(""))
             {
                 cmErro.SetError(cmCNAE, "CNAE Inválido.");
@@ -451,7 +451,7 @@ namespace Visao.Cadastro
         {
             cmErro.SetError(cmInscMunicipal, "");
 
-            string erro = dal.ConsistirInscMunicipal(cmInscMunicipal.Text);
+            string erro = FilialDAL.ConsistirInscMunicipal(cmInscMunicipal.Text);
             if (!erro.Equals(""))
             {
                 cmErro.SetError(cmInscMunicipal, "Inscrição Municipal Inválida.");
@@ -462,7 +462,7 @@ namespace Visao.Cadastro
         {
             cmErro.SetError(cmCodigoMunicipio, "");
 
-            string erro = dal.ConsistirMunicipio(cmCodigoMunicipio.Text);
+            string erro = FilialDAL.ConsistirMunicipio(cmCodigoMunicipio.Text);
             if (!erro.Equals(""))
             {
                 cmErro.SetError(cmCodigoMunicipio, "Código de Município Inválido.");
@@ -473,7 +473,7 @@ namespace Visao.Cadastro
         {
             cmErro.SetError(cmNomeResponsavel, "");
 
-            string erro = dal.ConsistirNomeResponsavel(cmNomeResponsavel.Text);
+            string erro = FilialDAL.ConsistirNomeResponsavel(cmNomeResponsavel.Text);
             if (!erro.Equals(""))
             {
                 cmErro.SetError(cmNomeResponsavel, "Nome Responsável Inválido.");
@@ -484,7 +484,7 @@ namespace Visao.Cadastro
         {
             cmErro.SetError(cmCodigoResponsavel, "");
 
-            string erro = dal.ConsistirCodigoResponsavel(cmCodigoResponsavel.Text);
+            string erro = FilialDAL.ConsistirCodigoResponsavel(cmCodigoResponsavel.Text);
             if (!erro.Equals(""))
             {
                 cmErro.SetError(cmCodigoResponsavel, "Código Responsável Inválido.");
@@ -495,7 +495,7 @@ namespace Visao.Cadastro
         {
             cmErro.SetError(cmCPFResponsavel, "");
 
-            string erro = dal.ConsistirCPFResponsavel(cmCPFResponsavel.Text);
+            string erro = FilialDAL.ConsistirCPFResponsavel(cmCPFResponsavel.Text);
             if (!erro.Equals(""))
             {
                 cmErro.SetError(cmCPFResponsavel, "CPF Responsável Inválido.");
@@ -506,7 +506,7 @@ namespace Visao.Cadastro
         {
             cmErro.SetError(cmNIRE, "");
 
-            string erro = dal.ConsistirNIRE(cmNIRE.Text);
+            string erro = FilialDAL.ConsistirNIRE(cmNIRE.Text);
             if (!erro.Equals(""))
             {
                 cmErro.SetError(cmNIRE, "NIRE Inválido.");
@@ -517,7 +517,7 @@ namespace Visao.Cadastro
         {
             cmErro.SetError(cmDataConstituicao, "");
 
-            string erro = dal.ConsistirDataConstituicao(cmDataConstituicao.Value.ToString());
+            string erro = FilialDAL.ConsistirDataConstituicao(cmDataConstituicao.Value.ToString());
             if (!erro.Equals(""))
             {
                 cmErro.SetError(cmDataConstituicao, "Data de constituição Inválida.");
@@ -526,7 +526,7 @@ namespace Visao.Cadastro
         private void cmPercRepasseSimples_Leave(object sender, EventArgs e)
         {
             cmErro.SetError(cmPercRepasseSimples, "");
-            string erro = dal.ConsistirPercRepasseSimples(cmPercRepasseSimples.Text);
+            string erro = FilialDAL.ConsistirPercRepasseSimples(cmPercRepasseSimples.Text);
             if (!erro.Equals(""))
             {
                 cmErro.SetError(cmPercRepasseSimples, "Perc repasse simples.");
@@ -537,7 +537,7 @@ namespace Visao.Cadastro
         {
             cmErro.SetError(CmContribuinteIPI, "");
 
-            string erro = dal.ConsistirContribuinteIPI(CmContribuinteIPI.Text);
+            string erro = FilialDAL.ConsistirContribuinteIPI(CmContribuinteIPI.Text);
             if (!erro.Equals(""))
             {
                 cmErro.SetError(CmContribuinteIPI, " Contribuinte IPI Inválido.");
@@ -548,7 +548,7 @@ namespace Visao.Cadastro
         {
             cmErro.SetError(CmContribuinteST, "");
 
-            string erro = dal.ConsistirContribuinteST(CmContribuinteST.Text);
+            string erro = FilialDAL.ConsistirContribuinteST(CmContribuinteST.Text);
             if (!erro.Equals(""))
             {
                 cmErro.SetError(CmContribuinteST, " Contribuinte ST Inválido.");
@@ -611,7 +611,7 @@ namespace Visao.Cadastro
                     DialogResult resultado = MessageBox.Show("Foi solicitada uma exclusão. Confirma?", "Confirmação", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
                     if (resultado == DialogResult.Yes)
                     {
-                        erro = dal.Excluir(rec);
+                        erro = FilialDAL.Excluir(rec);
                         if (erro.Equals(""))
                         {
                             MessageBox.Show("Excluído", "Confirmação", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
@@ -633,44 +633,44 @@ namespace Visao.Cadastro
                 // Every validator returns "" on success, so the messages are concatenated and all
                 // failures are shown in a single box. The record is saved only when the whole
                 // string is empty.
-                erro += dal.ConsistirCodigo(cmCodigo.Text);
-                erro += dal.ConsistirNome(cmNome.Text);
-                erro += dal.ConsistirCNPJ(cmCNPJ.Text);
+                erro += FilialDAL.ConsistirCodigo(cmCodigo.Text);
+                erro += FilialDAL.ConsistirNome(cmNome.Text);
+                erro += FilialDAL.ConsistirCNPJ(cmCNPJ.Text);
                 // cmEstado.Text is used here instead of SelectedValue. It holds the same Sigla
                 // because both members are bound to it.
-                erro += dal.ConsistirInscricao(cmInscEst.Text, cmEstado.Text);
-                erro += dal.ConsistirTerritorio(cmTerritorio.SelectedValue.ToString());
-                erro += dal.ConsistirRegiaoFiscal(cmRegiaoFiscal.SelectedValue.ToString());
-                erro += dal.ConsistirEndereco(cmEndereco.Text);
-                erro += dal.ConsistirNumero(cmNumero.Text);
-                erro += dal.ConsistirEnderecoComplemento(cmComplemento.Text);
-                erro += dal.ConsistirBairro(cmBairro.Text);
-                erro += dal.ConsistirCidade(cmCidade.Text);
-                erro += dal.ConsistirCEP(cmCEP.Text);
-                erro += dal.ConsistirEstado(cmEstado.SelectedValue.ToString());
-                erro += dal.ConsistirContato(cmContato.Text);
-                erro += dal.ConsistirTelefone(cmTelefone.Text);
-                erro += dal.ConsistirFax(cmFax.Text);
-                erro += dal.ConsistirEMail(cmEMail.Text);
-                erro += dal.ConsistirStatus(cmStatus.SelectedValue.ToString());
-                erro += dal.ConsistirPlanoOficial(cmPlanoOficial.Text);
-                erro += dal.ConsistirRazaoFiscal(cmRazaoFiscal.Text);
-                erro += dal.ConsistirCNAE(cmCNAE.Text);
-                erro += dal.ConsistirInscMunicipal(cmInscMunicipal.Text);
-                erro += dal.ConsistirCodigoMunicipio(cmCodigoMunicipio.Text);
-                erro += dal.ConsistirNomeResponsavel(cmNomeResponsavel.Text);
-                erro += dal.ConsistirCodigoResponsavel(cmCodigoResponsavel.Text);
-                erro += dal.ConsistirCPFResponsavel(cmCPFResponsavel.Text);
-                erro += dal.ConsistirNIRE(cmNIRE.Text);
+                erro += FilialDAL.ConsistirInscricao(cmInscEst.Text, cmEstado.Text);
+                erro += FilialDAL.ConsistirTerritorio(cmTerritorio.SelectedValue.ToString());
+                erro += FilialDAL.ConsistirRegiaoFiscal(cmRegiaoFiscal.SelectedValue.ToString());
+                erro += FilialDAL.ConsistirEndereco(cmEndereco.Text);
+                erro += FilialDAL.ConsistirNumero(cmNumero.Text);
+                erro += FilialDAL.ConsistirEnderecoComplemento(cmComplemento.Text);
+                erro += FilialDAL.ConsistirBairro(cmBairro.Text);
+                erro += FilialDAL.ConsistirCidade(cmCidade.Text);
+                erro += FilialDAL.ConsistirCEP(cmCEP.Text);
+                erro += FilialDAL.ConsistirEstado(cmEstado.SelectedValue.ToString());
+                erro += FilialDAL.ConsistirContato(cmContato.Text);
+                erro += FilialDAL.ConsistirTelefone(cmTelefone.Text);
+                erro += FilialDAL.ConsistirFax(cmFax.Text);
+                erro += FilialDAL.ConsistirEMail(cmEMail.Text);
+                erro += FilialDAL.ConsistirStatus(cmStatus.SelectedValue.ToString());
+                erro += FilialDAL.ConsistirPlanoOficial(cmPlanoOficial.Text);
+                erro += FilialDAL.ConsistirRazaoFiscal(cmRazaoFiscal.Text);
+                erro += FilialDAL.ConsistirCNAE(cmCNAE.Text);
+                erro += FilialDAL.ConsistirInscMunicipal(cmInscMunicipal.Text);
+                erro += FilialDAL.ConsistirCodigoMunicipio(cmCodigoMunicipio.Text);
+                erro += FilialDAL.ConsistirNomeResponsavel(cmNomeResponsavel.Text);
+                erro += FilialDAL.ConsistirCodigoResponsavel(cmCodigoResponsavel.Text);
+                erro += FilialDAL.ConsistirCPFResponsavel(cmCPFResponsavel.Text);
+                erro += FilialDAL.ConsistirNIRE(cmNIRE.Text);
                 // XComissao and XCustoVenda are not on the screen. The fixed "1" validated here
                 // matches the 1 stored in the record below.
-                erro += dal.ConsistirXComissao("1");
-                erro += dal.ConsistirXCustoVenda("1");
-                erro += dal.ConsistirPercRepasseSimples(cmPercRepasseSimples.Text);
-                erro += dal.ConsistirDataConstituicao(cmDataConstituicao.Text);
-                erro += dal.ConsistirRegimeTributario(cmRegimeTributario.SelectedValue.ToString());
-                erro += dal.ConsistirContribuinteIPI(CmContribuinteIPI.SelectedValue.ToString());
-                erro += dal.ConsistirContribuinteST(CmContribuinteST.SelectedValue.ToString());
+                erro += FilialDAL.ConsistirXComissao("1");
+                erro += FilialDAL.ConsistirXCustoVenda("1");
+                erro += FilialDAL.ConsistirPercRepasseSimples(cmPercRepasseSimples.Text);
+                erro += FilialDAL.ConsistirDataConstituicao(cmDataConstituicao.Text);
+                erro += FilialDAL.ConsistirRegimeTributario(cmRegimeTributario.SelectedValue.ToString());
+                erro += FilialDAL.ConsistirContribuinteIPI(CmContribuinteIPI.SelectedValue.ToString());
+                erro += FilialDAL.ConsistirContribuinteST(CmContribuinteST.SelectedValue.ToString());
 
                 if (!erro.Equals(""))
                 {
@@ -687,27 +687,27 @@ namespace Visao.Cadastro
                 rec.Codigo = cmCodigo.Text;
                 rec.Nome = cmNome.Text;
                 rec.CNPJ = cmCNPJ.Text;
-                rec.InscEst = cmInscEst.Text;
+                rec.InscricaoEstadual = cmInscEst.Text;
                 rec.CodTerritorio = cmTerritorio.SelectedValue.ToString();
                 rec.CodRegiaoFiscal = cmRegiaoFiscal.SelectedValue.ToString();
-                rec.Endereco = cmEndereco.Text;
+                rec.Endereco.Logradouro = cmEndereco.Text;
                 // This runs only after ConsistirNumero passed. If that rule accepts text
                 // decimal.Parse cannot read, the FormatException ends up in the catch below and
                 // nothing is saved.
-                rec.EnderecoNumero = decimal.Parse(cmNumero.Text);
-                rec.EnderecoComplemento = cmComplemento.Text;
-                rec.Bairro = cmBairro.Text;
-                rec.Cidade = cmCidade.Text;
-                rec.CEP = cmCEP.Text;
+                rec.Endereco.Numero = decimal.Parse(cmNumero.Text);
+                rec.Endereco.Complemento = cmComplemento.Text;
+                rec.Endereco.Bairro = cmBairro.Text;
+                rec.Endereco.Cidade = cmCidade.Text;
+                rec.Endereco.CEP = cmCEP.Text;
                 rec.Estado = cmEstado.SelectedValue.ToString();
                 // Country is not on the screen and is always stored as "BRASIL".
-                rec.Pais = "BRASIL";
-                rec.Contato = cmContato.Text;
-                rec.Telefone = cmTelefone.Text;
-                rec.Fax = cmFax.Text;
-                rec.EMail = cmEMail.Text;
+                rec.Endereco.Pais = "BRASIL";
+                rec.Endereco.Contato = cmContato.Text;
+                rec.Endereco.Telefone = cmTelefone.Text;
+                rec.Endereco.Fax = cmFax.Text;
+                rec.Endereco.EMail = cmEMail.Text;
                 rec.Status = cmStatus.SelectedValue.ToString();
-                rec.PlanoOficial = cmPlanoOficial.Text;
+                rec.CodPlanoOficial = cmPlanoOficial.Text;
                 rec.RazaoFiscal = cmRazaoFiscal.Text;
                 rec.CNAE = cmCNAE.Text;
                 rec.InscMunicipal = cmInscMunicipal.Text;
@@ -729,7 +729,7 @@ namespace Visao.Cadastro
 
                 if (operacao.Equals("INCL"))
                 {
-                    erro = dal.Incluir(rec);
+                    erro = FilialDAL.Incluir(rec);
                     if (erro.Equals(""))
                     {
                         MessageBox.Show("Incluído", "Confirmação", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
@@ -742,7 +742,7 @@ namespace Visao.Cadastro
 
                 if (operacao.Equals("ALTE"))
                 {
-                    erro = dal.Alterar(rec);
+                    erro = FilialDAL.Alterar(rec);
                     if (erro.Equals(""))
                     {
                         MessageBox.Show("Alterado", "Confirmação", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);

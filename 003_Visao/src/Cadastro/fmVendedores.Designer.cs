@@ -239,6 +239,7 @@ namespace Visao.Cadastro
             this.cmEMail.Name = "cmEMail";
             this.cmEMail.Size = new System.Drawing.Size(404, 20);
             this.cmEMail.TabIndex = 29;
+            this.cmEMail.Leave += new System.EventHandler(this.cmEMail_Leave);
             // 
             // label16
             // 
@@ -280,6 +281,7 @@ namespace Visao.Cadastro
             this.cmCelular.Name = "cmCelular";
             this.cmCelular.Size = new System.Drawing.Size(102, 20);
             this.cmCelular.TabIndex = 13;
+            this.cmCelular.Leave += new System.EventHandler(this.cmCelular_Leave);
             // 
             // label8
             // 
@@ -328,6 +330,7 @@ namespace Visao.Cadastro
             this.cmFilial.Name = "cmFilial";
             this.cmFilial.Size = new System.Drawing.Size(98, 23);
             this.cmFilial.TabIndex = 37;
+            this.cmFilial.Leave += new System.EventHandler(this.cmFilial_Leave);
             // 
             // cmTerritorio
             // 
@@ -341,6 +344,7 @@ namespace Visao.Cadastro
             this.cmTerritorio.Name = "cmTerritorio";
             this.cmTerritorio.Size = new System.Drawing.Size(153, 23);
             this.cmTerritorio.TabIndex = 43;
+            this.cmTerritorio.Leave += new System.EventHandler(this.cmTerritorio_Leave);
             // 
             // cmEstado
             // 
@@ -354,6 +358,7 @@ namespace Visao.Cadastro
             this.cmEstado.Name = "cmEstado";
             this.cmEstado.Size = new System.Drawing.Size(150, 23);
             this.cmEstado.TabIndex = 25;
+            this.cmEstado.Leave += new System.EventHandler(this.cmEstado_Leave);
             // 
             // cmDoc
             // 
@@ -362,6 +367,7 @@ namespace Visao.Cadastro
             this.cmDoc.Name = "cmDoc";
             this.cmDoc.Size = new System.Drawing.Size(102, 20);
             this.cmDoc.TabIndex = 17;
+            this.cmDoc.Leave += new System.EventHandler(this.cmDoc_Leave);
             // 
             // label29
             // 
@@ -415,6 +421,7 @@ namespace Visao.Cadastro
             this.cmCEP.Name = "cmCEP";
             this.cmCEP.Size = new System.Drawing.Size(52, 20);
             this.cmCEP.TabIndex = 27;
+            this.cmCEP.Leave += new System.EventHandler(this.cmCEP_Leave);
             // 
             // label13
             // 
@@ -450,6 +457,7 @@ namespace Visao.Cadastro
             this.cmTelefone.Name = "cmTelefone";
             this.cmTelefone.Size = new System.Drawing.Size(102, 20);
             this.cmTelefone.TabIndex = 11;
+            this.cmTelefone.Leave += new System.EventHandler(this.cmTelefone_Leave);
             // 
             // cmCidade
             // 

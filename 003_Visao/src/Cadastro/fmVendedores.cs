@@ -187,10 +187,10 @@ namespace Visao.Cadastro
                     cmTipoDoc.Text = mVendedor.TipoDoc;
                     cmDoc.Text = mVendedor.Doc;
 
-                    cmEndereco.Text = mVendedor.Endereco;
-                    cmBairro.Text = mVendedor.Bairro;
-                    cmCidade.Text = mVendedor.Cidade;
-                    cmCEP.Text = mVendedor.CEP;
+                    cmEndereco.Text = mVendedor.Endereco.Logradouro;
+                    cmBairro.Text = mVendedor.Endereco.Bairro;
+                    cmCidade.Text = mVendedor.Endereco.Cidade;
+                    cmCEP.Text = mVendedor.Endereco.CEP;
 
                     cmTelefone.Text = mVendedor.Telefone;
                     cmCelular.Text = mVendedor.Celular;
@@ -198,7 +198,7 @@ namespace Visao.Cadastro
                     cmEMail.Text = mVendedor.EMail;
                     // SelectedValue matches against the ValueMember codes loaded in Load, such as
                     // the state's Sigla, not the shown names.
-                    cmEstado.SelectedValue = mVendedor.Estado;
+                    cmEstado.SelectedValue = mVendedor.Endereco.Estado;
                     cmTerritorio.SelectedValue = mVendedor.CodTerritorio;
 
                     cmPessoa.SelectedValue = mVendedor.Pessoa;
@@ -211,7 +211,7 @@ namespace Visao.Cadastro
             }
             else
             {
-                String retorno1 = dal.ConsistirCodigo(cmCodigo.Text);
+                String retorno1 = VendedorDAL.ConsistirCodigo(cmCodigo.Text);
                 if (!retorno1.Equals(""))
                 {
                     cmErro.SetError(cmCodigo, "Código Inválido.");
@@ -252,7 +252,7 @@ namespace Visao.Cadastro
         private void cmCNPJ_Leave(object sender, EventArgs e)
         {
             cmErro.SetError(cmCNPJ, "");
-            String retorno2 = dal.ConsistirCNPJ(cmCNPJ.Text);
+            String retorno2 = VendedorDAL.ConsistirCNPJ(cmCNPJ.Text);
             if (!retorno2.Equals(""))
             {
                 cmErro.SetError(cmCNPJ, "CNPJ Inválido.");
@@ -262,8 +262,7 @@ namespace Visao.Cadastro
         private void cmInscEst_Leave(object sender, EventArgs e)
         {
             cmErro.SetError(cmInscEst, "");
-            // This passes the combo's display text, the state name, not its Sigla value.
-            String retorno2 = dal.ConsistirInscricao(cmInscEst.Text, cmEstado.Text);
+            String retorno2 = VendedorDAL.ConsistirInscricao(cmInscEst.Text, cmEstado.SelectedValue.ToString());
             if (!retorno2.Equals(""))
             {
                 cmErro.SetError(cmInscEst, "Inscrição estadual Inválido.");
@@ -273,7 +272,7 @@ namespace Visao.Cadastro
         private void cmTerritorio_Leave(object sender, EventArgs e)
         {
             cmErro.SetError(cmTerritorio, "");
-            if (!dal.ConsistirTerritorio(cmTerritorio.SelectedValue.ToString()).Equals(""))
+            if (!VendedorDAL.ConsistirTerritorio(cmTerritorio.SelectedValue.ToString()).Equals(""))
             {
                 cmErro.SetError(cmTerritorio, "Território de vendas Inválido.");
             }
@@ -282,7 +281,7 @@ namespace Visao.Cadastro
         private void cmFilial_Leave(object sender, EventArgs e)
         {
             cmErro.SetError(cmFilial, "");
-            if (!dal.ConsistirFilial(cmFilial.SelectedValue.ToString()).Equals(""))
+            if (!VendedorDAL.ConsistirFilial(cmFilial.SelectedValue.ToString()).Equals(""))
             {
                 cmErro.SetError(cmFilial, "Filial inválida.");
             }
@@ -331,7 +330,7 @@ namespace Visao.Cadastro
         private void cmEstado_Leave(object sender, EventArgs e)
         {
             cmErro.SetError(cmEstado, "");
-            String retorno2 = dal.ConsistirEstado(cmEstado.SelectedValue.ToString());
+            String retorno2 = VendedorDAL.ConsistirEstado(cmEstado.SelectedValue.ToString());
             if (!retorno2.Equals(""))
             {
                 cmErro.SetError(cmEstado, "Estado Inválido.");
@@ -477,7 +476,7 @@ namespace Visao.Cadastro
                                                                   "Confirmação", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
                     if (result == DialogResult.Yes)
                     {
-                        retorno = dal.Excluir(mVendedor);
+                        retorno = VendedorDAL.Excluir(mVendedor);
                         if (retorno.Equals(""))
                         {
                             MessageBox.Show("Excluído", "Confirmação", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
@@ -494,31 +493,31 @@ namespace Visao.Cadastro
                 // Verificar dados -------------------------------------------------
                 retorno = "";
 
-                retorno = retorno + dal.ConsistirCodigo(cmCodigo.Text);
-                retorno = retorno + dal.ConsistirNome(cmNome.Text);
-                retorno = retorno + dal.ConsistirNomeReduzido(cmNomeReduzido.Text);
-                retorno = retorno + dal.ConsistirCNPJ(cmCNPJ.Text);
-                retorno = retorno + dal.ConsistirInscricao(cmInscEst.Text, cmEstado.Text);
-                retorno = retorno + dal.ConsistirTipoDoc(cmTipoDoc.Text);
-                retorno = retorno + dal.ConsistirDoc(cmDoc.Text);
-                retorno = retorno + dal.ConsistirEndereco(cmEndereco.Text);
-                retorno = retorno + dal.ConsistirBairro(cmBairro.Text);
-                retorno = retorno + dal.ConsistirCidade(cmCidade.Text);
-                retorno = retorno + dal.ConsistirCEP(cmCEP.Text);
+                retorno = retorno + VendedorDAL.ConsistirCodigo(cmCodigo.Text);
+                retorno = retorno + VendedorDAL.ConsistirNome(cmNome.Text);
+                retorno = retorno + VendedorDAL.ConsistirNomeReduzido(cmNomeReduzido.Text);
+                retorno = retorno + VendedorDAL.ConsistirCNPJ(cmCNPJ.Text);
+                retorno = retorno + VendedorDAL.ConsistirInscricao(cmInscEst.Text, cmEstado.SelectedValue.ToString());
+                retorno = retorno + VendedorDAL.ConsistirTipoDoc(cmTipoDoc.Text);
+                retorno = retorno + VendedorDAL.ConsistirDoc(cmDoc.Text);
+                retorno = retorno + VendedorDAL.ConsistirEndereco(cmEndereco.Text);
+                retorno = retorno + VendedorDAL.ConsistirBairro(cmBairro.Text);
+                retorno = retorno + VendedorDAL.ConsistirCidade(cmCidade.Text);
+                retorno = retorno + VendedorDAL.ConsistirCEP(cmCEP.Text);
                 // The state code is trimmed here and again when stored, so padded Sigla values
                 // compare and save without trailing blanks.
-                retorno = retorno + dal.ConsistirEstado(cmEstado.SelectedValue.ToString().Trim());
-                retorno = retorno + dal.ConsistirTerritorio(cmTerritorio.SelectedValue.ToString());
-                retorno = retorno + dal.ConsistirPessoa(cmPessoa.SelectedValue.ToString());
-                retorno = retorno + dal.ConsistirStatus(cmStatus.SelectedValue.ToString());
-                retorno = retorno + dal.ConsistirFilial(cmFilial.SelectedValue.ToString());
-                retorno = retorno + dal.ConsistirEquipe(cmEquipe.SelectedValue.ToString());
-                retorno = retorno + dal.ConsistirTipo(cmTipo.SelectedValue.ToString());
-                retorno = retorno + dal.ConsistirTelefone(cmTelefone.Text);
-                retorno = retorno + dal.ConsistirCelular(cmCelular.Text);
-                retorno = retorno + dal.ConsistirFax(cmFax.Text);
-                retorno = retorno + dal.ConsistirEMail(cmEMail.Text);
-                retorno = retorno + dal.ConsistirOpVinculado(cmOpVinculado.SelectedValue.ToString());
+                retorno = retorno + VendedorDAL.ConsistirEstado(cmEstado.SelectedValue.ToString().Trim());
+                retorno = retorno + VendedorDAL.ConsistirTerritorio(cmTerritorio.SelectedValue.ToString());
+                retorno = retorno + VendedorDAL.ConsistirPessoa(cmPessoa.SelectedValue.ToString());
+                retorno = retorno + VendedorDAL.ConsistirStatus(cmStatus.SelectedValue.ToString());
+                retorno = retorno + VendedorDAL.ConsistirFilial(cmFilial.SelectedValue.ToString());
+                retorno = retorno + VendedorDAL.ConsistirEquipe(cmEquipe.SelectedValue.ToString());
+                retorno = retorno + VendedorDAL.ConsistirTipo(cmTipo.SelectedValue.ToString());
+                retorno = retorno + VendedorDAL.ConsistirTelefone(cmTelefone.Text);
+                retorno = retorno + VendedorDAL.ConsistirCelular(cmCelular.Text);
+                retorno = retorno + VendedorDAL.ConsistirFax(cmFax.Text);
+                retorno = retorno + VendedorDAL.ConsistirEMail(cmEMail.Text);
+                retorno = retorno + VendedorDAL.ConsistirOpVinculado(cmOpVinculado.SelectedValue.ToString());
 
                 if (!retorno.Equals(""))
                 {
@@ -536,13 +535,13 @@ namespace Visao.Cadastro
                 mVendedor.InscEst = cmInscEst.Text;
                 mVendedor.TipoDoc = cmTipoDoc.Text;
                 mVendedor.Doc = cmDoc.Text;
-                mVendedor.Endereco = cmEndereco.Text;
-                mVendedor.Bairro = cmBairro.Text;
-                mVendedor.Cidade = cmCidade.Text;
-                mVendedor.CEP = cmCEP.Text;
-                mVendedor.Estado = cmEstado.SelectedValue.ToString().Trim();
+                mVendedor.Endereco.Logradouro = cmEndereco.Text;
+                mVendedor.Endereco.Bairro = cmBairro.Text;
+                mVendedor.Endereco.Cidade = cmCidade.Text;
+                mVendedor.Endereco.CEP = cmCEP.Text;
+                mVendedor.Endereco.Estado = cmEstado.SelectedValue.ToString().Trim();
                 // The country is always stored as "BRASIL". No control on this screen sets it.
-                mVendedor.Pais = "BRASIL";
+                mVendedor.Endereco.Pais = "BRASIL";
                 mVendedor.CodTerritorio = cmTerritorio.SelectedValue.ToString();
                 mVendedor.Pessoa = cmPessoa.SelectedValue.ToString();
                 mVendedor.Status = cmStatus.SelectedValue.ToString();
@@ -557,7 +556,7 @@ namespace Visao.Cadastro
 
                 if (operacao.Equals("INCL"))
                 {
-                    retorno = dal.Incluir(mVendedor);
+                    retorno = VendedorDAL.Incluir(mVendedor);
                     if (retorno.Equals(""))
                     {
                         MessageBox.Show("Incluído", "Confirmação", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
@@ -570,7 +569,7 @@ namespace Visao.Cadastro
 
                 if (operacao.Equals("ALTE"))
                 {
-                    retorno = dal.Alterar(mVendedor);
+                    retorno = VendedorDAL.Alterar(mVendedor);
                     if (retorno.Equals(""))
                     {
                         MessageBox.Show("Alterado", "Confirmação", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
