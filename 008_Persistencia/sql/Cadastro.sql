@@ -1039,7 +1039,7 @@ create table Equipes (
   Operador varchar(60),
   OpVinculado varchar(60),
   XComissao decimal(18,4),
-  XPreco varchar(60),
+  XPreco decimal(18,4),
   primary key (Codigo)
 );
 
@@ -1073,14 +1073,14 @@ create table EsquemasLF (
 );
 
 create table Estados (
-  AliquotaPadraoIcms decimal(18,4) not null,
+  AliquotaPadraoIcms decimal(18,4),
   Edicao varchar(16),
   Empresa varchar(60),
   Nome varchar(60),
   Operador varchar(60),
   Pais varchar(60),
-  Sigla varchar(60),
-  primary key (AliquotaPadraoIcms)
+  Sigla varchar(60) not null,
+  primary key (Sigla)
 );
 
 create table Familias (
@@ -1686,7 +1686,7 @@ create table NCM (
   AliquotaImpostoImp decimal(18,4),
   AliquotaImpostoMunicipal decimal(18,4),
   AliquotaImpostoNac decimal(18,4),
-  AliquotaImpostoOrigem decimal(18,4),
+  AliquotaImpostoOrigem varchar(60),
   Codigo varchar(20) not null,
   CodigoResumido varchar(60),
   Denominacao varchar(60),
