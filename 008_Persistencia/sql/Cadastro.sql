@@ -738,12 +738,6 @@ create table CFOP (
   primary key (Codigo)
 );
 
-create table CFOPs (
-  Codigo varchar(20) not null,
-  Nome varchar(60),
-  primary key (Codigo)
-);
-
 create table Clientes (
   Arquivo varchar(60),
   Bairro varchar(60),
@@ -1360,6 +1354,13 @@ create table Marcas (
   Empresa varchar(60),
   Nome varchar(60),
   Operador varchar(60),
+  primary key (Codigo)
+);
+
+create table Modelos (
+  Codigo varchar(20) not null,
+  Nome varchar(60),
+  Tipo varchar(60),
   primary key (Codigo)
 );
 

@@ -167,7 +167,7 @@ namespace Visao.Cadastro
             {
                 // An unknown code still switches the form to add mode. The error mark only warns;
                 // whether the Incluir button is enabled depends only on the permission.
-                if (!dal.ConsistirCodigo(cmCodigo.Text).Equals(""))
+                if (!CFOPDAL.ConsistirCodigo(cmCodigo.Text).Equals(""))
                 {
                     cmErro.SetError(cmCodigo, "Código Inválido.");
                 }
@@ -190,7 +190,7 @@ namespace Visao.Cadastro
         private void cmContraPartida_Leave(object sender, EventArgs e)
         {
             cmErro.SetError(cmContraPartida, "");
-            if (!dal.ConsistirContraPartida(cmCodigo.Text, cmContraPartida.Text).Equals(""))
+            if (!CFOPDAL.ConsistirContraPartida(cmCodigo.Text, cmContraPartida.Text).Equals(""))
             {
                 cmErro.SetError(cmContraPartida, "Contra Partida Inválida.");
             }
@@ -199,7 +199,7 @@ namespace Visao.Cadastro
         private void cmNome_Leave(object sender, EventArgs e)
         {
             cmErro.SetError(cmNome, "");
-            if (!dal.ConsistirNome(cmNome.Text).Equals(""))
+            if (!CFOPDAL.ConsistirNome(cmNome.Text).Equals(""))
             {
                 cmErro.SetError(cmNome, "Nome Inválido.");
             }
@@ -208,7 +208,7 @@ namespace Visao.Cadastro
         private void cmNomeExtenso_Leave(object sender, EventArgs e)
         {
             cmErro.SetError(cmNomeExtenso, "");
-            if (!dal.ConsistirNomeExtenso(cmNomeExtenso.Text).Equals(""))
+            if (!CFOPDAL.ConsistirNomeExtenso(cmNomeExtenso.Text).Equals(""))
             {
                 cmErro.SetError(cmNomeExtenso, "Nome Extenso Inválido.");
             }
@@ -217,7 +217,7 @@ namespace Visao.Cadastro
         private void cmDescricao_Leave(object sender, EventArgs e)
         {
             cmErro.SetError(cmDescricao, "");
-            if (!dal.ConsistirDescricao(cmDescricao.Text).Equals(""))
+            if (!CFOPDAL.ConsistirDescricao(cmDescricao.Text).Equals(""))
             {
                 cmErro.SetError(cmDescricao, "Descrição Inválida.");
             }
@@ -226,7 +226,7 @@ namespace Visao.Cadastro
         private void cmTexto_Leave(object sender, EventArgs e)
         {
             cmErro.SetError(cmTexto, "");
-            if (!dal.ConsistirTexto(cmTexto.Text).Equals(""))
+            if (!CFOPDAL.ConsistirTexto(cmTexto.Text).Equals(""))
             {
                 cmErro.SetError(cmTexto, "Texto Inválido.");
             }
@@ -236,7 +236,7 @@ namespace Visao.Cadastro
         {
             cmErro.SetError(cmEntSai, "");
             // SelectedValue is the one-letter code bound at load, not the caption shown.
-            if (!dal.ConsistirEntSai(cmEntSai.SelectedValue.ToString()).Equals(""))
+            if (!CFOPDAL.ConsistirEntSai(cmEntSai.SelectedValue.ToString()).Equals(""))
             {
                 cmErro.SetError(cmEntSai, "Entrada/Saída Inválida.");
             }
@@ -245,7 +245,7 @@ namespace Visao.Cadastro
         private void cmDestinacao_Leave(object sender, EventArgs e)
         {
             cmErro.SetError(cmDestinacao, "");
-            if (!dal.ConsistirDestinacao(cmDestinacao.SelectedValue.ToString()).Equals(""))
+            if (!CFOPDAL.ConsistirDestinacao(cmDestinacao.SelectedValue.ToString()).Equals(""))
             {
                 cmErro.SetError(cmDestinacao, "Destinação Inválida.");
             }
@@ -309,7 +309,7 @@ namespace Visao.Cadastro
                     DialogResult Resposta = MessageBox.Show("Foi solicitada uma exclusão. Confirma?", "Confirmação", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
                     if (Resposta == DialogResult.Yes)
                     {
-                        acao = dal.Excluir(tabela);
+                        acao = CFOPDAL.Excluir(tabela);
                         if (acao.Equals(""))
                         {
                             MessageBox.Show("Excluído", "Confirmação", MessageBoxButtons.OK, MessageBoxIcon.Information);
@@ -328,29 +328,29 @@ namespace Visao.Cadastro
                 // into one string. Any non-empty result blocks the save, and every message is
                 // shown together.
                 acao = "";
-                acao = acao + dal.ConsistirCodigo(cmCodigo.Text);
-                acao = acao + dal.ConsistirContraPartida(cmCodigo.Text, cmContraPartida.Text);
-                acao = acao + dal.ConsistirNome(cmNome.Text);
-                acao = acao + dal.ConsistirNomeExtenso(cmNomeExtenso.Text);
+                acao = acao + CFOPDAL.ConsistirCodigo(cmCodigo.Text);
+                acao = acao + CFOPDAL.ConsistirContraPartida(cmCodigo.Text, cmContraPartida.Text);
+                acao = acao + CFOPDAL.ConsistirNome(cmNome.Text);
+                acao = acao + CFOPDAL.ConsistirNomeExtenso(cmNomeExtenso.Text);
                 // The text is trimmed both here and when stored below, so the checked value
                 // matches the saved one.
-                acao = acao + dal.ConsistirTexto(cmTexto.Text.Trim());
-                acao = acao + dal.ConsistirDescricao(cmDescricao.Text);
-                acao = acao + dal.ConsistirEntSai(cmEntSai.SelectedValue.ToString());
-                acao = acao + dal.ConsistirDestinacao(cmDestinacao.SelectedValue.ToString());
+                acao = acao + CFOPDAL.ConsistirTexto(cmTexto.Text.Trim());
+                acao = acao + CFOPDAL.ConsistirDescricao(cmDescricao.Text);
+                acao = acao + CFOPDAL.ConsistirEntSai(cmEntSai.SelectedValue.ToString());
+                acao = acao + CFOPDAL.ConsistirDestinacao(cmDestinacao.SelectedValue.ToString());
                 // The flag checks always get the literal "N", not the state of the boxes.
-                acao = acao + dal.ConsistirEntFornec("N");
-                acao = acao + dal.ConsistirEntCliente("N");
-                acao = acao + dal.ConsistirEntTransf("N");
-                acao = acao + dal.ConsistirEntInterna("N");
-                acao = acao + dal.ConsistirEntConsignacao("N");
-                acao = acao + dal.ConsistirEntMatTerceiros("N");
-                acao = acao + dal.ConsistirSaiFornec("N");
-                acao = acao + dal.ConsistirSaiCliente("N");
-                acao = acao + dal.ConsistirSaiTransf("N");
-                acao = acao + dal.ConsistirSaiInterna("N");
-                acao = acao + dal.ConsistirSaiConsignacao("N");
-                acao = acao + dal.ConsistirSaiMatTerceiros("N");
+                acao = acao + CFOPDAL.ConsistirEntFornec("N");
+                acao = acao + CFOPDAL.ConsistirEntCliente("N");
+                acao = acao + CFOPDAL.ConsistirEntTransf("N");
+                acao = acao + CFOPDAL.ConsistirEntInterna("N");
+                acao = acao + CFOPDAL.ConsistirEntConsignacao("N");
+                acao = acao + CFOPDAL.ConsistirEntMatTerceiros("N");
+                acao = acao + CFOPDAL.ConsistirSaiFornec("N");
+                acao = acao + CFOPDAL.ConsistirSaiCliente("N");
+                acao = acao + CFOPDAL.ConsistirSaiTransf("N");
+                acao = acao + CFOPDAL.ConsistirSaiInterna("N");
+                acao = acao + CFOPDAL.ConsistirSaiConsignacao("N");
+                acao = acao + CFOPDAL.ConsistirSaiMatTerceiros("N");
                 if (!acao.Equals(""))
                 {
                     MessageBox.Show("Consistência " + acao, "Erro", MessageBoxButtons.OK, MessageBoxIcon.Information);
@@ -382,6 +382,15 @@ namespace Visao.Cadastro
                 tabela.SaiProd = "N";
                 tabela.SaiConsignacao = "N";
                 tabela.SaiMatTerceiros = "N";
+                tabela.Alteravel = "N";
+                tabela.Bonificacao = "N";
+                tabela.Dentro = "N";
+                if (cmAlterado.Checked)
+                    tabela.Alteravel = "S";
+                if (cmBonificacao.Checked)
+                    tabela.Bonificacao = "S";
+                if (cmDentro.Checked)
+                    tabela.Dentro = "S";
                 if (cmEntFornec.Checked)
                     tabela.EntFornec = "S";
                 if (cmEntCliente.Checked)
@@ -408,7 +417,7 @@ namespace Visao.Cadastro
                     tabela.SaiMatTerceiros = "S";
                 if (operacao.Equals("INCL"))
                 {
-                    acao = dal.Incluir(tabela);
+                    acao = CFOPDAL.Incluir(tabela);
                     if (acao.Equals(""))
                     {
                         MessageBox.Show("Incluído", "Confirmação", MessageBoxButtons.OK, MessageBoxIcon.Information);
@@ -420,7 +429,7 @@ namespace Visao.Cadastro
                 }
                 if (operacao.Equals("ALTE"))
                 {
-                    acao = dal.Alterar(tabela);
+                    acao = CFOPDAL.Alterar(tabela);
                     if (acao.Equals(""))
                     {
                         MessageBox.Show("Alterado", "Confirmação", MessageBoxButtons.OK, MessageBoxIcon.Information);
@@ -523,7 +532,7 @@ namespace Visao.Cadastro
         /// </summary>
         private void Pesquisa()
         {
-            FmPesquisa tela = new FmPesquisa(dal.GetNome(), dal.GetTelaPermissao(), dal.GetQueryF1(), 800, dal.GetAltura());
+            FmPesquisa tela = new FmPesquisa(CFOPDAL.GetNome(), CFOPDAL.GetTelaPermissao(), CFOPDAL.GetQueryF1(), 800, dal.GetAltura());
             tela.ShowDialog();
             if (!tela.GetRetorno().Equals(""))
             {

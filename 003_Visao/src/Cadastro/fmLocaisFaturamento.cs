@@ -45,7 +45,7 @@ namespace Visao.Cadastro
         private void cmCaixa_Leave(object sender, EventArgs e)
         {
             this.cmErro.SetError(this.cmCaixa, "");
-            if (!this.dal.ConsistirCaixa(this.cmCaixa.SelectedValue.ToString()).Equals(""))
+            if (!LocalFaturamentoDAL.ConsistirCaixa(this.cmCaixa.SelectedValue.ToString()).Equals(""))
             {
                 this.cmErro.SetError(this.cmCaixa, "Caixa Inválido.");
             }
@@ -102,7 +102,7 @@ namespace Visao.Cadastro
             {
                 // For a new code only the code itself is validated here; the other fields are
                 // checked on their own Leave and again on save.
-                if (!this.dal.ConsistirCodigo(this.cmCodigo.Text).Equals(""))
+                if (!LocalFaturamentoDAL.ConsistirCodigo(this.cmCodigo.Text).Equals(""))
                 {
                     this.cmErro.SetError(this.cmCodigo, "Código Inválido.");
                 }
@@ -141,7 +141,7 @@ namespace Visao.Cadastro
             this.cmErro.SetError(this.cmFilial, "");
             // A valid branch reloads the series list for that branch, so the series combo stays
             // empty until the branch field has been left once.
-            if (!this.dal.ConsistirFilial(this.cmFilial.SelectedValue.ToString()).Equals(""))
+            if (!LocalFaturamentoDAL.ConsistirFilial(this.cmFilial.SelectedValue.ToString()).Equals(""))
             {
                 this.cmErro.SetError(this.cmFilial, "Filial Inválida.");
             }
@@ -183,14 +183,16 @@ namespace Visao.Cadastro
 
         private void cmLista_Click(object sender, EventArgs e)
         {
-            this.cmCodigo.Text = this.cmLista.SelectedItems[0].SubItems[0].Text;
+            // The first column is the branch, the second the code.
+            this.cmFilial.SelectedValue = this.cmLista.SelectedItems[0].SubItems[0].Text;
+            this.cmCodigo.Text = this.cmLista.SelectedItems[0].SubItems[1].Text;
             this.cmCodigo.Focus();
         }
 
         private void cmModeloNota_Leave(object sender, EventArgs e)
         {
             this.cmErro.SetError(this.cmModeloNota, "");
-            if (!this.dal.ConsistirModeloNota(this.cmModeloNota.SelectedValue.ToString()).Equals(""))
+            if (!LocalFaturamentoDAL.ConsistirModeloNota(this.cmModeloNota.SelectedValue.ToString()).Equals(""))
             {
                 this.cmErro.SetError(this.cmModeloNota, "Modelo Inválido.");
             }
@@ -199,7 +201,7 @@ namespace Visao.Cadastro
         private void cmNome_Leave(object sender, EventArgs e)
         {
             this.cmErro.SetError(this.cmNome, "");
-            if (!this.dal.ConsistirNome(this.cmNome.Text).Equals(""))
+            if (!LocalFaturamentoDAL.ConsistirNome(this.cmNome.Text).Equals(""))
             {
                 this.cmErro.SetError(this.cmNome, "Nome Inválido.");
             }
@@ -215,7 +217,7 @@ namespace Visao.Cadastro
             this.cmErro.SetError(this.cmSerie, "");
             // The series is validated together with the branch, because a series only exists
             // within a branch.
-            if (!this.dal.ConsistirSerie(cmFilial.SelectedValue.ToString(), cmSerie.SelectedValue.ToString()).Equals(""))
+            if (!LocalFaturamentoDAL.ConsistirSerie(cmFilial.SelectedValue.ToString(), cmSerie.SelectedValue.ToString()).Equals(""))
             {
                 this.cmErro.SetError(this.cmSerie, "Série Inválida.");
             }
@@ -268,7 +270,7 @@ namespace Visao.Cadastro
                     DialogResult r = MessageBox.Show("Foi solicitada uma exclusão. Confirma?", "Confirmação", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
                     if (r == DialogResult.Yes)
                     {
-                        resultado = this.dal.Excluir(modelo);
+                        resultado = LocalFaturamentoDAL.Excluir(modelo);
                         if (resultado.Equals(""))
                         {
                             MessageBox.Show("Excluído", "Confirmação", MessageBoxButtons.OK, MessageBoxIcon.Information);
@@ -286,12 +288,12 @@ namespace Visao.Cadastro
                 // Every check runs and their messages are concatenated, so the operator sees all
                 // failures at once. Any non-empty piece blocks the save.
                 resultado = "";
-                resultado = resultado + this.dal.ConsistirFilial(this.cmFilial.SelectedValue.ToString());
-                resultado = resultado + this.dal.ConsistirCodigo(this.cmCodigo.Text);
-                resultado = resultado + this.dal.ConsistirNome(this.cmNome.Text);
-                resultado = resultado + this.dal.ConsistirCaixa(this.cmCaixa.SelectedValue.ToString());
-                resultado = resultado + this.dal.ConsistirSerie(cmFilial.SelectedValue.ToString(), cmSerie.SelectedValue.ToString());
-                resultado = resultado + this.dal.ConsistirModeloNota(this.cmModeloNota.SelectedValue.ToString());
+                resultado = resultado + LocalFaturamentoDAL.ConsistirFilial(this.cmFilial.SelectedValue.ToString());
+                resultado = resultado + LocalFaturamentoDAL.ConsistirCodigo(this.cmCodigo.Text);
+                resultado = resultado + LocalFaturamentoDAL.ConsistirNome(this.cmNome.Text);
+                resultado = resultado + LocalFaturamentoDAL.ConsistirCaixa(this.cmCaixa.SelectedValue.ToString());
+                resultado = resultado + LocalFaturamentoDAL.ConsistirSerie(cmFilial.SelectedValue.ToString(), cmSerie.SelectedValue.ToString());
+                resultado = resultado + LocalFaturamentoDAL.ConsistirModeloNota(this.cmModeloNota.SelectedValue.ToString());
 
                 if (!resultado.Equals(""))
                 {
@@ -309,7 +311,7 @@ namespace Visao.Cadastro
                 modelo.ModeloNota = this.cmModeloNota.SelectedValue.ToString();                
                 if (operacao.Equals("INCL"))
                 {
-                    resultado = this.dal.Incluir(modelo);
+                    resultado = LocalFaturamentoDAL.Incluir(modelo);
                     if (resultado.Equals(""))
                     {
                         MessageBox.Show("Incluído", "Confirmação", MessageBoxButtons.OK, MessageBoxIcon.Information);
@@ -321,7 +323,7 @@ namespace Visao.Cadastro
                 }
                 if (operacao.Equals("ALTE"))
                 {
-                    resultado = this.dal.Alterar(modelo);
+                    resultado = LocalFaturamentoDAL.Alterar(modelo);
                     if (resultado.Equals(""))
                     {
                         MessageBox.Show("Alterado", "Confirmação", MessageBoxButtons.OK, MessageBoxIcon.Information);
@@ -419,7 +421,7 @@ namespace Visao.Cadastro
         {
             DataSet ds = new DataSet();
             ds.Clear();
-            String consulta = " " +
+            String consulta =
                               " select " +
                               "        loc.Filial, " +
                               "        loc.Codigo, " +
@@ -488,7 +490,7 @@ namespace Visao.Cadastro
         /// </summary>
         private void Pesquisa()
         {
-            FmPesquisa pesquisa = new FmPesquisa(this.dal.GetNome(), dal.GetTelaPermissao(), this.dal.GetQuery(), 800, this.dal.GetAltura());
+            FmPesquisa pesquisa = new FmPesquisa(this.dal.GetNome(), dal.GetTelaPermissao(), LocalFaturamentoDAL.GetQuery(), 800, this.dal.GetAltura());
             pesquisa.ShowDialog();
             if (!pesquisa.GetRetorno().Equals(""))
             {
@@ -715,6 +717,7 @@ namespace Visao.Cadastro
             this.cmLista.GridLines = true;
             this.cmLista.Location = new System.Drawing.Point(10, 323);
             this.cmLista.Name = "cmLista";
+            this.cmLista.Click += new System.EventHandler(this.cmLista_Click);
             this.cmLista.Size = new System.Drawing.Size(644, 227);
             this.cmLista.TabIndex = 9;
             this.cmLista.UseCompatibleStateImageBehavior = false;

@@ -173,6 +173,8 @@ namespace Visao.Cadastro
             this.CmCodigo.Location = new System.Drawing.Point(62, 16);
             this.CmCodigo.MaxLength = 6;
             this.CmCodigo.Name = "CmCodigo";
+            this.CmCodigo.KeyDown += new System.Windows.Forms.KeyEventHandler(this.CmCodigo_KeyDown);
+            this.CmCodigo.Enter += new System.EventHandler(this.cmCodigo_Enter);
             this.CmCodigo.Size = new System.Drawing.Size(60, 20);
             this.CmCodigo.TabIndex = 1;
             this.cmTip.SetToolTip(this.CmCodigo, "Entre com o código\r\n");

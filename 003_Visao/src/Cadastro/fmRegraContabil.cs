@@ -70,6 +70,9 @@ namespace Visao.Cadastro
             CmFatos.ValueMember = "codigo";
             // The first column holds the plan code; the save loop treats an empty cell here as the
             // end of the masks.
+            // Mono's grid, sizing its columns to all cells, fails when a column is added while it
+            // holds a row (the new-row line): the sizing is set again once the columns are in.
+            cmMascaras.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.None;
             DataGridViewTextBoxColumn Plano = new DataGridViewTextBoxColumn();
             Plano.Name = "Plano";
             // Each column index is taken from Columns.Add, so the C* fields always match the real
@@ -165,6 +168,7 @@ namespace Visao.Cadastro
             DataGridViewTextBoxColumn Texto = new DataGridViewTextBoxColumn();
             Texto.Name = "Texto";
             CTexto = cmMascaras.Columns.Add(Texto);
+            cmMascaras.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.AllCells;
         }
 
         private void fmRegraContabil_KeyPress(object sender, KeyPressEventArgs e)
@@ -514,7 +518,7 @@ namespace Visao.Cadastro
         }
         private void cmLista_Click(object sender, EventArgs e)
         {
-            CmCodigo.Text = cmMascaras.CurrentRow.Cells[0].Value.ToString();
+            CmCodigo.Text = cmLista.SelectedItems[0].SubItems[0].Text;
             CmCodigo.Focus();
         }
         private void cmFuncoes_SelectedIndexChanged(object sender, EventArgs e)
@@ -544,14 +548,14 @@ namespace Visao.Cadastro
             cmLista.Columns.Add("Nome", 150, HorizontalAlignment.Left);
             cmLista.Columns.Add("Tipo", 70, HorizontalAlignment.Left);
             // The search result is read from a table named "Pesquisa" with columns Codigo, Nome
-            // and Tipo; the query from GetQueryF1 has to return those names.
+            // and Fato (shown as Tipo), as the query from GetQueryF1 returns them.
             DataTable dados = ds1.Tables["Pesquisa"];
             for (int i = 0; i < dados.Rows.Count; i++)
             {
                 DataRow dr = dados.Rows[i];
                 ListViewItem lvi = new ListViewItem(dr["Codigo"].ToString());
                 lvi.SubItems.Add(dr["Nome"].ToString());
-                lvi.SubItems.Add(dr["Tipo"].ToString());
+                lvi.SubItems.Add(dr["Fato"].ToString());
                 cmLista.Items.Add(lvi);
             }
             ds1.Dispose();

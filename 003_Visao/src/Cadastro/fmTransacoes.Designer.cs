@@ -359,6 +359,7 @@ namespace Visao.Cadastro
             this.cmLista.GridLines = true;
             this.cmLista.Location = new System.Drawing.Point(6, 356);
             this.cmLista.Name = "cmLista";
+            this.cmLista.Click += new System.EventHandler(this.cmLista_Click);
             this.cmLista.Size = new System.Drawing.Size(849, 222);
             this.cmLista.TabIndex = 36;
             this.cmLista.UseCompatibleStateImageBehavior = false;
@@ -374,6 +375,7 @@ namespace Visao.Cadastro
             this.cmNatureza.Location = new System.Drawing.Point(87, 53);
             this.cmNatureza.Margin = new System.Windows.Forms.Padding(2, 3, 2, 3);
             this.cmNatureza.Name = "cmNatureza";
+            this.cmNatureza.Leave += new System.EventHandler(this.cmNatureza_Leave);
             this.cmNatureza.Size = new System.Drawing.Size(127, 23);
             this.cmNatureza.TabIndex = 3;
             // 

@@ -148,7 +148,7 @@ namespace Visao.Cadastro
             {       
                 // A code that is not found is still checked, so an invalid code is marked before
                 // the user tries to insert it.
-                if (!dal.ConsistirCodigo(cmCodigo.Text).Equals(""))
+                if (!TransacaoDAL.ConsistirCodigo(cmCodigo.Text).Equals(""))
                 {
                     cmErro.SetError(cmCodigo, "Código Inválido.");
                 }
@@ -174,7 +174,7 @@ namespace Visao.Cadastro
             // Each field's error is cleared before its check, so fixing the value removes the mark
             // on the next leave.
             cmErro.SetError(cmNome, "");
-            if (!dal.ConsistirNome(cmNome.Text).Equals(""))
+            if (!TransacaoDAL.ConsistirNome(cmNome.Text).Equals(""))
             {
                 cmErro.SetError(cmNome, "Nome Inválido.");
             }
@@ -183,7 +183,7 @@ namespace Visao.Cadastro
         private void cmDescricao_Leave(object sender, EventArgs e)
         {
             cmErro.SetError(cmDescricao, "");
-            if (!dal.ConsistirDescricao(cmDescricao.Text).Equals(""))
+            if (!TransacaoDAL.ConsistirDescricao(cmDescricao.Text).Equals(""))
             {
                 cmErro.SetError(cmDescricao, "Descrição Inválida.");
             }
@@ -192,7 +192,7 @@ namespace Visao.Cadastro
         private void cmNatureza_Leave(object sender, EventArgs e)
         {
             cmErro.SetError(cmNatureza,"");
-            if(!dal.ConsistirNatureza(cmNatureza.SelectedValue.ToString()).Equals("")) 
+            if(!TransacaoDAL.ConsistirNatureza(cmNatureza.SelectedValue.ToString()).Equals("")) 
             {
                 cmErro.SetError(cmNatureza,"Natureza Inválida.");
             }                   
@@ -201,7 +201,7 @@ namespace Visao.Cadastro
         private void cmTipo_Leave(object sender, EventArgs e)
         {
             cmErro.SetError(cmTipo, "");
-            if (!dal.ConsistirTipo(cmTipo.SelectedValue.ToString()).Equals(""))
+            if (!TransacaoDAL.ConsistirTipo(cmTipo.SelectedValue.ToString()).Equals(""))
             {
                 cmErro.SetError(cmTipo, "Tipo Inválido.");
             }            
@@ -261,7 +261,7 @@ namespace Visao.Cadastro
                     if (result == DialogResult.Yes)
                     {
                         //exclusão
-                        msg = dal.Excluir(local);
+                        msg = TransacaoDAL.Excluir(local);
                         if (msg.Equals(""))
                         {
                             MessageBox.Show("Excluído", "Confirmação", MessageBoxButtons.OK, MessageBoxIcon.Information);
@@ -279,11 +279,11 @@ namespace Visao.Cadastro
                 }
                 // Consistir campos
                 msg = "";
-                msg += dal.ConsistirCodigo(cmCodigo.Text);
-                msg += dal.ConsistirNome(cmNome.Text);
-                msg += dal.ConsistirDescricao(cmDescricao.Text);
-                msg += dal.ConsistirNatureza(cmNatureza.SelectedValue.ToString());
-                msg += dal.ConsistirTipo(cmTipo.SelectedValue.ToString());
+                msg += TransacaoDAL.ConsistirCodigo(cmCodigo.Text);
+                msg += TransacaoDAL.ConsistirNome(cmNome.Text);
+                msg += TransacaoDAL.ConsistirDescricao(cmDescricao.Text);
+                msg += TransacaoDAL.ConsistirNatureza(cmNatureza.SelectedValue.ToString());
+                msg += TransacaoDAL.ConsistirTipo(cmTipo.SelectedValue.ToString());
                 if (!msg.Equals(""))
                 {
                     // The joined messages also go into the title, so a long list of failures makes
@@ -325,7 +325,7 @@ namespace Visao.Cadastro
                 // data call and the messages.
                 if (operacao.Equals("INCL"))
                 {
-                    msg = dal.Incluir(local);
+                    msg = TransacaoDAL.Incluir(local);
                     if (msg.Equals(""))
                     {
                         MessageBox.Show("Incluído", "Confirmação", MessageBoxButtons.OK, MessageBoxIcon.Information);
@@ -337,7 +337,7 @@ namespace Visao.Cadastro
                 }
                 if (operacao.Equals("ALTE"))
                 {
-                    msg = dal.Alterar(local);
+                    msg = TransacaoDAL.Alterar(local);
                     if (msg.Equals(""))
                     {
                         MessageBox.Show("Alterado", "Confirmação", MessageBoxButtons.OK, MessageBoxIcon.Information);
@@ -430,7 +430,7 @@ namespace Visao.Cadastro
         {
             // The search window gets its title, permission screen, query and height from the data
             // class, with a fixed width of 800.
-            FmPesquisa pesquisa = new FmPesquisa(dal.GetNome(), dal.GetTelaPermissao(), dal.GetQueryF1(), 800, dal.GetAltura());
+            FmPesquisa pesquisa = new FmPesquisa(TransacaoDAL.GetNome(), TransacaoDAL.GetTelaPermissao(), TransacaoDAL.GetQueryF1(), 800, dal.GetAltura());
             pesquisa.ShowDialog();
             // An empty return means the search was closed without a choice, so the code field is
             // left as it was.

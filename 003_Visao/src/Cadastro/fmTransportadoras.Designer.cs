@@ -134,6 +134,7 @@ namespace Visao.Cadastro
             this.cmFuncoes.Location = new System.Drawing.Point(717, 18);
             this.cmFuncoes.Margin = new System.Windows.Forms.Padding(2, 3, 2, 3);
             this.cmFuncoes.Name = "cmFuncoes";
+            this.cmFuncoes.SelectedIndexChanged += new System.EventHandler(this.cmFuncoes_SelectedIndexChanged);
             this.cmFuncoes.Size = new System.Drawing.Size(264, 23);
             this.cmFuncoes.TabIndex = 7;
             this.cmFuncoes.TabStop = false;
@@ -143,6 +144,7 @@ namespace Visao.Cadastro
             this.cmCodigo.Location = new System.Drawing.Point(89, 14);
             this.cmCodigo.MaxLength = 6;
             this.cmCodigo.Name = "cmCodigo";
+            this.cmCodigo.Enter += new System.EventHandler(this.cmCodigo_Enter);
             this.cmCodigo.Size = new System.Drawing.Size(60, 20);
             this.cmCodigo.TabIndex = 2;
             this.cmTip.SetToolTip(this.cmCodigo, "Entre com o código\r\n");
@@ -634,6 +636,7 @@ namespace Visao.Cadastro
             this.CmFretes.Location = new System.Drawing.Point(313, 146);
             this.CmFretes.Margin = new System.Windows.Forms.Padding(2, 3, 2, 3);
             this.CmFretes.Name = "CmFretes";
+            this.CmFretes.Leave += new System.EventHandler(this.cmFretes_Leave);
             this.CmFretes.Size = new System.Drawing.Size(128, 23);
             this.CmFretes.TabIndex = 39;
             // 

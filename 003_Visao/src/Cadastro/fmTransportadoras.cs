@@ -157,14 +157,14 @@ namespace Visao.Cadastro
                     // Cadastro
                     cmNome.Text = Registro.Nome;
                     cmPlaca.Text = Registro.Placa;
-                    cmEndereco.Text = Registro.Endereco;
-                    cmMunicipio.Text = Registro.Municipio;
-                    cmEstado.SelectedValue = Registro.Estado;
+                    cmEndereco.Text = Registro.Endereco.Logradouro;
+                    cmMunicipio.Text = Registro.Endereco.CodMunicipio;
+                    cmEstado.SelectedValue = Registro.Endereco.Estado;
                     cmStatus.SelectedValue = Registro.Status;
                     cmTipo.SelectedValue = Registro.Tipo;
                     cmVia.SelectedValue = Registro.Via;
-                    cmFornecedor.Text = Registro.CodFornecedor;
-                    cmFornecedorNome.Text = Registro.FornecedorNome;
+                    cmFornecedor.Text = Registro.Fornecedor.Codigo;
+                    cmFornecedorNome.Text = Registro.Fornecedor.Nome;
 
                     cmEspecieVeiculo.Text = Registro.EspecieVeiculo;
                     cmTipoVeiculo.Text = Registro.TipoVeiculo;
@@ -186,7 +186,7 @@ namespace Visao.Cadastro
             {
                 // A code that is not found but is itself well formed is treated as a new record;
                 // the error mark appears only when the format check fails.
-                if (!dal.ConsistirCodigo(cmCodigo.Text).Equals(""))
+                if (!TransportadoraDAL.ConsistirCodigo(cmCodigo.Text).Equals(""))
                 {
                     cmErro.SetError(this.cmCodigo, "Código Inválido.");
 
@@ -210,7 +210,7 @@ namespace Visao.Cadastro
         private void cmNome_Leave(object sender, EventArgs e)
         {
             cmErro.SetError(cmNome, "");
-            String erros = dal.ConsistirNome(cmNome.Text);
+            String erros = TransportadoraDAL.ConsistirNome(cmNome.Text);
             if (!erros.Equals(""))
             {
                 cmErro.SetError(cmNome, "Nome Inválido. " + cmNome.Text);
@@ -219,7 +219,7 @@ namespace Visao.Cadastro
         private void cmPlaca_Leave(object sender, EventArgs e)
         {
             cmErro.SetError(cmPlaca, "");
-            String erros = dal.ConsistirPlaca(cmPlaca.Text);
+            String erros = TransportadoraDAL.ConsistirPlaca(cmPlaca.Text);
             if (!erros.Equals(""))
             {
                 cmErro.SetError(cmPlaca, "Placa Inválida. " + cmPlaca.Text);
@@ -229,7 +229,7 @@ namespace Visao.Cadastro
         private void cmMunicipio_Leave(object sender, EventArgs e)
         {
             cmErro.SetError(cmMunicipio, "");
-            String erros = dal.ConsistirMunicipio(cmMunicipio.Text);
+            String erros = TransportadoraDAL.ConsistirMunicipio(cmMunicipio.Text);
             if (!erros.Equals(""))
             {
                 cmErro.SetError(cmMunicipio, "Munícipio Inválido. " + cmMunicipio.Text);
@@ -239,7 +239,7 @@ namespace Visao.Cadastro
         private void cmEstado_Leave(object sender, EventArgs e)
         {
             cmErro.SetError(cmEstado, "");
-            String erros = dal.ConsistirEstado(cmEstado.SelectedValue.ToString());
+            String erros = TransportadoraDAL.ConsistirEstado(cmEstado.SelectedValue.ToString());
             if (!erros.Equals(""))
             {
                 cmErro.SetError(cmEstado, "Estado Inválido. " + cmEstado.SelectedValue.ToString());
@@ -249,7 +249,7 @@ namespace Visao.Cadastro
         private void cmVia_Leave(object sender, EventArgs e)
         {
             cmErro.SetError(cmVia, "");
-            String erros = dal.ConsistirVia(cmVia.SelectedValue.ToString());
+            String erros = TransportadoraDAL.ConsistirVia(cmVia.SelectedValue.ToString());
             if (!erros.Equals(""))
             {
                 cmErro.SetError(cmVia, "Via Inválida. " + cmVia.SelectedValue.ToString());
@@ -259,7 +259,7 @@ namespace Visao.Cadastro
         private void cmStatus_Leave(object sender, EventArgs e)
         {
             cmErro.SetError(cmStatus, "");
-            String erros = dal.ConsistirStatus(cmStatus.SelectedValue.ToString());
+            String erros = TransportadoraDAL.ConsistirStatus(cmStatus.SelectedValue.ToString());
             if (!erros.Equals(""))
             {
                 cmErro.SetError(cmStatus, "Status Inválido.");
@@ -270,7 +270,7 @@ namespace Visao.Cadastro
         private void cmTipo_Leave(object sender, EventArgs e)
         {
             cmErro.SetError(cmTipo, "");
-            String erros = dal.ConsistirTipo(cmTipo.SelectedValue.ToString());
+            String erros = TransportadoraDAL.ConsistirTipo(cmTipo.SelectedValue.ToString());
             if (!erros.Equals(""))
             {
                 cmErro.SetError(cmTipo, "Tipo Inválido.");
@@ -280,7 +280,7 @@ namespace Visao.Cadastro
         private void cmFornecedor_Leave(object sender, EventArgs e)
         {
             cmErro.SetError(cmFornecedor, "");
-            String erros = dal.ConsistirFornecedor(cmFornecedor.Text);
+            String erros = TransportadoraDAL.ConsistirFornecedor(cmFornecedor.Text);
             if (!erros.Equals(""))
             {
                 cmErro.SetError(cmFornecedor, "Fornecedor Inválido. " + cmFornecedor.Text);
@@ -289,7 +289,7 @@ namespace Visao.Cadastro
         private void cmEndereco_Leave(object sender, EventArgs e)
         {
             cmErro.SetError(cmEndereco, "");
-            String erros = dal.ConsistirEndereco(cmEndereco.Text);
+            String erros = TransportadoraDAL.ConsistirEndereco(cmEndereco.Text);
             if (!erros.Equals(""))
             {
                 cmErro.SetError(cmEndereco, "Endereço Inválido. " + cmEndereco.Text);
@@ -299,7 +299,7 @@ namespace Visao.Cadastro
         private void cmEspecieVeiculo_Leave(object sender, EventArgs e)
         {
             cmErro.SetError(cmEspecieVeiculo, "");
-            String erros = dal.ConsistirEspecieVeiculo(cmEspecieVeiculo.Text);
+            String erros = TransportadoraDAL.ConsistirEspecieVeiculo(cmEspecieVeiculo.Text);
             if (!erros.Equals(""))
             {
                 cmErro.SetError(cmEspecieVeiculo, "Espécie Veículo Inválido. " + cmEspecieVeiculo.Text);
@@ -308,7 +308,7 @@ namespace Visao.Cadastro
         private void cmTipoVeiculo_Leave(object sender, EventArgs e)
         {
             cmErro.SetError(cmTipoVeiculo, "");
-            String erros = dal.ConsistirTipoVeiculo(cmTipoVeiculo.Text);
+            String erros = TransportadoraDAL.ConsistirTipoVeiculo(cmTipoVeiculo.Text);
             if (!erros.Equals(""))
             {
                 cmErro.SetError(cmTipoVeiculo, "Tipo Veículo Inválido. " + cmTipoVeiculo.Text);
@@ -317,7 +317,7 @@ namespace Visao.Cadastro
         private void cmMarcaVeiculo_Leave(object sender, EventArgs e)
         {
             cmErro.SetError(cmMarcaVeiculo, "");
-            String erros = dal.ConsistirMarcaVeiculo(cmMarcaVeiculo.Text);
+            String erros = TransportadoraDAL.ConsistirMarcaVeiculo(cmMarcaVeiculo.Text);
             if (!erros.Equals(""))
             {
                 cmErro.SetError(cmMarcaVeiculo, "Marca Veículo Inválido. " + cmMarcaVeiculo.Text);
@@ -326,7 +326,7 @@ namespace Visao.Cadastro
         private void cmModeloVeiculo_Leave(object sender, EventArgs e)
         {
             cmErro.SetError(cmModeloVeiculo, "");
-            String erros = dal.ConsistirModeloVeiculo(cmModeloVeiculo.Text);
+            String erros = TransportadoraDAL.ConsistirModeloVeiculo(cmModeloVeiculo.Text);
             if (!erros.Equals(""))
             {
                 cmErro.SetError(cmModeloVeiculo, "Modelo Veículo Inválido. " + cmModeloVeiculo.Text);
@@ -335,7 +335,7 @@ namespace Visao.Cadastro
         private void cmCorVeiculo_Leave(object sender, EventArgs e)
         {
             cmErro.SetError(cmCorVeiculo, "");
-            String erros = dal.ConsistirCorVeiculo(cmCorVeiculo.Text);
+            String erros = TransportadoraDAL.ConsistirCorVeiculo(cmCorVeiculo.Text);
             if (!erros.Equals(""))
             {
                 cmErro.SetError(cmCorVeiculo, "Cor Veículo Inválida. " + cmCorVeiculo.Text);
@@ -344,7 +344,7 @@ namespace Visao.Cadastro
         private void cmAnoVeiculo_Leave(object sender, EventArgs e)
         {
             cmErro.SetError(cmAnoVeiculo, "");
-            String erros = dal.ConsistirAnoVeiculo(cmAnoVeiculo.Text);
+            String erros = TransportadoraDAL.ConsistirAnoVeiculo(cmAnoVeiculo.Text);
             if (!erros.Equals(""))
             {
                 cmErro.SetError(cmAnoVeiculo, "Ano Veículo Inválido. " + cmAnoVeiculo.Text);
@@ -353,7 +353,7 @@ namespace Visao.Cadastro
         private void cmANTT_Leave(object sender, EventArgs e)
         {
             cmErro.SetError(cmANTT, "");
-            String erros = dal.ConsistirANTT(cmANTT.Text);
+            String erros = TransportadoraDAL.ConsistirANTT(cmANTT.Text);
             if (!erros.Equals(""))
             {
                 cmErro.SetError(cmANTT, "ANTT Inválido. " + cmANTT.Text);
@@ -362,7 +362,7 @@ namespace Visao.Cadastro
         private void cmPeso_Leave(object sender, EventArgs e)
         {
             cmErro.SetError(cmPeso, "");
-            String erros = dal.ConsistirPeso(cmPeso.Text);
+            String erros = TransportadoraDAL.ConsistirPeso(cmPeso.Text);
             if (!erros.Equals(""))
             {
                 cmErro.SetError(cmPeso, "Peso Inválido. " + cmPeso.Text);
@@ -371,7 +371,7 @@ namespace Visao.Cadastro
         private void cmCubagem_Leave(object sender, EventArgs e)
         {
             cmErro.SetError(cmCubagem, "");
-            String erros = dal.ConsistirCubagem(cmCubagem.Text);
+            String erros = TransportadoraDAL.ConsistirCubagem(cmCubagem.Text);
             if (!erros.Equals(""))
             {
                 cmErro.SetError(cmCubagem, "Cubagem Inválida. " + cmCubagem.Text);
@@ -381,7 +381,7 @@ namespace Visao.Cadastro
         private void cmFretes_Leave(object sender, EventArgs e)
         {
             cmErro.SetError(CmFretes, "");
-            String erros = dal.ConsistirCifob(CmFretes.SelectedValue.ToString());
+            String erros = TransportadoraDAL.ConsistirCifob(CmFretes.SelectedValue.ToString());
             if (!erros.Equals(""))
             {
                 cmErro.SetError(CmFretes, "Frete Inválida. " + CmFretes.SelectedValue.ToString());
@@ -441,7 +441,7 @@ namespace Visao.Cadastro
                     DialogResult dialogResult = MessageBox.Show("Foi solicitada uma exclusão. Confirma?", "Confirmação", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
                     if (dialogResult == DialogResult.Yes)
                     {
-                        erro = dal.Excluir(Registro);
+                        erro = TransportadoraDAL.Excluir(Registro);
                         if (erro.Equals(""))
                         {
                             MessageBox.Show("Excluído", "Confirmação", MessageBoxButtons.OK, MessageBoxIcon.Information);
@@ -460,28 +460,28 @@ namespace Visao.Cadastro
 
                 // Consistencia dos dados
                 erro = "";
-                erro += dal.ConsistirCodigo(cmCodigo.Text);
-                erro += dal.ConsistirNome(cmNome.Text);
-                erro += dal.ConsistirPlaca(cmPlaca.Text);
-                erro += dal.ConsistirEndereco(cmEndereco.Text);
-                erro += dal.ConsistirMunicipio(cmMunicipio.Text);
+                erro += TransportadoraDAL.ConsistirCodigo(cmCodigo.Text);
+                erro += TransportadoraDAL.ConsistirNome(cmNome.Text);
+                erro += TransportadoraDAL.ConsistirPlaca(cmPlaca.Text);
+                erro += TransportadoraDAL.ConsistirEndereco(cmEndereco.Text);
+                erro += TransportadoraDAL.ConsistirMunicipio(cmMunicipio.Text);
                 // SelectedValue.ToString throws when a combo has no selection; the exception is
                 // caught below and only its message is shown.
-                erro += dal.ConsistirEstado(cmEstado.SelectedValue.ToString());
-                erro += dal.ConsistirVia(cmVia.SelectedValue.ToString());
-                erro += dal.ConsistirFornecedor(cmFornecedor.Text);
-                erro += dal.ConsistirStatus(cmStatus.SelectedValue.ToString());
-                erro += dal.ConsistirTipo(cmTipo.SelectedValue.ToString());
-                erro += dal.ConsistirEspecieVeiculo(cmEspecieVeiculo.Text);
-                erro += dal.ConsistirTipoVeiculo(cmTipoVeiculo.Text);
-                erro += dal.ConsistirMarcaVeiculo(cmMarcaVeiculo.Text);
-                erro += dal.ConsistirModeloVeiculo(cmModeloVeiculo.Text);
-                erro += dal.ConsistirCorVeiculo(cmCorVeiculo.Text);
-                erro += dal.ConsistirAnoVeiculo(cmAnoVeiculo.Text);
-                erro += dal.ConsistirANTT(cmANTT.Text);
-                erro += dal.ConsistirPeso(cmPeso.Text);
-                erro += dal.ConsistirCubagem(cmCubagem.Text);
-                erro += dal.ConsistirCifob(CmFretes.SelectedValue.ToString());
+                erro += TransportadoraDAL.ConsistirEstado(cmEstado.SelectedValue.ToString());
+                erro += TransportadoraDAL.ConsistirVia(cmVia.SelectedValue.ToString());
+                erro += TransportadoraDAL.ConsistirFornecedor(cmFornecedor.Text);
+                erro += TransportadoraDAL.ConsistirStatus(cmStatus.SelectedValue.ToString());
+                erro += TransportadoraDAL.ConsistirTipo(cmTipo.SelectedValue.ToString());
+                erro += TransportadoraDAL.ConsistirEspecieVeiculo(cmEspecieVeiculo.Text);
+                erro += TransportadoraDAL.ConsistirTipoVeiculo(cmTipoVeiculo.Text);
+                erro += TransportadoraDAL.ConsistirMarcaVeiculo(cmMarcaVeiculo.Text);
+                erro += TransportadoraDAL.ConsistirModeloVeiculo(cmModeloVeiculo.Text);
+                erro += TransportadoraDAL.ConsistirCorVeiculo(cmCorVeiculo.Text);
+                erro += TransportadoraDAL.ConsistirAnoVeiculo(cmAnoVeiculo.Text);
+                erro += TransportadoraDAL.ConsistirANTT(cmANTT.Text);
+                erro += TransportadoraDAL.ConsistirPeso(cmPeso.Text);
+                erro += TransportadoraDAL.ConsistirCubagem(cmCubagem.Text);
+                erro += TransportadoraDAL.ConsistirCifob(CmFretes.SelectedValue.ToString());
 
 
                 if (!erro.Equals(""))
@@ -493,11 +493,11 @@ namespace Visao.Cadastro
                 Registro.Codigo = cmCodigo.Text;
                 Registro.Nome = cmNome.Text;
                 Registro.Placa = cmPlaca.Text;
-                Registro.Endereco = cmEndereco.Text;
-                Registro.Municipio = cmMunicipio.Text;
-                Registro.Estado = cmEstado.SelectedValue.ToString();
+                Registro.Endereco.Logradouro = cmEndereco.Text;
+                Registro.Endereco.CodMunicipio = cmMunicipio.Text;
+                Registro.Endereco.Estado = cmEstado.SelectedValue.ToString();
                 Registro.Via = cmVia.SelectedValue.ToString();
-                Registro.CodFornecedor = cmFornecedor.Text;
+                Registro.Fornecedor.Codigo = cmFornecedor.Text;
                 Registro.Status = cmStatus.SelectedValue.ToString();
                 Registro.Tipo = cmTipo.SelectedValue.ToString();
 
@@ -519,7 +519,7 @@ namespace Visao.Cadastro
                 // of "INCL", "ALTE" or "EXCL", and "EXCL" has already returned above.
                 if (operacao.Equals("INCL"))
                 {
-                    erro = dal.Incluir(Registro);
+                    erro = TransportadoraDAL.Incluir(Registro);
                     if (erro.Equals(""))
                     {
                         MessageBox.Show("Incluído", "Confirmação", MessageBoxButtons.OK, MessageBoxIcon.Information);
@@ -532,7 +532,7 @@ namespace Visao.Cadastro
                 }
                 if (operacao.Equals("ALTE"))
                 {
-                    erro = dal.Alterar(Registro);
+                    erro = TransportadoraDAL.Alterar(Registro);
                     if (erro.Equals(""))
                     {
                         MessageBox.Show("Alterado", "Confirmação", MessageBoxButtons.OK, MessageBoxIcon.Information);
@@ -576,7 +576,7 @@ namespace Visao.Cadastro
         {
             // The dialog's title, permission key, query and size all come from the DAL, so the
             // search lists exactly what TransportadoraDAL defines.
-            FmPesquisa tela = new FmPesquisa(dal.GetNome(), dal.GetTelaPermissao(), dal.GetQuery(), dal.GetLargura(), dal.GetAltura());
+            FmPesquisa tela = new FmPesquisa(TransportadoraDAL.GetNome(), TransportadoraDAL.GetTelaPermissao(), TransportadoraDAL.GetQuery(), dal.GetLargura(), dal.GetAltura());
             tela.ShowDialog();
             // An empty return means the dialog was closed without a choice, and the current code
             // is kept.

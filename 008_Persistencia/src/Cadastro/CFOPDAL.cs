@@ -805,7 +805,7 @@ namespace Persistencia.Cadastro
         {
             string strRetorno;
             strRetorno = "";
-            strRetorno = strRetorno + " select Codigo, Nome from CFOPs ";
+            strRetorno = strRetorno + " select Codigo, Nome from CFOP ";
             return strRetorno;
         }
 

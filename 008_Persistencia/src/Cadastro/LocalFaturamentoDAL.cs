@@ -539,9 +539,10 @@ namespace Persistencia.Cadastro
         {
             #region Query
             string sql = "";
+            // The search returns the first column, the code; it lists every location.
             sql += " select  ";
-            sql += " Filial,  ";
             sql += " Codigo,  ";
+            sql += " Filial,  ";
             sql += " Nome,  ";
             sql += " case ";
             sql += "   when ContaCaixa is null then '' ";
@@ -560,8 +561,6 @@ namespace Persistencia.Cadastro
             sql += "   else ECF ";
             sql += "  end as ECF   ";
             sql += "   from LocaisFat ";
-            sql += "  where Filial  = @Filial ";
-            sql += "    and Codigo  = @Codigo ";
             #endregion Query
             return sql;
         }
