@@ -163,4 +163,117 @@ public class ChatTests
         Assert.NotEqual("", ChatContatoDAL.Ler(2));
         Assert.Equal("Fulano", (string)BancoTeste.Valor("select Contatados from ChatContatos where Numero = 1"));
     }
+    // FmChatChaters: the chater's class, activity, territory and consultants are kept by code
+    // (the screen wrote CodClasse, ...); Razao is text.
+    [Fact]
+    public void Chater()
+    {
+        Cadastros();
+        var c = NovoChater("CH2");
+        Assert.NotEqual("", ChatChaterDAL.Ler("CH2"));
+        Assert.Equal("", ChatChaterDAL.Consistir(c));
+        Assert.Equal("", ChatChaterDAL.Incluir(c));
+        var lido = new ChatChater { Codigo = "CH2" };
+        Assert.Equal("", ChatChaterDAL.Ler(lido));
+        Assert.Equal("Cliente", lido.Razao);
+        Assert.Equal("CL1", lido.Classe.Codigo);
+        Assert.Equal("T01", lido.Territorio.Codigo);
+        lido.Nome = "Chater alterado";
+        Assert.Equal("", ChatChaterDAL.Alterar(lido));
+        Assert.Equal("", ChatChaterDAL.Excluir(lido));
+        Assert.NotEqual("", ChatChaterDAL.Ler("CH2"));
+        Assert.NotEqual("", ChatChaterDAL.ConsistirDetalhamento(""));
+    }
+
+    static ChatAgenda NovaAgenda(DateTime data)
+    {
+        var a = new ChatAgenda { Data = data, Detalhamento = "Ligar", Motivo = "Proposta", Origem = "Telefone" };
+        a.Chater.Codigo = "CH1"; a.Consultor.Codigo = "CO1";
+        return a;
+    }
+
+    // FmChatAgendas (and FmChatAgendasMicro, which only changes an agenda): numbered by the table.
+    [Fact]
+    public void Agenda()
+    {
+        Cadastros();
+        var a = NovaAgenda(DateTime.Now.AddHours(-1));
+        Assert.NotEqual("", ChatAgendaDAL.Ler(a));
+        Assert.Equal("", ChatAgendaDAL.Consistir(a));
+        Assert.Equal("", ChatAgendaDAL.Incluir(a));
+        Assert.Equal("", ChatAgendaDAL.Incluir(NovaAgenda(DateTime.Now.AddDays(1))));
+        var lido = new ChatAgenda { Numero = 2 };
+        Assert.Equal("", ChatAgendaDAL.Ler(lido));
+        Assert.Equal("CH1", lido.Chater.Codigo);
+        lido.Detalhamento = "Ligar de novo";
+        Assert.Equal("", ChatAgendaDAL.Alterar(lido));
+        Assert.Equal("", ChatAgendaDAL.Excluir(lido));
+        Assert.NotEqual("", ChatAgendaDAL.Ler(2));
+    }
+
+    // The agenda list marks a past agenda "Atrasada", and the call search keeps the chaters whose
+    // last contact is before a date: both compare a datetime with a date written in the user's
+    // culture, as SQL Server reads it (the stand-in's date texts).
+    [Fact]
+    public void DataEmTextoComparadaComColunaDeData()
+    {
+        Cadastros();
+        ChatAgendaDAL.Incluir(NovaAgenda(DateTime.Now.AddHours(-1)));
+        ChatAgendaDAL.Incluir(NovaAgenda(DateTime.Now.AddDays(1)));
+        var ds = new System.Data.DataSet();
+        Persistencia.Cadastro.PesquisaDAL.Pesquisar("select Numero, case when ChatAgendas.Data < '" + DateTime.Now.ToString() + "' then 'Atrasada' else ' ' end as S from ChatAgendas order by Numero", ds);
+        Assert.Equal("Atrasada", ds.Tables[0].Rows[0][1]);
+        Assert.Equal(" ", ds.Tables[0].Rows[1][1]);
+        var ds2 = new System.Data.DataSet();
+        Persistencia.Cadastro.PesquisaDAL.Pesquisar("select Codigo from ChatChaters where ((select coalesce(max(ChatContatos.Data), '1900-01-01') from ChatContatos where ChatContatos.Chater = ChatChaters.Codigo) < '" + DateTime.Today.ToString() + "') and ChatChaters.Potencial between 0 and 99999", ds2);
+        Assert.Equal(1, ds2.Tables[0].Rows.Count);
+    }
+
+    // FmChatTarefas: each change adds a step to the task's history.
+    [Fact]
+    public void Tarefa()
+    {
+        Cadastros();
+        var t = new ChatTarefa { Tipo = "T", Status = "A", Motivo = "Aguardando Autorização", Detalhamento = "Instalar" };
+        t.Chater.Codigo = "CH1"; t.Consultor.Codigo = "CO1"; t.Executor.Codigo = "CO1"; t.Assunto.Codigo = "AS1";
+        Assert.NotEqual("", ChatTarefaDAL.Ler(t));
+        Assert.Equal("", ChatTarefaDAL.Consistir(t));
+        Assert.Equal("", ChatTarefaDAL.Incluir(t));
+        var lido = new ChatTarefa { Numero = 1 };
+        Assert.Equal("", ChatTarefaDAL.Ler(lido));
+        lido.Motivo = "Em Execução"; lido.Detalhamento = "Instalação iniciada";
+        Assert.Equal("", ChatTarefaDAL.Alterar(lido));
+        lido = new ChatTarefa { Numero = 1 };
+        Assert.Equal("", ChatTarefaDAL.Ler(lido));
+        Assert.Equal("Em Execução", lido.Motivo);
+        Assert.Equal(2, lido.Dinamica.Count);
+        Assert.Equal("", ChatTarefaDAL.Excluir(lido));
+        Assert.NotEqual("", ChatTarefaDAL.Ler(new ChatTarefa { Numero = 1 }));
+    }
+
+    // FmChatNegociacoes (Atendimento): the contact keeps the agenda it came from, then the agenda
+    // is closed.
+    [Fact]
+    public void Atendimento()
+    {
+        Cadastros();
+        ChatAgendaDAL.Incluir(NovaAgenda(DateTime.Now));
+        var consultor = new ChatConsultor();
+        consultor.Operador.Codigo = "ADM";
+        Assert.Equal("", ChatConsultorDAL.LerOperador(consultor));
+        var agenda = new ChatAgenda { Numero = 1 };
+        Assert.Equal("", ChatAgendaDAL.Ler(agenda));
+        Assert.Equal("", ChatContatoDAL.ConsistirChater(agenda.Chater.Codigo) + ChatContatoDAL.ConsistirContatados("Fulano")
+            + ChatContatoDAL.ConsistirAssunto("AS1") + ChatContatoDAL.ConsistirResultado("RE1") + ChatContatoDAL.ConsistirDetalhamento("Aceitou"));
+        var c = new ChatContato { Tipo = "S", Contatados = "Fulano", Duracao = 1, Detalhamento = "Aceitou" };
+        c.Chater.Codigo = agenda.Chater.Codigo; c.Consultor.Codigo = consultor.Codigo; c.Assunto.Codigo = "AS1"; c.Resultado.Codigo = "RE1";
+        c.Agenda.Numero = agenda.Numero;
+        Assert.Equal("", ChatContatoDAL.Incluir(c));
+        agenda.Status = "F"; agenda.Motivo = "Negociação";
+        Assert.Equal("", ChatAgendaDAL.Alterar(agenda));
+        var lido = new ChatContato { Numero = 1 };
+        Assert.Equal("", ChatContatoDAL.Ler(lido));
+        Assert.Equal(1, lido.Agenda.Numero);
+        Assert.Equal("F", (string)BancoTeste.Valor("select Status from ChatAgendas where Numero = 1"));
+    }
 }

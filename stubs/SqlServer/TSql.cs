@@ -2,7 +2,8 @@
 // SQLite's, and types the values read as SQL Server would. Rewritten: the Dbo. prefix, N'..',
 // getdate(), isnull, convert(char(10), x, 103|102), convert(Date, x), convert(decimal(p,s), x),
 // datediff(DAY, a, b), IDENT_CURRENT('T'), STR(x), + joining strings, select top N (also in
-// sub-selects and union members), table-qualified columns in an insert's column list.
+// sub-selects and union members), table-qualified columns in an insert's column list, date texts
+// compared with a datetime column.
 using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
@@ -174,6 +175,21 @@ namespace System.Data.SqlClient
                     ctx.Comando.ParametrosData.Add(itens[i].Min);
             }
 
+            // a date text compared with a datetime column ('13/12/2026 09:27:00', as the screens write
+            // DateTime.ToString()) is read in the user's culture as well, and given in SQLite's form
+            for (int i = 0; i < itens.Count; i++)
+            {
+                if (itens[i].Tipo != 's') continue;
+                int a = Anterior(itens, i);
+                int x = a >= 0 && itens[a].E("and") ? Anterior(itens, a) : -1;
+                if (x >= 0 && itens[x].Tipo == 's' && Anterior(itens, x) >= 0 && itens[Anterior(itens, x)].E("between")) a = Anterior(itens, x);
+                int b = a >= 0 && (Comparacao(itens[a]) || itens[a].E("between")) ? Anterior(itens, a) : -1;
+                DateTime d;
+                if (b >= 0 && (itens[b].Tipo == 'w' && TipoColuna(itens[b].Min, ctx) == "data" || itens[b].Tipo == 'g' && SelecionaData(itens[b].Filhos, ctx))
+                    && DateTime.TryParse(itens[i].Texto.Substring(1, itens[i].Texto.Length - 2), out d))
+                    itens[i].Texto = "'" + d.ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture) + "'";
+            }
+
             // + joining strings
             int inicio = 0;
             for (int i = 0; i <= itens.Count; i++)
@@ -208,6 +224,17 @@ namespace System.Data.SqlClient
                 itens.Insert(fim, new No('r', " limit " + limite + (membro ? ")" : " ")));
                 if (membro) itens.Insert(i, new No('r', "select * from ("));
             }
+        }
+
+        // A sub-select whose select list reads a datetime column ("(select max(T.Data) from T ...)").
+        static bool SelecionaData(List<No> itens, Contexto ctx)
+        {
+            foreach (No n in itens)
+            {
+                if (n.E("from")) return false;
+                if (n.Tipo == 'w' && TipoColuna(n.Min, ctx) == "data" || n.Tipo == 'g' && SelecionaData(n.Filhos, ctx)) return true;
+            }
+            return false;
         }
 
         static bool Comparacao(No n)

@@ -224,6 +224,9 @@ namespace Visao.Chat
             TABela5.Dispose();
             // Checked cells hold "S" and unchecked ones "N". A cell never touched stays null, and
             // saving skips both null and "N".
+            // Mono's grid, sizing its columns to all cells, fails when a column is added beside its
+            // new-row line: the columns go in unsized, then the sizing comes back.
+            CmAgendas.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.None;
             DataGridViewCheckBoxColumn colConfirmacao = new DataGridViewCheckBoxColumn();
             colConfirmacao.Name = "Agendar?";
             colConfirmacao.TrueValue = "S";
@@ -252,6 +255,7 @@ namespace Visao.Chat
             // with it.
             colDetalhemento.Name = "Detalhamento                                          .";
             CDetalhamento = CmAgendas.Columns.Add(colDetalhemento);
+            CmAgendas.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.AllCells;
             // Same bounds the batch search falls back to when a potential field is invalid.
             CmChamadaPotencialInf.Text = 0.ToString();
             CmChamadaPotencialSup.Text = 99999.ToString();
@@ -295,7 +299,7 @@ namespace Visao.Chat
         {
             ChatAgenda AGenda = new ChatAgenda();
             cmErro.SetError(CmNumero, "");
-            if (!dal.ConsistirNumero(CmNumero.Text).Equals(""))
+            if (!ChatAgendaDAL.ConsistirNumero(CmNumero.Text).Equals(""))
             {
                 cmErro.SetError(CmNumero, "Número Inválido.");
                 cmSair.Focus();
@@ -317,8 +321,8 @@ namespace Visao.Chat
                     {
                         CmData.Value = AGenda.Data;
                         CmDuracaoPrevista.Text = AGenda.DuracaoPrevista.ToString();
-                        CmCodigoChater.Text = AGenda.CodChater;
-                        CmConsultores.SelectedValue = AGenda.CodConsultor;
+                        CmCodigoChater.Text = AGenda.Chater.Codigo;
+                        CmConsultores.SelectedValue = AGenda.Consultor.Codigo;
                         CmDetalhamento.Text = AGenda.Detalhamento;
                         CmStatus.SelectedValue = AGenda.Status;
                         CmOrigem.Text = AGenda.Origem;
@@ -344,7 +348,7 @@ namespace Visao.Chat
         private void cmData_Leave(object sender, EventArgs e)
         {
             cmErro.SetError(CmData, "");
-            if (!dal.ConsistirData(CmData.Value.ToString()).Equals(""))
+            if (!ChatAgendaDAL.ConsistirData(CmData.Value.ToString()).Equals(""))
             {
                 cmErro.SetError(CmData, "Data Inválida.");
             }
@@ -352,7 +356,7 @@ namespace Visao.Chat
         private void cmDuracaoPrevista_Leave(object sender, EventArgs e)
         {
             cmErro.SetError(CmDuracaoPrevista, "");
-            if (!dal.ConsistirDuracaoPrevista(CmDuracaoPrevista.Text).Equals(""))
+            if (!ChatAgendaDAL.ConsistirDuracaoPrevista(CmDuracaoPrevista.Text).Equals(""))
             {
                 cmErro.SetError(CmDuracaoPrevista, "Duração prevista inválida.");
             }
@@ -360,7 +364,7 @@ namespace Visao.Chat
         private void cmChamadaDuracao_Leave(object sender, EventArgs e)
         {
             cmErro.SetError(CmChamadaDuracao, "");
-            if (!dal.ConsistirDuracaoPrevista(CmChamadaDuracao.Text).Equals(""))
+            if (!ChatAgendaDAL.ConsistirDuracaoPrevista(CmChamadaDuracao.Text).Equals(""))
             {
                 cmErro.SetError(CmChamadaDuracao, "Duração prevista para agendamento inválida.");
             }
@@ -372,10 +376,10 @@ namespace Visao.Chat
         private void cmCodigoChater_Leave(object sender, EventArgs e)
         {
             cmErro.SetError(CmCodigoChater, "");
-            if (!dal.ConsistirChater(CmCodigoChater.Text).Equals(""))
+            if (!ChatAgendaDAL.ConsistirChater(CmCodigoChater.Text).Equals(""))
             {
                 Persistencia.Chat.ChatChaterDAL chatChaterDAL = new Persistencia.Chat.ChatChaterDAL();
-                Visao.Cadastro.FmPesquisa PesquisaView = new Visao.Cadastro.FmPesquisa(chatChaterDAL.GetNome(), chatChaterDAL.GetTelaPermissao(), chatChaterDAL.GetQuery(CmCodigoChater.Text), chatChaterDAL.GetLargura(), chatChaterDAL.GetAltura());
+                Visao.Cadastro.FmPesquisa PesquisaView = new Visao.Cadastro.FmPesquisa(ChatChaterDAL.GetNome(), ChatChaterDAL.GetTelaPermissao(), ChatChaterDAL.GetQuery(CmCodigoChater.Text), chatChaterDAL.GetLargura(), chatChaterDAL.GetAltura());
                 PesquisaView.ShowDialog();
                 if (!PesquisaView.GetRetorno().Equals(""))
                 {
@@ -383,7 +387,7 @@ namespace Visao.Chat
                 }
                 PesquisaView.Dispose();
             }
-            if (!dal.ConsistirChater(CmCodigoChater.Text).Equals(""))
+            if (!ChatAgendaDAL.ConsistirChater(CmCodigoChater.Text).Equals(""))
             {
                 cmErro.SetError(CmCodigoChater, "Chater Inválido.");
                 cmNomeChater.Text = "";
@@ -405,7 +409,7 @@ namespace Visao.Chat
             if (e.KeyValue.CompareTo((int)Keys.F1) == 0)
             {
                 Persistencia.Chat.ChatChaterDAL chatChaterDAL = new Persistencia.Chat.ChatChaterDAL();
-                Visao.Cadastro.FmPesquisa PesquisaView = new Visao.Cadastro.FmPesquisa(chatChaterDAL.GetNome(), chatChaterDAL.GetTelaPermissao(), chatChaterDAL.GetQuery(), chatChaterDAL.GetLargura(), dal.GetAltura());
+                Visao.Cadastro.FmPesquisa PesquisaView = new Visao.Cadastro.FmPesquisa(ChatChaterDAL.GetNome(), ChatChaterDAL.GetTelaPermissao(), ChatChaterDAL.GetQuery(), chatChaterDAL.GetLargura(), dal.GetAltura());
                 PesquisaView.ShowDialog();
                 if (!PesquisaView.GetRetorno().Equals(""))
                 {
@@ -417,7 +421,7 @@ namespace Visao.Chat
         private void cmConsultores_Leave(object sender, EventArgs e)
         {
             cmErro.SetError(CmConsultores, "");
-            if (!dal.ConsistirConsultor(CmConsultores.SelectedValue.ToString()).Equals(""))
+            if (!ChatAgendaDAL.ConsistirConsultor(CmConsultores.SelectedValue.ToString()).Equals(""))
             {
                 cmErro.SetError(CmConsultores, "Consultor Inválido.");
             }
@@ -425,7 +429,7 @@ namespace Visao.Chat
         private void cmDetalhamento_Leave(object sender, EventArgs e)
         {
             cmErro.SetError(CmDetalhamento, "");
-            if (!dal.ConsistirDetalhamento(CmDetalhamento.Text).Equals(""))
+            if (!ChatAgendaDAL.ConsistirDetalhamento(CmDetalhamento.Text).Equals(""))
             {
                 cmErro.SetError(CmDetalhamento, "Detalhamento Inválido.");
             }
@@ -433,7 +437,7 @@ namespace Visao.Chat
         private void cmStatus_Leave(object sender, EventArgs e)
         {
             cmErro.SetError(CmStatus, "");
-            if (!dal.ConsistirStatus(CmStatus.SelectedValue.ToString()).Equals(""))
+            if (!ChatAgendaDAL.ConsistirStatus(CmStatus.SelectedValue.ToString()).Equals(""))
             {
                 cmErro.SetError(CmStatus, "Status Inválido.");
             }
@@ -441,7 +445,7 @@ namespace Visao.Chat
         private void cmMotivo_Leave(object sender, EventArgs e)
         {
             cmErro.SetError(CmMotivo, "");
-            if (!dal.ConsistirMotivo(CmMotivo.Text).Equals(""))
+            if (!ChatAgendaDAL.ConsistirMotivo(CmMotivo.Text).Equals(""))
             {
                 cmErro.SetError(CmMotivo, "Motivo inválido.");
             }
@@ -449,7 +453,7 @@ namespace Visao.Chat
         private void cmOrigem_Leave(object sender, EventArgs e)
         {
             cmErro.SetError(CmOrigem, "");
-            if (!dal.ConsistirOrigem(CmOrigem.Text).Equals(""))
+            if (!ChatAgendaDAL.ConsistirOrigem(CmOrigem.Text).Equals(""))
             {
                 cmErro.SetError(CmOrigem, "Origem inválida.");
             }
@@ -482,7 +486,7 @@ namespace Visao.Chat
             {
                 string Retorno = "";
                 Linha = "#107";
-                Retorno += dal.ConsistirNumero(CmNumero.Text); if (!Retorno.Equals(""))
+                Retorno += ChatAgendaDAL.ConsistirNumero(CmNumero.Text); if (!Retorno.Equals(""))
                 {
                     MessageBox.Show("Número inválido.", "Erro.", MessageBoxButtons.OK, MessageBoxIcon.Stop);
                     CmNumero.Focus();
@@ -516,7 +520,7 @@ namespace Visao.Chat
                     Resposta = MessageBox.Show("Foi solicitada uma exclusão. Confirma?", "Confirmação", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
                     if (Resposta == DialogResult.Yes)
                     {
-                        Retorno = dal.Excluir(Agenda);
+                        Retorno = ChatAgendaDAL.Excluir(Agenda);
                         if (Retorno.Equals(""))
                         {
                             MessageBox.Show("Excluído", "Confirmação", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
@@ -534,15 +538,15 @@ namespace Visao.Chat
                 // marks this stage in that message.
                 Linha = "#146";
                 Retorno = "";
-                Retorno += dal.ConsistirNumero(CmNumero.Text);
-                Retorno += dal.ConsistirData(CmData.Value.ToString());
-                Retorno += dal.ConsistirDuracaoPrevista(CmDuracaoPrevista.Text);
-                Retorno += dal.ConsistirChater(CmCodigoChater.Text);
-                Retorno += dal.ConsistirConsultor(CmConsultores.SelectedValue.ToString());
-                Retorno += dal.ConsistirDetalhamento(CmDetalhamento.Text);
-                Retorno += dal.ConsistirStatus(CmStatus.SelectedValue.ToString().Trim());
-                Retorno += dal.ConsistirMotivo(CmMotivo.Text);
-                Retorno += dal.ConsistirOrigem(CmOrigem.Text);
+                Retorno += ChatAgendaDAL.ConsistirNumero(CmNumero.Text);
+                Retorno += ChatAgendaDAL.ConsistirData(CmData.Value.ToString());
+                Retorno += ChatAgendaDAL.ConsistirDuracaoPrevista(CmDuracaoPrevista.Text);
+                Retorno += ChatAgendaDAL.ConsistirChater(CmCodigoChater.Text);
+                Retorno += ChatAgendaDAL.ConsistirConsultor(CmConsultores.SelectedValue.ToString());
+                Retorno += ChatAgendaDAL.ConsistirDetalhamento(CmDetalhamento.Text);
+                Retorno += ChatAgendaDAL.ConsistirStatus(CmStatus.SelectedValue.ToString().Trim());
+                Retorno += ChatAgendaDAL.ConsistirMotivo(CmMotivo.Text);
+                Retorno += ChatAgendaDAL.ConsistirOrigem(CmOrigem.Text);
                 if (!Retorno.Equals(""))
                 {
                     MessageBox.Show("Consistência " + Retorno + " " + Linha, "Erro", MessageBoxButtons.OK, MessageBoxIcon.Stop);
@@ -552,8 +556,8 @@ namespace Visao.Chat
                 Agenda.Numero = int.Parse(CmNumero.Text);
                 Agenda.Data = DateTime.Parse(CmData.Text);
                 Agenda.DuracaoPrevista = int.Parse(CmDuracaoPrevista.Text);
-                Agenda.CodChater = CmCodigoChater.Text;
-                Agenda.CodConsultor = CmConsultores.SelectedValue.ToString().Trim();
+                Agenda.Chater.Codigo = CmCodigoChater.Text;
+                Agenda.Consultor.Codigo = CmConsultores.SelectedValue.ToString().Trim();
                 Agenda.Detalhamento = CmDetalhamento.Text;
                 Agenda.Status = CmStatus.SelectedValue.ToString().Trim();
                 Agenda.Motivo = CmMotivo.Text;
@@ -562,7 +566,7 @@ namespace Visao.Chat
                 // the refresh below.
                 if (operacao.Equals("INCL"))
                 {
-                    Retorno = dal.Incluir(Agenda);
+                    Retorno = ChatAgendaDAL.Incluir(Agenda);
                     if (Retorno.Equals(""))
                     {
                         MessageBox.Show("Incluído", "Confirmação", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
@@ -574,7 +578,7 @@ namespace Visao.Chat
                 }
                 if (operacao.Equals("ALTE"))
                 {
-                    Retorno = dal.Alterar(Agenda);
+                    Retorno = ChatAgendaDAL.Alterar(Agenda);
                     if (Retorno.Equals(""))
                     {
                         MessageBox.Show("Alterado", "Confirmação", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
@@ -642,6 +646,9 @@ namespace Visao.Chat
             sql += " where ChatAgendas.Status = 'A' ";
             sql += "   and ChatChaters.Codigo = ChatAgendas.Chater ";
             Persistencia.Cadastro.PesquisaDAL.Pesquisar(sql, TABela);
+            // Unbound first: Mono's grid, sizing its columns to all cells, fails when it is
+            // rebound straight to a new source.
+            CmTabela.DataSource = null;
             CmTabela.DataSource = TABela;
             // The grid shows nothing unless the dataset holds a table named "Pesquisa".
             CmTabela.DataMember = "Pesquisa";
@@ -649,7 +656,7 @@ namespace Visao.Chat
         }
         private void Pesquisa()
         {
-            Visao.Cadastro.FmPesquisa PesquisaView = new Visao.Cadastro.FmPesquisa(dal.GetNome(), dal.GetTelaPermissao(), dal.GetQuery(), dal.GetLargura(), dal.GetAltura());
+            Visao.Cadastro.FmPesquisa PesquisaView = new Visao.Cadastro.FmPesquisa(ChatAgendaDAL.GetNome(), ChatAgendaDAL.GetTelaPermissao(), ChatAgendaDAL.GetQuery(), dal.GetLargura(), dal.GetAltura());
             PesquisaView.ShowDialog();
             if (!PesquisaView.GetRetorno().Equals(""))
             {
@@ -667,21 +674,21 @@ namespace Visao.Chat
         {
             Linha = "#505 ";
             cmErro.SetError(CmChamadaDuracao, "");
-            if (!dal.ConsistirDuracaoPrevista(CmChamadaDuracao.Text).Equals(""))
+            if (!ChatAgendaDAL.ConsistirDuracaoPrevista(CmChamadaDuracao.Text).Equals(""))
             {
                 cmErro.SetError(CmChamadaDuracao, "Duração prevista para agendamento inválida.");
             }
             else
             {
                 cmErro.SetError(CmChamadaHoraInicial, "");
-                if (!dal.ConsistirHora(CmChamadaHoraInicial.Text).Equals(""))
+                if (!ChatAgendaDAL.ConsistirHora(CmChamadaHoraInicial.Text).Equals(""))
                 {
                     cmErro.SetError(CmChamadaHoraInicial, "Hora inicial inválida.");
                 }
                 else
                 {
                     cmErro.SetError(CmChamadaMaximo, "");
-                    if (!dal.ConsistirMaximoAgendado(CmChamadaMaximo.Text).Equals(""))
+                    if (!ChatAgendaDAL.ConsistirMaximoAgendado(CmChamadaMaximo.Text).Equals(""))
                     {
                         cmErro.SetError(CmChamadaMaximo, "Número máximo de agendas inválido.");
                     }
@@ -689,13 +696,13 @@ namespace Visao.Chat
                     {
                         cmErro.SetError(CmChamadaPotencialInf, "");
                         ChatChaterDAL chatCHater = new ChatChaterDAL();
-                        if (!chatCHater.ConsistirPotencial(CmChamadaPotencialInf.Text).Equals(""))
+                        if (!ChatChaterDAL.ConsistirPotencial(CmChamadaPotencialInf.Text).Equals(""))
                         {
                             cmErro.SetError(CmChamadaPotencialInf, "Potencial inferior inválid0.");
                             CmChamadaPotencialInf.Text = 0.ToString();
                         }
                         cmErro.SetError(CmChamadaPotencialSup, "");
-                        if (!chatCHater.ConsistirPotencial(CmChamadaPotencialSup.Text).Equals(""))
+                        if (!ChatChaterDAL.ConsistirPotencial(CmChamadaPotencialSup.Text).Equals(""))
                         {
                             cmErro.SetError(CmChamadaPotencialSup, "Potencial superior inválid0.");
                             CmChamadaPotencialSup.Text = 99999.ToString();
@@ -791,13 +798,13 @@ namespace Visao.Chat
                         Persistencia.Cadastro.PesquisaDAL.Pesquisar(sql, TABela);
                         int Linhas = TABela.Tables[0].Rows.Count;
                         Linha = "#615 ";
-                        // Clear leaves only the new-row line. RowCount cannot go below 1 while the
-                        // grid lets users add rows, so it is only set when the query returned
-                        // rows.
+                        // Clear leaves only the new-row line. RowCount counts that line too, so it
+                        // is one more than the rows returned (the last chater went into the
+                        // new-row line), and it is only set when the query returned rows.
                         CmAgendas.Rows.Clear();
                         if (Linhas > 0)
                         {
-                            CmAgendas.RowCount = Linhas;
+                            CmAgendas.RowCount = Linhas + 1;
                         }
                         // Each row is booked one duration after the previous one. With hour 8 and
                         // a duration of 5, rows get 08:00, 08:05, 08:10 and so on. 100 rows span
@@ -837,7 +844,7 @@ namespace Visao.Chat
             IList<ChatAgenda> ColecaoAgenda = new List<ChatAgenda>();
             string Retorno = "";
             cmErro.SetError(CmChamadaDuracao, "");
-            if (!dal.ConsistirDuracaoPrevista(CmChamadaDuracao.Text).Equals(""))
+            if (!ChatAgendaDAL.ConsistirDuracaoPrevista(CmChamadaDuracao.Text).Equals(""))
             {
                 cmErro.SetError(CmChamadaDuracao, "Duração prevista para agendamento inválida.");
             }
@@ -861,16 +868,16 @@ namespace Visao.Chat
                         // must come first, since calling Equals on null would throw.
                         if (CmAgendas.Rows[X].Cells[0].Value == null) continue;
                         if (CmAgendas.Rows[X].Cells[0].Value.Equals("N")) continue;
-                        Retorno += dal.ConsistirChater(CmAgendas.Rows[X].Cells[CChater].Value.ToString());
-                        Retorno += dal.ConsistirData(CmAgendas.Rows[X].Cells[CData].Value.ToString());
-                        Retorno += dal.ConsistirConsultor(CmAgendas.Rows[X].Cells[CConsultor].Value.ToString());
-                        Retorno += dal.ConsistirDetalhamento(CmAgendas.Rows[X].Cells[CDetalhamento].Value.ToString());
+                        Retorno += ChatAgendaDAL.ConsistirChater(CmAgendas.Rows[X].Cells[CChater].Value.ToString());
+                        Retorno += ChatAgendaDAL.ConsistirData(CmAgendas.Rows[X].Cells[CData].Value.ToString());
+                        Retorno += ChatAgendaDAL.ConsistirConsultor(CmAgendas.Rows[X].Cells[CConsultor].Value.ToString());
+                        Retorno += ChatAgendaDAL.ConsistirDetalhamento(CmAgendas.Rows[X].Cells[CDetalhamento].Value.ToString());
                         if (Retorno.Equals(""))
                         {
                             Linha = "#350 " + X.ToString();
-                            Agenda.CodChater = CmAgendas.Rows[X].Cells[CChater].Value.ToString();
+                            Agenda.Chater.Codigo = CmAgendas.Rows[X].Cells[CChater].Value.ToString();
                             Agenda.Data = DateTime.Parse(CmAgendas.Rows[X].Cells[CData].Value.ToString());
-                            Agenda.CodConsultor = CmAgendas.Rows[X].Cells[CConsultor].Value.ToString();
+                            Agenda.Consultor.Codigo = CmAgendas.Rows[X].Cells[CConsultor].Value.ToString();
                             Agenda.Detalhamento = CmAgendas.Rows[X].Cells[CDetalhamento].Value.ToString();
                             // Every row gets the batch duration, and Motivo records the time of
                             // saving.
@@ -887,7 +894,7 @@ namespace Visao.Chat
                     {
                         foreach (ChatAgenda G in ColecaoAgenda)
                         {
-                            Retorno = dal.Incluir(G);
+                            Retorno = ChatAgendaDAL.Incluir(G);
                             if (!Retorno.Equals(""))
                             {
                                 MessageBox.Show(Retorno, "Erro de gravação." + Retorno, MessageBoxButtons.OK, MessageBoxIcon.Stop);

@@ -48,7 +48,7 @@ namespace Visao.Chat
         {
             cmErro.SetError(CmData, "");
             // An empty string from the check means the value is valid.
-            if (!dal.ConsistirData(CmData.Value.ToString()).Equals(""))
+            if (!ChatAgendaDAL.ConsistirData(CmData.Value.ToString()).Equals(""))
             {
                 cmErro.SetError(CmData, "Data Inválida.");
             }
@@ -57,7 +57,7 @@ namespace Visao.Chat
         private void cmDetalhamento_Leave(object sender, EventArgs e)
         {
             cmErro.SetError(CmDetalhamento, "");
-            if (!dal.ConsistirDetalhamento(CmDetalhamento.Text).Equals(""))
+            if (!ChatAgendaDAL.ConsistirDetalhamento(CmDetalhamento.Text).Equals(""))
             {
                 cmErro.SetError(CmDetalhamento, "Detalhamento Inválido.");
             }
@@ -76,8 +76,8 @@ namespace Visao.Chat
                 retorno = "";
                 // Both checks always run, and their messages are joined, so one message box lists
                 // every problem.
-                retorno = retorno + dal.ConsistirData(CmData.Value.ToString());
-                retorno = retorno + dal.ConsistirDetalhamento(CmDetalhamento.Text);
+                retorno = retorno + ChatAgendaDAL.ConsistirData(CmData.Value.ToString());
+                retorno = retorno + ChatAgendaDAL.ConsistirDetalhamento(CmDetalhamento.Text);
                 if (!retorno.Equals(""))
                 {
                     MessageBox.Show("Consistência " + retorno + " " + Linha, "Erro", MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -86,7 +86,7 @@ namespace Visao.Chat
                 agenda.Data = CmData.Value;
                 agenda.Detalhamento = CmDetalhamento.Text;
                 // Altero no banco de dados
-                retorno = dal.Alterar(agenda);
+                retorno = ChatAgendaDAL.Alterar(agenda);
                 // An empty result from Alterar means the save succeeded.
                 if (retorno.Equals(""))
                 {

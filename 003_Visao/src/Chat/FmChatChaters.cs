@@ -242,16 +242,16 @@ namespace Visao.Chat
                     cmRazao.Text = moChatChater.Razao;
                     cmDias.Text = moChatChater.Dias.ToString();
                     cmPotencial.Text = moChatChater.Potencial.ToString();
-                    cmClasses.SelectedValue = moChatChater.CodClasse;
-                    cmAtividades.SelectedValue = moChatChater.CodAtividade;
-                    cmTerritorios.SelectedValue = moChatChater.CodTerritorio;
+                    cmClasses.SelectedValue = moChatChater.Classe.Codigo;
+                    cmAtividades.SelectedValue = moChatChater.Atividade.Codigo;
+                    cmTerritorios.SelectedValue = moChatChater.Territorio.Codigo;
                     cmStatus.SelectedValue = moChatChater.Status;
-                    cmConsultores.SelectedValue = moChatChater.CodConsultor;
-                    cmSupervisores.SelectedValue = moChatChater.CodSupervisor;
-                    cmDiretores.SelectedValue = moChatChater.CodDiretor;
+                    cmConsultores.SelectedValue = moChatChater.Consultor.Codigo;
+                    cmSupervisores.SelectedValue = moChatChater.Supervisor.Codigo;
+                    cmDiretores.SelectedValue = moChatChater.Diretor.Codigo;
                     cmAcessoAtendimento.SelectedValue = moChatChater.AcessoAtendimentoTecnico;
                     cmDetalhamento.Text = moChatChater.Detalhamento;
-                    cmClifor.Text = moChatChater.CodClifor;
+                    cmClifor.Text = moChatChater.Clifor.Codigo;
                     cmCliforNome.Text = moChatChater.Clifor.Nome;
                     cmEMail.Text = moChatChater.EMail;
                     MostrarAtendimentos(moChatChater.Codigo);
@@ -263,7 +263,7 @@ namespace Visao.Chat
             {
                 // An unknown code prepares an insert. If the code also fails its check it gets the
                 // error mark, but the insert button is still enabled when permitted.
-                if(!dal.ConsistirCodigo(cmCodigo.Text).Equals(""))
+                if(!ChatChaterDAL.ConsistirCodigo(cmCodigo.Text).Equals(""))
                 {
                     cmErro.SetError(cmCodigo,"Código Inválido.");
                 }
@@ -285,7 +285,7 @@ namespace Visao.Chat
         private void cmNome_Leave(object sender, EventArgs e)
         {
             cmErro.SetError(cmNome,"");
-            if(!dal.ConsistirNome(cmNome.Text).Equals(""))
+            if(!ChatChaterDAL.ConsistirNome(cmNome.Text).Equals(""))
             {
                 cmErro.SetError(cmNome,"Nome Inválido.");
             }
@@ -294,7 +294,7 @@ namespace Visao.Chat
         private void cmTelefone_Leave(object sender, EventArgs e)
         {
             cmErro.SetError(cmTelefone,"");
-            if(!dal.ConsistirNome(cmTelefone.Text).Equals(""))
+            if(!ChatChaterDAL.ConsistirNome(cmTelefone.Text).Equals(""))
             {
                 cmErro.SetError(cmTelefone,"Telefone Inválido.");
             }
@@ -303,7 +303,7 @@ namespace Visao.Chat
         private void cmContato_Leave(object sender, EventArgs e)
         {
             cmErro.SetError(cmContato,"");
-            if(!dal.ConsistirContato(cmContato.Text).Equals(""))
+            if(!ChatChaterDAL.ConsistirContato(cmContato.Text).Equals(""))
             {
                 cmErro.SetError(cmContato,"Contato Inválido.");
             }
@@ -312,7 +312,7 @@ namespace Visao.Chat
         private void cmRazao_Leave(object sender, EventArgs e)
         {
             cmErro.SetError(cmRazao,"");
-            if(!dal.ConsistirRazao(cmRazao.Text.Trim()).Equals(""))
+            if(!ChatChaterDAL.ConsistirRazao(cmRazao.Text.Trim()).Equals(""))
             {
                 cmErro.SetError(cmRazao,"Razão Inválida.");
             }
@@ -321,7 +321,7 @@ namespace Visao.Chat
         private void cmDias_Leave(object sender, EventArgs e)
         {
             cmErro.SetError(cmDias,"");
-            if(!dal.ConsistirDias(cmDias.Text).Equals(""))
+            if(!ChatChaterDAL.ConsistirDias(cmDias.Text).Equals(""))
             {
                 cmErro.SetError(cmDias,"Dias Inválido.");
             }
@@ -330,7 +330,7 @@ namespace Visao.Chat
         private void cmPotencial_Leave(object sender, EventArgs e)
         {
             cmErro.SetError(cmPotencial,"");
-            if(!dal.ConsistirPotencial(cmPotencial.Text).Equals(""))
+            if(!ChatChaterDAL.ConsistirPotencial(cmPotencial.Text).Equals(""))
             {
                 cmErro.SetError(cmPotencial,"Potencial Inválido.");
             }
@@ -339,7 +339,7 @@ namespace Visao.Chat
         private void cmClasses_Leave(object sender, EventArgs e)
         {
             cmErro.SetError(cmClasses,"");
-            if(!dal.ConsistirClasse(cmClasses.SelectedValue.ToString()).Equals(""))
+            if(!ChatChaterDAL.ConsistirClasse(cmClasses.SelectedValue.ToString()).Equals(""))
             {
                 cmErro.SetError(cmClasses,"Classe Inválida.");
             }
@@ -348,7 +348,7 @@ namespace Visao.Chat
         private void cmStatus_Leave(object sender, EventArgs e)
         {
             cmErro.SetError(cmStatus,"");
-            if(!dal.ConsistirStatus(cmStatus.SelectedValue.ToString()).Equals(""))
+            if(!ChatChaterDAL.ConsistirStatus(cmStatus.SelectedValue.ToString()).Equals(""))
             {
                 cmErro.SetError(cmStatus,"Status Inválido.");
             }
@@ -357,7 +357,7 @@ namespace Visao.Chat
         private void cmConsultores_Leave(object sender, EventArgs e)
         {
             cmErro.SetError(cmConsultores,"");
-            if(!dal.ConsistirConsultor(cmConsultores.SelectedValue.ToString()).Equals(""))
+            if(!ChatChaterDAL.ConsistirConsultor(cmConsultores.SelectedValue.ToString()).Equals(""))
             {
                 cmErro.SetError(cmConsultores,"Consultor Inválido.");
             }
@@ -366,7 +366,7 @@ namespace Visao.Chat
         private void cmSupervisores_Leave(object sender, EventArgs e)
         {
             cmErro.SetError(cmSupervisores,"");
-            if (!dal.ConsistirConsultor(cmSupervisores.SelectedValue.ToString()).Equals(""))
+            if (!ChatChaterDAL.ConsistirConsultor(cmSupervisores.SelectedValue.ToString()).Equals(""))
             {
                 cmErro.SetError(cmSupervisores, "Supervisor Inválido.");
             }
@@ -375,7 +375,7 @@ namespace Visao.Chat
         private void cmDiretores_Leave(object sender, EventArgs e)
         {
             cmErro.SetError(cmDiretores,"");
-            if (!dal.ConsistirConsultor(cmDiretores.SelectedValue.ToString()).Equals(""))
+            if (!ChatChaterDAL.ConsistirConsultor(cmDiretores.SelectedValue.ToString()).Equals(""))
             {
                 cmErro.SetError(cmDiretores, "Diretor Inválido.");
             }
@@ -384,7 +384,7 @@ namespace Visao.Chat
         private void cmAcessoAtendimento_Leave(object sender, EventArgs e)
         {
             cmErro.SetError(cmAcessoAtendimento,"");
-            if(!dal.ConsistirAcessoAtendimento(cmAcessoAtendimento.SelectedValue.ToString()).Equals(""))
+            if(!ChatChaterDAL.ConsistirAcessoAtendimento(cmAcessoAtendimento.SelectedValue.ToString()).Equals(""))
             {
                 cmErro.SetError(cmAcessoAtendimento,"Acesso ao Atendimento Inválido.");
             }
@@ -393,7 +393,7 @@ namespace Visao.Chat
         private void cmDetalhamento_Leave(object sender, EventArgs e)
         {
             cmErro.SetError(cmDetalhamento,"");
-            if(!dal.ConsistirDetalhamento(cmDetalhamento.Text.Trim()).Equals(""))
+            if(!ChatChaterDAL.ConsistirDetalhamento(cmDetalhamento.Text.Trim()).Equals(""))
             {
                 cmErro.SetError(cmDetalhamento,"Detalhamento Inválido.");
             }
@@ -402,7 +402,7 @@ namespace Visao.Chat
         private void cmCliente_Leave(object sender, EventArgs e)
         {
             cmErro.SetError(cmClifor,"");
-            if(!dal.ConsistirClifor(cmClifor.Text.Trim()).Equals(""))
+            if(!ChatChaterDAL.ConsistirClifor(cmClifor.Text.Trim()).Equals(""))
             {
                 cmErro.SetError(cmClifor,"Cliente inválido.");
             }
@@ -411,7 +411,7 @@ namespace Visao.Chat
         private void cmEMail_Leave(object sender, EventArgs e)
         {
             cmErro.SetError(cmEMail,"");
-            if(!dal.ConsistirEMail(cmEMail.Text.Trim()).Equals(""))
+            if(!ChatChaterDAL.ConsistirEMail(cmEMail.Text.Trim()).Equals(""))
             {
                 cmErro.SetError(cmEMail,"EMail inválido.");
             }
@@ -476,7 +476,7 @@ namespace Visao.Chat
                                                           MessageBoxButtons.YesNo,MessageBoxIcon.Question);
                     if(result == DialogResult.Yes)
                     {
-                        sErro = dal.Excluir(moChatChater);
+                        sErro = ChatChaterDAL.Excluir(moChatChater);
                         if(sErro.Equals(""))
                         {
                             MessageBox.Show("Excluído","Confirmação", MessageBoxButtons.OK, MessageBoxIcon.Information);
@@ -496,22 +496,22 @@ namespace Visao.Chat
                 sErro = "";
                 // Each check returns "" when the value is accepted and a message otherwise.
                 // Joining them shows every failure in one box instead of stopping at the first.
-                sErro = sErro + dal.ConsistirCodigo(cmCodigo.Text.Trim());
-                sErro = sErro + dal.ConsistirNome(cmNome.Text.Trim());
-                sErro = sErro + dal.ConsistirTelefone(cmTelefone.Text.Trim());
-                sErro = sErro + dal.ConsistirContato(cmContato.Text.Trim());
-                sErro = sErro + dal.ConsistirRazao(cmRazao.Text.Trim());
-                sErro = sErro + dal.ConsistirDias(cmDias.Text);
-                sErro = sErro + dal.ConsistirPotencial(cmPotencial.Text);
-                sErro = sErro + dal.ConsistirClasse(cmClasses.SelectedValue.ToString().Trim());
-                sErro = sErro + dal.ConsistirStatus(cmStatus.SelectedValue.ToString().Trim());
-                sErro = sErro + dal.ConsistirConsultor(cmConsultores.SelectedValue.ToString().Trim());
-                sErro = sErro + dal.ConsistirConsultor(cmSupervisores.SelectedValue.ToString().Trim());
-                sErro = sErro + dal.ConsistirConsultor(cmDiretores.SelectedValue.ToString().Trim());
-                sErro = sErro + dal.ConsistirAcessoAtendimento(cmAcessoAtendimento.SelectedValue.ToString().Trim());
-                sErro = sErro + dal.ConsistirDetalhamento(cmDetalhamento.Text.Trim());
-                sErro = sErro + dal.ConsistirClifor(cmClifor.Text.Trim());
-                sErro = sErro + dal.ConsistirEMail(cmEMail.Text.Trim());
+                sErro = sErro + ChatChaterDAL.ConsistirCodigo(cmCodigo.Text.Trim());
+                sErro = sErro + ChatChaterDAL.ConsistirNome(cmNome.Text.Trim());
+                sErro = sErro + ChatChaterDAL.ConsistirTelefone(cmTelefone.Text.Trim());
+                sErro = sErro + ChatChaterDAL.ConsistirContato(cmContato.Text.Trim());
+                sErro = sErro + ChatChaterDAL.ConsistirRazao(cmRazao.Text.Trim());
+                sErro = sErro + ChatChaterDAL.ConsistirDias(cmDias.Text);
+                sErro = sErro + ChatChaterDAL.ConsistirPotencial(cmPotencial.Text);
+                sErro = sErro + ChatChaterDAL.ConsistirClasse(cmClasses.SelectedValue.ToString().Trim());
+                sErro = sErro + ChatChaterDAL.ConsistirStatus(cmStatus.SelectedValue.ToString().Trim());
+                sErro = sErro + ChatChaterDAL.ConsistirConsultor(cmConsultores.SelectedValue.ToString().Trim());
+                sErro = sErro + ChatChaterDAL.ConsistirConsultor(cmSupervisores.SelectedValue.ToString().Trim());
+                sErro = sErro + ChatChaterDAL.ConsistirConsultor(cmDiretores.SelectedValue.ToString().Trim());
+                sErro = sErro + ChatChaterDAL.ConsistirAcessoAtendimento(cmAcessoAtendimento.SelectedValue.ToString().Trim());
+                sErro = sErro + ChatChaterDAL.ConsistirDetalhamento(cmDetalhamento.Text.Trim());
+                sErro = sErro + ChatChaterDAL.ConsistirClifor(cmClifor.Text.Trim());
+                sErro = sErro + ChatChaterDAL.ConsistirEMail(cmEMail.Text.Trim());
                 if(!sErro.Equals(""))
                 {
                     MessageBox.Show("Consistência " +sErro + " " + Linha,"Erro", MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -526,22 +526,22 @@ namespace Visao.Chat
                 // the end then shows the message, and nothing is written.
                 moChatChater.Dias = Int32.Parse(cmDias.Text.Trim());
                 moChatChater.Potencial = Int32.Parse(cmPotencial.Text.Trim());
-                moChatChater.CodClasse = cmClasses.SelectedValue.ToString().Trim();
+                moChatChater.Classe.Codigo = cmClasses.SelectedValue.ToString().Trim();
                 // Activity and territory are not checked above. A combo with no selection has a
                 // null SelectedValue, and ToString then throws into the catch.
-                moChatChater.CodAtividade = cmAtividades.SelectedValue.ToString().Trim();
-                moChatChater.CodTerritorio = cmTerritorios.SelectedValue.ToString().Trim();
+                moChatChater.Atividade.Codigo = cmAtividades.SelectedValue.ToString().Trim();
+                moChatChater.Territorio.Codigo = cmTerritorios.SelectedValue.ToString().Trim();
                 moChatChater.Status = cmStatus.SelectedValue.ToString().Trim();
-                moChatChater.CodConsultor = cmConsultores.SelectedValue.ToString().Trim();
-                moChatChater.CodSupervisor = cmSupervisores.SelectedValue.ToString().Trim();
-                moChatChater.CodDiretor = cmDiretores.SelectedValue.ToString().Trim();
+                moChatChater.Consultor.Codigo = cmConsultores.SelectedValue.ToString().Trim();
+                moChatChater.Supervisor.Codigo = cmSupervisores.SelectedValue.ToString().Trim();
+                moChatChater.Diretor.Codigo = cmDiretores.SelectedValue.ToString().Trim();
                 moChatChater.AcessoAtendimentoTecnico = cmAcessoAtendimento.SelectedValue.ToString().Trim();
                 moChatChater.Detalhamento = cmDetalhamento.Text.Trim();
-                moChatChater.CodClifor = cmClifor.Text.Trim();
+                moChatChater.Clifor.Codigo = cmClifor.Text.Trim();
                 moChatChater.EMail = cmEMail.Text.Trim();
                 if(operacao.Equals("INCL"))
                 {
-                    sErro = dal.Incluir(moChatChater);
+                    sErro = ChatChaterDAL.Incluir(moChatChater);
                     if(sErro.Equals(""))
                     {
                         MessageBox.Show("Incluído","Confirmação", MessageBoxButtons.OK, MessageBoxIcon.Information);
@@ -553,7 +553,7 @@ namespace Visao.Chat
                 }
                 if (operacao.Equals("ALTE"))
                 {
-                    sErro = dal.Alterar(moChatChater);
+                    sErro = ChatChaterDAL.Alterar(moChatChater);
                     if(sErro.Equals(""))
                     {
                         MessageBox.Show("Alterado","Confirmação", MessageBoxButtons.OK, MessageBoxIcon.Information);
@@ -589,6 +589,9 @@ namespace Visao.Chat
             sComando += "  and ChatConsultores.Codigo = ChatContatos.Consultor ";
             sComando += "order by ChatContatos.Data Desc ";
             PesquisaDAL.Pesquisar(sComando, dataSet);
+            // Unbound first: Mono's grid, sizing its columns to all cells, fails when it is
+            // rebound straight to a new source.
+            CmAtendimentos.DataSource = null;
             CmAtendimentos.DataSource = dataSet;
             // Binding by DataMember relies on PesquisaDAL.Pesquisar naming its result table
             // "Pesquisa".
@@ -627,6 +630,9 @@ namespace Visao.Chat
             cQuery += "   and ChatAssuntos.Codigo = ChatTarefas.Assunto ";
             cQuery += "   order by ChatTarefasDinamica.Tarefa, ChatTarefasDinamica.Numero";
             PesquisaDAL.Pesquisar(cQuery, dataSet);
+            // Unbound first: Mono's grid, sizing its columns to all cells, fails when it is
+            // rebound straight to a new source.
+            CmTarefas.DataSource = null;
             CmTarefas.DataSource = dataSet;
             CmTarefas.DataMember = "Pesquisa";
             dataSet.Dispose();
@@ -652,6 +658,9 @@ namespace Visao.Chat
             sComando += "  and ChatConsultores.Codigo = ChatAgendas.Consultor ";
             sComando += "order by ChatAgendas.Data desc ";
             PesquisaDAL.Pesquisar(sComando, dataSet);
+            // Unbound first: Mono's grid, sizing its columns to all cells, fails when it is
+            // rebound straight to a new source.
+            CmAgenda.DataSource = null;
             CmAgenda.DataSource = dataSet;
             CmAgenda.DataMember = "Pesquisa";
             dataSet.Dispose();
@@ -735,6 +744,9 @@ namespace Visao.Chat
                 sComando = sComando + "    or upper(ChatChaters.Razao) like upper('%" + CmProcuraPor.Text.Trim().ToUpper().Replace("'", "''") + "%')) ";
             }
             PesquisaDAL.Pesquisar(sComando, dataSet);
+            // Unbound first: Mono's grid, sizing its columns to all cells, fails when it is
+            // rebound straight to a new source.
+            cmTabela.DataSource = null;
             cmTabela.DataSource = dataSet;
             cmTabela.DataMember = "Pesquisa";
             dataSet.Dispose();

@@ -88,7 +88,7 @@ namespace Visao.Chat
 
       // The screen requires the logged-in operator to be linked to a consultor, and it closes as
       // soon as the lookup reports an error.
-      consultor.CodOperador = Comum.Operador;
+      consultor.Operador.Codigo = Comum.CodOperador;
       Cmd += ChatConsultorDAL.LerOperador(consultor);
       if (!Cmd.Equals(""))
       {
@@ -230,7 +230,7 @@ namespace Visao.Chat
       CmChaterNome.Text = "";
       CmContatados.Text = "";
       chaterAgendado = "";
-      if (!dal.ConsistirAgenda(CmNumeroAgenda.Text).Equals(""))
+      if (!ChatContatoDAL.ConsistirAgenda(CmNumeroAgenda.Text).Equals(""))
       {
         cmErro.SetError(CmNumeroAgenda, "Número de agenda inválido.");
         return;
@@ -245,10 +245,10 @@ namespace Visao.Chat
         if (Cmd.Equals("")) 
         {
           agendaAgendada = agenda.Numero;
-          CmCodigoChater.Text = agenda.CodChater;
+          CmCodigoChater.Text = agenda.Chater.Codigo;
           CmChaterNome.Text = agenda.Chater.Nome;
           CmContatados.Text = agenda.Chater.Contato;
-          chaterAgendado = agenda.CodChater;
+          chaterAgendado = agenda.Chater.Codigo;
         }
         else
         {
@@ -265,10 +265,10 @@ namespace Visao.Chat
       cmErro.SetError(CmCodigoChater, "");
 			// An invalid code opens the search dialog seeded with the typed text. The code is then
 			// checked again, because the user may cancel the dialog.
-			if (!dal.ConsistirChater(CmCodigoChater.Text).Equals(""))
+			if (!ChatContatoDAL.ConsistirChater(CmCodigoChater.Text).Equals(""))
 			{
         ChatChaterDAL chaterdal = new ChatChaterDAL();
-				FmPesquisa cmPesquisa  = new FmPesquisa(chaterdal.GetNome(), chaterdal.GetTelaPermissao(), chaterdal.GetQuery(CmCodigoChater.Text), chaterdal.GetLargura(), chaterdal.GetAltura());
+				FmPesquisa cmPesquisa  = new FmPesquisa(ChatChaterDAL.GetNome(), ChatChaterDAL.GetTelaPermissao(), ChatChaterDAL.GetQuery(CmCodigoChater.Text), chaterdal.GetLargura(), chaterdal.GetAltura());
 				cmPesquisa.ShowDialog();
 				if (!cmPesquisa.GetRetorno().Equals("")) 
 				{
@@ -277,7 +277,7 @@ namespace Visao.Chat
 				cmPesquisa.Dispose(); 
 			}
 
-			if (!dal.ConsistirChater(CmCodigoChater.Text).Equals(""))
+			if (!ChatContatoDAL.ConsistirChater(CmCodigoChater.Text).Equals(""))
 			{
         cmErro.SetError(CmCodigoChater, "Chater Inválido.");
       }
@@ -340,7 +340,7 @@ namespace Visao.Chat
     private void cmContatados_Leave(object sender, System.EventArgs e)
     {
       cmErro.SetError(CmContatados, "");
-      if (!dal.ConsistirContatados(CmContatados.Text).Equals(""))
+      if (!ChatContatoDAL.ConsistirContatados(CmContatados.Text).Equals(""))
       {
         cmErro.SetError(CmContatados, "Contatados inválido."); 
       }
@@ -349,7 +349,7 @@ namespace Visao.Chat
     private void cmAssuntos_Leave(object sender, System.EventArgs e)
     {
       cmErro.SetError(CmAssuntos, "");
-      if (!dal.ConsistirAssunto(CmAssuntos.SelectedValue.ToString()).Equals(""))
+      if (!ChatContatoDAL.ConsistirAssunto(CmAssuntos.SelectedValue.ToString()).Equals(""))
       {
         cmErro.SetError(CmAssuntos, "Assunto inválido.");
       }
@@ -358,7 +358,7 @@ namespace Visao.Chat
     private void cmResultados_Leave(object sender, System.EventArgs e)
     {
       cmErro.SetError(CmResultados, "");
-      if (!dal.ConsistirResultado(CmResultados.SelectedValue.ToString()).Equals(""))
+      if (!ChatContatoDAL.ConsistirResultado(CmResultados.SelectedValue.ToString()).Equals(""))
       {
         cmErro.SetError(CmResultados, "Resultado inválido.");
       }    
@@ -367,7 +367,7 @@ namespace Visao.Chat
     private void cmDetalhamento_Leave(object sender, System.EventArgs e)
     {
       cmErro.SetError(CmDetalhamento, "");
-      if (!dal.ConsistirDetalhamento(CmDetalhamento.Text).Equals(""))
+      if (!ChatContatoDAL.ConsistirDetalhamento(CmDetalhamento.Text).Equals(""))
       {
         cmErro.SetError(CmDetalhamento, "Detalhamento Inválido.");
       }
@@ -404,15 +404,15 @@ namespace Visao.Chat
         ChatContato atendimento = new ChatContato();
 
 				Cmd = "";
-				Cmd += dal.ConsistirChater(CmCodigoChater.Text);
+				Cmd += ChatContatoDAL.ConsistirChater(CmCodigoChater.Text);
         // The contact text is trimmed to 60 characters before validation, so an overlong value is
         // shortened rather than rejected.
         if (CmContatados.Text.Length > 60) { CmContatados.Text = CmContatados.Text.Substring(0, 60); }
 
-				Cmd += dal.ConsistirContatados(CmContatados.Text);
-        Cmd += dal.ConsistirAssunto(CmAssuntos.SelectedValue.ToString().Trim());
-        Cmd += dal.ConsistirResultado(CmResultados.SelectedValue.ToString().Trim());
-				Cmd += dal.ConsistirDetalhamento(CmDetalhamento.Text);
+				Cmd += ChatContatoDAL.ConsistirContatados(CmContatados.Text);
+        Cmd += ChatContatoDAL.ConsistirAssunto(CmAssuntos.SelectedValue.ToString().Trim());
+        Cmd += ChatContatoDAL.ConsistirResultado(CmResultados.SelectedValue.ToString().Trim());
+				Cmd += ChatContatoDAL.ConsistirDetalhamento(CmDetalhamento.Text);
 
 				// All validation messages are joined and shown together. Nothing is saved while
 				// any of them is non-empty.
@@ -428,16 +428,16 @@ namespace Visao.Chat
         if (origem.Equals("fmChatAtendimentos")) atendimento.Tipo = "S";
 
 				atendimento.Data           = DateTime.Now; 
-				atendimento.CodChater      = CmCodigoChater.Text;
+				atendimento.Chater.Codigo      = CmCodigoChater.Text;
 				atendimento.Contatados     = CmContatados.Text;
-				atendimento.CodConsultor   = consultor.Codigo;
+				atendimento.Consultor.Codigo   = consultor.Codigo;
 				atendimento.Duracao        = duracao;
-				atendimento.CodAssunto     = CmAssuntos.SelectedValue.ToString().Trim();
-				atendimento.CodResultado   = CmResultados.SelectedValue.ToString().Trim();
-				atendimento.NumAgenda      = agendaAgendada;
+				atendimento.Assunto.Codigo     = CmAssuntos.SelectedValue.ToString().Trim();
+				atendimento.Resultado.Codigo   = CmResultados.SelectedValue.ToString().Trim();
+				atendimento.Agenda.Numero      = agendaAgendada;
 				atendimento.Detalhamento   = CmDetalhamento.Text;
  
-				Cmd = dal.Incluir(atendimento);
+				Cmd = ChatContatoDAL.Incluir(atendimento);
 
 				if(Cmd.Equals(""))	
 				{	
@@ -462,7 +462,7 @@ namespace Visao.Chat
             ChatAgendaDAL agendadal = new ChatAgendaDAL();
             agendaSave.Status = "F";
             agendaSave.Motivo = "Negociação";
-            Cmd = agendadal.Alterar(agendaSave);
+            Cmd = ChatAgendaDAL.Alterar(agendaSave);
             if (!Cmd.Equals(""))
             {
               System.Windows.Forms.MessageBox.Show(Cmd, "Erro na finalização de agenda..", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
@@ -521,6 +521,9 @@ namespace Visao.Chat
       PesquisaDAL.Pesquisar(Cmd, ds);
       // The DAL fills a table named "Pesquisa". The grid keeps the DataSet reference, so the
       // Dispose below does not clear it.
+      // Unbound first: Mono's grid, sizing its columns to all cells, fails when it is
+      // rebound straight to a new source.
+      CmAtendimentos.DataSource = null;
       CmAtendimentos.DataSource = ds;
       CmAtendimentos.DataMember = "Pesquisa";
       ds.Dispose();
@@ -561,6 +564,9 @@ namespace Visao.Chat
       // Ordering by task and then step number keeps each task's steps together, in sequence.
       Cmd += "   order by 1, 2";
       PesquisaDAL.Pesquisar(Cmd, ds);
+      // Unbound first: Mono's grid, sizing its columns to all cells, fails when it is
+      // rebound straight to a new source.
+      CmTarefas.DataSource = null;
       CmTarefas.DataSource = ds;
       CmTarefas.DataMember = "Pesquisa";
       ds.Dispose();
@@ -584,6 +590,9 @@ namespace Visao.Chat
       Cmd += "  and ChatConsultores.Codigo = ChatAgendas.Consultor ";
       Cmd += "order by ChatAgendas.Data ";
       PesquisaDAL.Pesquisar(Cmd, ds);
+      // Unbound first: Mono's grid, sizing its columns to all cells, fails when it is
+      // rebound straight to a new source.
+      CmAgenda.DataSource = null;
       CmAgenda.DataSource = ds;
       CmAgenda.DataMember = "Pesquisa";
       ds.Dispose();
@@ -622,6 +631,9 @@ namespace Visao.Chat
       Cmd += "   order by Pedidos.Codigo, PedidosDinamica.Numero ";
 
       PesquisaDAL.Pesquisar(Cmd, ds);
+      // Unbound first: Mono's grid, sizing its columns to all cells, fails when it is
+      // rebound straight to a new source.
+      cmDinamica.DataSource = null;
       cmDinamica.DataSource = ds;
       cmDinamica.DataMember = "Pesquisa";
       ds.Dispose();
@@ -629,7 +641,7 @@ namespace Visao.Chat
       DataSet ds2 = new DataSet();
       ds2.Clear();
       Cmd = "";
-      Cmd += "      select Pedidos.Codigo as Pedido, ";
+      Cmd += " select Pedidos.Codigo as Pedido, ";
       Cmd += "             convert(char(10), Pedidos.Datta, 103) as Data,    ";
       Cmd += "             convert(char(10), Pedidos.DattaPrevEntrega, 103) as Entraga,    ";
       Cmd += "             case ";
@@ -665,6 +677,9 @@ namespace Visao.Chat
       Cmd += "      and PedidosClientes.SeqPedido = Pedidos.Seq ";
       Cmd += " order by Pedidos.Codigo, PedidosItens.Item ";
       PesquisaDAL.Pesquisar(Cmd, ds2);
+      // Unbound first: Mono's grid, sizing its columns to all cells, fails when it is
+      // rebound straight to a new source.
+      cmPedidos.DataSource = null;
       cmPedidos.DataSource = ds2;
       cmPedidos.DataMember = "Pesquisa";
       ds2.Dispose();
@@ -710,7 +725,7 @@ namespace Visao.Chat
 
     private void Pesquisa()
     {
-      FmPesquisa cmPesquisa = new FmPesquisa(dal.GetNome(), dal.GetTelaPermissao(), dal.GetQuery(), dal.GetLargura(), dal.GetAltura());
+      FmPesquisa cmPesquisa = new FmPesquisa(ChatContatoDAL.GetNome(), ChatContatoDAL.GetTelaPermissao(), ChatContatoDAL.GetQuery(), dal.GetLargura(), dal.GetAltura());
       cmPesquisa.ShowDialog();
 
       if (!cmPesquisa.GetRetorno().Equals(""))

@@ -1,4 +1,5 @@
 using System;
+using Persistencia.Chat;
 using System.ComponentModel;
 using System.Data;
 using System.Drawing;
@@ -181,7 +182,7 @@ namespace Visao.Chat
             CmNumero.Text = 0.ToString();
             // The list filter starts one year before today.
             CmDataSelecionada.Value = System.DateTime.Now.AddYears(-1);
-            consultor.CodOperador = Modelo.Cadastro.Comum.Operador;
+            consultor.Operador.Codigo = Modelo.Cadastro.Comum.CodOperador;
             // LerOperador returns an empty string when the operator has a consultor. Any other
             // text closes the form before the lists are filtered.
             string Retornoconsultor = Persistencia.Chat.ChatConsultorDAL.LerOperador(consultor);
@@ -248,7 +249,7 @@ namespace Visao.Chat
             cmErro.SetError(CmNumero, "");
 
             // An invalid number moves focus to Sair instead of into the task fields.
-            if (!dal.ConsistirNumero(CmNumero.Text).Equals(""))
+            if (!ChatTarefaDAL.ConsistirNumero(CmNumero.Text).Equals(""))
             {
                 cmErro.SetError(CmNumero, "Número Inválido.");
                 CmSair.Focus();
@@ -283,11 +284,11 @@ namespace Visao.Chat
                         CmTipos.SelectedValue = tarefa.Tipo;
                         CmData.Value = tarefa.Data;
                         CmDataPrevTermino.Value = tarefa.DataPrevTermino;
-                        CmCodigoChater.Text = tarefa.CodChater;
+                        CmCodigoChater.Text = tarefa.Chater.Codigo;
                         CmChaterNome.Text = tarefa.Chater.Nome;
-                        CmConsultores.SelectedValue = tarefa.CodConsultor;
-                        CmExecutores.SelectedValue = tarefa.CodExecutor;
-                        CmAssuntos.SelectedValue = tarefa.CodAssunto;
+                        CmConsultores.SelectedValue = tarefa.Consultor.Codigo;
+                        CmExecutores.SelectedValue = tarefa.Executor.Codigo;
+                        CmAssuntos.SelectedValue = tarefa.Assunto.Codigo;
                         CmStatus.SelectedValue = tarefa.Status;
                         CmMotivos.SelectedValue = tarefa.Motivo;
                         CmDetalhamento.Text = tarefa.Detalhamento;
@@ -321,7 +322,7 @@ namespace Visao.Chat
         private void cmTipos_Leave(object sender, System.EventArgs e)
         {
             cmErro.SetError(CmTipos, "");
-            if (! dal.ConsistirTipo(CmTipos.SelectedValue.ToString()).Equals(""))
+            if (! ChatTarefaDAL.ConsistirTipo(CmTipos.SelectedValue.ToString()).Equals(""))
             {
                 cmErro.SetError(CmTipos, "Tipo Inválido.");
             }
@@ -363,7 +364,7 @@ namespace Visao.Chat
         private void cmData_Leave(object sender, System.EventArgs e)
         {
             cmErro.SetError(CmData, "");
-            if (!dal.ConsistirData(CmData.Text).Equals(""))
+            if (!ChatTarefaDAL.ConsistirData(CmData.Text).Equals(""))
             {
                 cmErro.SetError(CmData, "Data Inválida.");
             }
@@ -372,7 +373,7 @@ namespace Visao.Chat
         private void cmDataPrevTermino_Leave(object sender, System.EventArgs e)
         {
             cmErro.SetError(CmDataPrevTermino, "");
-            if (!dal.ConsistirData(CmDataPrevTermino.Text).Equals(""))
+            if (!ChatTarefaDAL.ConsistirData(CmDataPrevTermino.Text).Equals(""))
             {
                 cmErro.SetError(CmDataPrevTermino, "Data prevista de término inválida.");
             }
@@ -383,7 +384,7 @@ namespace Visao.Chat
             if (e.KeyValue.CompareTo((Int32)Keys.F1) == 0)
             {
                 Persistencia.Chat.ChatChaterDAL apoio = new Persistencia.Chat.ChatChaterDAL();
-                Visao.Cadastro.FmPesquisa tela_pesquisa = new Visao.Cadastro.FmPesquisa(apoio.GetNome(), apoio.GetTelaPermissao(), apoio.GetQuery(),
+                Visao.Cadastro.FmPesquisa tela_pesquisa = new Visao.Cadastro.FmPesquisa(ChatChaterDAL.GetNome(), ChatChaterDAL.GetTelaPermissao(), ChatChaterDAL.GetQuery(),
                     apoio.GetLargura(), dal.GetAltura());
                 tela_pesquisa.ShowDialog();
                 if (!tela_pesquisa.GetRetorno().Equals(""))
@@ -403,11 +404,11 @@ namespace Visao.Chat
             cmErro.SetError(CmCodigoChater, "");
             // For an unknown code, the search screen opens filtered by the typed text. The code is
             // then checked again, and the name is read whatever the result.
-            if (!dal.ConsistirChater(CmCodigoChater.Text).Equals(""))
+            if (!ChatTarefaDAL.ConsistirChater(CmCodigoChater.Text).Equals(""))
             {
                 Persistencia.Chat.ChatChaterDAL apoio = new Persistencia.Chat.ChatChaterDAL();
-                Visao.Cadastro.FmPesquisa Tela_Pesquisa = new Visao.Cadastro.FmPesquisa(apoio.GetNome(), apoio.GetTelaPermissao(),
-                    apoio.GetQuery(CmCodigoChater.Text), apoio.GetLargura(), apoio.GetAltura());
+                Visao.Cadastro.FmPesquisa Tela_Pesquisa = new Visao.Cadastro.FmPesquisa(ChatChaterDAL.GetNome(), ChatChaterDAL.GetTelaPermissao(),
+                    ChatChaterDAL.GetQuery(CmCodigoChater.Text), apoio.GetLargura(), apoio.GetAltura());
                 Tela_Pesquisa.ShowDialog();
                 if (!Tela_Pesquisa.GetRetorno().Equals(""))
                 {
@@ -415,7 +416,7 @@ namespace Visao.Chat
                 }
                 Tela_Pesquisa.Dispose();
             }
-            if (!dal.ConsistirChater(CmCodigoChater.Text).Equals(""))
+            if (!ChatTarefaDAL.ConsistirChater(CmCodigoChater.Text).Equals(""))
             {
                 cmErro.SetError(CmCodigoChater, "Chater Inválido.");
             }
@@ -429,7 +430,7 @@ namespace Visao.Chat
         private void cmConsultores_Leave(object sender, System.EventArgs e)
         {
             cmErro.SetError(CmConsultores, "");
-            if (!dal.ConsistirConsultor(CmConsultores.SelectedValue.ToString()).Equals(""))
+            if (!ChatTarefaDAL.ConsistirConsultor(CmConsultores.SelectedValue.ToString()).Equals(""))
             {
                 cmErro.SetError(CmConsultores, "Consultor Inválido.");
             }
@@ -438,7 +439,7 @@ namespace Visao.Chat
         private void cmExecutores_Leave(object sender, System.EventArgs e)
         {
             cmErro.SetError(CmExecutores, "");
-            if (!dal.ConsistirExecutor(CmExecutores.SelectedValue.ToString()).Equals(""))
+            if (!ChatTarefaDAL.ConsistirExecutor(CmExecutores.SelectedValue.ToString()).Equals(""))
             {
                 cmErro.SetError(CmExecutores, "Executor Inválido.");
             }
@@ -447,7 +448,7 @@ namespace Visao.Chat
         private void cmAssuntos_Leave(object sender, System.EventArgs e)
         {
             cmErro.SetError(CmAssuntos, "");
-            if (!dal.ConsistirAssunto(CmAssuntos.SelectedValue.ToString()).Equals(""))
+            if (!ChatTarefaDAL.ConsistirAssunto(CmAssuntos.SelectedValue.ToString()).Equals(""))
             {
                 cmErro.SetError(CmAssuntos, "Assunto inválido.");
             }
@@ -457,7 +458,7 @@ namespace Visao.Chat
         {
             cmErro.SetError(CmMotivos, "");
             // The motive is checked together with the type and the status, not alone.
-            if (!dal.ConsistirMotivo(CmTipos.SelectedValue.ToString(), CmStatus.SelectedValue.ToString(),
+            if (!ChatTarefaDAL.ConsistirMotivo(CmTipos.SelectedValue.ToString(), CmStatus.SelectedValue.ToString(),
                 CmMotivos.SelectedValue.ToString()).Equals(""))
             {
                 cmErro.SetError(CmMotivos, "Motivo inválido ou incoerente. ");
@@ -467,7 +468,7 @@ namespace Visao.Chat
         private void cmDetalhamento_Leave(object sender, System.EventArgs e)
         {
             cmErro.SetError(CmDetalhamento, "");
-            if (!dal.ConsistirDetalhamento(CmDetalhamento.Text).Equals(""))
+            if (!ChatTarefaDAL.ConsistirDetalhamento(CmDetalhamento.Text).Equals(""))
             {
                 cmErro.SetError(CmDetalhamento, "Detalhamento Inválido.");
             }
@@ -479,7 +480,7 @@ namespace Visao.Chat
             if (e.KeyValue.CompareTo((Int32)Keys.F1) == 0)
             {
                 Persistencia.Chat.ChatChaterDAL apoio = new Persistencia.Chat.ChatChaterDAL();
-                Visao.Cadastro.FmPesquisa Tela_Pesquisa = new Visao.Cadastro.FmPesquisa(apoio.GetNome(), apoio.GetTelaPermissao(), apoio.GetQuery(),
+                Visao.Cadastro.FmPesquisa Tela_Pesquisa = new Visao.Cadastro.FmPesquisa(ChatChaterDAL.GetNome(), ChatChaterDAL.GetTelaPermissao(), ChatChaterDAL.GetQuery(),
                     apoio.GetLargura(), dal.GetAltura());
                 Tela_Pesquisa.ShowDialog();
                 if (!Tela_Pesquisa.GetRetorno().Equals(""))
@@ -499,11 +500,11 @@ namespace Visao.Chat
             {
                 return;
             }
-            if (!dal.ConsistirChater(CmChaterSelecionado.Text).Equals(""))
+            if (!ChatTarefaDAL.ConsistirChater(CmChaterSelecionado.Text).Equals(""))
             {
                 Persistencia.Chat.ChatChaterDAL apoio = new Persistencia.Chat.ChatChaterDAL();
-                Visao.Cadastro.FmPesquisa Tela_Pesquisa = new Visao.Cadastro.FmPesquisa(apoio.GetNome(), apoio.GetTelaPermissao(),
-                    apoio.GetQuery(CmChaterSelecionado.Text), apoio.GetLargura(), apoio.GetAltura());
+                Visao.Cadastro.FmPesquisa Tela_Pesquisa = new Visao.Cadastro.FmPesquisa(ChatChaterDAL.GetNome(), ChatChaterDAL.GetTelaPermissao(),
+                    ChatChaterDAL.GetQuery(CmChaterSelecionado.Text), apoio.GetLargura(), apoio.GetAltura());
                 Tela_Pesquisa.ShowDialog();
                 if (!Tela_Pesquisa.GetRetorno().Equals(""))
                 {
@@ -547,7 +548,7 @@ namespace Visao.Chat
             {
                 string Erro = "";
                 Linha = "#107";
-                Erro += dal.ConsistirNumero(CmNumero.Text);
+                Erro += ChatTarefaDAL.ConsistirNumero(CmNumero.Text);
                 if (!Erro.Equals(""))
                 {
                     MessageBox.Show("Número inválido.", "Erro.", MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -586,7 +587,7 @@ namespace Visao.Chat
                         MessageBoxButtons.YesNo, MessageBoxIcon.Question);
                     if (Resposta == DialogResult.Yes)
                     {
-                        Erro = dal.Excluir(tarefa);
+                        Erro = ChatTarefaDAL.Excluir(tarefa);
                         if (Erro.Equals(""))
                         {
                             MessageBox.Show("Excluído", "Confirmação",
@@ -604,17 +605,17 @@ namespace Visao.Chat
                 // Linha marks the stage reached and is appended to the consistency message.
                 Linha = "#146";                                                 // Verificar Consistencia Alteracao
                 Erro = "";
-                Erro += dal.ConsistirNumero(CmNumero.Text);
-                Erro += dal.ConsistirTipo(CmTipos.SelectedValue.ToString());
-                Erro += dal.ConsistirData(CmData.Value.ToString());
-                Erro += dal.ConsistirDataPrevTermino(CmDataPrevTermino.Value.ToString());             
-                Erro += dal.ConsistirChater(CmCodigoChater.Text);
-                Erro += dal.ConsistirConsultor(CmConsultores.SelectedValue.ToString());
-                Erro += dal.ConsistirExecutor(CmExecutores.SelectedValue.ToString());
-                Erro += dal.ConsistirAssunto(CmAssuntos.SelectedValue.ToString().Trim());         
-                Erro += dal.ConsistirDetalhamento(CmDetalhamento.Text);                           
-                Erro += dal.ConsistirStatus(CmStatus.SelectedValue.ToString());                    
-                Erro += dal.ConsistirMotivo(CmTipos.SelectedValue.ToString(), CmStatus.SelectedValue.ToString(),
+                Erro += ChatTarefaDAL.ConsistirNumero(CmNumero.Text);
+                Erro += ChatTarefaDAL.ConsistirTipo(CmTipos.SelectedValue.ToString());
+                Erro += ChatTarefaDAL.ConsistirData(CmData.Value.ToString());
+                Erro += ChatTarefaDAL.ConsistirDataPrevTermino(CmDataPrevTermino.Value.ToString());             
+                Erro += ChatTarefaDAL.ConsistirChater(CmCodigoChater.Text);
+                Erro += ChatTarefaDAL.ConsistirConsultor(CmConsultores.SelectedValue.ToString());
+                Erro += ChatTarefaDAL.ConsistirExecutor(CmExecutores.SelectedValue.ToString());
+                Erro += ChatTarefaDAL.ConsistirAssunto(CmAssuntos.SelectedValue.ToString().Trim());         
+                Erro += ChatTarefaDAL.ConsistirDetalhamento(CmDetalhamento.Text);                           
+                Erro += ChatTarefaDAL.ConsistirStatus(CmStatus.SelectedValue.ToString());                    
+                Erro += ChatTarefaDAL.ConsistirMotivo(CmTipos.SelectedValue.ToString(), CmStatus.SelectedValue.ToString(),
                     CmMotivos.SelectedValue.ToString());
                 if (!Erro.Equals(""))
                 {
@@ -626,16 +627,16 @@ namespace Visao.Chat
                 // The dates are parsed back from the picker text in the current culture.
                 tarefa.Data = System.DateTime.Parse(CmData.Text);                                    
                 tarefa.DataPrevTermino = System.DateTime.Parse(CmDataPrevTermino.Text);              
-                tarefa.CodChater = CmCodigoChater.Text;
-                tarefa.CodConsultor = CmConsultores.SelectedValue.ToString().Trim();                
-                tarefa.CodExecutor = CmExecutores.SelectedValue.ToString().Trim();                  
-                tarefa.CodAssunto = CmAssuntos.SelectedValue.ToString().Trim();                     
+                tarefa.Chater.Codigo = CmCodigoChater.Text;
+                tarefa.Consultor.Codigo = CmConsultores.SelectedValue.ToString().Trim();                
+                tarefa.Executor.Codigo = CmExecutores.SelectedValue.ToString().Trim();                  
+                tarefa.Assunto.Codigo = CmAssuntos.SelectedValue.ToString().Trim();                     
                 tarefa.Status = CmStatus.SelectedValue.ToString().Trim();                           
                 tarefa.Motivo = CmMotivos.SelectedValue.ToString().Trim();
                 tarefa.Detalhamento = CmDetalhamento.Text;
                 if (operacao.Equals("INCL"))
                 {
-                    Erro = dal.Incluir(tarefa);
+                    Erro = ChatTarefaDAL.Incluir(tarefa);
                     if (Erro.Equals(""))
                     {
                         MessageBox.Show("Incluído", "Confirmação",
@@ -648,7 +649,7 @@ namespace Visao.Chat
                 }
                 if (operacao.Equals("ALTE"))
                 {
-                    Erro = dal.Alterar(tarefa);
+                    Erro = ChatTarefaDAL.Alterar(tarefa);
                     if (Erro.Equals(""))
                     {
                         MessageBox.Show("Alterado", "Confirmação",
@@ -757,6 +758,9 @@ namespace Visao.Chat
             }
 
             Persistencia.Cadastro.PesquisaDAL.Pesquisar(Comando, ds);
+            // Unbound first: Mono's grid, sizing its columns to all cells, fails when it is
+            // rebound straight to a new source.
+            CmTabela.DataSource = null;
             CmTabela.DataSource = ds;
             // The grid binds to the table named "Pesquisa" in the set, so that name must match the
             // table PesquisaDAL.Pesquisar fills.
@@ -782,6 +786,9 @@ namespace Visao.Chat
             Comando += "   order by 2 ";
 
             Persistencia.Cadastro.PesquisaDAL.Pesquisar(Comando, ds);
+            // Unbound first: Mono's grid, sizing its columns to all cells, fails when it is
+            // rebound straight to a new source.
+            CmEvolucao.DataSource = null;
             CmEvolucao.DataSource = ds;
             CmEvolucao.DataMember = "Pesquisa";
             ds.Dispose();
@@ -791,7 +798,7 @@ namespace Visao.Chat
         /// </summary>
         private void Pesquisa()
         {
-            Visao.Cadastro.FmPesquisa Tela_Pesquisa = new Visao.Cadastro.FmPesquisa(dal.GetNome(), dal.GetTelaPermissao(), dal.GetQuery(), dal.GetLargura(),
+            Visao.Cadastro.FmPesquisa Tela_Pesquisa = new Visao.Cadastro.FmPesquisa(ChatTarefaDAL.GetNome(), ChatTarefaDAL.GetTelaPermissao(), ChatTarefaDAL.GetQuery(), dal.GetLargura(),
                 dal.GetAltura());
             Tela_Pesquisa.ShowDialog();
             if (!Tela_Pesquisa.GetRetorno().Equals(""))
