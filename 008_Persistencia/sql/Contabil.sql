@@ -111,7 +111,7 @@ create table Lancamentos (
 );
 
 create table Meses (
-  Datta datetime not null,
+  Datta decimal(6,0) not null,
   Edicao varchar(16),
   Empresa varchar(60),
   Estatus varchar(60),
@@ -233,15 +233,17 @@ create table RateiosContas (
 );
 
 create table SaldosCont (
-  Credito varchar(60),
-  CreditoMensal varchar(60),
-  Debito varchar(60),
-  DebitoMensal varchar(60),
-  SaldoAnterior decimal(18,4),
-  SaldoAtual decimal(18,4),
-  SaldoMensal decimal(18,4),
-  Datta datetime not null,
-  SeqConta varchar(12) not null,
   Empresa varchar(60),
+  SeqConta varchar(12) not null,
+  Datta decimal(6,0) not null,
+  SaldoAnterior decimal(18,4),
+  Debito decimal(18,4),
+  Credito decimal(18,4),
+  SaldoAtual decimal(18,4),
+  DebitoMensal decimal(18,4),
+  CreditoMensal decimal(18,4),
+  SaldoMensal decimal(18,4),
+  Edicao varchar(16),
+  Operador varchar(60),
   primary key (SeqConta, Datta)
 );

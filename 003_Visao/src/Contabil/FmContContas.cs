@@ -141,7 +141,7 @@ namespace Visao.Contabil
                     // operator holds at least one of the four permissions.
                     CmNome.Text = linha.Nome.Trim();
                     CmNomeReduzido.Text = linha.NomeReduzido.Trim();
-                    CmEssencias.SelectedValue = linha.DC;
+                    CmEssencias.SelectedValue = linha.Essencia;
                     CmTipos.SelectedValue = linha.Tipo;
                     CmNaturezas.SelectedValue = linha.Natureza;
                 }
@@ -150,7 +150,7 @@ namespace Visao.Contabil
             {
                 // The account was not found, so the code is checked for format only. The button
                 // switches to inclusion, which is enabled only with the Incluir permission.
-                if (!this.dal.ConsistirCodigo(CmCodigo.Text).Equals(""))
+                if (!ContContaDAL.ConsistirCodigo(CmCodigo.Text).Equals(""))
                 {
                     cmErro.SetError(CmCodigo, "Código Inválido.");
                 }
@@ -173,7 +173,7 @@ namespace Visao.Contabil
         {
             cmErro.SetError(CmPlanos, "");
 
-            if (!this.dal.ConsistirPlano(CmPlanos.SelectedValue.ToString()).Equals(""))
+            if (!ContContaDAL.ConsistirPlano(CmPlanos.SelectedValue.ToString()).Equals(""))
             {
                 cmErro.SetError(CmPlanos, "Plano Inválido.");
             }
@@ -189,7 +189,7 @@ namespace Visao.Contabil
         {
             cmErro.SetError(CmNome, "");
 
-            if (!this.dal.ConsistirNome(CmNome.Text).Equals(""))
+            if (!ContContaDAL.ConsistirNome(CmNome.Text).Equals(""))
             {
                 cmErro.SetError(CmNome, "Nome Inválido.");
             }
@@ -199,7 +199,7 @@ namespace Visao.Contabil
         {
             cmErro.SetError(CmNomeReduzido, "");
 
-            if (!this.dal.ConsistirNomeReduzido(CmNomeReduzido.Text).Equals(""))
+            if (!ContContaDAL.ConsistirNomeReduzido(CmNomeReduzido.Text).Equals(""))
             {
                 cmErro.SetError(CmNomeReduzido, "Nome reduzido inválido.");
             }
@@ -210,7 +210,7 @@ namespace Visao.Contabil
         {
             cmErro.SetError(CmEssencias, "");
 
-            if (!this.dal.ConsistirDC(CmEssencias.SelectedValue.ToString()).Equals(""))
+            if (!ContContaDAL.ConsistirDC(CmEssencias.SelectedValue.ToString()).Equals(""))
             {
                 cmErro.SetError(CmEssencias, "Essência Inválida.");
             }
@@ -220,7 +220,7 @@ namespace Visao.Contabil
         {
             cmErro.SetError(CmTipos, "");
 
-            if (!this.dal.ConsistirTipo(CmTipos.SelectedValue.ToString()).Equals(""))
+            if (!ContContaDAL.ConsistirTipo(CmTipos.SelectedValue.ToString()).Equals(""))
             {
                 cmErro.SetError(CmTipos, "Tipo Inválido.");
             }
@@ -230,7 +230,7 @@ namespace Visao.Contabil
         {
             cmErro.SetError(CmNaturezas, "");
 
-            if (!this.dal.ConsistirNatureza(CmNaturezas.SelectedValue.ToString()).Equals(""))
+            if (!ContContaDAL.ConsistirNatureza(CmNaturezas.SelectedValue.ToString()).Equals(""))
             {
                 cmErro.SetError(CmNaturezas, "Natureza Inválida.");
             }
@@ -307,7 +307,7 @@ namespace Visao.Contabil
 
                     if (resultado == DialogResult.Yes)
                     {
-                        retorno = dal.Excluir(linha);
+                        retorno = ContContaDAL.Excluir(linha);
                         if (retorno.Equals(""))
                         {
                             MessageBox.Show("Excluído", "Confirmação", MessageBoxButtons.OK, MessageBoxIcon.Information);
@@ -328,13 +328,13 @@ namespace Visao.Contabil
                 // concatenating them means at least one field failed. All the messages are shown
                 // together with the step marker.
                 retorno = "";
-                retorno += dal.ConsistirPlano(CmPlanos.SelectedValue.ToString().Trim());
-                retorno += dal.ConsistirCodigo(CmCodigo.Text);
-                retorno += dal.ConsistirNome(CmNome.Text);
-                retorno += dal.ConsistirNomeReduzido(CmNomeReduzido.Text);
-                retorno += dal.ConsistirDC(CmEssencias.SelectedValue.ToString().Trim());
-                retorno += dal.ConsistirTipo(CmTipos.SelectedValue.ToString().Trim());
-                retorno += dal.ConsistirNatureza(CmNaturezas.SelectedValue.ToString().Trim());
+                retorno += ContContaDAL.ConsistirPlano(CmPlanos.SelectedValue.ToString().Trim());
+                retorno += ContContaDAL.ConsistirCodigo(CmCodigo.Text);
+                retorno += ContContaDAL.ConsistirNome(CmNome.Text);
+                retorno += ContContaDAL.ConsistirNomeReduzido(CmNomeReduzido.Text);
+                retorno += ContContaDAL.ConsistirDC(CmEssencias.SelectedValue.ToString().Trim());
+                retorno += ContContaDAL.ConsistirTipo(CmTipos.SelectedValue.ToString().Trim());
+                retorno += ContContaDAL.ConsistirNatureza(CmNaturezas.SelectedValue.ToString().Trim());
 
                 if (!retorno.Equals(""))
                 {
@@ -349,7 +349,7 @@ namespace Visao.Contabil
                 linha.Codigo = CmCodigo.Text.Trim();
                 linha.Nome = CmNome.Text.Trim();
                 linha.NomeReduzido = CmNomeReduzido.Text.Trim();
-                linha.DC = CmEssencias.SelectedValue.ToString().Trim();
+                linha.Essencia = CmEssencias.SelectedValue.ToString().Trim();
                 linha.Tipo = CmTipos.SelectedValue.ToString().Trim();
                 linha.Natureza = CmNaturezas.SelectedValue.ToString().Trim();
                 linha.CodPlano = CmPlanos.SelectedValue.ToString().Trim();
@@ -387,7 +387,7 @@ namespace Visao.Contabil
                         conSuperior.Seq = "";
                     }
                     linha.SeqContaSuperior = conSuperior.Seq;
-                    retorno = dal.Incluir(linha);
+                    retorno = ContContaDAL.Incluir(linha);
                     if (retorno.Equals(""))
                     {
                         MessageBox.Show("Incluído", "Confirmação", MessageBoxButtons.OK, MessageBoxIcon.Information);
@@ -400,7 +400,7 @@ namespace Visao.Contabil
                 }
                 if (operacao.Equals("ALTE"))
                 {
-                    retorno = dal.Alterar(linha);
+                    retorno = ContContaDAL.Alterar(linha);
                     if (retorno.Equals(""))
                     {
                         MessageBox.Show("Alterado", "Confirmação", MessageBoxButtons.OK, MessageBoxIcon.Information);
@@ -481,6 +481,9 @@ namespace Visao.Contabil
 
             PesquisaDAL.Pesquisar(sql, ds);
 
+            // Unbound first: Mono's grid, sizing its columns to all cells, fails when it is
+            // rebound straight to a new source.
+            CmTabela.DataSource = null;
             CmTabela.DataSource = ds;
             // Binds to the table named "Pesquisa", the name PesquisaDAL.Pesquisar must give the
             // table it fills.
@@ -494,9 +497,9 @@ namespace Visao.Contabil
         private void Pesquisa()
         {
             FmPesquisa pesquisa = new FmPesquisa(
-                dal.GetNome(),
-                dal.GetTelaPermissao(),
-                dal.GetQuery(),
+                ContContaDAL.GetNome(),
+                ContContaDAL.GetTelaPermissao(),
+                ContContaDAL.GetQuery(),
                 dal.GetLargura(),
                 dal.GetAltura()
                 );

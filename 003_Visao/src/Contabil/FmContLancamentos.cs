@@ -65,8 +65,8 @@ namespace Visao.Contabil
             CmPlanos.ValueMember = "Codigo";
             tabela.Dispose();
             // Inclusão dos valores de Tipo de Fechamento no Combo
-            dynamic[] dados =
-                                new dynamic[3] {                                                     
+            var dados =
+                                new[] {                                                     
                                        new {Nome = "Normal ",        Codigo = "N" },
                                        new {Nome = "Anual ",         Codigo = "A" },
                                        new {Nome = "Mensal ",        Codigo = "M" }
@@ -158,7 +158,7 @@ namespace Visao.Contabil
             // Coloca que não há erro
             cmErro.SetError(CmPlanos, "");
             // Consiste outros campos antes da ação
-            if (!dal.ConsistirPlano(CmPlanos.SelectedValue.ToString()).Equals(""))
+            if (!ContLancamentoDAL.ConsistirPlano(CmPlanos.SelectedValue.ToString()).Equals(""))
             {
                 // Acusa o erro
                 cmErro.SetError(CmPlanos, "Plano Inválido.");
@@ -176,7 +176,7 @@ namespace Visao.Contabil
             // Coloca que não há erro
             cmErro.SetError(CmData, "");
             // Consiste outros campos antes da ação
-            if (!dal.ConsistirData(CmData.Value.ToString().Substring(0, 10)).Equals(""))
+            if (!ContLancamentoDAL.ConsistirData(CmData.Value.ToString().Substring(0, 10)).Equals(""))
             {
                 // Acusa o erro
                 cmErro.SetError(CmData, "Data inválida.");
@@ -189,7 +189,7 @@ namespace Visao.Contabil
             // Coloca que não há erro
             cmErro.SetError(CmLote, "");
             // Consiste outros campos antes da ação
-            if (!dal.ConsistirLote(CmLote.Text).Equals(""))
+            if (!ContLancamentoDAL.ConsistirLote(CmLote.Text).Equals(""))
             {
                 // Acusa o erro
                 cmErro.SetError(CmLote, "Lote inválido.");
@@ -220,10 +220,10 @@ namespace Visao.Contabil
             cmErro.SetError(CmNumero, "");
 
             // Consiste outros campos antes da ação
-            if (!dal.ConsistirPlano(CmPlanos.SelectedValue.ToString()).Equals("") ||
-                !dal.ConsistirData(CmData.Value.ToString().Substring(0, 10)).Equals("") ||
-                !dal.ConsistirLote(CmLote.Text).Equals("") ||
-                !dal.ConsistirNumero(CmNumero.Text).Equals(""))
+            if (!ContLancamentoDAL.ConsistirPlano(CmPlanos.SelectedValue.ToString()).Equals("") ||
+                !ContLancamentoDAL.ConsistirData(CmData.Value.ToString().Substring(0, 10)).Equals("") ||
+                !ContLancamentoDAL.ConsistirLote(CmLote.Text).Equals("") ||
+                !ContLancamentoDAL.ConsistirNumero(CmNumero.Text).Equals(""))
             {
                 // Acusa o erro
                 cmErro.SetError(CmNumero, "Plano, Data, Lote ou Número inválido.");
@@ -311,7 +311,7 @@ namespace Visao.Contabil
             // Coloca que não há erro
             cmErro.SetError(CmContaADebito, "");
             // Consiste outros campos antes da ação
-            if (!dal.ConsistirConta(CmPlanos.SelectedValue.ToString(), CmContaADebito.Text).Equals(""))
+            if (!ContLancamentoDAL.ConsistirConta(CmPlanos.SelectedValue.ToString(), CmContaADebito.Text).Equals(""))
             {
                 // Acusa o erro
                 cmErro.SetError(CmContaADebito, "Conta a Débito Inválida.");
@@ -338,7 +338,7 @@ namespace Visao.Contabil
             // Coloca que não há erro
             cmErro.SetError(CmContaACredito, "");
             // Consiste outros campos antes da ação
-            if (!dal.ConsistirConta(CmPlanos.SelectedValue.ToString(), CmContaACredito.Text).Equals(""))
+            if (!ContLancamentoDAL.ConsistirConta(CmPlanos.SelectedValue.ToString(), CmContaACredito.Text).Equals(""))
             {
                 // Acusa o erro
                 cmErro.SetError(CmContaACredito, "Conta a Crédito Inválida.");
@@ -363,7 +363,7 @@ namespace Visao.Contabil
             // Coloca que não há erro
             cmErro.SetError(CmValor, "");
             // Consiste outros campos antes da ação
-            if (!dal.ConsistirValor(CmValor.Text).Equals(""))
+            if (!ContLancamentoDAL.ConsistirValor(CmValor.Text).Equals(""))
             {
                 // Acusa o erro
                 cmErro.SetError(CmValor, "Valor Inválido.");
@@ -375,7 +375,7 @@ namespace Visao.Contabil
             // Coloca que não há erro
             cmErro.SetError(CmHistorico, "");
             // Consiste outros campos antes da ação
-            if (!dal.ConsistirCodHistorico(CmHistorico.Text).Equals(""))
+            if (!ContLancamentoDAL.ConsistirCodHistorico(CmHistorico.Text).Equals(""))
             {
                 // Acusa o erro
                 cmErro.SetError(CmHistorico, "Código de Histórico Inválido.");
@@ -408,7 +408,7 @@ namespace Visao.Contabil
             // Coloca que não há erro
             cmErro.SetError(CmTexto, "");
             // Consiste outros campos antes da ação
-            if (!dal.ConsistirHistorico(CmTexto.Text).Equals(""))
+            if (!ContLancamentoDAL.ConsistirHistorico(CmTexto.Text).Equals(""))
             {
                 // Acusa o erro
                 cmErro.SetError(CmTexto, "Histórico Inválido.");
@@ -420,7 +420,7 @@ namespace Visao.Contabil
             // Coloca que não há erro
             cmErro.SetError(CmEspecies, "");
             // Consiste outros campos antes da ação
-            if (!dal.ConsistirEspecie(CmEspecies.SelectedValue.ToString()).Equals(""))
+            if (!ContLancamentoDAL.ConsistirEspecie(CmEspecies.SelectedValue.ToString()).Equals(""))
             {
                 // Acusa o erro
                 cmErro.SetError(CmEspecies, "Espécie Inválida.");
@@ -432,7 +432,7 @@ namespace Visao.Contabil
             // Coloca que não há erro
             cmErro.SetError(CmNaturezas, "");
             // Consiste outros campos antes da ação
-            if (!dal.ConsistirNatureza(CmNaturezas.SelectedValue.ToString()).Equals(""))
+            if (!ContLancamentoDAL.ConsistirNatureza(CmNaturezas.SelectedValue.ToString()).Equals(""))
             {
                 // Acusa o erro
                 cmErro.SetError(CmNaturezas, "Natureza Inválida.");
@@ -444,7 +444,7 @@ namespace Visao.Contabil
             // Coloca que não há erro
             cmErro.SetError(CmCCustos, "");
             // Consiste outros campos antes da ação
-            if (!dal.ConsistirCCusto(CmCCustos.SelectedValue.ToString()).Equals(""))
+            if (!ContLancamentoDAL.ConsistirCCusto(CmCCustos.SelectedValue.ToString()).Equals(""))
             {
                 // Acusa o erro
                 cmErro.SetError(CmCCustos, "C Custo Inválido.");
@@ -456,7 +456,7 @@ namespace Visao.Contabil
             // Coloca que não há erro
             cmErro.SetError(CmArquivo, "");
             // Consiste outros campos antes da ação
-            if (!dal.ConsistirArquivo(CmArquivo.Text).Equals(""))
+            if (!ContLancamentoDAL.ConsistirArquivo(CmArquivo.Text).Equals(""))
             {
                 // Acusa o erro
                 cmErro.SetError(CmArquivo, "Arquivo Inválido.");
@@ -468,7 +468,7 @@ namespace Visao.Contabil
             // Coloca que não há erro
             cmErro.SetError(CmDocumento, "");
             // Consiste outros campos antes da ação
-            if (!dal.ConsistirDocumento(CmDocumento.Text).Equals(""))
+            if (!ContLancamentoDAL.ConsistirDocumento(CmDocumento.Text).Equals(""))
             {
                 // Acusa o erro
                 cmErro.SetError(CmDocumento, "Documento Inválido.");
@@ -480,7 +480,7 @@ namespace Visao.Contabil
             // Coloca que não há erro
             cmErro.SetError(CmDataDocumento, "");
             // Consiste outros campos antes da ação
-            if (!dal.ConsistirDataDocumento(CmDataDocumento.Value.ToString()).Equals(""))
+            if (!ContLancamentoDAL.ConsistirData(CmDataDocumento.Value.ToString()).Equals(""))
             {
                 // Acusa o erro
                 cmErro.SetError(CmDataDocumento, "Data do Documento inválida.");
@@ -492,7 +492,7 @@ namespace Visao.Contabil
             // Coloca que não há erro
             cmErro.SetError(CmTipoFechamento, "");
             // Consiste outros campos antes da ação
-            if (!dal.ConsistirTipoFechamento(CmTipoFechamento.SelectedValue.ToString()).Equals(""))
+            if (!ContLancamentoDAL.ConsistirTipoFechamento(CmTipoFechamento.SelectedValue.ToString()).Equals(""))
             {
                 // Acusa o erro
                 cmErro.SetError(CmTipoFechamento, "Tipo de fechamento inválido.");
@@ -532,10 +532,10 @@ namespace Visao.Contabil
                 cmErro.SetError(CmNumero, "");
 
                 // Consiste os campos principais informados
-                if (!dal.ConsistirPlano(CmPlanos.SelectedValue.ToString()).Equals("") ||
-                    !dal.ConsistirData(CmData.Value.ToString().Substring(0, 10)).Equals("") ||
-                    !dal.ConsistirLote(CmLote.Text).Equals("") ||
-                    !dal.ConsistirNumero(CmNumero.Text).Equals(""))
+                if (!ContLancamentoDAL.ConsistirPlano(CmPlanos.SelectedValue.ToString()).Equals("") ||
+                    !ContLancamentoDAL.ConsistirData(CmData.Value.ToString().Substring(0, 10)).Equals("") ||
+                    !ContLancamentoDAL.ConsistirLote(CmLote.Text).Equals("") ||
+                    !ContLancamentoDAL.ConsistirNumero(CmNumero.Text).Equals(""))
                 {
                     // Acusa o erro
                     cmErro.SetError(CmNumero, "Plano, Data, Lote ou Número inválido.");
@@ -603,7 +603,7 @@ namespace Visao.Contabil
                     if (nResposta == DialogResult.Yes)
                     {
                         // Efetua a exclusão
-                        retorno = dal.Excluir(obj);
+                        retorno = ContLancamentoDAL.Excluir(obj);
 
                         // Mensagem de Retorno
                         if (retorno.Equals(""))
@@ -635,25 +635,25 @@ namespace Visao.Contabil
                 // one is empty, and the user sees all failing messages at once, followed by the
                 // current Linha marker. ConsistirContas gets both account codes together, after
                 // each one was checked against the plan on its own.
-                retorno = retorno + dal.ConsistirPlano(CmPlanos.SelectedValue.ToString().Trim());
-                retorno = retorno + dal.ConsistirData(CmData.Value.ToString().Substring(0, 10));
-                retorno = retorno + dal.ConsistirLote(CmLote.Text.Trim());
-                retorno = retorno + dal.ConsistirNumero(CmNumero.Text);
-                retorno = retorno + dal.ConsistirConta(CmPlanos.SelectedValue.ToString().Trim(), CmContaADebito.Text.Trim());
-                retorno = retorno + dal.ConsistirConta(CmPlanos.SelectedValue.ToString().Trim(), CmContaACredito.Text.Trim());
-                retorno = retorno + dal.ConsistirContas(CmContaADebito.Text.Trim(), CmContaACredito.Text.Trim());
-                retorno = retorno + dal.ConsistirValor(CmValor.Text.Trim());
-                retorno = retorno + dal.ConsistirCodHistorico(CmHistorico.Text.Trim());
-                retorno = retorno + dal.ConsistirHistorico(CmTexto.Text.Trim());
-                retorno = retorno + dal.ConsistirEspecie(CmEspecies.SelectedValue.ToString().Trim());
-                retorno = retorno + dal.ConsistirNatureza(CmNaturezas.SelectedValue.ToString().Trim());
-                retorno = retorno + dal.ConsistirCCusto(CmCCustos.SelectedValue.ToString().Trim());
-                retorno = retorno + dal.ConsistirArquivo(CmArquivo.Text.Trim());
-                retorno = retorno + dal.ConsistirDocumento(CmDocumento.Text.Trim());
+                retorno = retorno + ContLancamentoDAL.ConsistirPlano(CmPlanos.SelectedValue.ToString().Trim());
+                retorno = retorno + ContLancamentoDAL.ConsistirData(CmData.Value.ToString().Substring(0, 10));
+                retorno = retorno + ContLancamentoDAL.ConsistirLote(CmLote.Text.Trim());
+                retorno = retorno + ContLancamentoDAL.ConsistirNumero(CmNumero.Text);
+                retorno = retorno + ContLancamentoDAL.ConsistirConta(CmPlanos.SelectedValue.ToString().Trim(), CmContaADebito.Text.Trim());
+                retorno = retorno + ContLancamentoDAL.ConsistirConta(CmPlanos.SelectedValue.ToString().Trim(), CmContaACredito.Text.Trim());
+                retorno = retorno + ContLancamentoDAL.ConsistirContas(CmContaADebito.Text.Trim(), CmContaACredito.Text.Trim());
+                retorno = retorno + ContLancamentoDAL.ConsistirValor(CmValor.Text.Trim());
+                retorno = retorno + ContLancamentoDAL.ConsistirCodHistorico(CmHistorico.Text.Trim());
+                retorno = retorno + ContLancamentoDAL.ConsistirHistorico(CmTexto.Text.Trim());
+                retorno = retorno + ContLancamentoDAL.ConsistirEspecie(CmEspecies.SelectedValue.ToString().Trim());
+                retorno = retorno + ContLancamentoDAL.ConsistirNatureza(CmNaturezas.SelectedValue.ToString().Trim());
+                retorno = retorno + ContLancamentoDAL.ConsistirCCusto(CmCCustos.SelectedValue.ToString().Trim());
+                retorno = retorno + ContLancamentoDAL.ConsistirArquivo(CmArquivo.Text.Trim());
+                retorno = retorno + ContLancamentoDAL.ConsistirDocumento(CmDocumento.Text.Trim());
                 // Unlike the other dates, this one is checked with its full text, time included.
                 // It is cut to 10 characters only when it is copied into the object.
-                retorno = retorno + dal.ConsistirDataDocumento(CmDataDocumento.Value.ToString());
-                retorno = retorno + dal.ConsistirTipoFechamento(CmTipoFechamento.SelectedValue.ToString());
+                retorno = retorno + ContLancamentoDAL.ConsistirData(CmDataDocumento.Value.ToString());
+                retorno = retorno + ContLancamentoDAL.ConsistirTipoFechamento(CmTipoFechamento.SelectedValue.ToString());
                 // Processa as demais consistência da tela
                 if (!retorno.Equals(""))
                 {
@@ -690,7 +690,7 @@ namespace Visao.Contabil
                 if (operacao.Equals("INCL"))
                 {
                     // Inclui o registro 
-                    retorno = dal.Incluir(obj);
+                    retorno = ContLancamentoDAL.Incluir(obj);
                     // Mensagem de Retorno
                     if (retorno.Equals(""))
                     {
@@ -707,7 +707,7 @@ namespace Visao.Contabil
                 if (operacao.Equals("ALTE"))
                 {
                     // Altera o registro 
-                    retorno = dal.Alterar(obj);
+                    retorno = ContLancamentoDAL.Alterar(obj);
                     // Mensagem de Retorno
                     if (retorno.Equals(""))
                     {
@@ -807,6 +807,9 @@ namespace Visao.Contabil
             // Executar
             Persistencia.Cadastro.PesquisaDAL.Pesquisar(sql, tabela);
             // Indica a tabela
+            // Unbound first: Mono's grid, sizing its columns to all cells, fails when it is
+            // rebound straight to a new source.
+            CmPlano.DataSource = null;
             CmPlano.DataSource = tabela;
             // Binding goes by the table name "Pesquisa", so PesquisaDAL.Pesquisar must fill a
             // table under that name, while Load takes Tables[0] instead. Disposing the DataSet
@@ -821,7 +824,7 @@ namespace Visao.Contabil
         private void Pesquisa()
         {
             // Instância o formulário de Pesquisa
-            Visao.Cadastro.FmPesquisa fmPesquisa = new Visao.Cadastro.FmPesquisa(dal.GetNome(), dal.GetTelaPermissao(), dal.GetQuery(), dal.GetLargura(), dal.GetAltura());
+            Visao.Cadastro.FmPesquisa fmPesquisa = new Visao.Cadastro.FmPesquisa(ContLancamentoDAL.GetNome(), ContLancamentoDAL.GetTelaPermissao(), ContLancamentoDAL.GetQuery(), dal.GetLargura(), dal.GetAltura());
 
             // Carrega o formulário
             fmPesquisa.ShowDialog();
@@ -844,7 +847,7 @@ namespace Visao.Contabil
         {
             // Mostrar a tabela - Lançamentos do lote
             String Plano = CmPlanos.SelectedValue.ToString();
-            DateTime Datta = DateTime.Parse(CmData.Value.ToString());
+            DateTime Datta = DateTime.Parse(CmData.Value.ToString().Substring(0, 10));
             String Lote = CmLote.Text;
             // Variável
             DataSet tabela = new DataSet();
@@ -874,9 +877,8 @@ namespace Visao.Contabil
             sql += " DattaReferencia as 'Data Doc' ";
             sql += " from Lancamentos ";
             sql = sql + " where Plano = '" + Plano.Trim().Replace("'", "''") + "' ";
-            // Datta is written with DateTime.ToString in the current culture, time of day
-            // included. The stored column must compare equal to that text, so any time part held
-            // by the picker's Value becomes part of the filter.
+            // Datta is written with DateTime.ToString in the current culture; like the stored
+            // date, it is the picker's day without its time of day.
             sql = sql + "   and Datta = '" + Datta.ToString() + "' ";
             sql = sql + "   and Lote = '" + Lote.Trim().Replace("'", "''") + "' ";
             // Complementar
@@ -885,6 +887,9 @@ namespace Visao.Contabil
             // Executar
             Persistencia.Cadastro.PesquisaDAL.Pesquisar(sql, tabela);
             // Indica a tabela
+            // Unbound first: Mono's grid, sizing its columns to all cells, fails when it is
+            // rebound straight to a new source.
+            CmLotes.DataSource = null;
             CmLotes.DataSource = tabela;
             // This binds by the table name "Pesquisa", as in Mostragem; the grid keeps its rows
             // after the DataSet is disposed.

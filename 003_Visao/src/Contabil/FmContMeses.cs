@@ -66,7 +66,7 @@ namespace Visao.Contabil
             ContMes contmes = new ContMes();
             cmErro.SetError(CmData, "");  // Elimina o erro se houver.
             string DALRetorno;
-            if (!dal.ConsistirData(CmData.Value.ToString()).Equals(""))
+            if (!ContMesDAL.ConsistirData(CmData.Value.ToString()).Equals(""))
             {
                 cmErro.SetError(CmData, "Data Inválida.");
                 CmSair.Focus();
@@ -106,7 +106,7 @@ namespace Visao.Contabil
         private void CmStatus_Leave(object sender, EventArgs e)
         {
             cmErro.SetError(CmStatus, "");
-            if (!dal.ConsistirStatus(CmStatus.Text).Equals(""))
+            if (!ContMesDAL.ConsistirStatus(CmStatus.SelectedValue.ToString()).Equals(""))
             {
                 cmErro.SetError(CmStatus, "Status inválido.");
             }
@@ -135,7 +135,7 @@ namespace Visao.Contabil
             try
             {
                 string retorno;
-                retorno = dal.ConsistirData(CmData.Value.ToString());
+                retorno = ContMesDAL.ConsistirData(CmData.Value.ToString());
                 if (!retorno.Equals(""))
                 {
                     MessageBox.Show("Data inválida. " + CmData.Value.ToString(), "Erro..", MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -162,10 +162,10 @@ namespace Visao.Contabil
                 // The messages from both checks are concatenated, so an empty result means every
                 // check passed.
                 retorno = "";
-                retorno += dal.ConsistirData(CmData.Value.ToString());
+                retorno += ContMesDAL.ConsistirData(CmData.Value.ToString());
                 // With no status selected, SelectedValue is null and ToString throws; the catch
                 // below shows that message.
-                retorno += dal.ConsistirStatus(CmStatus.SelectedValue.ToString());
+                retorno += ContMesDAL.ConsistirStatus(CmStatus.SelectedValue.ToString());
                 if (!retorno.Equals(""))
                 {
                     MessageBox.Show("Consistência " + retorno, "Erro", MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -176,7 +176,7 @@ namespace Visao.Contabil
                 contmes.Status = CmStatus.SelectedValue.ToString();
                 if (operacao.Equals("INCL"))
                 {
-                    retorno = dal.Incluir(contmes);
+                    retorno = ContMesDAL.Incluir(contmes);
                     if (retorno.Equals(""))
                     {
                         MessageBox.Show("Incluído", "Confirmação", MessageBoxButtons.OK, MessageBoxIcon.Information);
@@ -188,7 +188,7 @@ namespace Visao.Contabil
                 }
                 if (operacao.Equals("ALTE"))
                 {
-                    retorno = dal.Alterar(contmes);
+                    retorno = ContMesDAL.Alterar(contmes);
                     if (retorno.Equals(""))
                     {
                         MessageBox.Show("Alterado", "Confirmação", MessageBoxButtons.OK, MessageBoxIcon.Information);
@@ -232,6 +232,9 @@ namespace Visao.Contabil
             // yyyymm numbers sort in calendar order, so descending lists the newest month first.
             Comando += " order by Datta desc ";
             PesquisaDAL.Pesquisar(Comando, dsTemp);
+            // Unbound first: Mono's grid, sizing its columns to all cells, fails when it is
+            // rebound straight to a new source.
+            CmTabela.DataSource = null;
             CmTabela.DataSource = dsTemp;
             // The grid binds by name to the "Pesquisa" table in the filled DataSet.
             CmTabela.DataMember = "Pesquisa";

@@ -75,7 +75,7 @@ namespace Visao.Contabil
 
             cmErro.SetError(CmCodigo, "");
             // On an invalid code, focus jumps to Sair and the buttons keep their previous state.
-            if (!dal.ConsistirCodigo(CmCodigo.Text).Equals(""))
+            if (!ContPlanoDAL.ConsistirCodigo(CmCodigo.Text).Equals(""))
             {
                 cmErro.SetError(CmCodigo, "Código Inválido.");
                 CmSair.Focus();
@@ -120,7 +120,7 @@ namespace Visao.Contabil
         {
             cmErro.SetError(CmNome, "");
             // The error mark is shown but focus stays free to move.
-            if (!dal.ConsistirNome(CmNome.Text).Equals(""))
+            if (!ContPlanoDAL.ConsistirNome(CmNome.Text).Equals(""))
             {
                 cmErro.SetError(CmNome, "Nome inválido.");
                 return;
@@ -153,7 +153,7 @@ namespace Visao.Contabil
             {
                 string retorno = "";
 
-                retorno += dal.ConsistirCodigo(CmCodigo.Text);
+                retorno += ContPlanoDAL.ConsistirCodigo(CmCodigo.Text);
                 if (!retorno.Equals(""))
                 {
                     MessageBox.Show("Código inválido.", "Erro.", MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -188,7 +188,7 @@ namespace Visao.Contabil
                     DialogResult resultado = MessageBox.Show("Foi solicitada uma exclusão. Confirma?", "Confirmação", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
                     if (resultado == DialogResult.Yes)
                     {
-                        retorno = dal.Excluir(registro);
+                        retorno = ContPlanoDAL.Excluir(registro);
                         if (retorno.Equals(""))
                         {
                             MessageBox.Show("Excluído", "Confirmação", MessageBoxButtons.OK, MessageBoxIcon.Information);
@@ -206,8 +206,8 @@ namespace Visao.Contabil
                 // Delete returned above without this check. The name is validated only for include
                 // and alter, and the messages from both checks are joined into one.
                 retorno = "";
-                retorno += dal.ConsistirCodigo(CmCodigo.Text);
-                retorno += dal.ConsistirNome(CmNome.Text);
+                retorno += ContPlanoDAL.ConsistirCodigo(CmCodigo.Text);
+                retorno += ContPlanoDAL.ConsistirNome(CmNome.Text);
                 if (!retorno.Equals(""))
                 {
                     MessageBox.Show("Consistência " + retorno, "Erro", MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -223,7 +223,7 @@ namespace Visao.Contabil
 
                 if (operacao.Equals("INCL"))
                 {
-                    retorno = dal.Incluir(registro);
+                    retorno = ContPlanoDAL.Incluir(registro);
                     if (retorno.Equals(""))
                     {
                         MessageBox.Show("Incluído", "Confirmação", MessageBoxButtons.OK, MessageBoxIcon.Information);
@@ -235,7 +235,7 @@ namespace Visao.Contabil
                 }
                 if (operacao.Equals("ALTE"))
                 {
-                    retorno = dal.Alterar(registro);
+                    retorno = ContPlanoDAL.Alterar(registro);
                     if (retorno.Equals(""))
                     {
                         MessageBox.Show("Alterado", "Confirmação", MessageBoxButtons.OK, MessageBoxIcon.Information);
@@ -290,6 +290,9 @@ namespace Visao.Contabil
             // PesquisaDAL fills a table named "Pesquisa", and DataMember below must match it. The
             // aliases become the grid headers.
             PesquisaDAL.Pesquisar(" select Codigo, Nome, Tipo, MesCorte as Corte, PrimeiroMes as Início  from Planos ", ds);
+            // Unbound first: Mono's grid, sizing its columns to all cells, fails when it is
+            // rebound straight to a new source.
+            CmTabela.DataSource = null;
             CmTabela.DataSource = ds;
             CmTabela.DataMember = "Pesquisa";
             ds.Dispose();

@@ -359,7 +359,9 @@ namespace Persistencia.Contabil
             // An update runs as two separate transactions: a delete with reversal, then a fresh
             // insert. If the insert fails, the delete has already committed. The entry also gets a
             // new Numero at the end of its lot.
-            string msg = Excluir(local);
+            // The stored entry is deleted through a copy of its key: Excluir reads it back, which would
+            // put the stored values over the changed ones.
+            string msg = Excluir(new Modelo.Contabil.ContLancamento { CodPlano = local.CodPlano, Data = local.Data, Lote = local.Lote, Numero = local.Numero, Seq = local.Seq });
             if (!msg.Equals(""))
             {
                 throw new Exception("ContLancamentoDAL - Erros detectados.\n" + msg);
@@ -413,9 +415,8 @@ namespace Persistencia.Contabil
                             comando.Parameters.Add(new SqlParameter("@Seq", local.Seq));
                             comando.ExecuteNonQuery();
 
-                            // These are the same posting routines used by the insert. The
-                            // operation code is passed along, but the amounts added come only from
-                            // TipoFechamento and Valor.
+                            // These are the same posting routines used by the insert; the
+                            // operation code "E" takes the amounts back.
                             msg = EfetivarADebito(local, "E", conexao, comando);
                             if (msg.Equals(""))
                             {
@@ -487,10 +488,9 @@ namespace Persistencia.Contabil
             // CRITICA DE LANÇAMENTO DE MÊS ABERTO/FECHADO
 
             DateTime Data = DateTime.Parse(x);
-            // The month part is formatted with two places and the year with four.
-            string dt = Data.Year.ToString("N4") + Data.Month.ToString("N2");
-
             Modelo.Contabil.ContMes mes = new Modelo.Contabil.ContMes();
+            // The month of the date, as Meses keys it (yyyymm).
+            mes.Data = Data.Year * 100 + Data.Month;
             if (!Persistencia.Contabil.ContMesDAL.Ler(mes).Equals(""))
             {
                 msg += "Data não criada para controle de aberto ou fechado. " + x + System.Environment.NewLine;
@@ -846,6 +846,8 @@ namespace Persistencia.Contabil
                 // The month key is Year * 100 + Month. For year Y and month 7 it is Y * 100 + 7,
                 // so keys of later months always compare greater. The second update relies on this
                 // with "Datta > @dataEfetivacao".
+                // An exclusion ("E") takes the amounts back.
+                if (operacao.Equals("E")) { valorSaldo = -valorSaldo; valorDebito = -valorDebito; valorMensal = -valorMensal; }
                 decimal data = lan.Data.Year * 100 + lan.Data.Month;
 
                 //atualizando as contas superiores
@@ -1031,6 +1033,8 @@ namespace Persistencia.Contabil
                     valorCredito = lan.Valor;
                 }
 
+                // An exclusion ("E") takes the amounts back.
+                if (operacao.Equals("E")) { valorSaldo = -valorSaldo; valorCredito = -valorCredito; valorMensal = -valorMensal; }
                 decimal data = lan.Data.Year * 100 + lan.Data.Month;
                 //atualizando as contas superiores
                 //atualizando a mensal
