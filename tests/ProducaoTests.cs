@@ -17,6 +17,11 @@ namespace Tests
             // PA1 is the lot-controlled finished product, MP1 its input.
             Cadastrar("000000000001", "PA1", "Creme", "S", 5);
             Cadastrar("000000000002", "MP1", "Base", "N", 2);
+            // The branch, cost centre and position an order names.
+            BancoTeste.Executar("insert into CCustos (Empresa, Codigo, Nome, Filial, Estatus, Limite) values ('001', 'CC1', 'Producao', '001', 'A', 0)");
+            BancoTeste.Executar("insert into Filiais (Empresa, Codigo, Nome, Estatus, Numero, XComissao, XCustoVenda, PercRepasseSimples, DattaConstituicao) values ('001', '001', 'Matriz', 'A', 0, 0, 0, 0, '2020-01-01')");
+            BancoTeste.Executar("insert into PcpPosicoes (Codigo, Nome) values ('ND', 'Não definida')");
+            Comum.CodFilial = "001";
         }
 
         static void Cadastrar(string seq, string codigo, string nome, string lote, decimal custo)
@@ -89,7 +94,6 @@ namespace Tests
         // with one operation; what FmProdEngenharia builds from its grids.
         static ProdEngenharia Engenharia()
         {
-            BancoTeste.Executar("insert into CCustos (Empresa, Codigo, Nome, Filial, Estatus, Limite) values ('001', 'CC1', 'Producao', '001', 'A', 0)");
             var eng = new ProdEngenharia();
             ProdEngenhariaDAL.Inicializar(eng);
             eng.CodAlternativo = "PA1"; eng.SeqProduto = "000000000001"; eng.Batelada = 10; eng.Quantitativo = 12.5m;
@@ -162,6 +166,51 @@ namespace Tests
 
             ProdProgramacaoDAL.Excluir(lido);
             Assert.NotEqual("", ProdProgramacaoDAL.Ler(1m));
+        }
+        // An order of 25 PA1 generated from the engineering, as FmProdOS does: "+ Funções"
+        // GetProximo, Inicializar, GerarOS.
+        static ProdOS OrdemGerada()
+        {
+            ProdEngenhariaDAL.Incluir(Engenharia());
+            var os = new ProdOS();
+            ProdOSDAL.Inicializar(os);
+            os.Codigo = ProdOSDAL.GetProximo("001");
+            os.Nome = "Creme dezembro";
+            os.Produto.Codigo = "PA1";
+            os.Quantidade = 25;
+            Assert.Equal("", ProdOSDAL.GerarOS(os));
+            os.Produto.Seq = "000000000001";
+            return os;
+        }
+
+        // FmProdOS: the order generated from the engineering scales it (25 of a base of 12,5),
+        // an empty name is refused, include, read back, change an input and an operation, delete.
+        [Fact]
+        public void OrdemGeradaIncluiLeAlteraExclui()
+        {
+            var os = OrdemGerada();
+            Assert.Equal(15m, os.Fases.Single().Insumos.Single().QuantidadeConsumidaPrevista);
+            os.Nome = "";
+            Assert.Contains("Nome", ProdOSDAL.Consistir(os));
+            os.Nome = "Creme dezembro";
+            Assert.Equal("", ProdOSDAL.Consistir(os));
+            ProdOSDAL.Incluir(os);
+
+            var lida = new ProdOS { Codigo = os.Codigo };
+            Assert.Equal("", ProdOSDAL.Ler(lida));
+            Assert.Equal("ND", lida.Posicao);
+            Assert.Equal(60m, lida.Fases[0].Operacoes[0].Minutos);
+            lida.Fases[0].Insumos[0].QuantidadeConsumidaPrevista = 15.5m;
+            lida.Fases[0].Operacoes[0].Minutos = 100;
+            Assert.Equal("", ProdOSDAL.Consistir(lida));
+            ProdOSDAL.Alterar(lida);
+            var alterada = new ProdOS { Codigo = os.Codigo };
+            ProdOSDAL.Ler(alterada);
+            Assert.Equal(15.5m, alterada.Fases[0].Insumos[0].QuantidadeConsumidaPrevista);
+            Assert.Equal(100m, alterada.Fases[0].Operacoes[0].Minutos);
+
+            ProdOSDAL.Excluir(new ProdOS { Codigo = os.Codigo });
+            Assert.NotEqual("", ProdOSDAL.Ler("001", os.Codigo));
         }
     }
 }

@@ -3,7 +3,7 @@
 // getdate(), isnull, convert(char(10), x, 103|102), convert(Date, x), convert(decimal(p,s), x),
 // datediff(DAY, a, b), IDENT_CURRENT('T'), STR(x), + joining strings, select top N (also in
 // sub-selects and union members), table-qualified columns in an insert's column list and in an
-// update's set list.
+// update's set list, statements of a batch with no ';' between them.
 using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
@@ -128,6 +128,13 @@ namespace System.Data.SqlClient
                 if (g < 0 || itens[g].Tipo != 'g') continue;
                 foreach (No c in itens[g].Filhos)
                     if (c.Tipo == 'w' && c.Texto.Contains(".")) c.Texto = c.Texto.Substring(c.Texto.LastIndexOf('.') + 1);
+            }
+
+            // a batch with no ';' between its statements (select ... insert into ...), as T-SQL runs it
+            for (int i = 0; i < itens.Count; i++)
+            {
+                int a = itens[i].E("insert") ? Anterior(itens, i) : -1;
+                if (a >= 0 && itens[a].Texto != ";") itens.Insert(i++, new No('o', ";"));
             }
 
             // update T set T.Coluna = ...: the assigned columns without table qualifiers
