@@ -531,15 +531,15 @@ namespace Servico
               {
                 regCPGParc.Data = regCPGParc.Data.AddDays(1 - regCPGParc.Data.Day);
               }
-              // For these forms, Dias is added as a number of whole months, not days, after the
-              // adjustment above. For example, with FQ, day 20 and Dias 1, the date becomes day 1
-              // two months ahead. The cast drops any fractional part of Dias.
+              // For these forms, Dias days are added after the adjustment above. For example, with
+              // FQ, day 20 and Dias 10, the date becomes day 11 of the next month. The cast drops
+              // any fractional part of Dias.
               if (regCPGParc.FormaContagem.Equals("FM") ||
                   regCPGParc.FormaContagem.Equals("FQ") ||
                   regCPGParc.FormaContagem.Equals("EM") ||
                   regCPGParc.FormaContagem.Equals("IM"))
               {
-                regCPGParc.Data = regCPGParc.Data.AddMonths((int)regCPGParc.Dias);
+                regCPGParc.Data = regCPGParc.Data.AddDays((int)regCPGParc.Dias);
               }
 
               // Taxa is the instalment's share of the total as a percentage. For example, Valor

@@ -13,12 +13,13 @@ namespace Servico
     public static class Util
     {
         /// <summary>
-        /// Número na cultura corrente, com no máximo "casas" decimais, entre min e max.
+        /// Número na cultura corrente (com ou sem separador de milhar, como as telas o mostram), com
+        /// no máximo "casas" decimais, entre min e max.
         /// </summary>
         public static string ConsistirNum(string valor, int casas = 0, decimal min = decimal.MinValue, decimal max = decimal.MaxValue)
         {
             decimal numero;
-            if (valor == null || !decimal.TryParse(valor.Trim(), NumberStyles.AllowLeadingSign | NumberStyles.AllowDecimalPoint, CultureInfo.CurrentCulture, out numero))
+            if (valor == null || !decimal.TryParse(valor.Trim(), NumberStyles.AllowLeadingSign | NumberStyles.AllowDecimalPoint | NumberStyles.AllowThousands, CultureInfo.CurrentCulture, out numero))
                 return "Número inválido. " + valor + Environment.NewLine;
             if (decimal.Round(numero, casas) != numero)
                 return "Número com mais de " + casas + " casas decimais. " + valor + Environment.NewLine;

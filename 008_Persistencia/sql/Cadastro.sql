@@ -484,6 +484,13 @@ create table ProdutosFiliais (
   primary key (SeqProduto, Filial)
 );
 
+create table ProdutosCCustos (
+  SeqProduto varchar(12) not null,
+  CCusto varchar(20) not null,
+  Saldo decimal(18,4) not null,
+  primary key (SeqProduto, CCusto)
+);
+
 create table Filiais (
   Empresa varchar(3) not null,
   Codigo varchar(6) not null,

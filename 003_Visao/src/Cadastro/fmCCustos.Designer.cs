@@ -614,6 +614,7 @@ namespace Visao.Cadastro
             this.cmLista.GridLines = true;
             this.cmLista.Location = new System.Drawing.Point(10, 456);
             this.cmLista.Name = "cmLista";
+            this.cmLista.Click += new System.EventHandler(this.cmLista_Click);
             this.cmLista.Size = new System.Drawing.Size(965, 177);
             this.cmLista.TabIndex = 36;
             this.cmLista.UseCompatibleStateImageBehavior = false;

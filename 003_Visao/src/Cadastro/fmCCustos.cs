@@ -160,10 +160,10 @@ namespace Visao.Cadastro
                 {
                     cmNome.Text = model.Nome;
                     cmNomeReduzido.Text = model.NomeReduzido;
-                    cmEndereco.Text = model.Endereco;
-                    cmBairro.Text = model.Bairro;
-                    cmCidade.Text = model.Cidade;
-                    cmCEP.Text = model.CEP;
+                    cmEndereco.Text = model.Endereco.Logradouro;
+                    cmBairro.Text = model.Endereco.Bairro;
+                    cmCidade.Text = model.Endereco.Cidade;
+                    cmCEP.Text = model.Endereco.CEP;
                     cmResponsavel.Text = model.Responsavel;
                     cmContato.Text = model.Contato;
                     cmTelefone.Text = model.Telefone;
@@ -172,11 +172,18 @@ namespace Visao.Cadastro
                     // Confirmar parses it back with the same culture.
                     cmLimite.Text = model.Limite.ToString("N2");
                     cmFornecedor.Text = model.CodFornecedor;
-                    // Fornecedor and GrupoExclusivo are read as objects here, so Ler has to leave
-                    // them set even when the codes are blank.
-                    cmFornecedorNome.Text = model.Fornecedor.NomeReduzido;
+                    // CCustoDAL keeps the supplier's and the operator group's codes: their names are
+                    // read by those codes, and stay blank when a code is blank.
+                    Clifor fornecedor = new Clifor();
+                    fornecedor.Codigo = model.CodFornecedor;
+                    if (!fornecedor.Codigo.Equals("")) CliforDAL.Ler(fornecedor);
+                    cmFornecedorNome.Text = fornecedor.NomeReduzido;
                     cmGrupoExclusivo.Text = model.CodGrupoExclusivo;
-                    cmGrupoExclusivoNome.Text = model.GrupoExclusivo.Nome;
+                    OperadorGrupo grupoExclusivo = new OperadorGrupo();
+                    grupoExclusivo.Codigo = model.CodGrupoExclusivo;
+                    grupoExclusivo.Nome = "";
+                    if (!grupoExclusivo.Codigo.Equals("")) OperadorGrupoDAL.Ler(grupoExclusivo);
+                    cmGrupoExclusivoNome.Text = grupoExclusivo.Nome;
                     cmGrupo.SelectedValue = model.CodGrupo;
                     cmEstado.SelectedValue = model.Estado;
                     cmStatus.SelectedValue = model.Status;
@@ -189,7 +196,7 @@ namespace Visao.Cadastro
             {
                 // An unknown code becomes a new record. The code's own format is checked only to
                 // flag it, and "Incluir" is still enabled when the operator may insert.
-                msg = dal.ConsistirCodigo(cmCodigo.Text);
+                msg = CCustoDAL.ConsistirCodigo(cmCodigo.Text);
                 if (!msg.Equals(""))
                 {
                     cmErro.SetError(cmCodigo, "Código Inválido.");
@@ -215,7 +222,7 @@ namespace Visao.Cadastro
         private void cmNome_Leave(object sender, EventArgs e)
         {
             cmErro.SetError(cmNome, "");
-            var msg = dal.ConsistirNome(cmNome.Text);
+            var msg = CCustoDAL.ConsistirNome(cmNome.Text);
             if (!msg.Equals(""))
             {
                 cmErro.SetError(cmNome, "Nome Inválido.");
@@ -225,7 +232,7 @@ namespace Visao.Cadastro
         private void cmNomeReduzido_Leave(object sender, EventArgs e)
         {
             cmErro.SetError(cmNomeReduzido, "");
-            var msg = dal.ConsistirNomeReduzido(cmNomeReduzido.Text);
+            var msg = CCustoDAL.ConsistirNomeReduzido(cmNomeReduzido.Text);
             if (!msg.Equals(""))
             {
                 cmErro.SetError(cmNomeReduzido, "Nome Reduzido Inválido.");
@@ -237,7 +244,7 @@ namespace Visao.Cadastro
             cmErro.SetError(cmGrupo, "");
             // SelectedValue is the group code, not the displayed name. The same applies to Filial
             // and Tipo below.
-            var msg = dal.ConsistirGrupo(cmGrupo.SelectedValue.ToString());
+            var msg = CCustoDAL.ConsistirGrupo(cmGrupo.SelectedValue.ToString());
             if (!msg.Equals(""))
             {
                 cmErro.SetError(cmGrupo, "Grupo de C Custo Inválido.");
@@ -251,7 +258,7 @@ namespace Visao.Cadastro
             // ConsistirEndereco on it.
             if (!cmEndereco.Text.Equals(""))
             {
-                string msg = dal.ConsistirEndereco(cmEndereco.Text);
+                string msg = CCustoDAL.ConsistirEndereco(cmEndereco.Text);
                 if (!msg.Equals(""))
                 {
                     cmErro.SetError(cmEndereco, "Endereço Inválido.");
@@ -262,7 +269,7 @@ namespace Visao.Cadastro
         private void cmBairro_Leave(object sender, EventArgs e)
         {
             cmErro.SetError(cmBairro, "");
-            var msg = dal.ConsistirBairro(cmBairro.Text);
+            var msg = CCustoDAL.ConsistirBairro(cmBairro.Text);
             if (!msg.Equals(""))
             {
                 cmErro.SetError(cmBairro, "Bairro Inválido.");
@@ -272,7 +279,7 @@ namespace Visao.Cadastro
         private void cmCidade_Leave(object sender, EventArgs e)
         {
             cmErro.SetError(cmCidade, "");
-            var msg = dal.ConsistirCidade(cmCidade.Text);
+            var msg = CCustoDAL.ConsistirCidade(cmCidade.Text);
             if (!msg.Equals(""))
             {
                 cmErro.SetError(cmCidade, "Cidade Inválida.");
@@ -282,7 +289,7 @@ namespace Visao.Cadastro
         private void cmCEP_Leave(object sender, EventArgs e)
         {
             cmErro.SetError(cmCEP, "");
-            var msg = dal.ConsistirCEP(cmCEP.Text);
+            var msg = CCustoDAL.ConsistirCEP(cmCEP.Text);
             if (!msg.Equals(""))
             {
                 cmErro.SetError(cmCEP, "CEP Inválido.");
@@ -292,7 +299,7 @@ namespace Visao.Cadastro
         private void cmEstado_Leave(object sender, EventArgs e)
         {
             cmErro.SetError(cmEstado, "");
-            string msg = dal.ConsistirEstado(cmEstado.Text);
+            string msg = CCustoDAL.ConsistirEstado(cmEstado.Text);
             if (!msg.Equals(""))
             {
                 cmErro.SetError(cmEstado, "Estado Inválido.");
@@ -304,7 +311,7 @@ namespace Visao.Cadastro
             cmErro.SetError(cmStatus, "");
             // Here Status is checked by its display text ("Ativo"/"Inativo"), while Confirmar
             // checks the code ("A"/"I").
-            var msg = dal.ConsistirStatus(cmStatus.Text);
+            var msg = CCustoDAL.ConsistirStatus(cmStatus.Text);
             if (!msg.Equals(""))
             {
                 cmErro.SetError(cmStatus, "Status Inválido.");
@@ -314,7 +321,7 @@ namespace Visao.Cadastro
         private void cmFilial_Leave(object sender, EventArgs e)
         {
             cmErro.SetError(cmFilial, "");
-            var msg = dal.ConsistirFilial(cmFilial.SelectedValue.ToString());
+            var msg = CCustoDAL.ConsistirFilial(cmFilial.SelectedValue.ToString());
             if (!msg.Equals(""))
             {
                 cmErro.SetError(cmFilial, "Filial Inválida.");
@@ -324,7 +331,7 @@ namespace Visao.Cadastro
         private void cmTipo_Leave(object sender, EventArgs e)
         {
             cmErro.SetError(cmTipo, "");
-            var msg = dal.ConsistirTipo(cmTipo.SelectedValue.ToString());
+            var msg = CCustoDAL.ConsistirTipo(cmTipo.SelectedValue.ToString());
             if (!msg.Equals(""))
             {
                 cmErro.SetError(cmTipo, "Tipo de C Custo inválido.");
@@ -334,7 +341,7 @@ namespace Visao.Cadastro
         private void cmContato_Leave(object sender, EventArgs e)
         {
             cmErro.SetError(cmContato, "");
-            string msg = dal.ConsistirContato(cmContato.Text);
+            string msg = CCustoDAL.ConsistirContato(cmContato.Text);
             if (!msg.Equals(""))
             {
                 cmErro.SetError(cmContato, "Contato Inválido.");
@@ -344,7 +351,7 @@ namespace Visao.Cadastro
         private void cmResponsavel_Leave(object sender, EventArgs e)
         {
             cmErro.SetError(cmResponsavel, "");
-            string msg = dal.ConsistirResponsavel(cmResponsavel.Text);
+            string msg = CCustoDAL.ConsistirResponsavel(cmResponsavel.Text);
             if (!msg.Equals(""))
             {
                 cmErro.SetError(cmResponsavel, "Nome Responsável Inválido.");
@@ -354,7 +361,7 @@ namespace Visao.Cadastro
         private void cmTelefone_Leave(object sender, EventArgs e)
         {
             cmErro.SetError(cmTelefone, "");
-            string msg = dal.ConsistirTelefone(cmTelefone.Text);
+            string msg = CCustoDAL.ConsistirTelefone(cmTelefone.Text);
             if (!msg.Equals(""))
             {
                 cmErro.SetError(cmTelefone, "Telefone Inválido.");
@@ -364,7 +371,7 @@ namespace Visao.Cadastro
         private void cmFax_Leave(object sender, EventArgs e)
         {
             cmErro.SetError(cmFax, "");
-            string msg = dal.ConsistirFax(cmFax.Text);
+            string msg = CCustoDAL.ConsistirFax(cmFax.Text);
             if (!msg.Equals(""))
             {
                 cmErro.SetError(cmFax, "Fax Inválido.");
@@ -374,7 +381,7 @@ namespace Visao.Cadastro
         private void cmLimite_Leave(object sender, EventArgs e)
         {
             cmErro.SetError(cmLimite, "");
-            string msg = dal.ConsistirLimite(cmLimite.Text);
+            string msg = CCustoDAL.ConsistirLimite(cmLimite.Text);
             if (!msg.Equals(""))
             {
                 cmErro.SetError(cmLimite, "Limite de Gastos Inválido.");
@@ -384,7 +391,7 @@ namespace Visao.Cadastro
         private void cmFornecedor_Leave(object sender, EventArgs e)
         {
             cmErro.SetError(cmFornecedor, "");
-            var msg = dal.ConsistirFornecedor(cmFornecedor.Text);
+            var msg = CCustoDAL.ConsistirFornecedor(cmFornecedor.Text);
             if (!msg.Equals(""))
             {
                 cmErro.SetError(cmFornecedor, "Fornecedor Inválido.");
@@ -394,7 +401,7 @@ namespace Visao.Cadastro
         private void cmGrupoExclusivo_Leave(object sender, EventArgs e)
         {
             cmErro.SetError(cmGrupoExclusivo, "");
-            var msg = dal.ConsistirGrupoExclusivo(cmGrupoExclusivo.Text);
+            var msg = CCustoDAL.ConsistirGrupoExclusivo(cmGrupoExclusivo.Text);
             if (!msg.Equals(""))
             {
                 cmErro.SetError(cmGrupoExclusivo, "Grupo Exclusivo de Operadores Inválido.");
@@ -461,7 +468,7 @@ namespace Visao.Cadastro
 
                     if (result == DialogResult.Yes)
                     {
-                        msg = dal.Excluir(model);
+                        msg = CCustoDAL.Excluir(model);
                         if (msg.Equals(""))
                         {
                             MessageBox.Show("Excluído", "Confirmação", MessageBoxButtons.OK, MessageBoxIcon.Information);
@@ -478,25 +485,25 @@ namespace Visao.Cadastro
                 // Each Consistir call returns "" when valid, so the concatenation is empty only if
                 // every field passes. All messages are shown together in one box.
                 msg = "";
-                msg += dal.ConsistirCodigo(cmCodigo.Text);
-                msg += dal.ConsistirNome(cmNome.Text);
-                msg += dal.ConsistirNomeReduzido(cmNomeReduzido.Text);
-                msg += dal.ConsistirGrupo(cmGrupo.SelectedValue.ToString());
-                msg += dal.ConsistirEndereco(cmEndereco.Text);
-                msg += dal.ConsistirBairro(cmBairro.Text);
-                msg += dal.ConsistirCidade(cmCidade.Text);
-                msg += dal.ConsistirCEP(cmCEP.Text);
-                msg += dal.ConsistirEstado(cmEstado.Text);
-                msg += dal.ConsistirStatus(cmStatus.SelectedValue.ToString());
-                msg += dal.ConsistirFilial(cmFilial.SelectedValue.ToString());
-                msg += dal.ConsistirTipo(cmTipo.SelectedValue.ToString());
-                msg += dal.ConsistirResponsavel(cmResponsavel.Text);
-                msg += dal.ConsistirContato(cmContato.Text);
-                msg += dal.ConsistirTelefone(cmTelefone.Text);
-                msg += dal.ConsistirFax(cmFax.Text);
-                msg += dal.ConsistirLimite(cmLimite.Text);
-                msg += dal.ConsistirFornecedor(cmFornecedor.Text);
-                msg += dal.ConsistirGrupoExclusivo(cmGrupoExclusivo.Text);
+                msg += CCustoDAL.ConsistirCodigo(cmCodigo.Text);
+                msg += CCustoDAL.ConsistirNome(cmNome.Text);
+                msg += CCustoDAL.ConsistirNomeReduzido(cmNomeReduzido.Text);
+                msg += CCustoDAL.ConsistirGrupo(cmGrupo.SelectedValue.ToString());
+                msg += CCustoDAL.ConsistirEndereco(cmEndereco.Text);
+                msg += CCustoDAL.ConsistirBairro(cmBairro.Text);
+                msg += CCustoDAL.ConsistirCidade(cmCidade.Text);
+                msg += CCustoDAL.ConsistirCEP(cmCEP.Text);
+                msg += CCustoDAL.ConsistirEstado(cmEstado.Text);
+                msg += CCustoDAL.ConsistirStatus(cmStatus.SelectedValue.ToString());
+                msg += CCustoDAL.ConsistirFilial(cmFilial.SelectedValue.ToString());
+                msg += CCustoDAL.ConsistirTipo(cmTipo.SelectedValue.ToString());
+                msg += CCustoDAL.ConsistirResponsavel(cmResponsavel.Text);
+                msg += CCustoDAL.ConsistirContato(cmContato.Text);
+                msg += CCustoDAL.ConsistirTelefone(cmTelefone.Text);
+                msg += CCustoDAL.ConsistirFax(cmFax.Text);
+                msg += CCustoDAL.ConsistirLimite(cmLimite.Text);
+                msg += CCustoDAL.ConsistirFornecedor(cmFornecedor.Text);
+                msg += CCustoDAL.ConsistirGrupoExclusivo(cmGrupoExclusivo.Text);
                 if (!msg.Equals(""))
                 {
                     MessageBox.Show("Consistência " + msg, "Erro", MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -508,13 +515,13 @@ namespace Visao.Cadastro
                 model.Nome = cmNome.Text;
                 model.NomeReduzido = cmNomeReduzido.Text;
                 model.CodGrupo = cmGrupo.SelectedValue.ToString();
-                model.Endereco = cmEndereco.Text;
-                model.Bairro = cmBairro.Text;
-                model.Cidade = cmCidade.Text;
-                model.CEP = cmCEP.Text;
+                model.Endereco.Logradouro = cmEndereco.Text;
+                model.Endereco.Bairro = cmBairro.Text;
+                model.Endereco.Cidade = cmCidade.Text;
+                model.Endereco.CEP = cmCEP.Text;
                 model.Estado = cmEstado.Text;
                 // Country is always stored as "BRASIL"; the form has no field for it.
-                model.Pais = "BRASIL";
+                model.Endereco.Pais = "BRASIL";
                 model.Status = cmStatus.SelectedValue.ToString();
                 model.CodFilial = cmFilial.SelectedValue.ToString();
                 model.Tipo = cmTipo.SelectedValue.ToString();
@@ -530,7 +537,7 @@ namespace Visao.Cadastro
 
                 if (operacao.Equals("INCL"))
                 {
-                    msg = dal.Incluir(model);
+                    msg = CCustoDAL.Incluir(model);
                     if (msg.Equals(""))
                     {
                         MessageBox.Show("Incluído", "Confirmação", MessageBoxButtons.OK, MessageBoxIcon.Information);
@@ -542,7 +549,7 @@ namespace Visao.Cadastro
                 }
                 if (operacao.Equals("ALTE"))
                 {
-                    msg = dal.Alterar(model);
+                    msg = CCustoDAL.Alterar(model);
                     if (msg.Equals(""))
                     {
                         MessageBox.Show("Alterado", "Confirmação", MessageBoxButtons.OK, MessageBoxIcon.Information);

@@ -114,6 +114,9 @@ namespace Visao.Cadastro{
                cmTipo.ValueMember = "codigo";
 
                // Configuração das colunas
+               // Mono's grid, sizing its columns to all cells, fails when a column is added while
+               // it holds a row (the new-row line): the sizing is set again once the columns are in.
+               cmParcelas.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.None;
                DataGridViewTextBoxColumn cpar = new DataGridViewTextBoxColumn();
                cpar.Name = "Parcela";
                CParcela = cmParcelas.Columns.Add(cpar);
@@ -204,6 +207,7 @@ namespace Visao.Cadastro{
                cflg.Name = "Bandeira";
                cflg.DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleLeft;
                CBandeira = cmParcelas.Columns.Add(cflg);
+               cmParcelas.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.AllCells;
 
           }
 
@@ -286,8 +290,9 @@ namespace Visao.Cadastro{
 
                     cmParcelas.Rows.Clear();
                     // RowCount is only set for a non-empty list. Rows.Clear already leaves the
-                    // grid empty when the term has no instalments.
-                    if (c.Parcelas.Count > 0) cmParcelas.RowCount = c.Parcelas.Count;
+                    // grid empty when the term has no instalments. RowCount counts the new-row
+                    // line too, so one row more than there are instalments.
+                    if (c.Parcelas.Count > 0) cmParcelas.RowCount = c.Parcelas.Count + 1;
 
                     for (int i = 0; i < c.Parcelas.Count; i++) {
                          cmParcelas.Rows[i].Cells[CParcela].Value = c.Parcelas[i].Parcela;
@@ -297,9 +302,9 @@ namespace Visao.Cadastro{
                          cmParcelas.Rows[i].Cells[CTaxa].Value = c.Parcelas[i].Taxa.ToString("N4");
                          DataGridViewComboBoxCell cb1 = (DataGridViewComboBoxCell)cmParcelas.Rows[i].Cells[CForma];
                          cb1.Value = c.Parcelas[i].FormaContagem;
-                         cmParcelas.Rows[i].Cells[CNat].Value = c.Parcelas[i].CodNatureza;
-                         cmParcelas.Rows[i].Cells[CEspecie].Value = c.Parcelas[i].CodEspecie;
-                         cmParcelas.Rows[i].Cells[CCarteira].Value = c.Parcelas[i].CodCarteira;
+                         cmParcelas.Rows[i].Cells[CNat].Value = c.Parcelas[i].Natureza.Codigo;
+                         cmParcelas.Rows[i].Cells[CEspecie].Value = c.Parcelas[i].Especie.Codigo;
+                         cmParcelas.Rows[i].Cells[CCarteira].Value = c.Parcelas[i].Carteira.Codigo;
                          // The paid flag is loaded as a bool, true only for "S". Save compares the
                          // cell's text with "True".
                          cmParcelas.Rows[i].Cells[CPaga].Value = false;
@@ -316,12 +321,15 @@ namespace Visao.Cadastro{
                          cmParcelas.Rows[i].Cells[CBandeira].Value = c.Parcelas[i].Bandeira.ToString();
                     }
                     cmParcelas.ColumnHeadersHeightSizeMode = DataGridViewColumnHeadersHeightSizeMode.AutoSize;
+                    // Mono opens the first cell for editing (EditOnEnter) as soon as the rows exist,
+                    // before its value is set: the open editor is given the value now.
+                    cmParcelas.RefreshEdit();
 
                } else {                  // Incluir
                     // A code that is not found but also fails the code check is marked on the
                     // error provider. The insert button is still enabled for groups allowed to
                     // insert.
-                    if (!dal.ConsistirCodigo(cmCodigo.Text).Equals("")) {
+                    if (!CPGDAL.ConsistirCodigo(cmCodigo.Text).Equals("")) {
                          cmErro.SetError(cmCodigo, "Código Inválido.");
                     }
                     // This caption is what cmEditar_Click tests to choose between insert and
@@ -348,7 +356,7 @@ namespace Visao.Cadastro{
                cmErro.SetError(cmNome, "");
                // Each field check returns an empty string when the value is accepted. Any other
                // text sets the field's error mark; the text itself is not shown here.
-               if (!dal.ConsistirNome(cmNome.Text).Equals("")) {
+               if (!CPGDAL.ConsistirNome(cmNome.Text).Equals("")) {
                     cmErro.SetError(cmNome, "Nome Inválido.");
                }
           }
@@ -356,9 +364,8 @@ namespace Visao.Cadastro{
           // Leave
           private void cmTipo_Leave(object sender, EventArgs e) {
                cmErro.SetError(cmTipo, "");
-               // This check receives the combo's display text. The save path checks SelectedValue,
-               // which is the code.
-               if (!dal.ConsistirTipo(cmTipo.Text).Equals("")) {
+               // The check takes the code (SelectedValue), as the save path does.
+               if (!CPGDAL.ConsistirTipo(cmTipo.SelectedValue.ToString()).Equals("")) {
                     cmErro.SetError(cmTipo, "Tipo Inválido.");
                }
           }
@@ -367,7 +374,7 @@ namespace Visao.Cadastro{
           private void cmStatus_Leave(object sender, EventArgs e) {
                cmErro.SetError(cmStatus, "");
                // SelectedValue is the status code ("A" or "I"), not the display name.
-               if (!dal.ConsistirStatus(cmStatus.SelectedValue.ToString()).Equals("")) {
+               if (!CPGDAL.ConsistirStatus(cmStatus.SelectedValue.ToString()).Equals("")) {
                     cmErro.SetError(cmStatus, "Status Inválido.");
                }
           }
@@ -375,7 +382,7 @@ namespace Visao.Cadastro{
           // Leave
           private void cmValorMinimo_Leave(object sender, EventArgs e) {
                cmErro.SetError(cmValorMinimo, "");
-               if (!dal.ConsistirValorMinimo(cmValorMinimo.Text).Equals("")) {
+               if (!CPGDAL.ConsistirValorMinimo(cmValorMinimo.Text).Equals("")) {
                     cmErro.SetError(cmValorMinimo, "Valor Mínimo Inválido.");
                }
           }
@@ -383,7 +390,7 @@ namespace Visao.Cadastro{
           // Leave
           private void cmPercEntrada_Leave(object sender, EventArgs e) {
                cmErro.SetError(cmPercEntrada, "");
-               if (!dal.ConsistirPercEntrada(cmPercEntrada.Text).Equals("")) {
+               if (!CPGDAL.ConsistirPercEntrada(cmPercEntrada.Text).Equals("")) {
                     cmErro.SetError(cmPercEntrada, "Percentual de Entrada Inválido.");
                }
           }
@@ -391,7 +398,7 @@ namespace Visao.Cadastro{
           // Leave
           private void cmNumPrestacoes_Leave(object sender, EventArgs e) {
                cmErro.SetError(cmNumPrestacoes, "");
-               if (!dal.ConsistirNumPrest(cmNumPrestacoes.Text).Equals("")) {
+               if (!CPGDAL.ConsistirNumPrest(cmNumPrestacoes.Text).Equals("")) {
                     cmErro.SetError(cmNumPrestacoes, "Número de Prestações Inválido.");
                }
           }
@@ -399,7 +406,7 @@ namespace Visao.Cadastro{
           // Leave
           private void cmDiaVencPrest_Leave(object sender, EventArgs e) {
                cmErro.SetError(cmDiaVencPrest, "");
-               if (!dal.ConsistirDiaVencPrest(cmDiaVencPrest.Text).Equals("")) {
+               if (!CPGDAL.ConsistirDiaVencPrest(cmDiaVencPrest.Text).Equals("")) {
                     cmErro.SetError(cmDiaVencPrest, "Dia de Vencimento da Prestação Inválido.");
                }
           }
@@ -407,7 +414,7 @@ namespace Visao.Cadastro{
           // Leave
           private void cmTaxaCredito_Leave(object sender, EventArgs e) {
                cmErro.SetError(cmTaxaCredito, "");
-               if (!dal.ConsistirTaxaCredito(cmTaxaCredito.Text).Equals("")) {
+               if (!CPGDAL.ConsistirTaxaCredito(cmTaxaCredito.Text).Equals("")) {
                     cmErro.SetError(cmTaxaCredito, "Taxa de Crédito Inválida.");
                }
           }
@@ -460,7 +467,7 @@ namespace Visao.Cadastro{
                          DialogResult q = MessageBox.Show("Foi solicitada uma exclusão. Confirma?", "Confirmação",
                               MessageBoxButtons.YesNo, MessageBoxIcon.Question);
                          if (q == DialogResult.Yes) {
-                              r = dal.Excluir(c);
+                              r = CPGDAL.Excluir(c);
                               if (r.Equals("")) {
                                    MessageBox.Show("Excluído", "Confirmação", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                               } else {
@@ -473,15 +480,15 @@ namespace Visao.Cadastro{
 
                     // Consistência
                     r = "";
-                    r += dal.ConsistirCodigo(cmCodigo.Text);
-                    r += dal.ConsistirNome(cmNome.Text);
-                    r += dal.ConsistirTipo(cmTipo.SelectedValue.ToString());
-                    r += dal.ConsistirPercEntrada(cmPercEntrada.Text);
-                    r += dal.ConsistirNumPrest(cmNumPrestacoes.Text);
-                    r += dal.ConsistirDiaVencPrest(cmDiaVencPrest.Text);
-                    r += dal.ConsistirTaxaCredito(cmTaxaCredito.Text);
-                    r += dal.ConsistirStatus(cmStatus.SelectedValue.ToString());
-                    r += dal.ConsistirValorMinimo(cmValorMinimo.Text);
+                    r += CPGDAL.ConsistirCodigo(cmCodigo.Text);
+                    r += CPGDAL.ConsistirNome(cmNome.Text);
+                    r += CPGDAL.ConsistirTipo(cmTipo.SelectedValue.ToString());
+                    r += CPGDAL.ConsistirPercEntrada(cmPercEntrada.Text);
+                    r += CPGDAL.ConsistirNumPrest(cmNumPrestacoes.Text);
+                    r += CPGDAL.ConsistirDiaVencPrest(cmDiaVencPrest.Text);
+                    r += CPGDAL.ConsistirTaxaCredito(cmTaxaCredito.Text);
+                    r += CPGDAL.ConsistirStatus(cmStatus.SelectedValue.ToString());
+                    r += CPGDAL.ConsistirValorMinimo(cmValorMinimo.Text);
 
                     if (!r.Equals("")) {
                          MessageBox.Show("Consistência " + r, "Erro.", MessageBoxButtons.OK, MessageBoxIcon.Hand);
@@ -516,23 +523,23 @@ namespace Visao.Cadastro{
                          // loop stops there. Any row after the first one with a blank Parcela is
                          // never read or saved.
                          if (cmParcelas.Rows[i].Cells[CParcela].Value == null) {break;}
-                         r += dal.ConsistirParcela(cmParcelas.Rows[i].Cells[CParcela].Value.ToString());
-                         r += dal.ConsistirDias(cmParcelas.Rows[i].Cells[CDias].Value.ToString());
-                         r += dal.ConsistirTaxa(cmParcelas.Rows[i].Cells[CTaxa].Value.ToString());
+                         r += CPGDAL.ConsistirParcela(cmParcelas.Rows[i].Cells[CParcela].Value.ToString());
+                         r += CPGDAL.ConsistirDias(cmParcelas.Rows[i].Cells[CDias].Value.ToString());
+                         r += CPGDAL.ConsistirTaxa(cmParcelas.Rows[i].Cells[CTaxa].Value.ToString());
                          DataGridViewComboBoxCell cb1 = (DataGridViewComboBoxCell)cmParcelas.Rows[i].Cells[CForma];
-                         r += dal.ConsistirFormaContagem(cb1.Value.ToString());
-                         r += dal.ConsistirVariacao(cmParcelas.Rows[i].Cells[CVariacao].Value.ToString());
-                         r += dal.ConsistirNatureza(cmParcelas.Rows[i].Cells[CNat].Value.ToString());
-                         r += dal.ConsistirCarteira(cmParcelas.Rows[i].Cells[CCarteira].Value.ToString());
-                         r += dal.ConsistirEspecie(cmParcelas.Rows[i].Cells[CEspecie].Value.ToString());
-                         r += dal.ConsistirTaxaPermanencia(cmParcelas.Rows[i].Cells[CTxPerm].Value.ToString());
-                         r += dal.ConsistirDiasPermanencia(cmParcelas.Rows[i].Cells[CDiasPerm].Value.ToString());
-                         r += dal.ConsistirTaxaAdminist(cmParcelas.Rows[i].Cells[CTxAdmin].Value.ToString());
+                         r += CPGDAL.ConsistirFormaContagem(cb1.Value.ToString());
+                         r += CPGDAL.ConsistirVariacao(cmParcelas.Rows[i].Cells[CVariacao].Value.ToString());
+                         r += CPGDAL.ConsistirNatureza(cmParcelas.Rows[i].Cells[CNat].Value.ToString());
+                         r += CPGDAL.ConsistirCarteira(cmParcelas.Rows[i].Cells[CCarteira].Value.ToString());
+                         r += CPGDAL.ConsistirEspecie(cmParcelas.Rows[i].Cells[CEspecie].Value.ToString());
+                         r += CPGDAL.ConsistirTaxaPermanencia(cmParcelas.Rows[i].Cells[CTxPerm].Value.ToString());
+                         r += CPGDAL.ConsistirDiasPermanencia(cmParcelas.Rows[i].Cells[CDiasPerm].Value.ToString());
+                         r += CPGDAL.ConsistirTaxaAdminist(cmParcelas.Rows[i].Cells[CTxAdmin].Value.ToString());
                          DataGridViewComboBoxCell cb2 = (DataGridViewComboBoxCell)cmParcelas.Rows[i].Cells[CIndexar];
-                         r += dal.ConsistirFormaReajuste(cb2.Value.ToString());
-                         r += dal.ConsistirIndice(cmParcelas.Rows[i].Cells[CIndice].Value.ToString());
-                         r += dal.ConsistirMulta(cmParcelas.Rows[i].Cells[CMulta].Value.ToString());
-                         r += dal.ConsistirBandeira(cmParcelas.Rows[i].Cells[CBandeira].Value.ToString());
+                         r += CPGDAL.ConsistirFormaReajuste(cb2.Value.ToString());
+                         r += CPGDAL.ConsistirIndice(cmParcelas.Rows[i].Cells[CIndice].Value.ToString());
+                         r += CPGDAL.ConsistirMulta(cmParcelas.Rows[i].Cells[CMulta].Value.ToString());
+                         r += CPGDAL.ConsistirBandeira(cmParcelas.Rows[i].Cells[CBandeira].Value.ToString());
 
                          // r already holds the header checks, which passed, plus the checks of
                          // this and earlier rows. After one row fails, later rows are still
@@ -556,16 +563,16 @@ namespace Visao.Cadastro{
                               p.FlagPaga = "N";
                               if (chk.Value.ToString().Equals("True")) p.FlagPaga = "S";
 
-                              p.CodNatureza = cmParcelas.Rows[i].Cells[CNat].Value.ToString();
-                              p.CodCarteira = cmParcelas.Rows[i].Cells[CCarteira].Value.ToString();
-                              p.CodEspecie = cmParcelas.Rows[i].Cells[CEspecie].Value.ToString();
+                              p.Natureza.Codigo = cmParcelas.Rows[i].Cells[CNat].Value.ToString();
+                              p.Carteira.Codigo = cmParcelas.Rows[i].Cells[CCarteira].Value.ToString();
+                              p.Especie.Codigo = cmParcelas.Rows[i].Cells[CEspecie].Value.ToString();
                               p.TaxaPermanencia = decimal.Parse(cmParcelas.Rows[i].Cells[CTxPerm].Value.ToString());
                               p.DiasPermanencia = decimal.Parse(cmParcelas.Rows[i].Cells[CDiasPerm].Value.ToString());
                               p.TaxaAdminist = decimal.Parse(cmParcelas.Rows[i].Cells[CTxAdmin].Value.ToString());
                               p.FormaReajuste = cmParcelas.Rows[i].Cells[CIndexar].Value.ToString();
                               p.Indice = cmParcelas.Rows[i].Cells[CIndice].Value.ToString();
                               p.PercMulta = decimal.Parse(cmParcelas.Rows[i].Cells[CMulta].Value.ToString());
-                              p.Parcela = cmParcelas.Rows[i].Cells[CBandeira].Value.ToString();
+                              p.Bandeira = cmParcelas.Rows[i].Cells[CBandeira].Value.ToString();
 
                               c.Parcelas.Add(p);
                          }
@@ -580,7 +587,7 @@ namespace Visao.Cadastro{
                     }
 
                     if (operacao.Equals("INCL")) {
-                         r = dal.Incluir(c);
+                         r = CPGDAL.Incluir(c);
                          if (r.Equals("")) {
                               MessageBox.Show("Incluído", "Confirmação", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                          } else {
@@ -588,7 +595,7 @@ namespace Visao.Cadastro{
                          }
                     }
                     if (operacao.Equals("ALTE")) {
-                         r = dal.Alterar(c);
+                         r = CPGDAL.Alterar(c);
                          if (r.Equals("")) {
                               MessageBox.Show("Alterado", "Confirmação", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                          } else {
@@ -640,7 +647,7 @@ namespace Visao.Cadastro{
                // Pesquisa
                DataSet ds = new DataSet();
                ds.Clear();
-               PesquisaDAL.Pesquisar(dal.GetQueryF1(), ds);
+               PesquisaDAL.Pesquisar(CPGDAL.GetQueryF1(), ds);
 
                // Monta consulta
                cmLista.Columns.Clear();
@@ -672,6 +679,19 @@ namespace Visao.Cadastro{
                f.Dispose();
           }
 
+          // Mono's combo cell keeps the text shown as its value: the code is looked up in the
+          // column's list ("nome" shown, "codigo" kept), as Windows does.
+          private void cmParcelas_CellValueChanged(object sender, DataGridViewCellEventArgs e) {
+               if (e.RowIndex < 0 || e.ColumnIndex < 0) return;
+               DataGridViewComboBoxColumn coluna = cmParcelas.Columns[e.ColumnIndex] as DataGridViewComboBoxColumn;
+               if (coluna == null) return;
+               DataGridViewCell celula = cmParcelas.Rows[e.RowIndex].Cells[e.ColumnIndex];
+               foreach (object item in (System.Collections.IEnumerable)coluna.DataSource) {
+                    if (item.GetType().GetProperty("nome").GetValue(item, null).Equals(celula.Value))
+                         celula.Value = item.GetType().GetProperty("codigo").GetValue(item, null);
+               }
+          }
+
 		private void cmParcelas_Leave(object sender, EventArgs e) {
                int i = 0;
 
@@ -680,21 +700,21 @@ namespace Visao.Cadastro{
                          // As in Confirmar, the scan stops at the first row with no Parcela value.
                          // That normally is the new-row placeholder.
                          if (cmParcelas.Rows[i].Cells[CParcela].Value == null) {break;}
-                         string r = dal.ConsistirParcela(cmParcelas.Rows[i].Cells[CParcela].Value.ToString());
-                         r += dal.ConsistirFormaContagem(cmParcelas.Rows[i].Cells[CForma].Value.ToString());
-                         r += dal.ConsistirDias(cmParcelas.Rows[i].Cells[CDias].Value.ToString());
-                         r += dal.ConsistirTaxa(cmParcelas.Rows[i].Cells[CTaxa].Value.ToString());
-                         r += dal.ConsistirVariacao(cmParcelas.Rows[i].Cells[CVariacao].Value.ToString());
-                         r += dal.ConsistirNatureza(cmParcelas.Rows[i].Cells[CNat].Value.ToString());
-                         r += dal.ConsistirCarteira(cmParcelas.Rows[i].Cells[CCarteira].Value.ToString());
-                         r += dal.ConsistirEspecie(cmParcelas.Rows[i].Cells[CEspecie].Value.ToString());
-                         r += dal.ConsistirTaxaPermanencia(cmParcelas.Rows[i].Cells[CTxPerm].Value.ToString());
-                         r += dal.ConsistirDiasPermanencia(cmParcelas.Rows[i].Cells[CDiasPerm].Value.ToString());
-                         r += dal.ConsistirTaxaAdminist(cmParcelas.Rows[i].Cells[CTxAdmin].Value.ToString());
-                         r += dal.ConsistirFormaReajuste(cmParcelas.Rows[i].Cells[CIndexar].Value.ToString());
-                         r += dal.ConsistirIndice(cmParcelas.Rows[i].Cells[CIndice].Value.ToString());
-                         r += dal.ConsistirMulta(cmParcelas.Rows[i].Cells[CMulta].Value.ToString());
-                         r += dal.ConsistirBandeira(cmParcelas.Rows[i].Cells[CBandeira].Value.ToString());
+                         string r = CPGDAL.ConsistirParcela(cmParcelas.Rows[i].Cells[CParcela].Value.ToString());
+                         r += CPGDAL.ConsistirFormaContagem(cmParcelas.Rows[i].Cells[CForma].Value.ToString());
+                         r += CPGDAL.ConsistirDias(cmParcelas.Rows[i].Cells[CDias].Value.ToString());
+                         r += CPGDAL.ConsistirTaxa(cmParcelas.Rows[i].Cells[CTaxa].Value.ToString());
+                         r += CPGDAL.ConsistirVariacao(cmParcelas.Rows[i].Cells[CVariacao].Value.ToString());
+                         r += CPGDAL.ConsistirNatureza(cmParcelas.Rows[i].Cells[CNat].Value.ToString());
+                         r += CPGDAL.ConsistirCarteira(cmParcelas.Rows[i].Cells[CCarteira].Value.ToString());
+                         r += CPGDAL.ConsistirEspecie(cmParcelas.Rows[i].Cells[CEspecie].Value.ToString());
+                         r += CPGDAL.ConsistirTaxaPermanencia(cmParcelas.Rows[i].Cells[CTxPerm].Value.ToString());
+                         r += CPGDAL.ConsistirDiasPermanencia(cmParcelas.Rows[i].Cells[CDiasPerm].Value.ToString());
+                         r += CPGDAL.ConsistirTaxaAdminist(cmParcelas.Rows[i].Cells[CTxAdmin].Value.ToString());
+                         r += CPGDAL.ConsistirFormaReajuste(cmParcelas.Rows[i].Cells[CIndexar].Value.ToString());
+                         r += CPGDAL.ConsistirIndice(cmParcelas.Rows[i].Cells[CIndice].Value.ToString());
+                         r += CPGDAL.ConsistirMulta(cmParcelas.Rows[i].Cells[CMulta].Value.ToString());
+                         r += CPGDAL.ConsistirBandeira(cmParcelas.Rows[i].Cells[CBandeira].Value.ToString());
 
                          // A message is shown for each failing row, using the zero-based row
                          // index. Leaving the grid is not blocked.
@@ -828,6 +848,8 @@ namespace Visao.Cadastro{
                this.cmCodigo.Location = new System.Drawing.Point(82, 21);
                this.cmCodigo.MaxLength = 8;
                this.cmCodigo.Name = "cmCodigo";
+               this.cmCodigo.KeyDown += new System.Windows.Forms.KeyEventHandler(this.cmCodigo_KeyDown);
+               this.cmCodigo.Enter += new System.EventHandler(this.cmCodigo_Enter);
                this.cmCodigo.Size = new System.Drawing.Size(60, 20);
                this.cmCodigo.TabIndex = 2;
                this.cmTip.SetToolTip(this.cmCodigo, "Entre com o código\r\n");
@@ -1084,6 +1106,7 @@ namespace Visao.Cadastro{
                this.cmParcelas.TabIndex = 4;
                this.cmParcelas.TabStop = false;
                this.cmParcelas.Leave += new System.EventHandler(this.cmParcelas_Leave);
+               this.cmParcelas.CellValueChanged += new System.Windows.Forms.DataGridViewCellEventHandler(this.cmParcelas_CellValueChanged);
                // 
                // cmLista
                // 

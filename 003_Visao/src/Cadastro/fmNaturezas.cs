@@ -169,7 +169,7 @@ namespace Visao.Cadastro
 				// The code is not on file, so the button turns into "Incluir". The error icon
 				// shows only when the code also fails ConsistirCodigo, which means a new but
 				// well-formed code passes silently.
-				if (!dal.ConsistirCodigo(cmCodigo.Text).Equals(""))
+				if (!Persistencia.Cadastro.NaturezaDAL.ConsistirCodigo(cmCodigo.Text).Equals(""))
 				{
 					this.cmErro.SetError(this.cmCodigo, "Código Inválido.");
 				}
@@ -193,7 +193,7 @@ namespace Visao.Cadastro
 		private void cmTipo_Leave(object sender, System.EventArgs e)
 		{
 			this.cmErro.SetError(cmTipo, "");
-			if (!dal.ConsistirTipo(cmTipo.SelectedValue.ToString()).Equals(""))
+			if (!Persistencia.Cadastro.NaturezaDAL.ConsistirTipo(cmTipo.SelectedValue.ToString()).Equals(""))
 			{
 				this.cmErro.SetError(this.cmTipo, "Tipo Inválido.");
 			}	
@@ -202,7 +202,7 @@ namespace Visao.Cadastro
 		private void cmNome_Leave(object sender, System.EventArgs e)
 		{
 			this.cmErro.SetError(cmNome, "");
-			if (!dal.ConsistirNome(cmNome.Text).Equals(""))
+			if (!Persistencia.Cadastro.NaturezaDAL.ConsistirNome(cmNome.Text).Equals(""))
 			{
 				this.cmErro.SetError(this.cmNome, "Nome Inválido.");
 			}		
@@ -212,8 +212,8 @@ namespace Visao.Cadastro
 		{
 			this.cmErro.SetError(cmGrupo, "");
 
-            string resultado = dal.ConsistirGrupo(cmGrupo.SelectedValue.ToString());
-			if (!dal.ConsistirGrupo(cmGrupo.SelectedValue.ToString()).Equals(""))
+            string resultado = Persistencia.Cadastro.NaturezaDAL.ConsistirGrupo(cmGrupo.SelectedValue.ToString());
+			if (!Persistencia.Cadastro.NaturezaDAL.ConsistirGrupo(cmGrupo.SelectedValue.ToString()).Equals(""))
 			{
 				this.cmErro.SetError(this.cmGrupo, "Grupo Inválido. " );
 			}
@@ -283,7 +283,7 @@ namespace Visao.Cadastro
                     DialogResult r = MessageBox.Show("Foi solicitada uma exclusão. Confirma?", "Confirmação", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
                     if (r == DialogResult.Yes)
                     {
-                        resultado = dal.Excluir(registro);
+                        resultado = Persistencia.Cadastro.NaturezaDAL.Excluir(registro);
 
                         if (resultado.Equals(""))
                         {
@@ -303,10 +303,10 @@ namespace Visao.Cadastro
                 // Every Consistir message is joined into a single string, so the user sees all
                 // failures in one dialog. An empty result means all four checks passed.
                 resultado = "";
-                resultado += dal.ConsistirCodigo(cmCodigo.Text);
-                resultado += dal.ConsistirNome(cmNome.Text);
-                resultado += dal.ConsistirTipo(cmTipo.SelectedValue.ToString());
-                resultado += dal.ConsistirGrupo(cmGrupo.SelectedValue.ToString());
+                resultado += Persistencia.Cadastro.NaturezaDAL.ConsistirCodigo(cmCodigo.Text);
+                resultado += Persistencia.Cadastro.NaturezaDAL.ConsistirNome(cmNome.Text);
+                resultado += Persistencia.Cadastro.NaturezaDAL.ConsistirTipo(cmTipo.SelectedValue.ToString());
+                resultado += Persistencia.Cadastro.NaturezaDAL.ConsistirGrupo(cmGrupo.SelectedValue.ToString());
 
                 if (!resultado.Equals(""))
                 {
@@ -324,7 +324,7 @@ namespace Visao.Cadastro
 
                 if (operacao.Equals("INCL"))
                 {
-                    resultado = dal.Incluir(registro);
+                    resultado = Persistencia.Cadastro.NaturezaDAL.Incluir(registro);
 
                     if (resultado.Equals(""))
                     {
@@ -338,7 +338,7 @@ namespace Visao.Cadastro
 
                 if (operacao.Equals("ALTE"))
                 {
-                    resultado = dal.Alterar(registro);
+                    resultado = Persistencia.Cadastro.NaturezaDAL.Alterar(registro);
 
                     if (resultado.Equals(""))
                     {
@@ -528,6 +528,8 @@ namespace Visao.Cadastro
 			this.cmCodigo.Location = new System.Drawing.Point(82, 21);
 			this.cmCodigo.MaxLength = 8;
 			this.cmCodigo.Name = "cmCodigo";
+			this.cmCodigo.KeyDown += new System.Windows.Forms.KeyEventHandler(this.cmCodigo_KeyDown);
+			this.cmCodigo.Enter += new System.EventHandler(this.cmCodigo_Enter);
 			this.cmCodigo.Size = new System.Drawing.Size(60, 20);
 			this.cmCodigo.TabIndex = 2;
 			this.cmTip.SetToolTip(this.cmCodigo, "Entre com o código\r\n");

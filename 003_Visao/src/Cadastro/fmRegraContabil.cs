@@ -256,9 +256,10 @@ namespace Visao.Cadastro
                     cmMascaras.Rows.Clear();
                     // Setting RowCount to 0 is not allowed while new rows can be added, so the
                     // count is set only when there are masks. With none, the grid stays cleared.
+                    // RowCount counts the new-row line too, so one row more than there are masks.
                     if (registro.Mascaras.Count > 0)
                     {
-                        cmMascaras.RowCount = registro.Mascaras.Count;
+                        cmMascaras.RowCount = registro.Mascaras.Count + 1;
                     }
                     int j = 0;
                     foreach (RegraContabilMascara mask in registro.Mascaras)

@@ -140,6 +140,10 @@ namespace Persistencia.Cadastro
                             cpgParcela.FormaContagemNome = reader["FormaContagemNome"].ToString().Trim();
                             cpgParcela.Dias = Decimal.Parse(reader["Dias"].ToString());
                             cpgParcela.Taxa = Decimal.Parse(reader["Taxa"].ToString());
+                            cpgParcela.Variacao = Decimal.Parse(reader["Variacao"].ToString());
+                            cpgParcela.Natureza.Codigo = reader["Natureza"].ToString().Trim();
+                            cpgParcela.Carteira.Codigo = reader["Carteira"].ToString().Trim();
+                            cpgParcela.Especie.Codigo = reader["Especie"].ToString().Trim();
                             cpgParcela.DescIncond = Decimal.Parse(reader["DescIncond"].ToString());
                             cpgParcela.TaxaPermanencia = Decimal.Parse(reader["TaxaPermanencia"].ToString());
                             cpgParcela.DiasPermanencia = Decimal.Parse(reader["DiasPermanencia"].ToString());

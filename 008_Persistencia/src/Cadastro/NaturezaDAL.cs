@@ -384,9 +384,8 @@ namespace Persistencia.Cadastro
         public static string ConsistirTipo(string x)
         {
             string r = "";
-            // The accepted set includes C and Y, which the SQL CASE does not name. Those types
-            // display as 'Neutra'.
-            if (!Util.ConsistirFaixa(x, "N|D|C|X|Y").Equals(""))
+            // The types the screen and the model list: R, D, X, Y and N.
+            if (!Util.ConsistirFaixa(x, "N|D|R|X|Y").Equals(""))
                 r = "Tipo inválido. " + x + System.Environment.NewLine;
             return r;
         }
