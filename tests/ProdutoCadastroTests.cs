@@ -5,8 +5,9 @@ using Tests;
 using Xunit;
 
 // The product register screens' jobs (fmProdutosGrupos, fmProdutosSubgrupos, fmProdutosFamilias,
-// fmMarcas), through the DAL calls each makes in its order: the code's lookup, the checks, include,
-// the F1 search (its first column goes into the code field), read back, change, delete.
+// fmMarcas, fmProdutosAlternativos), through the DAL calls each makes in its order: the code's
+// lookup, the checks, include, the F1 search (its first column goes into the code field), read
+// back, change, delete. ProdutoDAL's own path is in DALCadastroTests.
 public class ProdutoCadastroTests
 {
     public ProdutoCadastroTests()
@@ -108,5 +109,52 @@ public class ProdutoCadastroTests
         PermissaoDAL.Ler("ADM", "fmprodutoGrupos", p);
         Assert.Equal("S", p.Incluir);
         Assert.Equal("N", p.Alterar);
+    }
+
+    [Fact]
+    public void CodigoAlternativoIncluiAchaOProdutoAlteraExclui()
+    {
+        foreach (var p in typeof(Iniciante).GetProperties())
+            if (p.PropertyType == typeof(string) && p.GetValue(null) == null) p.SetValue(null, "");
+        foreach (string sql in new[] {
+            "insert into Unidades (Empresa, Codigo, Nome) values ('001', 'UN', 'Unidade')",
+            "insert into Grupos (Empresa, Finalidade, Grupo, Nome) values ('001', 'PR', '0001', 'Ferragens'), ('001', 'IM', 'GI', 'Impostos'), ('001', 'PC', 'GP', 'Preços')",
+            "insert into Subgrupos (Empresa, Grupo, Subgrupo, Nome) values ('001', '0001', '05', 'Parafusos')",
+            "insert into Familias (Empresa, Grupo, Subgrupo, Familia, Nome) values ('001', '0001', '05', '03', 'Sextavados')",
+            "insert into NCM (Codigo, Denominacao) values ('73181500', 'Parafusos')" })
+            BancoTeste.Executar(sql);
+        foreach (string imp in new[] { "ICMS", "IPI", "PIS", "COF" })
+            foreach (string es in new[] { "E", "S" })
+                BancoTeste.Executar("insert into CST (Imposto, EntSai, Codigo, Descricao) values (?, ?, '00', 'x')", imp, es);
+        var produto = new Produto();
+        produto.Codigo = "P001"; produto.Nome = "Parafuso"; produto.Unidade = "UN"; produto.CodFornecedor = ""; produto.CodMarca = ""; produto.CodCest = "";
+        produto.Grupo.Codigo = "0001"; produto.Subgrupo.Codigo = "05"; produto.Familia.Codigo = "03";
+        produto.GrupoImposto.Codigo = "GI"; produto.GrupoPreco.Codigo = "GP"; produto.NCM.Codigo = "73181500";
+        produto.CodCSTEntrada = produto.CodCSTSaida = produto.CodCSTEntradaIPI = produto.CodCSTSaidaIPI = "00";
+        produto.CodCSTEntradaPIS = produto.CodCSTSaidaPIS = produto.CodCSTEntradaCOFINS = produto.CodCSTSaidaCOFINS = "00";
+        Assert.Equal("", ProdutoDAL.Incluir(produto));
+
+        var a = new ProdutoAlternativo(); a.Codigo = "7891234567895";
+        Assert.NotEqual("", ProdutoAlternativoDAL.Ler(a));
+        Assert.Equal("", ProdutoAlternativoDAL.ConsistirCodigo("7891234567895") + ProdutoAlternativoDAL.ConsistirProduto("P001")
+            + ProdutoAlternativoDAL.ConsistirNome("Parafuso caixa") + ProdutoAlternativoDAL.ConsistirUnidade("UN") + ProdutoAlternativoDAL.ConsistirTipo("BAR")
+            + ProdutoAlternativoDAL.ConsistirGTIN("7891234567895"));
+        var principal = new Produto(); principal.Codigo = "P001";
+        Assert.Equal("", ProdutoDAL.LerCodigo(principal));
+        a = new ProdutoAlternativo(); a.Codigo = "7891234567895"; a.SeqProduto = principal.Seq; a.CodProduto = "P001";
+        a.Nome = "Parafuso caixa"; a.Unidade = "UN"; a.Tipo = "BAR"; a.GTIN = "7891234567895";
+        Assert.Equal("", ProdutoAlternativoDAL.Incluir(a));
+        Assert.Equal("7891234567895", Pesquisa(ProdutoAlternativoDAL.GetQuery()).Rows[0][0]);
+        a = new ProdutoAlternativo(); a.Codigo = "7891234567895";
+        Assert.Equal("", ProdutoAlternativoDAL.Ler(a));
+        Assert.Equal("P001", a.CodProduto);
+        // The product is found again by that code (as an order or a note reads it).
+        var achado = new Produto(); achado.Codigo = "7891234567895"; achado.Seq = "";
+        Assert.Equal("", ProdutoDAL.Ler(achado));
+        Assert.Equal(principal.Seq, achado.Seq);
+        a.Nome = "Parafuso caixa 100";
+        Assert.Equal("", ProdutoAlternativoDAL.Alterar(a));
+        Assert.Equal("", ProdutoAlternativoDAL.Excluir(a));
+        Assert.NotEqual("", ProdutoAlternativoDAL.Ler(a));
     }
 }

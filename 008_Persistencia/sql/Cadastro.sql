@@ -1252,6 +1252,12 @@ create table FormasNeg (
   primary key (Codigo)
 );
 
+create table Grades (
+  Codigo varchar(20) not null,
+  Nome varchar(60),
+  primary key (Codigo)
+);
+
 create table Grupos (
   Edicao varchar(16),
   Empresa varchar(60),

@@ -33,7 +33,7 @@ namespace Visao.Cadastro {
          "Confirmação", MessageBoxButtons.YesNo,
          MessageBoxIcon.Question);
         if (rsp == DialogResult.Yes) {
-          erro = dal.Excluir(parm);
+          erro = Persistencia.Cadastro.ProdutoDAL.Excluir(parm);
           if (erro.Equals("")) {
             MessageBox.Show("Excluído", "Confirmação",
                       MessageBoxButtons.OK,
@@ -46,56 +46,56 @@ namespace Visao.Cadastro {
         return;
       }
       erro = "";
-      erro += dal.ConsistirCodigo(cmCodigo.Text);
-      erro += dal.ConsistirNome(cmNome.Text);
-      erro += dal.ConsistirNomeExtra(cmNomeExtra.Text);
-      erro += dal.ConsistirUnidade(cmUnidade.Text);
-      erro += dal.ConsistirFornecedor(cmFornecedor.Text);
-      erro += dal.ConsistirMarca(cmMarca.Text);
-      erro += dal.ConsistirPrazoEntrega(cmPrazoEntrega.Text);
-      erro += dal.ConsistirPeso(cmPeso.Text);
-      erro += dal.ConsistirVolume(cmVolume.Text);
-      erro += dal.ConsistirPrecoVenda1(cmPrecoVenda1.Text);
-      erro += dal.ConsistirPrecoVenda2(cmPrecoVenda2.Text);
-      erro += dal.ConsistirPrecoVenda3(cmPrecoVenda3.Text);
-      erro += dal.ConsistirPrecoVenda4(cmPrecoVenda4.Text);
-      erro += dal.ConsistirGrupo(cmGrupo.SelectedValue.ToString().Substring(0, 4));
-      erro += dal.ConsistirSubgrupo(cmGrupo.SelectedValue.ToString().Substring(0, 4), cmGrupo.SelectedValue.ToString().Substring(4, 2));
-      erro += dal.ConsistirFamilia(cmGrupo.SelectedValue.ToString().Substring(0, 4), cmGrupo.SelectedValue.ToString().Substring(4, 2), cmGrupo.SelectedValue.ToString().Substring(6, 2));
-      erro += dal.ConsistirGrupoImposto(cmGrupoImpostos.SelectedValue.ToString());
-      erro += dal.ConsistirNCM(cmNCM.Text);
-      erro += dal.ConsistirNCMReduzida(cmNCMReduzida.Text);
-      erro += dal.ConsistirCSTEntrada(cmCSTEntradaICMS.SelectedValue.ToString());
-      erro += dal.ConsistirCSTSaida(cmCSTSaidaICMS.SelectedValue.ToString());
-      erro += dal.ConsistirNatureza(cmNatureza.Text);
-      erro += dal.ConsistirEstocavel(cmEstocavel.Text);
-      erro += dal.ConsistirStatus(cmStatus.Text);
-      erro += dal.ConsistirTexto(cmTexto.Text);
-      erro += dal.ConsistirPesavel(cmPesavel.Text);
-      erro += dal.ConsistirFracao(cmFracao.Text);
-      erro += dal.ConsistirPesoBruto(cmPesoBruto.Text);
-      erro += dal.ConsistirPecas(cmPecas.Text);
-      erro += dal.ConsistirGTIN(cmGTIN.Text);
-      erro += dal.ConsistirEXTIPI(cmExtIPI.Text);
-      erro += dal.ConsistirGenero(cmGenero.Text);
-      erro += dal.ConsistirCSTEntradaIPI(cmCSTEntradaIPI.Text);
-      erro += dal.ConsistirCSTSaidaIPI(cmCSTSaidaIPI.Text);
-      erro += dal.ConsistirCSTEntradaPIS(cmCSTEntradaPIS.Text);
-      erro += dal.ConsistirCSTSaidaPIS(cmCSTSaidaPIS.Text);
-      erro += dal.ConsistirCSTEntradaCOFINS(cmCSTEntradaCOFINS.Text);
-      erro += dal.ConsistirCSTSaidaCOFINS(cmCSTSaidaCOFINS.Text);
-      erro += dal.ConsistirTipo(cmTipo.Text);
-      erro += dal.ConsistirMesmoPreco(cmCodigo.Text, cmMesmoPreco.Text);
-      erro += dal.ConsistirCodServico(cmCodServico.Text);
-      erro += dal.ConsistirCodEnquadramentoIPI(cmCodEnquadramentoIPI.Text);
-      erro += dal.ConsistirWMS(cmWMS.Text);
-      erro += dal.ConsistirDiasValidade(cmDiasValidade.Text);
-      erro += dal.ConsistirGrupoPreco(cmGrupoPrecos.Text);
-      erro += dal.ConsistirQuantPorEmbalagem(cmQPorEmbalagem.Text);
-      erro += dal.ConsistirNatRecPISCOFINS(cmNatRecPISCOFINS.Text);
-      erro += dal.ConsistirCest(cmCest.Text, cmNCM.Text);
-      erro += dal.ConsistirOrgaoFiscalizador(CmOrgaoFiscalizador.Text);
-      erro += dal.ConsistirIsencaoST(CmIsencaoST.SelectedValue.ToString());
+      erro += Persistencia.Cadastro.ProdutoDAL.ConsistirCodigo(cmCodigo.Text);
+      erro += Persistencia.Cadastro.ProdutoDAL.ConsistirNome(cmNome.Text);
+      erro += Persistencia.Cadastro.ProdutoDAL.ConsistirNomeExtra(cmNomeExtra.Text);
+      erro += Persistencia.Cadastro.ProdutoDAL.ConsistirUnidade(cmUnidade.SelectedValue.ToString());
+      erro += Persistencia.Cadastro.ProdutoDAL.ConsistirFornecedor(cmFornecedor.Text);
+      erro += Persistencia.Cadastro.ProdutoDAL.ConsistirMarca(cmMarca.Text);
+      erro += Persistencia.Cadastro.ProdutoDAL.ConsistirPrazoEntrega(cmPrazoEntrega.Text);
+      erro += Persistencia.Cadastro.ProdutoDAL.ConsistirPeso(cmPeso.Text);
+      erro += Persistencia.Cadastro.ProdutoDAL.ConsistirVolume(cmVolume.Text);
+      erro += Persistencia.Cadastro.ProdutoDAL.ConsistirPrecoVenda1(cmPrecoVenda1.Text);
+      erro += Persistencia.Cadastro.ProdutoDAL.ConsistirPrecoVenda2(cmPrecoVenda2.Text);
+      erro += Persistencia.Cadastro.ProdutoDAL.ConsistirPrecoVenda3(cmPrecoVenda3.Text);
+      erro += Persistencia.Cadastro.ProdutoDAL.ConsistirPrecoVenda4(cmPrecoVenda4.Text);
+      erro += Persistencia.Cadastro.ProdutoDAL.ConsistirGrupo(cmGrupo.SelectedValue.ToString().Substring(0, 4));
+      erro += Persistencia.Cadastro.ProdutoDAL.ConsistirSubgrupo(cmGrupo.SelectedValue.ToString().Substring(0, 4), cmGrupo.SelectedValue.ToString().Substring(4, 2));
+      erro += Persistencia.Cadastro.ProdutoDAL.ConsistirFamilia(cmGrupo.SelectedValue.ToString().Substring(0, 4), cmGrupo.SelectedValue.ToString().Substring(4, 2), cmGrupo.SelectedValue.ToString().Substring(6, 2));
+      erro += Persistencia.Cadastro.ProdutoDAL.ConsistirGrupoImposto(cmGrupoImpostos.SelectedValue.ToString());
+      erro += Persistencia.Cadastro.ProdutoDAL.ConsistirNCM(cmNCM.Text);
+      erro += Persistencia.Cadastro.ProdutoDAL.ConsistirNCMReduzida(cmNCMReduzida.Text);
+      erro += Persistencia.Cadastro.ProdutoDAL.ConsistirCSTEntrada(cmCSTEntradaICMS.SelectedValue.ToString());
+      erro += Persistencia.Cadastro.ProdutoDAL.ConsistirCSTSaida(cmCSTSaidaICMS.SelectedValue.ToString());
+      erro += Persistencia.Cadastro.ProdutoDAL.ConsistirNatureza(cmNatureza.SelectedValue.ToString());
+      erro += Persistencia.Cadastro.ProdutoDAL.ConsistirEstocavel(cmEstocavel.Checked ? "S" : "N");
+      erro += Persistencia.Cadastro.ProdutoDAL.ConsistirStatus(cmStatus.SelectedValue.ToString());
+      erro += Persistencia.Cadastro.ProdutoDAL.ConsistirTexto(cmTexto.Text);
+      erro += Persistencia.Cadastro.ProdutoDAL.ConsistirPesavel(cmPesavel.Checked ? "S" : "N");
+      erro += Persistencia.Cadastro.ProdutoDAL.ConsistirFracao(cmFracao.Text);
+      erro += Persistencia.Cadastro.ProdutoDAL.ConsistirPesoBruto(cmPesoBruto.Text);
+      erro += Persistencia.Cadastro.ProdutoDAL.ConsistirPecas(cmPecas.Checked ? "S" : "N");
+      erro += Persistencia.Cadastro.ProdutoDAL.ConsistirGTIN(cmGTIN.Text);
+      erro += Persistencia.Cadastro.ProdutoDAL.ConsistirEXTIPI(cmExtIPI.Text);
+      erro += Persistencia.Cadastro.ProdutoDAL.ConsistirGenero(cmGenero.Text);
+      erro += Persistencia.Cadastro.ProdutoDAL.ConsistirCSTEntradaIPI(cmCSTEntradaIPI.SelectedValue.ToString());
+      erro += Persistencia.Cadastro.ProdutoDAL.ConsistirCSTSaidaIPI(cmCSTSaidaIPI.SelectedValue.ToString());
+      erro += Persistencia.Cadastro.ProdutoDAL.ConsistirCSTEntradaPIS(cmCSTEntradaPIS.SelectedValue.ToString());
+      erro += Persistencia.Cadastro.ProdutoDAL.ConsistirCSTSaidaPIS(cmCSTSaidaPIS.SelectedValue.ToString());
+      erro += Persistencia.Cadastro.ProdutoDAL.ConsistirCSTEntradaCOFINS(cmCSTEntradaCOFINS.SelectedValue.ToString());
+      erro += Persistencia.Cadastro.ProdutoDAL.ConsistirCSTSaidaCOFINS(cmCSTSaidaCOFINS.SelectedValue.ToString());
+      erro += Persistencia.Cadastro.ProdutoDAL.ConsistirTipo(cmTipo.SelectedValue.ToString());
+      erro += Persistencia.Cadastro.ProdutoDAL.ConsistirMesmoPreco(cmCodigo.Text, cmMesmoPreco.Text);
+      erro += Persistencia.Cadastro.ProdutoDAL.ConsistirCodServico(cmCodServico.Text);
+      erro += Persistencia.Cadastro.ProdutoDAL.ConsistirCodEnquadramentoIPI(cmCodEnquadramentoIPI.Text);
+      erro += Persistencia.Cadastro.ProdutoDAL.ConsistirWMS(cmWMS.Checked ? "S" : "N");
+      erro += Persistencia.Cadastro.ProdutoDAL.ConsistirDiasValidade(cmDiasValidade.Text);
+      erro += Persistencia.Cadastro.ProdutoDAL.ConsistirGrupoPreco(cmGrupoPrecos.SelectedValue.ToString());
+      erro += Persistencia.Cadastro.ProdutoDAL.ConsistirQuantPorEmbalagem(cmQPorEmbalagem.Text);
+      erro += Persistencia.Cadastro.ProdutoDAL.ConsistirNatRecPISCOFINS(cmNatRecPISCOFINS.Text);
+      erro += Persistencia.Cadastro.ProdutoDAL.ConsistirCest(cmCest.Text, cmNCM.Text);
+      erro += Persistencia.Cadastro.ProdutoDAL.ConsistirOrgaoFiscalizador(CmOrgaoFiscalizador.Text);
+      erro += Persistencia.Cadastro.ProdutoDAL.ConsistirIsencaoST(CmIsencaoST.SelectedValue.ToString());
       if (!erro.Equals("")) {
         MessageBox.Show("Consistência: " + erro, "Erro",
                  MessageBoxButtons.OK,
@@ -117,13 +117,13 @@ namespace Visao.Cadastro {
       parm.PrecoVenda2 = Decimal.Parse(cmPrecoVenda2.Text);
       parm.PrecoVenda3 = Decimal.Parse(cmPrecoVenda3.Text);
       parm.PrecoVenda4 = Decimal.Parse(cmPrecoVenda4.Text);
-      parm.CodGrupoA = cmGrupo.SelectedValue.ToString();
-      parm.CodGrupo = parm.CodGrupoA.Substring(0, 4);
-      parm.CodSubgrupo = parm.CodGrupoA.Substring(4, 2);
-      parm.CodFamilia = parm.CodGrupoA.Substring(6);
-      parm.CodGrupoImposto = cmGrupoImpostos.SelectedValue.ToString();
-      parm.CodNCM = cmNCM.Text;
-      parm.CodNCMReduzida = cmNCMReduzida.Text;
+      string codGrupoA = cmGrupo.SelectedValue.ToString();
+      parm.Grupo.Codigo = codGrupoA.Substring(0, 4);
+      parm.Subgrupo.Codigo = codGrupoA.Substring(4, 2);
+      parm.Familia.Codigo = codGrupoA.Substring(6);
+      parm.GrupoImposto.Codigo = cmGrupoImpostos.SelectedValue.ToString();
+      parm.NCM.Codigo = cmNCM.Text;
+      parm.NCM.CodigoResumido = cmNCMReduzida.Text;
       parm.CodCSTEntrada = cmCSTEntradaICMS.SelectedValue.ToString();
       parm.CodCSTSaida = cmCSTSaidaICMS.SelectedValue.ToString();
       parm.CodCSTEntradaIPI = cmCSTEntradaIPI.SelectedValue.ToString();
@@ -158,7 +158,7 @@ namespace Visao.Cadastro {
       parm.WMS = "N";
       if (cmWMS.Checked) parm.WMS = "S";
       parm.DiasValidade = Decimal.Parse(cmDiasValidade.Text);
-      parm.CodGrupoPreco = cmGrupoPrecos.SelectedValue.ToString();
+      parm.GrupoPreco.Codigo = cmGrupoPrecos.SelectedValue.ToString();
       parm.QPorEmbalagem = Decimal.Parse(cmQPorEmbalagem.Text);
       parm.NatRecPISCOFINS = cmNatRecPISCOFINS.Text;
       parm.Peps = "N";
@@ -167,7 +167,7 @@ namespace Visao.Cadastro {
       parm.OrgaoFiscalizador = CmOrgaoFiscalizador.Text;
       parm.IsencaoST = CmIsencaoST.SelectedValue.ToString();
       if (operacao.Equals("INCL")) {
-        erro = dal.Incluir(parm);
+        erro = Persistencia.Cadastro.ProdutoDAL.Incluir(parm);
         if (erro.Equals("")) {
           MessageBox.Show("Incluído", "Confirmação",
                     MessageBoxButtons.OK,
@@ -177,7 +177,7 @@ namespace Visao.Cadastro {
         }
       }
       if (operacao.Equals("ALTE")) {
-        erro = dal.Alterar(parm);
+        erro = Persistencia.Cadastro.ProdutoDAL.Alterar(parm);
         if (erro.Equals("")) {
           MessageBox.Show("Alterado", "Confirmação",
                     MessageBoxButtons.OK,

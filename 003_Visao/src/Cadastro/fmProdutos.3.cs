@@ -272,6 +272,7 @@ namespace Visao.Cadastro
             this.cmCodigo.Location = new System.Drawing.Point(89, 21);
             this.cmCodigo.MaxLength = 16;
             this.cmCodigo.Name = "cmCodigo";
+            this.cmCodigo.Enter += new System.EventHandler(this.cmCodigo_Enter);
             this.cmCodigo.Size = new System.Drawing.Size(103, 20);
             this.cmCodigo.TabIndex = 2;
             this.cmTip.SetToolTip(this.cmCodigo, "Entre com o código\r\n");
@@ -683,6 +684,7 @@ namespace Visao.Cadastro
             this.cmGrupoPrecos.Location = new System.Drawing.Point(101, 234);
             this.cmGrupoPrecos.Margin = new System.Windows.Forms.Padding(2, 3, 2, 3);
             this.cmGrupoPrecos.Name = "cmGrupoPrecos";
+            this.cmGrupoPrecos.Leave += new System.EventHandler(this.cmGrupoPrecos_Leave);
             this.cmGrupoPrecos.Size = new System.Drawing.Size(150, 23);
             this.cmGrupoPrecos.TabIndex = 13;
             this.cmGrupoPrecos.Leave += new System.EventHandler(this.cmGrupoPrecos_Leave_1);
@@ -1260,6 +1262,7 @@ namespace Visao.Cadastro
             this.cmCSTSaidaPIS.Location = new System.Drawing.Point(526, 128);
             this.cmCSTSaidaPIS.Margin = new System.Windows.Forms.Padding(2, 3, 2, 3);
             this.cmCSTSaidaPIS.Name = "cmCSTSaidaPIS";
+            this.cmCSTSaidaPIS.Leave += new System.EventHandler(this.cmCSTSaidaPIS_Leave);
             this.cmCSTSaidaPIS.Size = new System.Drawing.Size(189, 23);
             this.cmCSTSaidaPIS.TabIndex = 32;
             // 
@@ -1272,6 +1275,7 @@ namespace Visao.Cadastro
             this.cmCSTSaidaCOFINS.Location = new System.Drawing.Point(526, 161);
             this.cmCSTSaidaCOFINS.Margin = new System.Windows.Forms.Padding(2, 3, 2, 3);
             this.cmCSTSaidaCOFINS.Name = "cmCSTSaidaCOFINS";
+            this.cmCSTSaidaCOFINS.Leave += new System.EventHandler(this.cmCSTSaidaCOFINS_Leave);
             this.cmCSTSaidaCOFINS.Size = new System.Drawing.Size(189, 23);
             this.cmCSTSaidaCOFINS.TabIndex = 35;
             // 
@@ -1450,6 +1454,7 @@ namespace Visao.Cadastro
             this.cmCSTEntradaCOFINS.Location = new System.Drawing.Point(320, 161);
             this.cmCSTEntradaCOFINS.Margin = new System.Windows.Forms.Padding(2, 3, 2, 3);
             this.cmCSTEntradaCOFINS.Name = "cmCSTEntradaCOFINS";
+            this.cmCSTEntradaCOFINS.Leave += new System.EventHandler(this.cmCSTEntradaCOFINS_Leave);
             this.cmCSTEntradaCOFINS.Size = new System.Drawing.Size(189, 23);
             this.cmCSTEntradaCOFINS.TabIndex = 34;
             // 
@@ -1462,6 +1467,7 @@ namespace Visao.Cadastro
             this.cmCSTEntradaPIS.Location = new System.Drawing.Point(320, 128);
             this.cmCSTEntradaPIS.Margin = new System.Windows.Forms.Padding(2, 3, 2, 3);
             this.cmCSTEntradaPIS.Name = "cmCSTEntradaPIS";
+            this.cmCSTEntradaPIS.Leave += new System.EventHandler(this.cmCSTEntradaPIS_Leave);
             this.cmCSTEntradaPIS.Size = new System.Drawing.Size(189, 23);
             this.cmCSTEntradaPIS.TabIndex = 31;
             // 
@@ -1474,6 +1480,7 @@ namespace Visao.Cadastro
             this.cmCSTEntradaIPI.Location = new System.Drawing.Point(320, 95);
             this.cmCSTEntradaIPI.Margin = new System.Windows.Forms.Padding(2, 3, 2, 3);
             this.cmCSTEntradaIPI.Name = "cmCSTEntradaIPI";
+            this.cmCSTEntradaIPI.Leave += new System.EventHandler(this.cmCSTEntradaIPI_Leave);
             this.cmCSTEntradaIPI.Size = new System.Drawing.Size(189, 23);
             this.cmCSTEntradaIPI.TabIndex = 28;
             // 
@@ -1486,6 +1493,7 @@ namespace Visao.Cadastro
             this.cmCSTSaidaIPI.Location = new System.Drawing.Point(526, 95);
             this.cmCSTSaidaIPI.Margin = new System.Windows.Forms.Padding(2, 3, 2, 3);
             this.cmCSTSaidaIPI.Name = "cmCSTSaidaIPI";
+            this.cmCSTSaidaIPI.Leave += new System.EventHandler(this.cmCSTSaidaIPI_Leave);
             this.cmCSTSaidaIPI.Size = new System.Drawing.Size(189, 23);
             this.cmCSTSaidaIPI.TabIndex = 29;
             // 
@@ -1577,6 +1585,7 @@ namespace Visao.Cadastro
             this.cmCSTSaidaICMS.Location = new System.Drawing.Point(526, 62);
             this.cmCSTSaidaICMS.Margin = new System.Windows.Forms.Padding(2, 3, 2, 3);
             this.cmCSTSaidaICMS.Name = "cmCSTSaidaICMS";
+            this.cmCSTSaidaICMS.Leave += new System.EventHandler(this.cmCSTSaidaICMS_Leave);
             this.cmCSTSaidaICMS.Size = new System.Drawing.Size(189, 23);
             this.cmCSTSaidaICMS.TabIndex = 26;
             // 

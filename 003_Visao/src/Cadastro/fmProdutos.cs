@@ -48,7 +48,10 @@ namespace Visao.Cadastro
                     cmFornecedor.Text = prod.CodFornecedor;
                     cmFornecedorNome.Text = prod.FornecedorNome;
                     cmMarca.Text = prod.CodMarca;
-                    cmMarcaNome.Text = prod.MarcaNome;
+                    // The brand's name is read by its code, as cmMarca_Leave does.
+                    Marca marca = new Marca();
+                    marca.Codigo = prod.CodMarca;
+                    cmMarcaNome.Text = MarcaDAL.Ler(marca).Equals("") ? marca.Nome : "";
                     cmMesmoPreco.Text = prod.CodMesmoPreco;
                     cmMesmoPrecoNome.Text = prod.CodMesmoPreco;
                     cmQPorEmbalagem.Text = prod.QPorEmbalagem.ToString();
@@ -60,20 +63,20 @@ namespace Visao.Cadastro
                     cmDiasValidade.Text = prod.DiasValidade.ToString();
                     cmGTIN.Text = prod.GTIN;
                     cmTexto.Text = prod.Texto;
-                    cmNCM.Text = prod.CodNCM;
-                    cmNCMReduzida.Text = prod.CodNCMReduzida;
+                    cmNCM.Text = prod.NCM.Codigo;
+                    cmNCMReduzida.Text = prod.NCM.CodigoResumido;
                     cmCest.Text = prod.CodCest;
                     cmExtIPI.Text = prod.ExtIPI;
                     cmCodEnquadramentoIPI.Text = prod.CodEnquadramentoIPI;
                     cmGenero.Text = prod.Genero;
                     cmCodServico.Text = prod.CodServico;
                     cmNatRecPISCOFINS.Text = prod.NatRecPISCOFINS;
-                    cmGrupo.SelectedValue = prod.CodGrupoA;
+                    cmGrupo.SelectedValue = prod.Grupo.Codigo + prod.Subgrupo.Codigo + prod.Familia.Codigo;
                     cmUnidade.SelectedValue = prod.Unidade;
                     cmStatus.SelectedValue = prod.Status;
                     cmNatureza.SelectedValue = prod.Natureza;
-                    cmGrupoImpostos.SelectedValue = prod.CodGrupoImposto;
-                    cmGrupoPrecos.SelectedValue = prod.CodGrupoPreco;
+                    cmGrupoImpostos.SelectedValue = prod.GrupoImposto.Codigo;
+                    cmGrupoPrecos.SelectedValue = prod.GrupoPreco.Codigo;
                     cmTipo.SelectedValue = prod.Tipo;
                     cmCSTEntradaICMS.SelectedValue = prod.CodCSTEntrada;
                     cmCSTSaidaICMS.SelectedValue = prod.CodCSTSaida;
@@ -205,7 +208,7 @@ namespace Visao.Cadastro
 
                 // A code that is not found is still checked; an error is shown only when the check
                 // returns text, and include remains possible either way when permitted.
-                if (!dal.ConsistirCodigo(cmCodigo.Text).Equals(""))
+                if (!ProdutoDAL.ConsistirCodigo(cmCodigo.Text).Equals(""))
                 {
                     this.cmErro.SetError(cmCodigo, "Código Inválido.");
                 }
@@ -235,7 +238,7 @@ namespace Visao.Cadastro
             // earlier message; any non-empty text from the check means invalid.
             cmErro.SetError(cmNome, "");
 
-            if (!dal.ConsistirNome(cmNome.Text).Equals(""))
+            if (!ProdutoDAL.ConsistirNome(cmNome.Text).Equals(""))
             {
                 this.cmErro.SetError(cmNome, "Nome Inválido. " + cmNome.Text);
             }
@@ -247,7 +250,7 @@ namespace Visao.Cadastro
         private void cmNomeReduzido_Leave(object sender, EventArgs e)
         {
             cmErro.SetError(cmNomeExtra, "");
-            string a = dal.ConsistirNomeExtra(cmNomeExtra.Text);
+            string a = ProdutoDAL.ConsistirNomeExtra(cmNomeExtra.Text);
             if (!a.Equals(""))
             {
                 this.cmErro.SetError(cmNomeExtra, "Nome extra Inválido. " + cmNomeExtra.Text);
@@ -259,7 +262,7 @@ namespace Visao.Cadastro
             cmErro.SetError(cmGrupoImpostos, "");
             // SelectedValue must be set before ToString is called; with nothing selected this line
             // throws.
-            string a = dal.ConsistirGrupoImposto(cmGrupoImpostos.SelectedValue.ToString());
+            string a = ProdutoDAL.ConsistirGrupoImposto(cmGrupoImpostos.SelectedValue.ToString());
             if (!a.Equals(""))
             {
                 this.cmErro.SetError(cmGrupoImpostos, "Grupo de Impostos Inválido. " + cmGrupoImpostos.Text);
@@ -269,7 +272,7 @@ namespace Visao.Cadastro
         private void cmGrupoPrecos_Leave(object sender, EventArgs e)
         {
             cmErro.SetError(cmGrupoPrecos, "");
-            string a = dal.ConsistirGrupoPreco(cmGrupoPrecos.SelectedValue.ToString());
+            string a = ProdutoDAL.ConsistirGrupoPreco(cmGrupoPrecos.SelectedValue.ToString());
             if (!a.Equals(""))
             {
                 this.cmErro.SetError(cmGrupoPrecos, "Grupo de Preços Inválido. " + cmGrupoPrecos.SelectedValue.ToString());
@@ -279,7 +282,7 @@ namespace Visao.Cadastro
         private void cmFornecedor_Leave(object sender, EventArgs e)
         {
             cmErro.SetError(cmFornecedor, "");
-            string a = dal.ConsistirFornecedor(cmFornecedor.Text);
+            string a = ProdutoDAL.ConsistirFornecedor(cmFornecedor.Text);
             if (!a.Equals(""))
             {
                 this.cmErro.SetError(cmFornecedor, "Fornecedorr Inválido. " + cmFornecedor.Text);
@@ -289,7 +292,7 @@ namespace Visao.Cadastro
         private void cmStatus_Leave(object sender, EventArgs e)
         {
             cmErro.SetError(cmStatus, "");
-            string a = dal.ConsistirStatus(cmStatus.SelectedValue.ToString());
+            string a = ProdutoDAL.ConsistirStatus(cmStatus.SelectedValue.ToString());
             if (!a.Equals(""))
             {
                 this.cmErro.SetError(cmStatus, "Status Inválido.");
@@ -299,7 +302,7 @@ namespace Visao.Cadastro
         private void cmTexto_Leave(object sender, EventArgs e)
         {
             cmErro.SetError(cmTexto, "");
-            string a = dal.ConsistirTexto(cmTexto.Text);
+            string a = ProdutoDAL.ConsistirTexto(cmTexto.Text);
             if (!a.Equals(""))
             {
                 this.cmErro.SetError(cmTexto, "Texto Inválido.");
@@ -309,7 +312,7 @@ namespace Visao.Cadastro
         private void cmGrupo_Leave(object sender, EventArgs e)
         {
             cmErro.SetError(cmGrupo, "");
-            string a = dal.ConsistirGrupo(cmGrupo.SelectedValue.ToString());
+            string a = ProdutoDAL.ConsistirGrupo(cmGrupo.SelectedValue.ToString().Substring(0, 4));
             if (!a.Equals(""))
             {
                 this.cmErro.SetError(cmGrupo, "Grupo Inválido. " + cmGrupo.Text);
@@ -319,7 +322,7 @@ namespace Visao.Cadastro
         private void cmUnidade_Leave(object sender, EventArgs e)
         {
             cmErro.SetError(cmUnidade, "");
-            string a = dal.ConsistirUnidade(cmUnidade.SelectedValue.ToString());
+            string a = ProdutoDAL.ConsistirUnidade(cmUnidade.SelectedValue.ToString());
             if (!a.Equals(""))
             {
                 this.cmErro.SetError(cmUnidade, "Unidade Inválida. ");
@@ -329,7 +332,7 @@ namespace Visao.Cadastro
         private void cmNatureza_Leave(object sender, EventArgs e)
         {
             cmErro.SetError(cmNatureza, "");
-            string a = dal.ConsistirNatureza(cmNatureza.SelectedValue.ToString());
+            string a = ProdutoDAL.ConsistirNatureza(cmNatureza.SelectedValue.ToString());
             if (!a.Equals(""))
             {
                 this.cmErro.SetError(cmNatureza, "Natureza Inválida. ");
@@ -342,7 +345,7 @@ namespace Visao.Cadastro
         private void cmGrupoPrecos_Leave_1(object sender, EventArgs e)
         {
             cmErro.SetError(cmGrupoPrecos, "");
-            string a = dal.ConsistirGrupoPreco(cmGrupoPrecos.SelectedValue.ToString());
+            string a = ProdutoDAL.ConsistirGrupoPreco(cmGrupoPrecos.SelectedValue.ToString());
             if (!a.Equals(""))
             {
                 this.cmErro.SetError(cmGrupoPrecos, "Grupo de Preço Inválido. ");
@@ -352,7 +355,7 @@ namespace Visao.Cadastro
         private void cmTipo_Leave(object sender, EventArgs e)
         {
             cmErro.SetError(cmTipo, "");
-            string tipo = dal.ConsistirTipo(cmTipo.SelectedValue.ToString());
+            string tipo = ProdutoDAL.ConsistirTipo(cmTipo.SelectedValue.ToString());
             if (!tipo.Equals(""))
             {
                 this.cmErro.SetError(cmTipo, "Tipo Inválido. ");
@@ -362,7 +365,7 @@ namespace Visao.Cadastro
         private void cmPrecoVenda1_Leave(object sender, EventArgs e)
         {
             cmErro.SetError(cmPrecoVenda1, "");
-            string prec = dal.ConsistirPrecoVenda1(cmPrecoVenda1.Text);
+            string prec = ProdutoDAL.ConsistirPrecoVenda1(cmPrecoVenda1.Text);
             if (!prec.Equals(""))
             {
                 this.cmErro.SetError(cmPrecoVenda1, "Preço de Venda 1 inválido. ");
@@ -372,7 +375,7 @@ namespace Visao.Cadastro
         private void cmPrecoVenda2_Leave(object sender, EventArgs e)
         {
             cmErro.SetError(cmPrecoVenda2, "");
-            string prec = dal.ConsistirPrecoVenda2(cmPrecoVenda2.Text);
+            string prec = ProdutoDAL.ConsistirPrecoVenda2(cmPrecoVenda2.Text);
             if (!prec.Equals(""))
             {
                 this.cmErro.SetError(cmPrecoVenda2, "Preço de Venda 2 inválido. ");
@@ -382,7 +385,7 @@ namespace Visao.Cadastro
         private void cmPrecoVenda3_Leave(object sender, EventArgs e)
         {
             cmErro.SetError(cmPrecoVenda3, "");
-            string prec = dal.ConsistirPrecoVenda3(cmPrecoVenda3.Text);
+            string prec = ProdutoDAL.ConsistirPrecoVenda3(cmPrecoVenda3.Text);
             if (!prec.Equals(""))
             {
                 this.cmErro.SetError(cmPrecoVenda3, "Preço de Venda 3 inválido. ");
@@ -392,7 +395,7 @@ namespace Visao.Cadastro
         private void cmPrecoVenda4_Leave(object sender, EventArgs e)
         {
             cmErro.SetError(cmPrecoVenda4, "");
-            string prec = dal.ConsistirPrecoVenda4(cmPrecoVenda4.Text);
+            string prec = ProdutoDAL.ConsistirPrecoVenda4(cmPrecoVenda4.Text);
             if (!prec.Equals(""))
             {
                 this.cmErro.SetError(cmPrecoVenda4, "Preço de Venda 4 inválido. ");
@@ -402,7 +405,7 @@ namespace Visao.Cadastro
         private void cmMarca_Leave(object sender, EventArgs e)
         {
             cmErro.SetError(cmMarca, "");
-            string a = dal.ConsistirMarca(cmMarca.Text);
+            string a = ProdutoDAL.ConsistirMarca(cmMarca.Text);
             if (!a.Equals(""))
             {
                 this.cmErro.SetError(cmMarca, "Marca Inválida. ");
@@ -421,7 +424,7 @@ namespace Visao.Cadastro
         private void cmQuantPorEmbalagem_Leave(object sender, EventArgs e)
         {
             cmErro.SetError(cmQPorEmbalagem, "");
-            string qpe = dal.ConsistirQuantPorEmbalagem(cmQPorEmbalagem.Text);
+            string qpe = ProdutoDAL.ConsistirQuantPorEmbalagem(cmQPorEmbalagem.Text);
             if (!qpe.Equals(""))
             {
                 this.cmErro.SetError(cmQPorEmbalagem, "Quantidade por Embalagem inválida. ");
@@ -431,7 +434,7 @@ namespace Visao.Cadastro
         private void cmPeso_Leave(object sender, EventArgs e)
         {
             cmErro.SetError(cmPeso, "");
-            string a = dal.ConsistirPeso(cmPeso.Text);
+            string a = ProdutoDAL.ConsistirPeso(cmPeso.Text);
             if (!a.Equals(""))
             {
                 this.cmErro.SetError(cmPeso, "Peço inválido. ");
@@ -441,7 +444,7 @@ namespace Visao.Cadastro
         private void cmPesoBruto_Leave(object sender, EventArgs e)
         {
             cmErro.SetError(cmPesoBruto, "");
-            string a = dal.ConsistirPesoBruto(cmPesoBruto.Text);
+            string a = ProdutoDAL.ConsistirPesoBruto(cmPesoBruto.Text);
             if (!a.Equals(""))
             {
                 this.cmErro.SetError(cmPesoBruto, "Peso Bruto inválido. ");
@@ -451,7 +454,7 @@ namespace Visao.Cadastro
         private void cmVolume_Leave(object sender, EventArgs e)
         {
             cmErro.SetError(cmVolume, "");
-            string a = dal.ConsistirVolume(cmVolume.Text);
+            string a = ProdutoDAL.ConsistirVolume(cmVolume.Text);
             if (!a.Equals(""))
             {
                 this.cmErro.SetError(cmVolume, "Volume inválido. ");
@@ -461,7 +464,7 @@ namespace Visao.Cadastro
         private void cmFracao_Leave(object sender, EventArgs e)
         {
             cmErro.SetError(cmFracao, "");
-            string a = dal.ConsistirFracao(cmFracao.Text);
+            string a = ProdutoDAL.ConsistirFracao(cmFracao.Text);
             if (!a.Equals(""))
             {
                 this.cmErro.SetError(cmFracao, "Fração inválida. ");
@@ -471,7 +474,7 @@ namespace Visao.Cadastro
         private void cmPrazoEntrega_Leave(object sender, EventArgs e)
         {
             cmErro.SetError(cmPrazoEntrega, "");
-            string a = dal.ConsistirPrazoEntrega(cmPrazoEntrega.Text);
+            string a = ProdutoDAL.ConsistirPrazoEntrega(cmPrazoEntrega.Text);
             if (!a.Equals(""))
             {
                 this.cmErro.SetError(cmPrazoEntrega, "Prazo de entrega inválido. ");
@@ -481,7 +484,7 @@ namespace Visao.Cadastro
         private void cmDiasValidade_Leave(object sender, EventArgs e)
         {
             cmErro.SetError(cmDiasValidade, "");
-            string a = dal.ConsistirDiasValidade(cmDiasValidade.Text);
+            string a = ProdutoDAL.ConsistirDiasValidade(cmDiasValidade.Text);
             if (!a.Equals(""))
             {
                 this.cmErro.SetError(cmDiasValidade, "Dias de validde inválido. ");
@@ -491,7 +494,7 @@ namespace Visao.Cadastro
         private void cmGTIN_Leave(object sender, EventArgs e)
         {
             cmErro.SetError(cmGTIN, "");
-            string a = dal.ConsistirGTIN(cmGTIN.Text);
+            string a = ProdutoDAL.ConsistirGTIN(cmGTIN.Text);
             if (!a.Equals(""))
             {
                 this.cmErro.SetError(cmGTIN, "GTIN inválido. ");
@@ -501,7 +504,7 @@ namespace Visao.Cadastro
         private void cmNCM_Leave(object sender, EventArgs e)
         {
             cmErro.SetError(cmNCM, "");
-            string a = dal.ConsistirNCM(cmNCM.Text);
+            string a = ProdutoDAL.ConsistirNCM(cmNCM.Text);
             if (!a.Equals(""))
             {
                 this.cmErro.SetError(cmNCM, "NCM inválida. ");
@@ -511,7 +514,7 @@ namespace Visao.Cadastro
         private void cmNCMReduzida_Leave(object sender, EventArgs e)
         {
             cmErro.SetError(cmNCMReduzida, "");
-            string a = dal.ConsistirNCMReduzida(cmNCMReduzida.Text);
+            string a = ProdutoDAL.ConsistirNCMReduzida(cmNCMReduzida.Text);
             if (!a.Equals(""))
             {
                 this.cmErro.SetError(cmNCMReduzida, "NCM reduzida inválida. ");
@@ -523,7 +526,7 @@ namespace Visao.Cadastro
             cmErro.SetError(cmCest, "");
             // The CEST check also takes the current NCM text, so a change in NCM can affect
             // whether the CEST is accepted.
-            string a = dal.ConsistirCest(cmCest.Text, cmNCM.Text);
+            string a = ProdutoDAL.ConsistirCest(cmCest.Text, cmNCM.Text);
             if (!a.Equals(""))
             {
                 this.cmErro.SetError(cmCest, "Cest inválido. ");
@@ -533,7 +536,7 @@ namespace Visao.Cadastro
         private void cmExtIPI_Leave(object sender, EventArgs e)
         {
             cmErro.SetError(cmExtIPI, "");
-            string a = dal.ConsistirEXTIPI(cmExtIPI.Text);
+            string a = ProdutoDAL.ConsistirEXTIPI(cmExtIPI.Text);
             if (!a.Equals(""))
             {
                 this.cmErro.SetError(cmExtIPI, "Código de Exceção do IPI inválido. ");
@@ -543,7 +546,7 @@ namespace Visao.Cadastro
         private void cmCodEnquadramentoIPI_Leave(object sender, EventArgs e)
         {
             cmErro.SetError(cmCodEnquadramentoIPI, "");
-            string a = dal.ConsistirCodEnquadramentoIPI(cmCodEnquadramentoIPI.Text);
+            string a = ProdutoDAL.ConsistirCodEnquadramentoIPI(cmCodEnquadramentoIPI.Text);
             if (!a.Equals(""))
             {
                 this.cmErro.SetError(cmCodEnquadramentoIPI, "Código de enquadramento de IPI inválido. ");
@@ -553,7 +556,7 @@ namespace Visao.Cadastro
         private void cmGenero_Leave(object sender, EventArgs e)
         {
             cmErro.SetError(cmGenero, "");
-            string a = dal.ConsistirGenero(cmGenero.Text);
+            string a = ProdutoDAL.ConsistirGenero(cmGenero.Text);
             if (!a.Equals(""))
             {
                 this.cmErro.SetError(cmGenero, "Gênero inválido. ");
@@ -563,7 +566,7 @@ namespace Visao.Cadastro
         private void cmCodServico_Leave(object sender, EventArgs e)
         {
             cmErro.SetError(cmCodServico, "");
-            string a = dal.ConsistirCodServico(cmCodServico.Text);
+            string a = ProdutoDAL.ConsistirCodServico(cmCodServico.Text);
             if (!a.Equals(""))
             {
                 this.cmErro.SetError(cmCodServico, "Código de serviço inválido. ");
@@ -573,7 +576,7 @@ namespace Visao.Cadastro
         private void cmNatRecPISCOFINS_Leave(object sender, EventArgs e)
         {
             cmErro.SetError(cmNatRecPISCOFINS, "");
-            string a = dal.ConsistirNatRecPISCOFINS(cmNatRecPISCOFINS.Text);
+            string a = ProdutoDAL.ConsistirNatRecPISCOFINS(cmNatRecPISCOFINS.Text);
             if (!a.Equals(""))
             {
                 this.cmErro.SetError(cmNatRecPISCOFINS, "Natureza receita PIS COFINS inválida. ");
@@ -583,7 +586,7 @@ namespace Visao.Cadastro
         private void cmCSTEntradaICMS_Leave(object sender, EventArgs e)
         {
             cmErro.SetError(cmCSTEntradaICMS, "");
-            string a = dal.ConsistirCSTEntrada(cmCSTEntradaICMS.SelectedValue.ToString());
+            string a = ProdutoDAL.ConsistirCSTEntrada(cmCSTEntradaICMS.SelectedValue.ToString());
             if (!a.Equals(""))
             {
                 this.cmErro.SetError(cmCSTEntradaICMS, "CST Entrada ICMS Inválido. ");
@@ -593,7 +596,7 @@ namespace Visao.Cadastro
         private void cmCSTSaidaICMS_Leave(object sender, EventArgs e)
         {
             cmErro.SetError(cmCSTSaidaICMS, "");
-            string a = dal.ConsistirCSTSaida(cmCSTSaidaICMS.SelectedValue.ToString());
+            string a = ProdutoDAL.ConsistirCSTSaida(cmCSTSaidaICMS.SelectedValue.ToString());
             if (!a.Equals(""))
             {
                 this.cmErro.SetError(cmCSTSaidaICMS, "CST Saída ICMS Inválido. ");
@@ -603,7 +606,7 @@ namespace Visao.Cadastro
         private void cmCSTEntradaIPI_Leave(object sender, EventArgs e)
         {
             cmErro.SetError(cmCSTEntradaIPI, "");
-            string a = dal.ConsistirCSTEntradaIPI(cmCSTEntradaIPI.SelectedValue.ToString());
+            string a = ProdutoDAL.ConsistirCSTEntradaIPI(cmCSTEntradaIPI.SelectedValue.ToString());
             if (!a.Equals(""))
             {
                 this.cmErro.SetError(cmCSTEntradaIPI, "CST Entrada IPI Inválido. ");
@@ -613,7 +616,7 @@ namespace Visao.Cadastro
         private void cmCSTSaidaIPI_Leave(object sender, EventArgs e)
         {
             cmErro.SetError(cmCSTSaidaIPI, "");
-            string a = dal.ConsistirCSTSaidaIPI(cmCSTSaidaIPI.SelectedValue.ToString());
+            string a = ProdutoDAL.ConsistirCSTSaidaIPI(cmCSTSaidaIPI.SelectedValue.ToString());
             if (!a.Equals(""))
             {
                 this.cmErro.SetError(cmCSTSaidaIPI, "CST Saída IPI Inválido. ");
@@ -623,7 +626,7 @@ namespace Visao.Cadastro
         private void cmCSTEntradaPIS_Leave(object sender, EventArgs e)
         {
             cmErro.SetError(cmCSTEntradaPIS, "");
-            string a = dal.ConsistirCSTEntradaPIS(cmCSTEntradaPIS.SelectedValue.ToString());
+            string a = ProdutoDAL.ConsistirCSTEntradaPIS(cmCSTEntradaPIS.SelectedValue.ToString());
             if (!a.Equals(""))
             {
                 this.cmErro.SetError(cmCSTEntradaPIS, "CST Entrada PIS Inválido. ");
@@ -633,7 +636,7 @@ namespace Visao.Cadastro
         private void cmCSTSaidaPIS_Leave(object sender, EventArgs e)
         {
             cmErro.SetError(cmCSTSaidaPIS, "");
-            string a = dal.ConsistirCSTSaidaPIS(cmCSTSaidaPIS.SelectedValue.ToString());
+            string a = ProdutoDAL.ConsistirCSTSaidaPIS(cmCSTSaidaPIS.SelectedValue.ToString());
             if (!a.Equals(""))
             {
                 this.cmErro.SetError(cmCSTSaidaPIS, "CST Saída PIS Inválido. ");
@@ -643,7 +646,7 @@ namespace Visao.Cadastro
         private void cmCSTEntradaCOFINS_Leave(object sender, EventArgs e)
         {
             cmErro.SetError(cmCSTEntradaCOFINS, "");
-            string a = dal.ConsistirCSTEntradaCOFINS(cmCSTEntradaCOFINS.SelectedValue.ToString());
+            string a = ProdutoDAL.ConsistirCSTEntradaCOFINS(cmCSTEntradaCOFINS.SelectedValue.ToString());
             if (!a.Equals(""))
             {
                 this.cmErro.SetError(cmCSTEntradaCOFINS, "CST Entrada COFINS Inválido. ");
@@ -653,7 +656,7 @@ namespace Visao.Cadastro
         private void cmCSTSaidaCOFINS_Leave(object sender, EventArgs e)
         {
             cmErro.SetError(cmCSTSaidaCOFINS, "");
-            string a = dal.ConsistirCSTSaidaCOFINS(cmCSTSaidaCOFINS.SelectedValue.ToString());
+            string a = ProdutoDAL.ConsistirCSTSaidaCOFINS(cmCSTSaidaCOFINS.SelectedValue.ToString());
             if (!a.Equals(""))
             {
                 this.cmErro.SetError(cmCSTSaidaCOFINS, "CST Saída COFINS Inválido. ");
@@ -663,7 +666,7 @@ namespace Visao.Cadastro
         private void CmOrgaoFiscalizador_Leave(object sender, EventArgs e)
         {
             cmErro.SetError(CmOrgaoFiscalizador, "");
-            string a = dal.ConsistirOrgaoFiscalizador(CmOrgaoFiscalizador.Text);
+            string a = ProdutoDAL.ConsistirOrgaoFiscalizador(CmOrgaoFiscalizador.Text);
             if (!a.Equals(""))
             {
                 this.cmErro.SetError(CmOrgaoFiscalizador, " Órgão Fiscalizador . ");
@@ -673,7 +676,7 @@ namespace Visao.Cadastro
         private void CmIsencaoST_Leave(object sender, EventArgs e)
         {
             cmErro.SetError(CmIsencaoST, "");
-            string a = dal.ConsistirIsencaoST(CmIsencaoST.SelectedValue.ToString());
+            string a = ProdutoDAL.ConsistirIsencaoST(CmIsencaoST.SelectedValue.ToString());
             if (!a.Equals(""))
             {
                 this.cmErro.SetError(CmIsencaoST, " Código de Isenção de ST Inválido. ");

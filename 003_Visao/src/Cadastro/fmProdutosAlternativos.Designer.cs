@@ -152,6 +152,7 @@ namespace Visao.Cadastro
             this.cmProduto.Location = new System.Drawing.Point(107, 46);
             this.cmProduto.MaxLength = 16;
             this.cmProduto.Name = "cmProduto";
+            this.cmProduto.Leave += new System.EventHandler(this.cmProduto_Leave);
             this.cmProduto.Size = new System.Drawing.Size(104, 20);
             this.cmProduto.TabIndex = 3;
             this.cmTip.SetToolTip(this.cmProduto, "Entre com o código\r\n");
@@ -224,6 +225,7 @@ namespace Visao.Cadastro
             this.cmGrade.Location = new System.Drawing.Point(401, 218);
             this.cmGrade.Margin = new System.Windows.Forms.Padding(2, 3, 2, 3);
             this.cmGrade.Name = "cmGrade";
+            this.cmGrade.Leave += new System.EventHandler(this.cmGrade_Leave);
             this.cmGrade.Size = new System.Drawing.Size(98, 23);
             this.cmGrade.TabIndex = 23;
             // 
@@ -232,6 +234,7 @@ namespace Visao.Cadastro
             this.cmProporcaoPreco.Location = new System.Drawing.Point(401, 180);
             this.cmProporcaoPreco.MaxLength = 16;
             this.cmProporcaoPreco.Name = "cmProporcaoPreco";
+            this.cmProporcaoPreco.Leave += new System.EventHandler(this.cmProporcaoPreco_Leave);
             this.cmProporcaoPreco.Size = new System.Drawing.Size(102, 20);
             this.cmProporcaoPreco.TabIndex = 21;
             this.cmProporcaoPreco.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
@@ -265,6 +268,7 @@ namespace Visao.Cadastro
             this.cmTipoProporcao.Location = new System.Drawing.Point(401, 63);
             this.cmTipoProporcao.Margin = new System.Windows.Forms.Padding(2, 3, 2, 3);
             this.cmTipoProporcao.Name = "cmTipoProporcao";
+            this.cmTipoProporcao.Leave += new System.EventHandler(this.cmTipoProporcao_Leave);
             this.cmTipoProporcao.Size = new System.Drawing.Size(98, 23);
             this.cmTipoProporcao.TabIndex = 15;
             // 
@@ -289,6 +293,7 @@ namespace Visao.Cadastro
             this.cmUnidade.Location = new System.Drawing.Point(101, 63);
             this.cmUnidade.Margin = new System.Windows.Forms.Padding(2, 3, 2, 3);
             this.cmUnidade.Name = "cmUnidade";
+            this.cmUnidade.Leave += new System.EventHandler(this.cmUnidade_Leave);
             this.cmUnidade.Size = new System.Drawing.Size(98, 23);
             this.cmUnidade.TabIndex = 3;
             // 
@@ -312,6 +317,7 @@ namespace Visao.Cadastro
             this.cmVaiParaPalm.Location = new System.Drawing.Point(101, 141);
             this.cmVaiParaPalm.Margin = new System.Windows.Forms.Padding(2, 3, 2, 3);
             this.cmVaiParaPalm.Name = "cmVaiParaPalm";
+            this.cmVaiParaPalm.Leave += new System.EventHandler(this.cmVaiParaPalm_Leave);
             this.cmVaiParaPalm.Size = new System.Drawing.Size(98, 23);
             this.cmVaiParaPalm.TabIndex = 7;
             // 
@@ -336,6 +342,7 @@ namespace Visao.Cadastro
             this.cmVaiParaPDV.Location = new System.Drawing.Point(101, 102);
             this.cmVaiParaPDV.Margin = new System.Windows.Forms.Padding(2, 3, 2, 3);
             this.cmVaiParaPDV.Name = "cmVaiParaPDV";
+            this.cmVaiParaPDV.Leave += new System.EventHandler(this.cmVaiParaPDV_Leave);
             this.cmVaiParaPDV.Size = new System.Drawing.Size(98, 23);
             this.cmVaiParaPDV.TabIndex = 5;
             // 
@@ -412,6 +419,7 @@ namespace Visao.Cadastro
             this.cmPrecoBase.Location = new System.Drawing.Point(401, 141);
             this.cmPrecoBase.Margin = new System.Windows.Forms.Padding(2, 3, 2, 3);
             this.cmPrecoBase.Name = "cmPrecoBase";
+            this.cmPrecoBase.Leave += new System.EventHandler(this.cmPrecoBase_Leave);
             this.cmPrecoBase.Size = new System.Drawing.Size(98, 23);
             this.cmPrecoBase.TabIndex = 19;
             // 

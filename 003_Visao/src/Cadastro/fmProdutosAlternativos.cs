@@ -307,7 +307,7 @@ namespace Visao.Cadastro
             {
                 // The error mark is only a warning. "Incluir" is still enabled below, and
                 // Confirmar checks the code again.
-                if (!dal.ConsistirCodigo(cmCodigo.Text).Equals(""))
+                if (!ProdutoAlternativoDAL.ConsistirCodigo(cmCodigo.Text).Equals(""))
                 {
                     cmErro.SetError(cmCodigo, "Código Inválido.");
                 }
@@ -333,7 +333,7 @@ namespace Visao.Cadastro
             cmErro.SetError(cmNome, "");
             // Each Consistir method returns an empty string when the value passes; any text means
             // it failed.
-            string erro = dal.ConsistirNome(cmNome.Text);
+            string erro = ProdutoAlternativoDAL.ConsistirNome(cmNome.Text);
             if (!erro.Equals(""))
             {
                 cmErro.SetError(cmNome, "Nome Inválido.");
@@ -343,7 +343,7 @@ namespace Visao.Cadastro
         private void cmProduto_Leave(object sender, EventArgs e)
         {
             cmErro.SetError(cmProduto, "");
-            string erro = dal.ConsistirProduto(cmProduto.Text);
+            string erro = ProdutoAlternativoDAL.ConsistirProduto(cmProduto.Text);
             if (!erro.Equals(""))
             {
                 cmErro.SetError(cmProduto, "Produto Inválido.");
@@ -355,7 +355,7 @@ namespace Visao.Cadastro
             cmErro.SetError(cmUnidade, "");
             // SelectedValue comes from the bound list, so the check runs on the code and not on
             // the displayed text.
-            string erro = dal.ConsistirUnidade(cmUnidade.SelectedValue.ToString());
+            string erro = ProdutoAlternativoDAL.ConsistirUnidade(cmUnidade.SelectedValue.ToString());
             if (!erro.Equals(""))
             {
                 cmErro.SetError(cmUnidade, "Unidade Inválida.");
@@ -365,7 +365,7 @@ namespace Visao.Cadastro
         private void cmTipo_Leave(object sender, EventArgs e)
         {
             cmErro.SetError(cmTipo, "");
-            string erro = dal.ConsistirTipo(cmTipo.SelectedValue.ToString());
+            string erro = ProdutoAlternativoDAL.ConsistirTipo(cmTipo.SelectedValue.ToString());
             if (!erro.Equals(""))
             {
                 cmErro.SetError(cmTipo, "Tipo Inválido.");
@@ -375,7 +375,7 @@ namespace Visao.Cadastro
         private void cmTipoProporcao_Leave(object sender, EventArgs e)
         {
             cmErro.SetError(cmTipoProporcao, "");
-            string erro = dal.ConsistirTipoProporcao(cmTipoProporcao.SelectedValue.ToString());
+            string erro = ProdutoAlternativoDAL.ConsistirTipoProporcao(cmTipoProporcao.SelectedValue.ToString());
             if (!erro.Equals(""))
             {
                 cmErro.SetError(cmTipoProporcao, "Tipo de Proporção inválida.");
@@ -385,7 +385,7 @@ namespace Visao.Cadastro
         private void cmProporcao_Leave(object sender, EventArgs e)
         {
             cmErro.SetError(cmProporcao, "");
-            string erro = dal.ConsistirProporcao(cmProporcao.Text);
+            string erro = ProdutoAlternativoDAL.ConsistirProporcao(cmProporcao.Text);
             if (!erro.Equals(""))
             {
                 cmErro.SetError(cmProporcao, "Proporção Inválida.");
@@ -395,7 +395,7 @@ namespace Visao.Cadastro
         private void cmPrecoBase_Leave(object sender, EventArgs e)
         {
             cmErro.SetError(cmPrecoBase, "");
-            string erro = dal.ConsistirPrecoBase(cmPrecoBase.SelectedValue.ToString());
+            string erro = ProdutoAlternativoDAL.ConsistirPrecoBase(cmPrecoBase.SelectedValue.ToString());
             if (!erro.Equals(""))
             {
                 cmErro.SetError(cmPrecoBase, "Preço Base Inválido.");
@@ -405,7 +405,7 @@ namespace Visao.Cadastro
         private void cmProporcaoPreco_Leave(object sender, EventArgs e)
         {
             cmErro.SetError(cmProporcaoPreco, "");
-            string erro = dal.ConsistirProporcaoPreco(cmProporcaoPreco.Text);
+            string erro = ProdutoAlternativoDAL.ConsistirProporcaoPreco(cmProporcaoPreco.Text);
             if (!erro.Equals(""))
             {
                 cmErro.SetError(cmProporcaoPreco, "Proporção para Preço Inválida.");
@@ -415,7 +415,7 @@ namespace Visao.Cadastro
         private void cmGrade_Leave(object sender, EventArgs e)
         {
             cmErro.SetError(cmGrade, "");
-            string erro = dal.ConsistirGrade(cmGrade.SelectedValue.ToString());
+            string erro = ProdutoAlternativoDAL.ConsistirGrade(cmGrade.SelectedValue.ToString());
             if (!erro.Equals(""))
             {
                 cmErro.SetError(cmGrade, "Grade Inválida.");
@@ -425,7 +425,7 @@ namespace Visao.Cadastro
         private void cmVaiParaPDV_Leave(object sender, EventArgs e)
         {
             cmErro.SetError(cmVaiParaPDV, "");
-            string erro = dal.ConsistirVaiParaPDV(cmVaiParaPDV.SelectedValue.ToString());
+            string erro = ProdutoAlternativoDAL.ConsistirVaiParaPDV(cmVaiParaPDV.SelectedValue.ToString());
             if (!erro.Equals(""))
             {
                 cmErro.SetError(cmVaiParaPDV, "Vai para PDV Inválido.");
@@ -435,7 +435,7 @@ namespace Visao.Cadastro
         private void cmVaiParaPalm_Leave(object sender, EventArgs e)
         {
             cmErro.SetError(cmVaiParaPalm, "");
-            string erro = dal.ConsistirVaiParaPalm(cmVaiParaPalm.SelectedValue.ToString());
+            string erro = ProdutoAlternativoDAL.ConsistirVaiParaPalm(cmVaiParaPalm.SelectedValue.ToString());
             if (!erro.Equals(""))
             {
                 cmErro.SetError(cmVaiParaPalm, "Vai para Palm Inválido.");
@@ -445,7 +445,7 @@ namespace Visao.Cadastro
         private void CmVaiParaECommerce_Leave(object sender, EventArgs e)
         {
             cmErro.SetError(CmVaiParaECommerce, "");
-            string erro = dal.ConsistirVaiParaECommerce(CmVaiParaECommerce.SelectedValue.ToString());
+            string erro = ProdutoAlternativoDAL.ConsistirVaiParaECommerce(CmVaiParaECommerce.SelectedValue.ToString());
             if (!erro.Equals(""))
             {
                 cmErro.SetError(CmVaiParaECommerce, "Vai para ECommerce Inválido.");
@@ -455,7 +455,7 @@ namespace Visao.Cadastro
         private void CmGTIN_Leave(object sender, EventArgs e)
         {
             cmErro.SetError(CmGTIN, "");
-            string erro = dal.ConsistirGTIN(CmGTIN.Text);
+            string erro = ProdutoAlternativoDAL.ConsistirGTIN(CmGTIN.Text);
             if (!erro.Equals(""))
             {
                 cmErro.SetError(CmGTIN, "GTIN Inválido.");
@@ -529,7 +529,7 @@ namespace Visao.Cadastro
                     if (resconf == DialogResult.Yes)
                     {
                         //Excluir
-                        erro = dal.Excluir(pro);
+                        erro = ProdutoAlternativoDAL.Excluir(pro);
                         if (erro.Equals(""))
                         {
                             //Tudo certo
@@ -554,20 +554,20 @@ namespace Visao.Cadastro
                 // Every field check runs and their messages are joined, so one dialog lists all
                 // failures. The save only goes on when the joined text is empty.
                 erro = "";
-                erro += dal.ConsistirCodigo(cmCodigo.Text);
-                erro += dal.ConsistirProduto(cmProduto.Text);
-                erro += dal.ConsistirNome(cmNome.Text);
-                erro += dal.ConsistirUnidade(cmUnidade.SelectedValue.ToString());
-                erro += dal.ConsistirTipo(cmTipo.SelectedValue.ToString());
-                erro += dal.ConsistirTipoProporcao(cmTipoProporcao.SelectedValue.ToString());
-                erro += dal.ConsistirProporcao(cmProporcao.Text);
-                erro += dal.ConsistirPrecoBase(cmPrecoBase.SelectedValue.ToString());
-                erro += dal.ConsistirProporcaoPreco(cmProporcaoPreco.Text);
-                erro += dal.ConsistirGrade(cmGrade.SelectedValue.ToString());
-                erro += dal.ConsistirVaiParaPDV(cmVaiParaPDV.SelectedValue.ToString());
-                erro += dal.ConsistirVaiParaPalm(cmVaiParaPalm.SelectedValue.ToString());
-                erro += dal.ConsistirVaiParaECommerce(CmVaiParaECommerce.SelectedValue.ToString());
-                erro += dal.ConsistirGTIN(CmGTIN.Text);
+                erro += ProdutoAlternativoDAL.ConsistirCodigo(cmCodigo.Text);
+                erro += ProdutoAlternativoDAL.ConsistirProduto(cmProduto.Text);
+                erro += ProdutoAlternativoDAL.ConsistirNome(cmNome.Text);
+                erro += ProdutoAlternativoDAL.ConsistirUnidade(cmUnidade.SelectedValue.ToString());
+                erro += ProdutoAlternativoDAL.ConsistirTipo(cmTipo.SelectedValue.ToString());
+                erro += ProdutoAlternativoDAL.ConsistirTipoProporcao(cmTipoProporcao.SelectedValue.ToString());
+                erro += ProdutoAlternativoDAL.ConsistirProporcao(cmProporcao.Text);
+                erro += ProdutoAlternativoDAL.ConsistirPrecoBase(cmPrecoBase.SelectedValue.ToString());
+                erro += ProdutoAlternativoDAL.ConsistirProporcaoPreco(cmProporcaoPreco.Text);
+                erro += ProdutoAlternativoDAL.ConsistirGrade(cmGrade.SelectedValue.ToString());
+                erro += ProdutoAlternativoDAL.ConsistirVaiParaPDV(cmVaiParaPDV.SelectedValue.ToString());
+                erro += ProdutoAlternativoDAL.ConsistirVaiParaPalm(cmVaiParaPalm.SelectedValue.ToString());
+                erro += ProdutoAlternativoDAL.ConsistirVaiParaECommerce(CmVaiParaECommerce.SelectedValue.ToString());
+                erro += ProdutoAlternativoDAL.ConsistirGTIN(CmGTIN.Text);
                 if (!erro.Equals(""))
                 {
                     MessageBox.Show("Consistência: " + erro, "Erro", MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -608,7 +608,7 @@ namespace Visao.Cadastro
                 {
                     //Incluindo Novos Dados
                     linha = "#325";
-                    erro = dal.Incluir(pro);
+                    erro = ProdutoAlternativoDAL.Incluir(pro);
                     if (erro.Equals(""))
                     {
                         MessageBox.Show("Incluído", "Confirmação", MessageBoxButtons.OK,
@@ -626,7 +626,7 @@ namespace Visao.Cadastro
                 {
                     //Alterando Dados
                     linha = "#335";
-                    erro = dal.Alterar(pro);
+                    erro = ProdutoAlternativoDAL.Alterar(pro);
                     if (erro.Equals(""))
                     {
                         MessageBox.Show("Alterado", "Confirmação", MessageBoxButtons.OK,
@@ -687,7 +687,10 @@ namespace Visao.Cadastro
             DataSet ds = new DataSet();
             ds.Clear();
             // The query comes from the DAL, the same one the search screen uses.
-            PesquisaDAL.Pesquisar(dal.GetQuery(), ds);
+            PesquisaDAL.Pesquisar(ProdutoAlternativoDAL.GetQuery(), ds);
+            // Unbound first: Mono's grid, sizing its columns to all cells, fails when it is
+            // rebound straight to a new source.
+            cmTabela.DataSource = null;
             cmTabela.DataSource = ds;
             // The grid binds to the table named "Pesquisa", so PesquisaDAL must give the result
             // that table name.
@@ -698,7 +701,7 @@ namespace Visao.Cadastro
         private void Pesquisa()
         {
             //Abrir a tela de pesquisa segundo as informações do DAL específico
-            FmPesquisa fmpesquisa = new FmPesquisa(dal.GetNome(), dal.GetTelaPermissao(), dal.GetQuery(), 800,
+            FmPesquisa fmpesquisa = new FmPesquisa(ProdutoAlternativoDAL.GetNome(), ProdutoAlternativoDAL.GetTelaPermissao(), ProdutoAlternativoDAL.GetQuery(), 800,
                dal.GetAltura());
             fmpesquisa.ShowDialog();
 

@@ -644,7 +644,7 @@ namespace Persistencia.Cadastro
             + " Produtos.Nome as NomePrincipal "
             + " from Alternativos, Produtos "
             + " where Alternativos.Tipo <> 'PRC' "
-            + " and Produtos.Seq = Alternativos.SeqProduto; ";
+            + " and Produtos.Seq = Alternativos.SeqProduto ";
         }
 
         /// <summary>
