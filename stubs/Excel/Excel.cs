@@ -19,6 +19,8 @@ namespace Microsoft.Office.Interop.Excel
     public interface Workbook
     {
         Sheets Worksheets { get; }
+        void SaveAs(object Filename);
+        void Close(object SaveChanges);
     }
 
     public interface Sheets

@@ -238,7 +238,7 @@ namespace Visao.Chat {
                 DateTime DataInf = DateTime.Now.AddYears(-3);
 
                 string CmSql = "";
-                CmSql += "  select ";
+                CmSql += " select ";
                 // Style 102 renders the date as yyyy.mm.dd, and characters 1 to 7 keep yyyy.mm.
                 // Because the key is fixed width and zero padded, sorting it as text in descending
                 // order puts the newest month first.
