@@ -188,7 +188,7 @@ namespace Visao.Cadastro
         private void cmBairro_Leave(object sender, EventArgs e)
         {
             this.cmErro.SetError(this.cmBairro, "");
-            if (!this.dal.ConsistirBairro(this.cmBairro.Text).Equals(""))
+            if (!CliforDAL.ConsistirBairro(this.cmBairro.Text).Equals(""))
             {
                 this.cmErro.SetError(this.cmBairro, "Bairro Inválido. " + this.cmBairro.Text);
             }
@@ -199,7 +199,7 @@ namespace Visao.Cadastro
             this.cmErro.SetError(this.cmCarteira, "");
             // SelectedValue is null when the combo has no selection, and ToString would then
             // throw. That happens when the lookup table loaded in fmClifor_Load came back empty.
-            string text = this.dal.ConsistirCarteira(this.cmCarteira.SelectedValue.ToString());
+            string text = CliforDAL.ConsistirCarteira(this.cmCarteira.SelectedValue.ToString());
             if (!text.Equals(""))
             {
                 this.cmErro.SetError(this.cmCarteira, "Carteira Inválido. " + this.cmCarteira.SelectedValue.ToString());
@@ -209,7 +209,7 @@ namespace Visao.Cadastro
         private void cmCategoriaCredito_Leave(object sender, EventArgs e)
         {
             this.cmErro.SetError(this.cmCategoriaCredito, "");
-            string text = this.dal.ConsistirCategoriaCredito(this.cmCategoriaCredito.SelectedValue.ToString());
+            string text = CliforDAL.ConsistirCategoriaCredito(this.cmCategoriaCredito.SelectedValue.ToString());
             if (!text.Equals(""))
             {
                 this.cmErro.SetError(this.cmCategoriaCredito, "Categoria de Crédito Inválida. " + this.cmCategoriaCredito.SelectedValue.ToString());
@@ -219,7 +219,7 @@ namespace Visao.Cadastro
         private void cmCelular_Leave(object sender, EventArgs e)
         {
             this.cmErro.SetError(this.cmCelular, "");
-            if (!this.dal.ConsistirCelular(this.cmCelular.Text).Equals(""))
+            if (!CliforDAL.ConsistirCelular(this.cmCelular.Text).Equals(""))
             {
                 this.cmErro.SetError(this.cmCelular, "Celular Inválido.");
             }
@@ -230,7 +230,7 @@ namespace Visao.Cadastro
             this.cmErro.SetError(this.cmCentralizadora, "");
             // Centralizadora is validated together with the record's own code, so the rule can
             // compare the two.
-            string text = this.dal.ConsistirCentralizadora(this.cmCodigo.Text, this.cmCentralizadora.Text);
+            string text = CliforDAL.ConsistirCentralizadora(this.cmCodigo.Text, this.cmCentralizadora.Text);
             if (!text.Equals(""))
             {
                 this.cmErro.SetError(this.cmCentralizadora, "Centralizadora Inválido. " + this.cmCodigo.Text + " " + this.cmCentralizadora.Text);
@@ -240,7 +240,7 @@ namespace Visao.Cadastro
         private void cmCEP_Leave(object sender, EventArgs e)
         {
             this.cmErro.SetError(this.cmCEP, "");
-            string text = this.dal.ConsistirCEP(this.cmCEP.Text);
+            string text = CliforDAL.ConsistirCEP(this.cmCEP.Text);
             if (!text.Equals(""))
             {
                 this.cmErro.SetError(this.cmCEP, "CEP Inválido. " + this.cmCEP.Text);
@@ -250,7 +250,7 @@ namespace Visao.Cadastro
         private void cmCidade_Leave(object sender, EventArgs e)
         {
             this.cmErro.SetError(this.cmCidade, "");
-            if (!this.dal.ConsistirCidade(this.cmCidade.Text).Equals(""))
+            if (!CliforDAL.ConsistirCidade(this.cmCidade.Text).Equals(""))
             {
                 this.cmErro.SetError(this.cmCidade, "Cidade Inválida. " + this.cmCidade.Text);
             }
@@ -259,10 +259,8 @@ namespace Visao.Cadastro
         private void cmCNPJ_Leave(object sender, EventArgs e)
         {
             this.cmErro.SetError(this.cmCNPJ, "");
-            // CNPJ is checked together with the person type. Here the display text of cmPessoa is
-            // passed, while Confirmar passes the value code (F/J). Both paths reach the same
-            // validator.
-            string text = this.dal.ConsistirCNPJ(this.cmCNPJ.Text, this.cmPessoa.Text);
+            // CNPJ is checked together with the person type code (F/J), as Confirmar does.
+            string text = CliforDAL.ConsistirCNPJ(this.cmCNPJ.Text, this.cmPessoa.SelectedValue.ToString());
             if (!text.Equals(""))
             {
                 this.cmErro.SetError(this.cmCNPJ, "CNPJ Inválido. " + this.cmCNPJ.Text);
@@ -311,15 +309,15 @@ namespace Visao.Cadastro
                     this.cmNome.Text = clifor.Nome;
                     this.cmNomeReduzido.Text = clifor.NomeReduzido;
                     this.cmCNPJ.Text = clifor.CNPJ;
-                    this.cmInscEst.Text = clifor.InscEst;
-                    this.cmTipoDoc.Text = clifor.TipoDoc;
-                    this.cmDocumento.Text = clifor.Doc;
-                    this.cmEndereco.Text = clifor.Endereco;
-                    this.cmEnderecoNumero.Text = clifor.EnderecoNumero.ToString();
-                    this.cmEnderecoComplemento.Text = clifor.EnderecoComplemento;
-                    this.cmBairro.Text = clifor.Bairro;
-                    this.cmCidade.Text = clifor.Cidade;
-                    this.cmCEP.Text = clifor.CEP;
+                    this.cmInscEst.Text = clifor.InscricaoEstadual;
+                    this.cmTipoDoc.Text = clifor.TipoDocumento;
+                    this.cmDocumento.Text = clifor.Documento;
+                    this.cmEndereco.Text = clifor.Endereco.Logradouro;
+                    this.cmEnderecoNumero.Text = clifor.Endereco.Numero.ToString();
+                    this.cmEnderecoComplemento.Text = clifor.Endereco.Complemento;
+                    this.cmBairro.Text = clifor.Endereco.Bairro;
+                    this.cmCidade.Text = clifor.Endereco.Cidade;
+                    this.cmCEP.Text = clifor.Endereco.CEP;
                     this.cmCentralizadora.Text = clifor.CodCentralizadora;
                     this.cmCentralizadoraNome.Text = clifor.CentralizadoraNome;
                     // The value is formatted "N2" with the current culture's group separator.
@@ -344,21 +342,21 @@ namespace Visao.Cadastro
                         this.cmUltimaCompra.Value = clifor.UltimaCompra;
                     }
                     this.cmMorAtraso.Text = clifor.MorAtraso.ToString("N2");
-                    this.cmContato.Text = clifor.Contato;
-                    this.cmTelefone.Text = clifor.Telefone;
-                    this.cmCelular.Text = clifor.Celular;
-                    this.cmFax.Text = clifor.Fax;
-                    this.cmEMail.Text = clifor.EMail;
+                    this.cmContato.Text = clifor.Endereco.Contato;
+                    this.cmTelefone.Text = clifor.Endereco.Telefone;
+                    this.cmCelular.Text = clifor.Endereco.Celular;
+                    this.cmFax.Text = clifor.Endereco.Fax;
+                    this.cmEMail.Text = clifor.Endereco.EMail;
                     this.cmData.Value = clifor.Data;
                     this.cmDataInclusao.Value = clifor.DataInclusao;
                     this.cmDataNascimento.Value = clifor.DataNascimento;
                     this.cmTexto.Text = clifor.Texto;
                     this.cmFiliacao.Text = clifor.Filiacao;
                     this.cmFicha.Text = clifor.Ficha;
-                    this.cmReferencia.Text = clifor.PontoReferencia;
-                    this.cmDistrito.Text = clifor.Distrito;
-                    this.cmHorarioEntrega.Text = clifor.HorarioEntrega;
-                    this.cmCodigoMunicipio.Text = clifor.CodigoMunicipio;
+                    this.cmReferencia.Text = clifor.Endereco.PontoReferencia;
+                    this.cmDistrito.Text = clifor.Endereco.Distrito;
+                    this.cmHorarioEntrega.Text = clifor.Endereco.HorarioEntrega;
+                    this.cmCodigoMunicipio.Text = clifor.Endereco.CodMunicipio;
                     if (DateTime.Compare(this.dataInicial, clifor.HabilitacaoData) == 0)
                     {
                         this.cmHabilitacaoData.CustomFormat = " ";
@@ -374,13 +372,13 @@ namespace Visao.Cadastro
                     this.cmEMailFinanceiro.Text = clifor.EMailFinanceiro;
                     this.cmQualidade.Text = clifor.Qualidade.ToString();
                     this.cmCContabil.Text = clifor.CContabil;
-                    this.cmEstado.SelectedValue = clifor.Estado;
+                    this.cmEstado.SelectedValue = clifor.Endereco.Estado;
                     this.cmTerritorio.SelectedValue = clifor.CodTerritorio;
                     this.cmRegiaoFiscal.SelectedValue = clifor.CodRegiaoFiscal;
                     this.cmGrupoImpostos.SelectedValue = clifor.CodGrupoImposto;
                     this.cmGrupoPrecos.SelectedValue = clifor.CodGrupoPreco;
                     this.cmCategoriaCredito.SelectedValue = clifor.CodCategoriaCredito;
-                    this.cmVendedor.SelectedValue = clifor.CodVendedor;
+                    this.cmVendedor.SelectedValue = clifor.Vendedor.Codigo;
                     this.cmCarteira.SelectedValue = clifor.CodCarteira;
                     this.cmPessoa.SelectedValue = clifor.Pessoa;
                     this.cmStatus.SelectedValue = clifor.Status;
@@ -418,7 +416,7 @@ namespace Visao.Cadastro
             {
                 // An unknown code is still checked for format. The button becomes "Incluir" and is
                 // enabled only with the Incluir permission.
-                if (!this.dal.ConsistirCodigo(this.cmCodigo.Text).Equals(""))
+                if (!CliforDAL.ConsistirCodigo(this.cmCodigo.Text).Equals(""))
                 {
                     this.cmErro.SetError(this.cmCodigo, "Código Inválido.");
                 }
@@ -435,7 +433,7 @@ namespace Visao.Cadastro
         private void cmCodigoMunicipio_Leave(object sender, EventArgs e)
         {
             this.cmErro.SetError(this.cmCodigoMunicipio, "");
-            if (!this.dal.ConsistirCodigoMunicipio(this.cmCodigoMunicipio.Text).Equals(""))
+            if (!CliforDAL.ConsistirCodigoMunicipio(this.cmCodigoMunicipio.Text).Equals(""))
             {
                 this.cmErro.SetError(this.cmCodigoMunicipio, "Código de Município Inválido.");
             }
@@ -444,7 +442,7 @@ namespace Visao.Cadastro
         private void cmCompras_Leave(object sender, EventArgs e)
         {
             this.cmErro.SetError(this.cmCompras, "");
-            if (!this.dal.ConsistirCompras(this.cmCompras.Text).Equals(""))
+            if (!CliforDAL.ConsistirCompras(this.cmCompras.Text).Equals(""))
             {
                 this.cmErro.SetError(this.cmCompras, "Número de Compras Inválido.");
             }
@@ -453,7 +451,7 @@ namespace Visao.Cadastro
         private void cmContato_Leave(object sender, EventArgs e)
         {
             this.cmErro.SetError(this.cmContato, "");
-            string text = this.dal.ConsistirContato(this.cmContato.Text);
+            string text = CliforDAL.ConsistirContato(this.cmContato.Text);
             if (!text.Equals(""))
             {
                 this.cmErro.SetError(this.cmContato, "Contato Inválido.");
@@ -463,7 +461,7 @@ namespace Visao.Cadastro
         private void cmCContabil_Leave(object sender, EventArgs e)
         {
             this.cmErro.SetError(this.cmCContabil, "");
-            if (!this.dal.ConsistirCContabil(this.cmCContabil.Text).Equals(""))
+            if (!CliforDAL.ConsistirCContabil(this.cmCContabil.Text).Equals(""))
             {
                 this.cmErro.SetError(this.cmCContabil, "Código Contábil Inválido.");
             }
@@ -472,7 +470,7 @@ namespace Visao.Cadastro
         private void cmData_Leave(object sender, EventArgs e)
         {
             this.cmErro.SetError(this.cmData, "");
-            if (!this.dal.ConsistirData(this.cmData.Text).Equals(""))
+            if (!CliforDAL.ConsistirData(this.cmData.Text).Equals(""))
             {
                 this.cmErro.SetError(this.cmData, "Data Inválida.");
             }
@@ -481,7 +479,7 @@ namespace Visao.Cadastro
         private void cmDataInclusao_Leave(object sender, EventArgs e)
         {
             this.cmErro.SetError(this.cmDataInclusao, "");
-            if (!this.dal.ConsistirDataInclusao(this.cmDataInclusao.Text).Equals(""))
+            if (!CliforDAL.ConsistirDataInclusao(this.cmDataInclusao.Text).Equals(""))
             {
                 this.cmErro.SetError(this.cmDataInclusao, "Data da Inclusão Inválida.");
             }
@@ -490,7 +488,7 @@ namespace Visao.Cadastro
         private void cmDataNascimento_Leave(object sender, EventArgs e)
         {
             this.cmErro.SetError(this.cmDataNascimento, "");
-            if (!this.dal.ConsistirDataNascimento(this.cmDataNascimento.Text).Equals(""))
+            if (!CliforDAL.ConsistirDataNascimento(this.cmDataNascimento.Text).Equals(""))
             {
                 this.cmErro.SetError(this.cmDataNascimento, "Data de nascimento ou de fundação Inválida.");
             }
@@ -503,7 +501,7 @@ namespace Visao.Cadastro
         private void cmDistrito_Leave(object sender, EventArgs e)
         {
             this.cmErro.SetError(this.cmDistrito, "");
-            if (!this.dal.ConsistirDistrito(this.cmDistrito.Text).Equals(""))
+            if (!CliforDAL.ConsistirDistrito(this.cmDistrito.Text).Equals(""))
             {
                 this.cmErro.SetError(this.cmDistrito, "Distrito Inválido.");
             }
@@ -516,7 +514,7 @@ namespace Visao.Cadastro
             // still validates it unconditionally.
             if (!this.cmDocumento.Text.Trim().Equals(""))
             {
-                string text = this.dal.ConsistirDoc(this.cmDocumento.Text);
+                string text = CliforDAL.ConsistirDoc(this.cmDocumento.Text);
                 if (!text.Equals(""))
                 {
                     this.cmErro.SetError(this.cmDocumento, "Documento Inválido. " + this.cmDocumento.Text);
@@ -541,7 +539,7 @@ namespace Visao.Cadastro
         private void cmEMail_Leave(object sender, EventArgs e)
         {
             this.cmErro.SetError(this.cmEMail, "");
-            if (!this.dal.ConsistirEMail(this.cmEMail.Text).Equals(""))
+            if (!CliforDAL.ConsistirEMail(this.cmEMail.Text).Equals(""))
             {
                 this.cmErro.SetError(this.cmEMail, "EMail Inválido.");
             }
@@ -550,7 +548,7 @@ namespace Visao.Cadastro
         private void cmEMailFinanceiro_Leave(object sender, EventArgs e)
         {
             this.cmErro.SetError(this.cmEMailFinanceiro, "");
-            if (!this.dal.ConsistirEMailFinanceiro(this.cmEMailFinanceiro.Text).Equals(""))
+            if (!CliforDAL.ConsistirEMailFinanceiro(this.cmEMailFinanceiro.Text).Equals(""))
             {
                 this.cmErro.SetError(this.cmEMailFinanceiro, "EMail Financeiro Inválido.");
             }
@@ -559,7 +557,7 @@ namespace Visao.Cadastro
         private void cmEMailNFe_Leave(object sender, EventArgs e)
         {
             this.cmErro.SetError(this.cmEMailNFe, "");
-            if (!this.dal.ConsistirEMailNFe(this.cmEMailNFe.Text).Equals(""))
+            if (!CliforDAL.ConsistirEMailNFe(this.cmEMailNFe.Text).Equals(""))
             {
                 this.cmErro.SetError(this.cmEMailNFe, "EMail NFe Inválido.");
             }
@@ -568,7 +566,7 @@ namespace Visao.Cadastro
         private void cmEnderecoComplemento_Leave(object sender, EventArgs e)
         {
             this.cmErro.SetError(this.cmEnderecoComplemento, "");
-            if (!this.dal.ConsistirEnderecoComplemento(this.cmEnderecoComplemento.Text).Equals(""))
+            if (!CliforDAL.ConsistirEnderecoComplemento(this.cmEnderecoComplemento.Text).Equals(""))
             {
                 this.cmErro.SetError(this.cmEnderecoComplemento, "Endereço Complemento Inválido. " + this.cmEnderecoComplemento.Text);
             }
@@ -577,7 +575,7 @@ namespace Visao.Cadastro
         private void cmEnderecoNumero_Leave(object sender, EventArgs e)
         {
             this.cmErro.SetError(this.cmEnderecoNumero, "");
-            if (!this.dal.ConsistirEnderecoNumero(this.cmEnderecoNumero.Text).Equals(""))
+            if (!CliforDAL.ConsistirEnderecoNumero(this.cmEnderecoNumero.Text).Equals(""))
             {
                 this.cmErro.SetError(this.cmEnderecoNumero, "Endereço Número Inválido. " + this.cmEnderecoNumero.Text);
             }
@@ -586,7 +584,7 @@ namespace Visao.Cadastro
         private void cmEndereco_Leave(object sender, EventArgs e)
         {
             this.cmErro.SetError(this.cmEndereco, "");
-            if (!this.dal.ConsistirEndereco(this.cmEndereco.Text).Equals(""))
+            if (!CliforDAL.ConsistirEndereco(this.cmEndereco.Text).Equals(""))
             {
                 this.cmErro.SetError(this.cmEndereco, "Endereço Inválido. " + this.cmEndereco.Text);
             }
@@ -595,7 +593,7 @@ namespace Visao.Cadastro
         private void cmEssencia_Leave(object sender, EventArgs e)
         {
             this.cmErro.SetError(this.cmEssencia, "");
-            if (!this.dal.ConsistirEssencia(this.cmEssencia.SelectedValue.ToString()).Equals(""))
+            if (!CliforDAL.ConsistirEssencia(this.cmEssencia.SelectedValue.ToString()).Equals(""))
             {
                 this.cmErro.SetError(this.cmEssencia, "Essência Inválida.");
             }
@@ -604,7 +602,7 @@ namespace Visao.Cadastro
         private void cmEstado_Leave(object sender, EventArgs e)
         {
             this.cmErro.SetError(this.cmEstado, "");
-            string text = this.dal.ConsistirEstado(this.cmEstado.SelectedValue.ToString());
+            string text = CliforDAL.ConsistirEstado(this.cmEstado.SelectedValue.ToString());
             if (!text.Equals(""))
             {
                 this.cmErro.SetError(this.cmEstado, "Estado Inválido. " + this.cmEstado.SelectedValue.ToString());
@@ -619,7 +617,7 @@ namespace Visao.Cadastro
         private void cmFax_Leave(object sender, EventArgs e)
         {
             this.cmErro.SetError(this.cmFax, "");
-            if (!this.dal.ConsistirFax(this.cmFax.Text).Equals(""))
+            if (!CliforDAL.ConsistirFax(this.cmFax.Text).Equals(""))
             {
                 this.cmErro.SetError(this.cmFax, "Fax de boleto Inválido.");
             }
@@ -628,7 +626,7 @@ namespace Visao.Cadastro
         private void cmFicha_Leave(object sender, EventArgs e)
         {
             this.cmErro.SetError(this.cmFicha, "");
-            if (!this.dal.ConsistirFicha(this.cmFicha.Text).Equals(""))
+            if (!CliforDAL.ConsistirFicha(this.cmFicha.Text).Equals(""))
             {
                 this.cmErro.SetError(this.cmFicha, "Ficha Inválido.");
             }
@@ -637,7 +635,7 @@ namespace Visao.Cadastro
         private void cmFiliacao_Leave(object sender, EventArgs e)
         {
             this.cmErro.SetError(this.cmFiliacao, "");
-            if (!this.dal.ConsistirFiliacao(this.cmFiliacao.Text).Equals(""))
+            if (!CliforDAL.ConsistirFiliacao(this.cmFiliacao.Text).Equals(""))
             {
                 this.cmErro.SetError(this.cmFiliacao, "Filiação / Sócios Inválido.");
             }
@@ -649,7 +647,7 @@ namespace Visao.Cadastro
         /// </summary>
         private void cmFuncoes_SelectedIndexChanged(object sender, EventArgs e)
         {
-            string objeto = this.cmFuncoes.SelectedValue.ToString();
+            string objeto = this.cmFuncoes.Text;
             if (!objeto.Equals("+ Funções"))
             {
                 if (objeto.Equals("Pesquisar"))
@@ -666,7 +664,7 @@ namespace Visao.Cadastro
         private void cmGrupoImpostos_Leave(object sender, EventArgs e)
         {
             this.cmErro.SetError(this.cmGrupoImpostos, "");
-            string text = this.dal.ConsistirGrupoImpostos(this.cmGrupoImpostos.SelectedValue.ToString());
+            string text = CliforDAL.ConsistirGrupoImpostos(this.cmGrupoImpostos.SelectedValue.ToString());
             if (!text.Equals(""))
             {
                 this.cmErro.SetError(this.cmGrupoImpostos, "Grupo de Impostos Inválido. " + this.cmGrupoImpostos.Text);
@@ -676,7 +674,7 @@ namespace Visao.Cadastro
         private void cmGrupoPrecos_Leave(object sender, EventArgs e)
         {
             this.cmErro.SetError(this.cmGrupoPrecos, "");
-            string text = this.dal.ConsistirGrupoPrecos(this.cmGrupoPrecos.SelectedValue.ToString());
+            string text = CliforDAL.ConsistirGrupoPrecos(this.cmGrupoPrecos.SelectedValue.ToString());
             if (!text.Equals(""))
             {
                 this.cmErro.SetError(this.cmGrupoPrecos, "Grupo de Preços Inválido. " + this.cmGrupoPrecos.SelectedValue.ToString());
@@ -686,7 +684,7 @@ namespace Visao.Cadastro
         private void cmHabilitacaoCodigo_Leave(object sender, EventArgs e)
         {
             this.cmErro.SetError(this.cmHabilitacaoCodigo, "");
-            if (!this.dal.ConsistirHabilitacaoCodigo(this.cmHabilitacaoCodigo.Text).Equals(""))
+            if (!CliforDAL.ConsistirHabilitacaoCodigo(this.cmHabilitacaoCodigo.Text).Equals(""))
             {
                 this.cmErro.SetError(this.cmHabilitacaoCodigo, "Habilitacao Código Inválida.");
             }
@@ -695,7 +693,7 @@ namespace Visao.Cadastro
         private void cmHabilitacaoData_Leave(object sender, EventArgs e)
         {
             this.cmErro.SetError(this.cmHabilitacaoData, "");
-            if (!this.dal.ConsistirHabilitacaoData(this.cmHabilitacaoData.Text).Equals(""))
+            if (!CliforDAL.ConsistirHabilitacaoData(this.cmHabilitacaoData.Text).Equals(""))
             {
                 this.cmErro.SetError(this.cmHabilitacaoData, "Habilitacao Data Inválida.");
             }
@@ -713,7 +711,7 @@ namespace Visao.Cadastro
         private void cmHabilitacaoSituacao_Leave(object sender, EventArgs e)
         {
             this.cmErro.SetError(this.cmHabilitacaoSituacao, "");
-            if (!this.dal.ConsistirHabilitacaoSituacao(this.cmHabilitacaoSituacao.SelectedValue.ToString()).Equals(""))
+            if (!CliforDAL.ConsistirHabilitacaoSituacao(this.cmHabilitacaoSituacao.SelectedValue.ToString()).Equals(""))
             {
                 this.cmErro.SetError(this.cmHabilitacaoSituacao, "Habilitacao Situação Inválida.");
             }
@@ -722,7 +720,7 @@ namespace Visao.Cadastro
         private void cmHorarioEntrega_Leave(object sender, EventArgs e)
         {
             this.cmErro.SetError(this.cmHorarioEntrega, "");
-            if (!this.dal.ConsistirHorarioEntrega(this.cmHorarioEntrega.Text).Equals(""))
+            if (!CliforDAL.ConsistirHorarioEntrega(this.cmHorarioEntrega.Text).Equals(""))
             {
                 this.cmErro.SetError(this.cmHorarioEntrega, "Horário de Entrega Inválido.");
             }
@@ -733,7 +731,7 @@ namespace Visao.Cadastro
             this.cmErro.SetError(this.cmInscEst, "");
             // The state registration is validated against cmEstado.Text. Display and value members
             // are both Sigla, so this equals the value used in Confirmar.
-            string text = this.dal.ConsistirInscricao(this.cmInscEst.Text, this.cmEstado.Text);
+            string text = CliforDAL.ConsistirInscricao(this.cmInscEst.Text, this.cmEstado.Text, this.cmTipoContribuinte.SelectedValue.ToString());
             if (!text.Equals(""))
             {
                 this.cmErro.SetError(this.cmInscEst, "Inscrição estadual Inválido. " + this.cmInscEst.Text);
@@ -747,7 +745,7 @@ namespace Visao.Cadastro
         private void cmMorAtraso_Leave(object sender, EventArgs e)
         {
             this.cmErro.SetError(this.cmMorAtraso, "");
-            if (!this.dal.ConsistirMorAtraso(this.cmMorAtraso.Text).Equals(""))
+            if (!CliforDAL.ConsistirMorAtraso(this.cmMorAtraso.Text).Equals(""))
             {
                 this.cmErro.SetError(this.cmMorAtraso, "Número de Dias do Maior Atraso Inválido.");
             }
@@ -756,7 +754,7 @@ namespace Visao.Cadastro
         private void cmNome_Leave(object sender, EventArgs e)
         {
             this.cmErro.SetError(this.cmNome, "");
-            if (!this.dal.ConsistirNome(this.cmNome.Text).Equals(""))
+            if (!CliforDAL.ConsistirNome(this.cmNome.Text).Equals(""))
             {
                 this.cmErro.SetError(this.cmNome, "Nome Inválido. " + this.cmNome.Text);
             }
@@ -765,7 +763,7 @@ namespace Visao.Cadastro
         private void cmNomeReduzido_Leave(object sender, EventArgs e)
         {
             this.cmErro.SetError(this.cmNomeReduzido, "");
-            string text = this.dal.ConsistirNomeReduzido(this.cmNomeReduzido.Text);
+            string text = CliforDAL.ConsistirNomeReduzido(this.cmNomeReduzido.Text);
             if (!text.Equals(""))
             {
                 this.cmErro.SetError(this.cmNomeReduzido, "Nome reduzido Inválido. " + this.cmNomeReduzido.Text);
@@ -775,7 +773,7 @@ namespace Visao.Cadastro
         private void cmPessoa_Leave(object sender, EventArgs e)
         {
             this.cmErro.SetError(this.cmPessoa, "");
-            string text = this.dal.ConsistirPessoa(this.cmPessoa.SelectedValue.ToString());
+            string text = CliforDAL.ConsistirPessoa(this.cmPessoa.SelectedValue.ToString());
             if (!text.Equals(""))
             {
                 this.cmErro.SetError(this.cmPessoa, "Pessoa Inválido.");
@@ -785,7 +783,7 @@ namespace Visao.Cadastro
         private void cmQualidade_Leave(object sender, EventArgs e)
         {
             this.cmErro.SetError(this.cmQualidade, "");
-            if (!this.dal.ConsistirQualidade(this.cmQualidade.Text).Equals(""))
+            if (!CliforDAL.ConsistirQualidade(this.cmQualidade.Text).Equals(""))
             {
                 this.cmErro.SetError(this.cmQualidade, "Qualidade Inválida.");
             }
@@ -794,7 +792,7 @@ namespace Visao.Cadastro
         private void cmReferencia_Leave(object sender, EventArgs e)
         {
             this.cmErro.SetError(this.cmReferencia, "");
-            if (!this.dal.ConsistirPontoReferencia(this.cmReferencia.Text).Equals(""))
+            if (!CliforDAL.ConsistirPontoReferencia(this.cmReferencia.Text).Equals(""))
             {
                 this.cmErro.SetError(this.cmReferencia, "Ponto de Referência Inválido.");
             }
@@ -803,7 +801,7 @@ namespace Visao.Cadastro
         private void cmRegiaoFiscal_Leave(object sender, EventArgs e)
         {
             this.cmErro.SetError(this.cmRegiaoFiscal, "");
-            string text = this.dal.ConsistirRegiaoFiscal(this.cmRegiaoFiscal.SelectedValue.ToString());
+            string text = CliforDAL.ConsistirRegiaoFiscal(this.cmRegiaoFiscal.SelectedValue.ToString());
             if (!text.Equals(""))
             {
                 this.cmErro.SetError(this.cmRegiaoFiscal, "Região Fiscal Inválido. " + this.cmRegiaoFiscal.SelectedValue.ToString());
@@ -813,7 +811,7 @@ namespace Visao.Cadastro
         private void cmRenda_Leave(object sender, EventArgs e)
         {
             this.cmErro.SetError(this.cmRenda, "");
-            if (!this.dal.ConsistirRenda(this.cmRenda.Text).Equals(""))
+            if (!CliforDAL.ConsistirRenda(this.cmRenda.Text).Equals(""))
             {
                 this.cmErro.SetError(this.cmRenda, "Renda Inválido.");
             }
@@ -827,7 +825,7 @@ namespace Visao.Cadastro
         private void cmSexo_Leave(object sender, EventArgs e)
         {
             this.cmErro.SetError(this.cmSexo, "");
-            string text = this.dal.ConsistirSexo(this.cmSexo.SelectedValue.ToString());
+            string text = CliforDAL.ConsistirSexo(this.cmSexo.SelectedValue.ToString());
             if (!text.Equals(""))
             {
                 this.cmErro.SetError(this.cmSexo, "Sexo Inválido.");
@@ -837,7 +835,7 @@ namespace Visao.Cadastro
         private void cmStatus_Leave(object sender, EventArgs e)
         {
             this.cmErro.SetError(this.cmStatus, "");
-            string text = this.dal.ConsistirStatus(this.cmStatus.SelectedValue.ToString());
+            string text = CliforDAL.ConsistirStatus(this.cmStatus.SelectedValue.ToString());
             if (!text.Equals(""))
             {
                 this.cmErro.SetError(this.cmStatus, "Status Inválido.");
@@ -851,7 +849,7 @@ namespace Visao.Cadastro
         private void cmTelefone_Leave(object sender, EventArgs e)
         {
             this.cmErro.SetError(this.cmTelefone, "");
-            if (!this.dal.ConsistirTelefone(this.cmTelefone.Text).Equals(""))
+            if (!CliforDAL.ConsistirTelefone(this.cmTelefone.Text).Equals(""))
             {
                 this.cmErro.SetError(this.cmTelefone, "Telefone Inválido.");
             }
@@ -860,7 +858,7 @@ namespace Visao.Cadastro
         private void cmTerritorio_Leave(object sender, EventArgs e)
         {
             this.cmErro.SetError(this.cmTerritorio, "");
-            string text = this.dal.ConsistirTerritorio(this.cmTerritorio.SelectedValue.ToString());
+            string text = CliforDAL.ConsistirTerritorio(this.cmTerritorio.SelectedValue.ToString());
             if (!text.Equals(""))
             {
                 this.cmErro.SetError(this.cmTerritorio, "Território Inválido. " + this.cmTerritorio.SelectedValue.ToString());
@@ -870,7 +868,7 @@ namespace Visao.Cadastro
         private void cmTexto_Leave(object sender, EventArgs e)
         {
             this.cmErro.SetError(this.cmTexto, "");
-            if (!this.dal.ConsistirTexto(this.cmTexto.Text).Equals(""))
+            if (!CliforDAL.ConsistirTexto(this.cmTexto.Text).Equals(""))
             {
                 this.cmErro.SetError(this.cmTexto, "Texto Inválido.");
             }
@@ -879,7 +877,7 @@ namespace Visao.Cadastro
         private void cmTipo_Leave(object sender, EventArgs e)
         {
             this.cmErro.SetError(this.cmTipo, "");
-            string text = this.dal.ConsistirTipo(this.cmTipo.SelectedValue.ToString());
+            string text = CliforDAL.ConsistirTipo(this.cmTipo.SelectedValue.ToString());
             if (!text.Equals(""))
             {
                 this.cmErro.SetError(this.cmTipo, "Tipo de cliente ou fornecedor Inválido.");
@@ -889,7 +887,7 @@ namespace Visao.Cadastro
         private void cmTipoContribuinte_Leave(object sender, EventArgs e)
         {
             this.cmErro.SetError(this.cmTipoContribuinte, "");
-            string text = this.dal.ConsistirTipoContribuinte(this.cmTipoContribuinte.SelectedValue.ToString());
+            string text = CliforDAL.ConsistirTipoContribuinte(this.cmTipoContribuinte.SelectedValue.ToString());
             if (!text.Equals(""))
             {
                 this.cmErro.SetError(this.cmTipoContribuinte, "Tipo Contribuinte Inválido.");
@@ -902,7 +900,7 @@ namespace Visao.Cadastro
             // The document type is optional on leave in the same way.
             if (!this.cmTipoDoc.Text.Equals(""))
             {
-                string text = this.dal.ConsistirTipoDoc(this.cmTipoDoc.Text);
+                string text = CliforDAL.ConsistirTipoDoc(this.cmTipoDoc.Text);
                 if (!text.Equals(""))
                 {
                     this.cmErro.SetError(this.cmTipoDoc, "Tipo documento Inválido. " + this.cmTipoDoc.Text);
@@ -914,7 +912,7 @@ namespace Visao.Cadastro
         {
             this.cmErro.SetError(this.cmUltimaCompra, "");
             // The date is validated only when the picker's check box is ticked.
-            if (this.cmUltimaCompra.Checked && !this.dal.ConsistirUltimaCompra(this.cmUltimaCompra.Value.ToString()).Equals(""))
+            if (this.cmUltimaCompra.Checked && !CliforDAL.ConsistirUltimaCompra(this.cmUltimaCompra.Value.ToString()).Equals(""))
             {
                 this.cmErro.SetError(this.cmUltimaCompra, "Data da Última Compra Inválida. " + this.cmUltimaCompra.Text);
             }
@@ -932,7 +930,7 @@ namespace Visao.Cadastro
         private void cmVendedor_Leave(object sender, EventArgs e)
         {
             this.cmErro.SetError(this.cmVendedor, "");
-            string text = this.dal.ConsistirVendedor(this.cmVendedor.SelectedValue.ToString());
+            string text = CliforDAL.ConsistirVendedor(this.cmVendedor.SelectedValue.ToString());
             if (!text.Equals(""))
             {
                 this.cmErro.SetError(this.cmVendedor, "Vendedor Inválido. " + this.cmVendedor.SelectedValue.ToString());
@@ -981,7 +979,7 @@ namespace Visao.Cadastro
                         result = MessageBox.Show("Foi solicitada uma exclusão. Confirma?", "Confirmação", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
                         if (result == DialogResult.Yes)
                         {
-                            texto = this.dal.Excluir(clifor);
+                            texto = CliforDAL.Excluir(clifor);
                             if (texto.Equals(""))
                             {
                                 MessageBox.Show("Excluído", "Confirmação", MessageBoxButtons.OK, MessageBoxIcon.Information);
@@ -996,61 +994,61 @@ namespace Visao.Cadastro
                     // Every Consistir message is concatenated, so a single dialog lists all
                     // failures. An empty total means every field passed.
                     string text = "";
-                    text += this.dal.ConsistirCodigo(this.cmCodigo.Text);
-                    text += this.dal.ConsistirNome(this.cmNome.Text);
-                    text = text + this.dal.ConsistirNomeReduzido(this.cmNomeReduzido.Text);
-                    text += this.dal.ConsistirCNPJ(this.cmCNPJ.Text, this.cmPessoa.SelectedValue.ToString());
-                    text = text + this.dal.ConsistirInscricao(this.cmInscEst.Text, this.cmEstado.SelectedValue.ToString());
-                    text = text + this.dal.ConsistirTipoDoc(this.cmTipoDoc.Text);
-                    text = text + this.dal.ConsistirDoc(this.cmDocumento.Text);
-                    text = text + this.dal.ConsistirEndereco(this.cmEndereco.Text);
-                    text = text + this.dal.ConsistirEnderecoNumero(this.cmEnderecoNumero.Text);
-                    text = text + this.dal.ConsistirEnderecoComplemento(this.cmEnderecoComplemento.Text);
-                    text = text + this.dal.ConsistirBairro(this.cmBairro.Text);
-                    text = text + this.dal.ConsistirCidade(this.cmCidade.Text);
-                    text = text + this.dal.ConsistirCEP(this.cmCEP.Text);
-                    text = text + this.dal.ConsistirEstado(this.cmEstado.SelectedValue.ToString());
-                    text = text + this.dal.ConsistirTerritorio(this.cmTerritorio.SelectedValue.ToString());
-                    text = text + this.dal.ConsistirRegiaoFiscal(this.cmRegiaoFiscal.SelectedValue.ToString());
-                    text = text + this.dal.ConsistirGrupoImpostos(this.cmGrupoImpostos.SelectedValue.ToString());
-                    text = text + this.dal.ConsistirGrupoPrecos(this.cmGrupoPrecos.SelectedValue.ToString());
-                    text = text + this.dal.ConsistirCategoriaCredito(this.cmCategoriaCredito.SelectedValue.ToString());
-                    text = text + this.dal.ConsistirVendedor(this.cmVendedor.SelectedValue.ToString());
-                    text = text + this.dal.ConsistirCarteira(this.cmCarteira.SelectedValue.ToString());
-                    text = text + this.dal.ConsistirCentralizadora(this.cmCodigo.Text, this.cmCentralizadora.Text);
-                    text = text + this.dal.ConsistirRenda(this.cmRenda.Text);
-                    text = text + this.dal.ConsistirCompras(this.cmCompras.Text);
+                    text += CliforDAL.ConsistirCodigo(this.cmCodigo.Text);
+                    text += CliforDAL.ConsistirNome(this.cmNome.Text);
+                    text = text + CliforDAL.ConsistirNomeReduzido(this.cmNomeReduzido.Text);
+                    text += CliforDAL.ConsistirCNPJ(this.cmCNPJ.Text, this.cmPessoa.SelectedValue.ToString());
+                    text = text + CliforDAL.ConsistirInscricao(this.cmInscEst.Text, this.cmEstado.SelectedValue.ToString(), this.cmTipoContribuinte.SelectedValue.ToString());
+                    text = text + CliforDAL.ConsistirTipoDoc(this.cmTipoDoc.Text);
+                    text = text + CliforDAL.ConsistirDoc(this.cmDocumento.Text);
+                    text = text + CliforDAL.ConsistirEndereco(this.cmEndereco.Text);
+                    text = text + CliforDAL.ConsistirEnderecoNumero(this.cmEnderecoNumero.Text);
+                    text = text + CliforDAL.ConsistirEnderecoComplemento(this.cmEnderecoComplemento.Text);
+                    text = text + CliforDAL.ConsistirBairro(this.cmBairro.Text);
+                    text = text + CliforDAL.ConsistirCidade(this.cmCidade.Text);
+                    text = text + CliforDAL.ConsistirCEP(this.cmCEP.Text);
+                    text = text + CliforDAL.ConsistirEstado(this.cmEstado.SelectedValue.ToString());
+                    text = text + CliforDAL.ConsistirTerritorio(this.cmTerritorio.SelectedValue.ToString());
+                    text = text + CliforDAL.ConsistirRegiaoFiscal(this.cmRegiaoFiscal.SelectedValue.ToString());
+                    text = text + CliforDAL.ConsistirGrupoImpostos(this.cmGrupoImpostos.SelectedValue.ToString());
+                    text = text + CliforDAL.ConsistirGrupoPrecos(this.cmGrupoPrecos.SelectedValue.ToString());
+                    text = text + CliforDAL.ConsistirCategoriaCredito(this.cmCategoriaCredito.SelectedValue.ToString());
+                    text = text + CliforDAL.ConsistirVendedor(this.cmVendedor.SelectedValue.ToString());
+                    text = text + CliforDAL.ConsistirCarteira(this.cmCarteira.SelectedValue.ToString());
+                    text = text + CliforDAL.ConsistirCentralizadora(this.cmCodigo.Text, this.cmCentralizadora.Text);
+                    text = text + CliforDAL.ConsistirRenda(this.cmRenda.Text);
+                    text = text + CliforDAL.ConsistirCompras(this.cmCompras.Text);
                     // Dates are validated from Value.ToString(), but saved below from the picker
                     // Text. The two can differ in format.
-                    text = text + this.dal.ConsistirUltimaCompra(this.cmUltimaCompra.Value.ToString());
-                    text = text + this.dal.ConsistirMorAtraso(this.cmMorAtraso.Text);
-                    text = text + this.dal.ConsistirPessoa(this.cmPessoa.SelectedValue.ToString());
-                    text = text + this.dal.ConsistirStatus(this.cmStatus.SelectedValue.ToString());
-                    text = text + this.dal.ConsistirTipo(this.cmTipo.SelectedValue.ToString());
-                    text = text + this.dal.ConsistirSexo(this.cmSexo.SelectedValue.ToString());
-                    text = text + this.dal.ConsistirContato(this.cmContato.Text);
-                    text = text + this.dal.ConsistirTelefone(this.cmTelefone.Text);
-                    text = text + this.dal.ConsistirCelular(this.cmCelular.Text);
-                    text = text + this.dal.ConsistirFax(this.cmFax.Text);
-                    text = text + this.dal.ConsistirEMail(this.cmEMail.Text);
-                    text = text + this.dal.ConsistirData(this.cmData.Value.ToString());
-                    text = text + this.dal.ConsistirDataNascimento(this.cmDataNascimento.Value.ToString());
-                    text = text + this.dal.ConsistirTexto(this.cmTexto.Text);
-                    text = text + this.dal.ConsistirFiliacao(this.cmFiliacao.Text);
-                    text = text + this.dal.ConsistirFicha(this.cmFicha.Text);
-                    text = text + this.dal.ConsistirPontoReferencia(this.cmReferencia.Text);
-                    text = text + this.dal.ConsistirDistrito(this.cmDistrito.Text);
-                    text = text + this.dal.ConsistirHorarioEntrega(this.cmHorarioEntrega.Text);
-                    text = text + this.dal.ConsistirCodigoMunicipio(this.cmCodigoMunicipio.Text);
-                    text = text + this.dal.ConsistirHabilitacaoSituacao(this.cmHabilitacaoSituacao.SelectedValue.ToString());
-                    text = text + this.dal.ConsistirHabilitacaoData(this.cmHabilitacaoData.Value.ToString());
-                    text = text + this.dal.ConsistirHabilitacaoCodigo(this.cmHabilitacaoCodigo.Text);
-                    text = text + this.dal.ConsistirEMailNFe(this.cmEMailNFe.Text);
-                    text = text + this.dal.ConsistirEMailFinanceiro(this.cmEMailFinanceiro.Text);
-                    text = text + this.dal.ConsistirTipoContribuinte(this.cmTipoContribuinte.SelectedValue.ToString());
-                    text = text + this.dal.ConsistirQualidade(this.cmQualidade.Text);
-                    text = text + this.dal.ConsistirEssencia(this.cmEssencia.SelectedValue.ToString());
-                    text += this.dal.ConsistirCContabil(this.cmCContabil.Text);
+                    text = text + CliforDAL.ConsistirUltimaCompra(this.cmUltimaCompra.Value.ToString());
+                    text = text + CliforDAL.ConsistirMorAtraso(this.cmMorAtraso.Text);
+                    text = text + CliforDAL.ConsistirPessoa(this.cmPessoa.SelectedValue.ToString());
+                    text = text + CliforDAL.ConsistirStatus(this.cmStatus.SelectedValue.ToString());
+                    text = text + CliforDAL.ConsistirTipo(this.cmTipo.SelectedValue.ToString());
+                    text = text + CliforDAL.ConsistirSexo(this.cmSexo.SelectedValue.ToString());
+                    text = text + CliforDAL.ConsistirContato(this.cmContato.Text);
+                    text = text + CliforDAL.ConsistirTelefone(this.cmTelefone.Text);
+                    text = text + CliforDAL.ConsistirCelular(this.cmCelular.Text);
+                    text = text + CliforDAL.ConsistirFax(this.cmFax.Text);
+                    text = text + CliforDAL.ConsistirEMail(this.cmEMail.Text);
+                    text = text + CliforDAL.ConsistirData(this.cmData.Value.ToString());
+                    text = text + CliforDAL.ConsistirDataNascimento(this.cmDataNascimento.Value.ToString());
+                    text = text + CliforDAL.ConsistirTexto(this.cmTexto.Text);
+                    text = text + CliforDAL.ConsistirFiliacao(this.cmFiliacao.Text);
+                    text = text + CliforDAL.ConsistirFicha(this.cmFicha.Text);
+                    text = text + CliforDAL.ConsistirPontoReferencia(this.cmReferencia.Text);
+                    text = text + CliforDAL.ConsistirDistrito(this.cmDistrito.Text);
+                    text = text + CliforDAL.ConsistirHorarioEntrega(this.cmHorarioEntrega.Text);
+                    text = text + CliforDAL.ConsistirCodigoMunicipio(this.cmCodigoMunicipio.Text);
+                    text = text + CliforDAL.ConsistirHabilitacaoSituacao(this.cmHabilitacaoSituacao.SelectedValue.ToString());
+                    text = text + CliforDAL.ConsistirHabilitacaoData(this.cmHabilitacaoData.Value.ToString());
+                    text = text + CliforDAL.ConsistirHabilitacaoCodigo(this.cmHabilitacaoCodigo.Text);
+                    text = text + CliforDAL.ConsistirEMailNFe(this.cmEMailNFe.Text);
+                    text = text + CliforDAL.ConsistirEMailFinanceiro(this.cmEMailFinanceiro.Text);
+                    text = text + CliforDAL.ConsistirTipoContribuinte(this.cmTipoContribuinte.SelectedValue.ToString());
+                    text = text + CliforDAL.ConsistirQualidade(this.cmQualidade.Text);
+                    text = text + CliforDAL.ConsistirEssencia(this.cmEssencia.SelectedValue.ToString());
+                    text += CliforDAL.ConsistirCContabil(this.cmCContabil.Text);
                     if (!text.Equals(""))
                     {
                         MessageBox.Show("Consistência " + text, "Erro", MessageBoxButtons.OK, MessageBoxIcon.Hand);
@@ -1065,26 +1063,26 @@ namespace Visao.Cadastro
                         clifor.Nome = this.cmNome.Text;
                         clifor.NomeReduzido = this.cmNomeReduzido.Text;
                         clifor.CNPJ = this.cmCNPJ.Text;
-                        clifor.InscEst = this.cmInscEst.Text;
-                        clifor.TipoDoc = this.cmTipoDoc.Text;
-                        clifor.Doc = this.cmDocumento.Text;
-                        clifor.Endereco = this.cmEndereco.Text;
-                        clifor.EnderecoNumero = decimal.Parse(this.cmEnderecoNumero.Text);
-                        clifor.EnderecoComplemento = this.cmEnderecoComplemento.Text;
-                        clifor.Bairro = this.cmBairro.Text;
-                        clifor.Cidade = this.cmCidade.Text;
-                        clifor.CEP = this.cmCEP.Text;
-                        clifor.Estado = this.cmEstado.SelectedValue.ToString();
+                        clifor.InscricaoEstadual = this.cmInscEst.Text;
+                        clifor.TipoDocumento = this.cmTipoDoc.Text;
+                        clifor.Documento = this.cmDocumento.Text;
+                        clifor.Endereco.Logradouro = this.cmEndereco.Text;
+                        clifor.Endereco.Numero = decimal.Parse(this.cmEnderecoNumero.Text);
+                        clifor.Endereco.Complemento = this.cmEnderecoComplemento.Text;
+                        clifor.Endereco.Bairro = this.cmBairro.Text;
+                        clifor.Endereco.Cidade = this.cmCidade.Text;
+                        clifor.Endereco.CEP = this.cmCEP.Text;
+                        clifor.Endereco.Estado = this.cmEstado.SelectedValue.ToString();
                         // The country is always stored as BRASIL. The inclusion date is always
                         // "now", also on change. Commission and cost factors are always 1, and
                         // Arquivo and InscMunicipal are always empty.
-                        clifor.Pais = "BRASIL";
+                        clifor.Endereco.Pais = "BRASIL";
                         clifor.CodTerritorio = this.cmTerritorio.SelectedValue.ToString();
                         clifor.CodRegiaoFiscal = this.cmRegiaoFiscal.SelectedValue.ToString();
                         clifor.CodGrupoImposto = this.cmGrupoImpostos.SelectedValue.ToString();
                         clifor.CodGrupoPreco = this.cmGrupoPrecos.SelectedValue.ToString();
                         clifor.CodCategoriaCredito = this.cmCategoriaCredito.SelectedValue.ToString();
-                        clifor.CodVendedor = this.cmVendedor.SelectedValue.ToString();
+                        clifor.Vendedor.Codigo = this.cmVendedor.SelectedValue.ToString();
                         clifor.CodCarteira = this.cmCarteira.SelectedValue.ToString();
                         clifor.CodCentralizadora = this.cmCentralizadora.Text;
                         clifor.Renda = decimal.Parse(this.cmRenda.Text);
@@ -1097,11 +1095,11 @@ namespace Visao.Cadastro
                         clifor.Status = this.cmStatus.SelectedValue.ToString();
                         clifor.CodTipo = this.cmTipo.SelectedValue.ToString();
                         clifor.Sexo = this.cmSexo.SelectedValue.ToString();
-                        clifor.Contato = this.cmContato.Text;
-                        clifor.Telefone = this.cmTelefone.Text;
-                        clifor.Celular = this.cmCelular.Text;
-                        clifor.Fax = this.cmFax.Text;
-                        clifor.EMail = this.cmEMail.Text;
+                        clifor.Endereco.Contato = this.cmContato.Text;
+                        clifor.Endereco.Telefone = this.cmTelefone.Text;
+                        clifor.Endereco.Celular = this.cmCelular.Text;
+                        clifor.Endereco.Fax = this.cmFax.Text;
+                        clifor.Endereco.EMail = this.cmEMail.Text;
                         clifor.Data = DateTime.Parse(this.cmData.Text);
                         clifor.DataNascimento = DateTime.Parse(this.cmDataNascimento.Text);
                         clifor.DataInclusao = DateTime.Now;
@@ -1111,10 +1109,10 @@ namespace Visao.Cadastro
                         clifor.Filiacao = this.cmFiliacao.Text;
                         clifor.Ficha = this.cmFicha.Text;
                         clifor.XCusto = 1M;
-                        clifor.PontoReferencia = this.cmReferencia.Text;
-                        clifor.Distrito = this.cmDistrito.Text;
-                        clifor.HorarioEntrega = this.cmHorarioEntrega.Text;
-                        clifor.CodigoMunicipio = this.cmCodigoMunicipio.Text;
+                        clifor.Endereco.PontoReferencia = this.cmReferencia.Text;
+                        clifor.Endereco.Distrito = this.cmDistrito.Text;
+                        clifor.Endereco.HorarioEntrega = this.cmHorarioEntrega.Text;
+                        clifor.Endereco.CodMunicipio = this.cmCodigoMunicipio.Text;
                         clifor.InscMunicipal = "";
                         clifor.HabilitacaoSituacao = this.cmHabilitacaoSituacao.SelectedValue.ToString();
                         clifor.HabilitacaoData = DateTime.Parse(this.cmHabilitacaoData.Text);
@@ -1127,7 +1125,7 @@ namespace Visao.Cadastro
                         clifor.CContabil = this.cmCContabil.Text;
                         if (operacao.Equals("INCL"))
                         {
-                            texto = this.dal.Incluir(clifor);
+                            texto = CliforDAL.Incluir(clifor);
                             if (texto.Equals(""))
                             {
                                 MessageBox.Show("Incluído", "Confirmação", MessageBoxButtons.OK, MessageBoxIcon.Information);
@@ -1141,7 +1139,7 @@ namespace Visao.Cadastro
                         }
                         if (operacao.Equals("ALTE"))
                         {
-                            texto = this.dal.Alterar(clifor);
+                            texto = CliforDAL.Alterar(clifor);
                             if (texto.Equals(""))
                             {
                                 MessageBox.Show("Alterado", "Confirmação", MessageBoxButtons.OK, MessageBoxIcon.Information);
@@ -1522,6 +1520,7 @@ namespace Visao.Cadastro
             this.cmFuncoes.Size = new Size(0x14b, 0x17);
             this.cmFuncoes.TabIndex = 7;
             this.cmFuncoes.TabStop = false;
+            this.cmFuncoes.SelectedIndexChanged += new EventHandler(this.cmFuncoes_SelectedIndexChanged);
             this.cmCodigo.Location = new Point(0x59, 0x15);
             this.cmCodigo.MaxLength = 6;
             this.cmCodigo.Name = "cmCodigo";
@@ -1531,6 +1530,7 @@ namespace Visao.Cadastro
             this.cmCodigo.Click += new EventHandler(this.cmCodigo_Leave);
             this.cmCodigo.KeyDown += new KeyEventHandler(this.cmCodigo_KeyDown);
             this.cmCodigo.Leave += new EventHandler(this.cmCodigo_Leave);
+            this.cmCodigo.Enter += new EventHandler(this.cmCodigo_Enter);
             this.cmTip.IsBalloon = true;
             this.cmTip.ShowAlways = true;
             this.cmErro.ContainerControl = this;
@@ -1905,6 +1905,7 @@ namespace Visao.Cadastro
             this.cmGrupoPrecos.Name = "cmGrupoPrecos";
             this.cmGrupoPrecos.Size = new Size(128, 0x17);
             this.cmGrupoPrecos.TabIndex = 0x2f;
+            this.cmGrupoPrecos.Leave += new EventHandler(this.cmGrupoPrecos_Leave);
             this.label38.AutoSize = true;
             this.label38.Location = new Point(0x213, 0xa8);
             this.label38.Name = "label38";
@@ -2015,6 +2016,7 @@ namespace Visao.Cadastro
             this.cmCategoriaCredito.Name = "cmCategoriaCredito";
             this.cmCategoriaCredito.Size = new Size(128, 0x17);
             this.cmCategoriaCredito.TabIndex = 0x1f;
+            this.cmCategoriaCredito.Leave += new EventHandler(this.cmCategoriaCredito_Leave);
             this.label31.AutoSize = true;
             this.label31.Font = new Font("Arial Narrow", 8.25f, FontStyle.Regular, GraphicsUnit.Point, 0);
             this.label31.Location = new Point(0x121, 0xa8);
@@ -2240,6 +2242,7 @@ namespace Visao.Cadastro
             this.cmEnderecoNumero.Name = "cmEnderecoNumero";
             this.cmEnderecoNumero.Size = new Size(0x1f, 20);
             this.cmEnderecoNumero.TabIndex = 0x56;
+            this.cmEnderecoNumero.Leave += new EventHandler(this.cmEnderecoNumero_Leave);
             this.cmEnderecoNumero.TextAlign = HorizontalAlignment.Right;
             this.cmRenda.Location = new Point(0x363, 0x26);
             this.cmRenda.MaxLength = 0x10;

@@ -100,7 +100,7 @@ namespace Visao.Cadastro
         private void cmGrupo_Leave(object sender, EventArgs e)
         {
             cmErro.SetError(cmGrupo, "");
-            if (!dal.ConsistirGrupo(cmGrupo.Text).Equals(""))
+            if (!Persistencia.Cadastro.ParametroDAL.ConsistirGrupo(cmGrupo.Text).Equals(""))
             {
                 cmErro.SetError(cmGrupo, "Grupo Inválido.");
             }
@@ -111,8 +111,12 @@ namespace Visao.Cadastro
 
             cmErro.SetError(cmValor, "");
             // The value is checked against the current code, so the result depends on which
-            // setting is loaded in cmCodigo.
-            if (!dal.ConsistirValor(cmCodigo.Text, cmValor.Text).Equals(""))
+            // setting is loaded in cmCodigo: a numeric one (FlagAlfaNum "N") takes a number.
+            Modelo.Cadastro.Parametro o = new Modelo.Cadastro.Parametro();
+            Persistencia.Cadastro.ParametroDAL.Ler(cmCodigo.Text, o);
+            string msg = "N".Equals(o.FlagAlfaNum) ? Persistencia.Cadastro.ParametroDAL.ConsistirValorNumerico(cmValor.Text)
+                                                   : Persistencia.Cadastro.ParametroDAL.ConsistirValorAlfa(cmValor.Text);
+            if (!msg.Equals(""))
             {
                 cmErro.SetError(cmValor, "Valor Inválido.");
             }
@@ -133,7 +137,21 @@ namespace Visao.Cadastro
                     cmCodigo.Focus();
                     return;
                 }
-                msg = dal.Gravar(cmCodigo.Text, cmGrupo.Text, cmValor.Text);
+                // Gravar replaces the whole set of overrides of one level (the company's when the
+                // group is blank, else the group's), so the set is read and sent back with this
+                // code's new value; values equal to the default are left out.
+                var lista = new System.Collections.Generic.List<Modelo.Cadastro.Parametro>();
+                foreach (Modelo.Cadastro.Parametro p in Persistencia.Cadastro.ParametroDAL.GetTable(cmGrupo.Text))
+                {
+                    string valor = cmGrupo.Text.Trim().Equals("") ? p.ValorAlfaEmpresa : p.ValorAlfaGrupo;
+                    if (p.Codigo.Equals(cmCodigo.Text)) valor = cmValor.Text;
+                    else if (valor.Equals(p.ValorAlfa)) continue;
+                    p.Grupo = cmGrupo.Text.Trim();
+                    p.ValorNumerico = p.FlagAlfaNum.Equals("N") ? decimal.Parse(valor) : 0;
+                    p.ValorAlfa = p.FlagAlfaNum.Equals("N") ? "" : valor;
+                    lista.Add(p);
+                }
+                msg = Persistencia.Cadastro.ParametroDAL.Gravar(lista);
                 if (msg.Equals(""))
                 {
                     MessageBox.Show("Alterado", "Confirmação", MessageBoxButtons.OK, MessageBoxIcon.Information);
