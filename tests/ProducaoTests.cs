@@ -212,5 +212,72 @@ namespace Tests
             ProdOSDAL.Excluir(new ProdOS { Codigo = os.Codigo });
             Assert.NotEqual("", ProdOSDAL.Ler("001", os.Codigo));
         }
+        // The rows and starters (what the login loads from the parameters) that activating a
+        // phase needs: its requisition of inputs is an internal exit (fact SI) order.
+        static void Requisicao()
+        {
+            foreach (string sql in new[] {
+                "insert into FormasNeg (Empresa, Codigo, Nome, FlagSI) values ('001', 'T1', 'Consumo', 'S')",
+                "insert into Naturezas (Empresa, Codigo, Nome) values ('001', 'N1', 'Materiais')",
+                "insert into CFOP (Empresa, Codigo, Nome, SaiInterna, SaiConsignacao, EntConsignacao) values ('001', '5949', 'Outras', 'S', 'N', 'N')",
+                "insert into CST (Imposto, EntSai, Codigo) values ('ICMS', 'S', '000')",
+                "insert into Vendedores (Empresa, Codigo, Nome, Estatus, XComissao) values ('001', 'V1', 'Ana', 'A', 0)",
+                "insert into Unidades (Empresa, Codigo, Nome) values ('001', 'UN', 'Unidade')",
+                "insert into PcpMotivos (Codigo, Nome, Texto) values ('M01', 'Falta de energia', '')",
+                "update Produtos set CSTSaida = '000'" })
+                BancoTeste.Executar(sql);
+            Iniciante.Transacao = "T1"; Iniciante.Natureza = "N1"; Iniciante.CFOPSaiDentro = "5949";
+            Iniciante.Vendedor = "V1"; Iniciante.Unidade = "UN";
+            Comum.Data = System.DateTime.Today;
+            Comum.CodFilialRestrita = ""; Comum.CodClienteRestrito = ""; Comum.CodVendedorRestrito = ""; Comum.LocalFaturamento = "";
+        }
+
+        // A progress entry of the order's only phase, as FmProdExecucao builds it.
+        static ProdDinamica Dinamica(ProdOS os, string status, string motivo)
+        {
+            var fase = os.Fases[0];
+            var din = new ProdDinamica();
+            din.SeqOS = os.Seq; din.SeqFase = fase.Seq; din.CodFase = fase.CodigoFase; din.Produto = fase.Produto;
+            din.StatusAnterior = fase.Status; din.StatusAtual = status; din.Motivo = motivo; din.Minutos = 20;
+            return din;
+        }
+
+        static ProdOS Lida(string codigo)
+        {
+            var os = new ProdOS { Codigo = codigo };
+            ProdOSDAL.Ler(os);
+            return os;
+        }
+
+        // FmProdExecucao: a phase cannot run before it is activated; activating it posts the
+        // requisition of its inputs; it runs, stops for a reason, and a note with another reason
+        // keeps its status. The order's status follows its phase.
+        [Fact]
+        public void ExecucaoAtivaExecutaParalisaComMotivo()
+        {
+            Requisicao();
+            var os = OrdemGerada();
+            ProdOSDAL.Incluir(os);
+            var lida = Lida(os.Codigo);
+            Assert.Contains("executada", ProdOSDAL.Consistir(lida, Dinamica(lida, "EX", "")));
+
+            Assert.Equal("", ProdOSDAL.Execucao(lida, Dinamica(lida, "AB", "")));
+            Assert.Equal(1L, BancoTeste.Valor("select count(*) from Pedidos, PedidosProducao where Fato = 'SI' and PedidosProducao.SeqPedido = Pedidos.Seq"));
+            lida = Lida(os.Codigo);
+            Assert.Equal("AB", lida.Status);
+            Assert.Equal("", ProdOSDAL.Execucao(lida, Dinamica(lida, "EX", "")));
+            lida = Lida(os.Codigo);
+            Assert.Equal("", ProdOSDAL.Execucao(lida, Dinamica(lida, "PZ", "M01")));
+            lida = Lida(os.Codigo);
+            var nota = Dinamica(lida, "PZ", "");
+            nota.Texto = "Aguardando a base";
+            Assert.Equal("", ProdOSDAL.Consistir(lida, nota));
+            ProdOSDAL.IncluirDinamica(lida, nota);
+
+            lida = Lida(os.Codigo);
+            Assert.Equal("PZ", lida.Status);
+            Assert.Equal(new[] { "AB", "EX", "PZ", "PZ" }, lida.Dinamicas.Select(d => d.StatusAtual));
+            Assert.Equal("M01", lida.Dinamicas[2].Motivo);
+        }
     }
 }

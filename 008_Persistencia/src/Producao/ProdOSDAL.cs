@@ -871,6 +871,7 @@ namespace Persistencia.Producao {
 							sql+= " DattaPrevTermino = @DattaPrevTermino, ";
 							sql+= " Quantidade = @Quantidade, ";
 							sql+= " BDI = @BDI, ";
+							sql+= " Estatus = @Estatus, ";
 							sql+= " Ordem = @Ordem, ";
 							sql+= " Edicao = '" + DateTime.Now.ToString( "yyyyMMddHHmmssff" ) + "', ";
 							sql+= " Operador = @Operador, ";
@@ -896,6 +897,7 @@ namespace Persistencia.Producao {
 							cmd.Parameters.Add( new SqlParameter( "@DattaPrevTermino", os.DataPrevistaTermino ) );
 							cmd.Parameters.Add( new SqlParameter( "@Quantidade", os.Quantidade ) );
 							cmd.Parameters.Add( new SqlParameter( "@BDI", os.BDI ) );
+							cmd.Parameters.Add( new SqlParameter( "@Estatus", os.Status ) );
 							cmd.Parameters.Add( new SqlParameter( "@Ordem", os.Ordem ) );
 							cmd.Parameters.Add( new SqlParameter( "@Operador", Comum.CodOperador ?? "" ) );
 							cmd.Parameters.Add( new SqlParameter( "@Lote", os.Lote ) );
