@@ -279,5 +279,33 @@ namespace Tests
             Assert.Equal(new[] { "AB", "EX", "PZ", "PZ" }, lida.Dinamicas.Select(d => d.StatusAtual));
             Assert.Equal("M01", lida.Dinamicas[2].Motivo);
         }
+        static void Lote(string lote)
+        {
+            BancoTeste.Executar("insert into ProdutosLotes (Empresa, SeqProduto, Lote, Quantidade, QuantidadeLiberada, Saldo, SaldoLiberado, SaldoQuarentena, SaldoBloqueado, FatorCorrecao, DattaFabricacao, DattaValidade, OrdemUso, VaiParaNFe) values ('001', '000000000001', ?, 0, 0, 0, 0, 0, 0, 1, '2026-12-13', '2027-12-13', '20261213', 'N')", lote);
+        }
+
+        // FmProdExpressa: in one step an order of lot L001 is generated, included and its phase
+        // activated; a lot the product does not have is refused.
+        [Fact]
+        public void ProducaoExpressaDeUmLote()
+        {
+            Requisicao();
+            Lote("L001");
+            var os = OrdemGerada();
+            os.Lote = "L999";
+            Assert.Contains("lote", ProdOSDAL.Consistir(os));
+            os.Lote = "L001";
+            Assert.Equal("", ProdOSDAL.Consistir(os));
+            ProdOSDAL.Incluir(os);
+            var lida = Lida(os.Codigo);
+            var din = Dinamica(lida, "AB", "");
+            din.Lote = lida.Lote;
+            Assert.Equal("", ProdOSDAL.Execucao(lida, din));
+
+            lida = Lida(os.Codigo);
+            Assert.Equal("AB", lida.Status);
+            Assert.Equal("L001", lida.Lote);
+            Assert.Equal("L001", lida.Dinamicas.Single().Lote);
+        }
     }
 }

@@ -2043,8 +2043,8 @@ namespace Persistencia.Producao {
 				ret+= ConsistirStatus( os.Status );
 				ret+= ConsistirOrdem( os.Ordem );
 				ret+= ConsistirCodRelatorio( os.ModeloRelatorio );
-				// The batch is validated against the product Seq.
-				ret+= ConsistirLote( os.Produto.Seq, os.Lote );
+				// The batch is validated against the product code, as ProdutoLoteDAL.Consistir reads it.
+				ret+= ConsistirLote( os.Produto.Codigo, os.Lote );
 				ret+= ConsistirPosicao( os.Posicao );
 				ret+= ConsistirLiberacao( os.Liberacao );
 				ret+= ConsistirLiberacaoData( os.LiberacaoData.ToString() );
