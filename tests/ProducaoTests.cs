@@ -307,5 +307,44 @@ namespace Tests
             Assert.Equal("L001", lida.Lote);
             Assert.Equal("L001", lida.Dinamicas.Single().Lote);
         }
+
+        // FmProdCQLaudos: the lot's report is generated with the product's exams to do, a report
+        // without a person in charge is refused, the results are stored and give the report's
+        // result, a second report for the lot is refused, and a new report lists the exams.
+        [Fact]
+        public void LaudoDoLoteGeraGravaELeDeVolta()
+        {
+            Lote("L001");
+            ProdCQExameDAL.Incluir(Exame("PH"));
+            ProdCQExameDAL.Incluir(Exame("VISC"));
+            var produto = new Produto();
+            produto.Exames.Add(ExameDoProduto("PH"));
+            produto.Exames.Add(ExameDoProduto("VISC"));
+            ProdCQExameProdutoDAL.Editar(produto);
+            var lote = new ProdutoLote { CodProduto = "PA1", Numero = "L001" };
+            Persistencia.Cadastro.ProdutoLoteDAL.Ler(lote);
+            ProdCQLaudoDAL.GerarLaudo(lote);
+
+            var laudo = new ProdCQLaudo { CodProduto = "PA1" };
+            laudo.Lote.Numero = "L001";
+            Assert.Equal("", ProdCQLaudoDAL.Ler(laudo));
+            Assert.Equal(1m, laudo.Numero);
+            Assert.Equal(new[] { "A FAZER", "A FAZER" }, laudo.Exames.Select(x => x.Resultado));
+            laudo.Responsavel = "";
+            Assert.Contains("Responsável", ProdCQLaudoDAL.Consistir(laudo));
+            laudo.Responsavel = "Maria";
+            foreach (var exame in laudo.Exames) { exame.Resultado = "APROVADO"; exame.ResultadoNumerico = 6.2m; }
+            Assert.Equal("", ProdCQLaudoDAL.Consistir(laudo));
+            ProdCQLaudoDAL.Editar(laudo);
+
+            var lido = new ProdCQLaudo { Numero = 1 };
+            Assert.Equal("", ProdCQLaudoDAL.Ler(lido));
+            Assert.Equal("APROVADO", lido.Resultado);
+            Assert.Equal(6.2m, lido.Exames[0].ResultadoNumerico);
+            Assert.Throws<System.Exception>(() => ProdCQLaudoDAL.GerarLaudo(lote));
+            var novo = new ProdCQLaudo { CodProduto = "PA1" };
+            ProdCQLaudoDAL.GetExames(novo);
+            Assert.Equal(2, novo.Exames.Count);
+        }
     }
 }

@@ -49,7 +49,7 @@ create table CQLaudosExames (
   Operador varchar(60),
   Resultado varchar(60),
   ResultadoDescritivo varchar(60),
-  ResultadoNumerico varchar(60),
+  ResultadoNumerico decimal(18,4),
   primary key (Laudo, Exame)
 );
 
