@@ -738,12 +738,6 @@ create table CFOP (
   primary key (Codigo)
 );
 
-create table CFOPs (
-  Codigo varchar(20) not null,
-  Nome varchar(60),
-  primary key (Codigo)
-);
-
 create table Clientes (
   Arquivo varchar(60),
   Bairro varchar(60),
@@ -910,7 +904,7 @@ create table CPagar (
   Parcela varchar(60),
   PercMulta decimal(18,4),
   Portador varchar(60),
-  Posicao decimal(18,4),
+  Posicao varchar(60),
   Seq varchar(12) not null,
   SeqNota varchar(12),
   Situacao varchar(60),
@@ -965,7 +959,7 @@ create table CReceber (
   Parcela varchar(60),
   PercMulta decimal(18,4),
   Portador varchar(60),
-  Posicao decimal(18,4),
+  Posicao varchar(60),
   Seq varchar(12) not null,
   SeqNota varchar(12),
   Situacao varchar(60),
@@ -1039,7 +1033,7 @@ create table Equipes (
   Operador varchar(60),
   OpVinculado varchar(60),
   XComissao decimal(18,4),
-  XPreco varchar(60),
+  XPreco decimal(18,4),
   primary key (Codigo)
 );
 
@@ -1073,14 +1067,14 @@ create table EsquemasLF (
 );
 
 create table Estados (
-  AliquotaPadraoIcms decimal(18,4) not null,
+  AliquotaPadraoIcms decimal(18,4),
   Edicao varchar(16),
   Empresa varchar(60),
   Nome varchar(60),
   Operador varchar(60),
   Pais varchar(60),
-  Sigla varchar(60),
-  primary key (AliquotaPadraoIcms)
+  Sigla varchar(60) not null,
+  primary key (Sigla)
 );
 
 create table Familias (
@@ -1360,6 +1354,13 @@ create table Marcas (
   Empresa varchar(60),
   Nome varchar(60),
   Operador varchar(60),
+  primary key (Codigo)
+);
+
+create table Modelos (
+  Codigo varchar(20) not null,
+  Nome varchar(60),
+  Tipo varchar(60),
   primary key (Codigo)
 );
 
@@ -1686,7 +1687,7 @@ create table NCM (
   AliquotaImpostoImp decimal(18,4),
   AliquotaImpostoMunicipal decimal(18,4),
   AliquotaImpostoNac decimal(18,4),
-  AliquotaImpostoOrigem decimal(18,4),
+  AliquotaImpostoOrigem varchar(60),
   Codigo varchar(20) not null,
   CodigoResumido varchar(60),
   Denominacao varchar(60),
@@ -1730,7 +1731,7 @@ create table PcpGF (
   Nome varchar(60),
   Operador varchar(60),
   Ordem decimal(18,4),
-  Posicao decimal(18,4),
+  Posicao varchar(20),
   QNConformidade varchar(60),
   QProduzida varchar(60),
   Quantidade decimal(18,4),
@@ -1762,7 +1763,7 @@ create table PcpOS (
   Nome varchar(60),
   Operador varchar(60),
   Ordem decimal(18,4),
-  Posicao decimal(18,4),
+  Posicao varchar(20),
   Quantidade decimal(18,4),
   Seq varchar(12) not null,
   SeqProduto varchar(12),
@@ -1986,10 +1987,10 @@ create table PedidosItens (
   PrecoUnitTabMin decimal(18,4),
   Proporcao decimal(18,4),
   Propriedade varchar(60),
-  QCancelada varchar(60),
-  QExpedida varchar(60),
+  QCancelada decimal(18,4),
+  QExpedida decimal(18,4),
   QFaturada varchar(60),
-  QPedida varchar(60),
+  QPedida decimal(18,4),
   Qualidade decimal(18,4),
   RRImposto varchar(60),
   Seq varchar(12) not null,
@@ -2257,14 +2258,14 @@ create table Series (
   Empresa varchar(60),
   Estadual varchar(60),
   Federal varchar(60),
-  Filial varchar(60),
+  Filial varchar(60) not null,
   Municipal varchar(60),
   Operador varchar(60),
   Propria varchar(60),
   Serie varchar(60) not null,
   Sintegra varchar(60),
   Terceiros varchar(60),
-  primary key (Serie)
+  primary key (Filial, Serie)
 );
 
 create table Similares (
