@@ -13,13 +13,8 @@ namespace Servico
     public static class Util
     {
         /// <summary>
-<<<<<<< HEAD
         /// Número na cultura corrente (com ou sem separador de milhar, como as telas o mostram em "N2"),
         /// com no máximo "casas" decimais, entre min e max.
-=======
-        /// Número na cultura corrente (com ou sem separador de milhar, como as telas o mostram), com
-        /// no máximo "casas" decimais, entre min e max.
->>>>>>> issue13
         /// </summary>
         public static string ConsistirNum(string valor, int casas = 0, decimal min = decimal.MinValue, decimal max = decimal.MaxValue)
         {
