@@ -911,7 +911,7 @@ create table CPagar (
   Parcela varchar(60),
   PercMulta decimal(18,4),
   Portador varchar(60),
-  Posicao decimal(18,4),
+  Posicao varchar(60),
   Seq varchar(12) not null,
   SeqNota varchar(12),
   Situacao varchar(60),
@@ -966,7 +966,7 @@ create table CReceber (
   Parcela varchar(60),
   PercMulta decimal(18,4),
   Portador varchar(60),
-  Posicao decimal(18,4),
+  Posicao varchar(60),
   Seq varchar(12) not null,
   SeqNota varchar(12),
   Situacao varchar(60),
@@ -1040,7 +1040,7 @@ create table Equipes (
   Operador varchar(60),
   OpVinculado varchar(60),
   XComissao decimal(18,4),
-  XPreco varchar(60),
+  XPreco decimal(18,4),
   primary key (Codigo)
 );
 
@@ -1074,14 +1074,14 @@ create table EsquemasLF (
 );
 
 create table Estados (
-  AliquotaPadraoIcms decimal(18,4) not null,
+  AliquotaPadraoIcms decimal(18,4),
   Edicao varchar(16),
   Empresa varchar(60),
   Nome varchar(60),
   Operador varchar(60),
   Pais varchar(60),
-  Sigla varchar(60),
-  primary key (AliquotaPadraoIcms)
+  Sigla varchar(60) not null,
+  primary key (Sigla)
 );
 
 create table Familias (
@@ -1700,7 +1700,7 @@ create table NCM (
   AliquotaImpostoImp decimal(18,4),
   AliquotaImpostoMunicipal decimal(18,4),
   AliquotaImpostoNac decimal(18,4),
-  AliquotaImpostoOrigem decimal(18,4),
+  AliquotaImpostoOrigem varchar(60),
   Codigo varchar(20) not null,
   CodigoResumido varchar(60),
   Denominacao varchar(60),
@@ -1744,7 +1744,7 @@ create table PcpGF (
   Nome varchar(60),
   Operador varchar(60),
   Ordem decimal(18,4),
-  Posicao decimal(18,4),
+  Posicao varchar(20),
   QNConformidade varchar(60),
   QProduzida varchar(60),
   Quantidade decimal(18,4),
@@ -1776,7 +1776,7 @@ create table PcpOS (
   Nome varchar(60),
   Operador varchar(60),
   Ordem decimal(18,4),
-  Posicao decimal(18,4),
+  Posicao varchar(20),
   Quantidade decimal(18,4),
   Seq varchar(12) not null,
   SeqProduto varchar(12),
@@ -2000,10 +2000,10 @@ create table PedidosItens (
   PrecoUnitTabMin decimal(18,4),
   Proporcao decimal(18,4),
   Propriedade varchar(60),
-  QCancelada varchar(60),
-  QExpedida varchar(60),
+  QCancelada decimal(18,4),
+  QExpedida decimal(18,4),
   QFaturada varchar(60),
-  QPedida varchar(60),
+  QPedida decimal(18,4),
   Qualidade decimal(18,4),
   RRImposto varchar(60),
   Seq varchar(12) not null,
