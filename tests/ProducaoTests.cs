@@ -212,5 +212,139 @@ namespace Tests
             ProdOSDAL.Excluir(new ProdOS { Codigo = os.Codigo });
             Assert.NotEqual("", ProdOSDAL.Ler("001", os.Codigo));
         }
+        // The rows and starters (what the login loads from the parameters) that activating a
+        // phase needs: its requisition of inputs is an internal exit (fact SI) order.
+        static void Requisicao()
+        {
+            foreach (string sql in new[] {
+                "insert into FormasNeg (Empresa, Codigo, Nome, FlagSI) values ('001', 'T1', 'Consumo', 'S')",
+                "insert into Naturezas (Empresa, Codigo, Nome) values ('001', 'N1', 'Materiais')",
+                "insert into CFOP (Empresa, Codigo, Nome, SaiInterna, SaiConsignacao, EntConsignacao) values ('001', '5949', 'Outras', 'S', 'N', 'N')",
+                "insert into CST (Imposto, EntSai, Codigo) values ('ICMS', 'S', '000')",
+                "insert into Vendedores (Empresa, Codigo, Nome, Estatus, XComissao) values ('001', 'V1', 'Ana', 'A', 0)",
+                "insert into Unidades (Empresa, Codigo, Nome) values ('001', 'UN', 'Unidade')",
+                "insert into PcpMotivos (Codigo, Nome, Texto) values ('M01', 'Falta de energia', '')",
+                "update Produtos set CSTSaida = '000'" })
+                BancoTeste.Executar(sql);
+            Iniciante.Transacao = "T1"; Iniciante.Natureza = "N1"; Iniciante.CFOPSaiDentro = "5949";
+            Iniciante.Vendedor = "V1"; Iniciante.Unidade = "UN";
+            Comum.Data = System.DateTime.Today;
+            Comum.CodFilialRestrita = ""; Comum.CodClienteRestrito = ""; Comum.CodVendedorRestrito = ""; Comum.LocalFaturamento = "";
+        }
+
+        // A progress entry of the order's only phase, as FmProdExecucao builds it.
+        static ProdDinamica Dinamica(ProdOS os, string status, string motivo)
+        {
+            var fase = os.Fases[0];
+            var din = new ProdDinamica();
+            din.SeqOS = os.Seq; din.SeqFase = fase.Seq; din.CodFase = fase.CodigoFase; din.Produto = fase.Produto;
+            din.StatusAnterior = fase.Status; din.StatusAtual = status; din.Motivo = motivo; din.Minutos = 20;
+            return din;
+        }
+
+        static ProdOS Lida(string codigo)
+        {
+            var os = new ProdOS { Codigo = codigo };
+            ProdOSDAL.Ler(os);
+            return os;
+        }
+
+        // FmProdExecucao: a phase cannot run before it is activated; activating it posts the
+        // requisition of its inputs; it runs, stops for a reason, and a note with another reason
+        // keeps its status. The order's status follows its phase.
+        [Fact]
+        public void ExecucaoAtivaExecutaParalisaComMotivo()
+        {
+            Requisicao();
+            var os = OrdemGerada();
+            ProdOSDAL.Incluir(os);
+            var lida = Lida(os.Codigo);
+            Assert.Contains("executada", ProdOSDAL.Consistir(lida, Dinamica(lida, "EX", "")));
+
+            Assert.Equal("", ProdOSDAL.Execucao(lida, Dinamica(lida, "AB", "")));
+            Assert.Equal(1L, BancoTeste.Valor("select count(*) from Pedidos, PedidosProducao where Fato = 'SI' and PedidosProducao.SeqPedido = Pedidos.Seq"));
+            lida = Lida(os.Codigo);
+            Assert.Equal("AB", lida.Status);
+            Assert.Equal("", ProdOSDAL.Execucao(lida, Dinamica(lida, "EX", "")));
+            lida = Lida(os.Codigo);
+            Assert.Equal("", ProdOSDAL.Execucao(lida, Dinamica(lida, "PZ", "M01")));
+            lida = Lida(os.Codigo);
+            var nota = Dinamica(lida, "PZ", "");
+            nota.Texto = "Aguardando a base";
+            Assert.Equal("", ProdOSDAL.Consistir(lida, nota));
+            ProdOSDAL.IncluirDinamica(lida, nota);
+
+            lida = Lida(os.Codigo);
+            Assert.Equal("PZ", lida.Status);
+            Assert.Equal(new[] { "AB", "EX", "PZ", "PZ" }, lida.Dinamicas.Select(d => d.StatusAtual));
+            Assert.Equal("M01", lida.Dinamicas[2].Motivo);
+        }
+        static void Lote(string lote)
+        {
+            BancoTeste.Executar("insert into ProdutosLotes (Empresa, SeqProduto, Lote, Quantidade, QuantidadeLiberada, Saldo, SaldoLiberado, SaldoQuarentena, SaldoBloqueado, FatorCorrecao, DattaFabricacao, DattaValidade, OrdemUso, VaiParaNFe) values ('001', '000000000001', ?, 0, 0, 0, 0, 0, 0, 1, '2026-12-13', '2027-12-13', '20261213', 'N')", lote);
+        }
+
+        // FmProdExpressa: in one step an order of lot L001 is generated, included and its phase
+        // activated; a lot the product does not have is refused.
+        [Fact]
+        public void ProducaoExpressaDeUmLote()
+        {
+            Requisicao();
+            Lote("L001");
+            var os = OrdemGerada();
+            os.Lote = "L999";
+            Assert.Contains("lote", ProdOSDAL.Consistir(os));
+            os.Lote = "L001";
+            Assert.Equal("", ProdOSDAL.Consistir(os));
+            ProdOSDAL.Incluir(os);
+            var lida = Lida(os.Codigo);
+            var din = Dinamica(lida, "AB", "");
+            din.Lote = lida.Lote;
+            Assert.Equal("", ProdOSDAL.Execucao(lida, din));
+
+            lida = Lida(os.Codigo);
+            Assert.Equal("AB", lida.Status);
+            Assert.Equal("L001", lida.Lote);
+            Assert.Equal("L001", lida.Dinamicas.Single().Lote);
+        }
+
+        // FmProdCQLaudos: the lot's report is generated with the product's exams to do, a report
+        // without a person in charge is refused, the results are stored and give the report's
+        // result, a second report for the lot is refused, and a new report lists the exams.
+        [Fact]
+        public void LaudoDoLoteGeraGravaELeDeVolta()
+        {
+            Lote("L001");
+            ProdCQExameDAL.Incluir(Exame("PH"));
+            ProdCQExameDAL.Incluir(Exame("VISC"));
+            var produto = new Produto();
+            produto.Exames.Add(ExameDoProduto("PH"));
+            produto.Exames.Add(ExameDoProduto("VISC"));
+            ProdCQExameProdutoDAL.Editar(produto);
+            var lote = new ProdutoLote { CodProduto = "PA1", Numero = "L001" };
+            Persistencia.Cadastro.ProdutoLoteDAL.Ler(lote);
+            ProdCQLaudoDAL.GerarLaudo(lote);
+
+            var laudo = new ProdCQLaudo { CodProduto = "PA1" };
+            laudo.Lote.Numero = "L001";
+            Assert.Equal("", ProdCQLaudoDAL.Ler(laudo));
+            Assert.Equal(1m, laudo.Numero);
+            Assert.Equal(new[] { "A FAZER", "A FAZER" }, laudo.Exames.Select(x => x.Resultado));
+            laudo.Responsavel = "";
+            Assert.Contains("Responsável", ProdCQLaudoDAL.Consistir(laudo));
+            laudo.Responsavel = "Maria";
+            foreach (var exame in laudo.Exames) { exame.Resultado = "APROVADO"; exame.ResultadoNumerico = 6.2m; }
+            Assert.Equal("", ProdCQLaudoDAL.Consistir(laudo));
+            ProdCQLaudoDAL.Editar(laudo);
+
+            var lido = new ProdCQLaudo { Numero = 1 };
+            Assert.Equal("", ProdCQLaudoDAL.Ler(lido));
+            Assert.Equal("APROVADO", lido.Resultado);
+            Assert.Equal(6.2m, lido.Exames[0].ResultadoNumerico);
+            Assert.Throws<System.Exception>(() => ProdCQLaudoDAL.GerarLaudo(lote));
+            var novo = new ProdCQLaudo { CodProduto = "PA1" };
+            ProdCQLaudoDAL.GetExames(novo);
+            Assert.Equal(2, novo.Exames.Count);
+        }
     }
 }
