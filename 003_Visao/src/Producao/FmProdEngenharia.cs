@@ -46,7 +46,10 @@ namespace Visao.Producao
             Colunas(cmOperacoes, "Fase", "Operação", "Descrição", "Minutos");
         }
 
-        private static void Colunas(DataGridView grade, params string[] nomes)
+        /// <summary>
+        /// Adds the named columns to a grid, 75 wide; FmProdOS lays its grids out with it too.
+        /// </summary>
+        internal static void Colunas(DataGridView grade, params string[] nomes)
         {
             foreach (string nome in nomes)
             {

@@ -45,18 +45,10 @@ namespace Visao.Producao
                 PermissaoDAL.Ler(Comum.OperadorGrupo, Name, permissao);
             }
             cmFilial.Text = Comum.CodFilial;
-            Colunas(cmFases, "Fase", "Nome", "Descrição", "C.Custo", "Destino (E/P)", "Produto", "Quantidade", "Status");
+            FmProdEngenharia.Colunas(cmFases, "Fase", "Nome", "Descrição", "C.Custo", "Destino (E/P)", "Produto", "Quantidade", "Status");
             cmFases.Columns[7].ReadOnly = true;
-            Colunas(cmInsumos, "Fase", "Ordem", "Produto", "Q.Prevista", "Custo Previsto", "C.Custo", "Origem (E/P)", "% Perda");
-            Colunas(cmOperacoes, "Fase", "Operação", "Descrição", "Minutos");
-        }
-
-        private static void Colunas(DataGridView grade, params string[] nomes)
-        {
-            foreach (string nome in nomes)
-            {
-                grade.Columns[grade.Columns.Add(nome, nome)].Width = 75;
-            }
+            FmProdEngenharia.Colunas(cmInsumos, "Fase", "Ordem", "Produto", "Q.Prevista", "Custo Previsto", "C.Custo", "Origem (E/P)", "% Perda");
+            FmProdEngenharia.Colunas(cmOperacoes, "Fase", "Operação", "Descrição", "Minutos");
         }
 
         private void FmProdOS_KeyPress(object sender, KeyPressEventArgs e)
