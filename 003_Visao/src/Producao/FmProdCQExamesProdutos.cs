@@ -18,6 +18,9 @@ namespace Visao.Producao
     {
         Permissao permissao = new Permissao();
         ProdutoDAL produtoDal = new ProdutoDAL();
+        // The code last read: Mono passes the focus through the code box when a grid cell ends its
+        // edit, and leaving it unchanged must not clear the grids.
+        string lido;
 
         public FmProdCQExamesProdutos()
         {
@@ -84,6 +87,8 @@ namespace Visao.Producao
 
         private void cmCodigo_Leave(object sender, EventArgs e)
         {
+            if (cmCodigo.Text.Equals(lido)) return;
+            lido = cmCodigo.Text;
             Produto produto = new Produto();
             produto.Codigo = cmCodigo.Text;
             cmExames.Rows.Clear();

@@ -19,6 +19,9 @@ namespace Visao.Producao
     {
         Permissao permissao = new Permissao();
         ProdutoDAL produtoDal = new ProdutoDAL();
+        // The number last read or shown: Mono passes the focus through the number box when a grid
+        // cell ends its edit, and leaving it unchanged must not clear the grids.
+        string lido;
 
         public FmProdCQLaudos()
         {
@@ -105,6 +108,8 @@ namespace Visao.Producao
 
         private void cmNumero_Leave(object sender, EventArgs e)
         {
+            if (cmNumero.Text.Equals(lido)) return;
+            lido = cmNumero.Text;
             cmEditar.Enabled = false;
             if (!ProdCQLaudoDAL.ConsistirNumero(cmNumero.Text).Equals(""))
             {
@@ -128,7 +133,7 @@ namespace Visao.Producao
 
         private void Mostrar(ProdCQLaudo laudo)
         {
-            cmNumero.Text = laudo.Numero.ToString("0");
+            cmNumero.Text = lido = laudo.Numero.ToString("0");
             cmProduto.Text = laudo.CodProduto;
             cmProdutoNome.Text = laudo.ProdutoNome;
             cmLote.Text = laudo.Lote.Numero;
@@ -193,6 +198,7 @@ namespace Visao.Producao
                 ProdCQLaudoDAL.Editar(laudo);
                 MessageBox.Show("Gravado laudo " + laudo.Numero.ToString("0"), "Confirmação", MessageBoxButtons.OK, MessageBoxIcon.Information);
                 cmNumero.Text = laudo.Numero.ToString("0");
+                lido = null;
                 cmNumero.Focus();
             }
             catch (Exception ex)

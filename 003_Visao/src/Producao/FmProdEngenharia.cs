@@ -19,6 +19,9 @@ namespace Visao.Producao
     {
         Permissao permissao = new Permissao();
         ProdutoDAL produtoDal = new ProdutoDAL();
+        // The code last read: Mono passes the focus through the code box when a grid cell ends its
+        // edit, and leaving it unchanged must not clear the grids.
+        string lido;
 
         public FmProdEngenharia()
         {
@@ -99,6 +102,8 @@ namespace Visao.Producao
 
         private void cmCodigo_Leave(object sender, EventArgs e)
         {
+            if (cmCodigo.Text.Equals(lido)) return;
+            lido = cmCodigo.Text;
             ProdEngenharia engenharia = new ProdEngenharia();
             ProdEngenhariaDAL.Inicializar(engenharia);
             engenharia.CodAlternativo = cmCodigo.Text;
@@ -181,6 +186,7 @@ namespace Visao.Producao
                         MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
                     {
                         ProdEngenhariaDAL.Excluir(engenharia);
+                        lido = null;
                         MessageBox.Show("Excluído", "Confirmação", MessageBoxButtons.OK, MessageBoxIcon.Information);
                     }
                     cmCodigo.Focus();
@@ -204,6 +210,7 @@ namespace Visao.Producao
                     ProdEngenhariaDAL.Alterar(engenharia);
                     MessageBox.Show("Alterado", "Confirmação", MessageBoxButtons.OK, MessageBoxIcon.Information);
                 }
+                lido = null;
                 cmCodigo.Focus();
             }
             catch (Exception ex)

@@ -46,6 +46,7 @@ namespace Visao.Producao
             cmMotivo.DataSource = ProdMotivoDAL.GetCombo().Tables[0];
             cmMotivo.DisplayMember = "Nome";
             cmMotivo.ValueMember = "Codigo";
+            cmMotivo.SelectedValue = "ND";
             cmData.Text = DateTime.Today.ToShortDateString();
             cmQuantidade.Text = "0";
             cmQNConformidade.Text = "0";

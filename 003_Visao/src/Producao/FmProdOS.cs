@@ -22,6 +22,9 @@ namespace Visao.Producao
         Permissao permissao = new Permissao();
         ProdutoDAL produtoDal = new ProdutoDAL();
         ProdOS os = new ProdOS();
+        // The code last read: Mono passes the focus through the code box when a grid cell ends its
+        // edit, and leaving it unchanged must not clear the grids.
+        string lido;
 
         public FmProdOS()
         {
@@ -100,6 +103,8 @@ namespace Visao.Producao
 
         private void cmCodigo_Leave(object sender, EventArgs e)
         {
+            if (cmCodigo.Text.Equals(lido)) return;
+            lido = cmCodigo.Text;
             os = new ProdOS();
             os.Codigo = cmCodigo.Text;
             if (ProdOSDAL.Ler(os).Equals(""))
@@ -188,6 +193,7 @@ namespace Visao.Producao
                     ProdOSDAL.Incluir(os);
                     MessageBox.Show("Incluído", "Confirmação", MessageBoxButtons.OK, MessageBoxIcon.Information);
                 }
+                lido = null;
                 cmCodigo.Focus();
             }
             catch (Exception ex)
@@ -305,6 +311,7 @@ namespace Visao.Producao
                     ProdOS excluir = new ProdOS();
                     excluir.Codigo = cmCodigo.Text;
                     ProdOSDAL.Excluir(excluir);
+                    lido = null;
                     MessageBox.Show("Excluído", "Confirmação", MessageBoxButtons.OK, MessageBoxIcon.Information);
                 }
                 cmCodigo.Focus();

@@ -17,6 +17,9 @@ namespace Visao.Producao
     public partial class FmProdProgramacao : Form
     {
         Permissao permissao = new Permissao();
+        // The code last read: Mono passes the focus through the code box when a grid cell ends its
+        // edit, and leaving it unchanged must not clear the grids.
+        string lido;
 
         public FmProdProgramacao()
         {
@@ -80,6 +83,8 @@ namespace Visao.Producao
 
         private void cmCodigo_Leave(object sender, EventArgs e)
         {
+            if (cmCodigo.Text.Equals(lido)) return;
+            lido = cmCodigo.Text;
             cmEditar.Enabled = false;
             cmExcluir.Enabled = false;
             if (!ProdProgramacaoDAL.ConsistirCodigo(cmCodigo.Text).Equals(""))
@@ -146,6 +151,7 @@ namespace Visao.Producao
                 }
                 ProdProgramacaoDAL.Editar(programacao);
                 cmCodigo.Text = programacao.Seq.ToString();
+                lido = null;
                 MessageBox.Show("Gravado plano " + cmCodigo.Text, "Confirmação", MessageBoxButtons.OK, MessageBoxIcon.Information);
                 cmCodigo.Focus();
             }
@@ -165,6 +171,7 @@ namespace Visao.Producao
                     MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
                 {
                     ProdProgramacaoDAL.Excluir(programacao);
+                    lido = null;
                     MessageBox.Show("Excluído", "Confirmação", MessageBoxButtons.OK, MessageBoxIcon.Information);
                 }
                 cmCodigo.Focus();
