@@ -26,6 +26,7 @@ public class NotaSaidaTests
             "insert into Unidades (Empresa, Codigo, Nome) values ('001', 'UN', 'Unidade')",
             "insert into Estados (Pais, Sigla, Nome, AliquotaPadraoIcms) values ('BRASIL', 'MG', 'Minas Gerais', 18)",
             "insert into Transp (Empresa, Codigo, Nome, Placa, Endereco, Estado, Via, Tipo, Estatus, Peso, Cubagem, Cifob) values ('001', 'TR', 'Próprio', 'ABC1234', 'Rua A', 'MG', 'R', 'C', 'A', 0, 0, '1')",
+            "insert into Transp (Empresa, Codigo, Nome, Placa, Endereco, Estado, Via, Tipo, Estatus, Peso, Cubagem, Cifob) values ('001', 'T2', 'Outra', 'XYZ9876', 'Rua C', 'MG', 'R', 'C', 'A', 0, 0, '1')",
             "insert into Especies (Empresa, Codigo, Nome) values ('001', 'DM', 'Duplicata')",
             "insert into Portadores (Empresa, Codigo, Nome) values ('001', 'K1', 'Carteira')",
             "insert into Regioes (Empresa, Codigo, Nome, Tipo) values ('001', 'T1', 'Território', 'VD')",
@@ -59,6 +60,7 @@ public class NotaSaidaTests
         nota.Transacao.Codigo = "T1";
         nota.Natureza.Codigo = "N1";
         nota.CFOP.Codigo = "5102";
+        nota.Transportadora.Codigo = "T2"; // typed over the default TR
         Assert.Equal("", TransportadoraDAL.Ler(nota.Transportadora));
         nota.Transportadora.CNPJ = "11222333000181";
         nota.Transportadora.InscEst = "ISENTO";
@@ -87,6 +89,9 @@ public class NotaSaidaTests
         var nota = Nota();
         Assert.Equal(1m, nota.Numero);
         Assert.Equal(35m, nota.Valor);
+        nota.Transportadora.Codigo = "XX";
+        Assert.Contains("Transportadora inválida. XX", MVDAL.Consistir(nota));
+        nota.Transportadora.Codigo = "T2";
         Assert.Equal("", MVDAL.Consistir(nota));
         Assert.Equal("", MVDAL.Incluir(nota));
 

@@ -242,7 +242,7 @@ namespace Visao.Chat
             colNomeChater.DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleLeft;
             CChaterNome = CmAgendas.Columns.Add(colNomeChater);
             DataGridViewTextBoxColumn colData = new DataGridViewTextBoxColumn();
-            colData.DefaultCellStyle.Format = "dd/MM/yyyy hh:mm";
+            colData.DefaultCellStyle.Format = "dd/MM/yyyy HH:mm";
             colData.Name = "Data";
             colData.DataPropertyName = "Date";
             colData.DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleLeft;
@@ -1158,7 +1158,7 @@ namespace Visao.Chat
             // 
             // CmData
             // 
-            this.CmData.CustomFormat = "dd/MM/yyyy hh:mm";
+            this.CmData.CustomFormat = "dd/MM/yyyy HH:mm";
             this.CmData.Format = System.Windows.Forms.DateTimePickerFormat.Custom;
             this.CmData.Location = new System.Drawing.Point(179, 19);
             this.CmData.Name = "CmData";

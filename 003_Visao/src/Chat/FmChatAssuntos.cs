@@ -114,11 +114,12 @@ namespace Visao.Chat
                 if (permissao.Alterar.Equals("S")) CmEditar.Enabled = true;
                 if (permissao.Excluir.Equals("S")) CmExcluir.Enabled = true;
 
-                // The name is loaded only for an operator who holds at least one permission, so
-                // without any permission the field keeps its previous text.
+                // The name and category are loaded only for an operator who holds at least one
+                // permission, so without any permission the fields keep their previous values.
                 if (permissao.Incluir.Equals("S") || permissao.Alterar.Equals("S") || permissao.Excluir.Equals("S") || permissao.Exibir.Equals("S"))
                 {
                     CmNome.Text = modelo.Nome;
+                    CmCategorias.SelectedValue = modelo.Categoria;
                 }
             }
             else

@@ -226,7 +226,7 @@ namespace Visao.Chat
             this.cmTabela.Name = "cmTabela";
             this.cmTabela.ReadOnly = true;
             this.cmTabela.RowHeadersVisible = false;
-            this.cmTabela.RowTemplate.Height = 10;
+            this.cmTabela.RowTemplate.Height = 18;
             this.cmTabela.SelectionMode = System.Windows.Forms.DataGridViewSelectionMode.CellSelect;
             this.cmTabela.Size = new System.Drawing.Size(999, 580);
             this.cmTabela.TabIndex = 7;

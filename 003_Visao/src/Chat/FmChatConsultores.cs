@@ -105,8 +105,7 @@ namespace Visao.Chat {
         CmExcluir.Enabled = false;
         if (permissao.Alterar.Equals("S")) CmEditar.Enabled = true;
         if (permissao.Excluir.Equals("S")) CmExcluir.Enabled = true;
-        // Fields are filled only if the group holds at least one permission. The salesperson combo
-        // is not set here.
+        // Fields are filled only if the group holds at least one permission.
         if (permissao.Incluir.Equals("S") ||
             permissao.Alterar.Equals("S") ||
             permissao.Excluir.Equals("S") ||
@@ -115,6 +114,7 @@ namespace Visao.Chat {
           CmOperadores.SelectedValue = param.Operador.Codigo;
           CmEMail.Text = param.EMail;
           CmAcessoComercial.SelectedValue = param.AcessoComercial;
+          CmVendedores.SelectedValue = param.CodVendedor;
         }
       }
       else {

@@ -110,6 +110,7 @@ namespace Visao.Chat
                                      || permissao.Excluir.Equals("S")) || permissao.Exibir.Equals("S"))
                 {
                     CmNome.Text = cliente.Nome;
+                    CmCategorias.SelectedValue = cliente.Categoria;
                 }
             }
             else

@@ -466,6 +466,7 @@ namespace Persistencia.Cadastro
         public static string ConsistirTransportadora(string x)
         {
             Transportadora registro = new Transportadora();
+            registro.Codigo = x.Trim();
 
             string texto = TransportadoraDAL.Ler(registro);
 
