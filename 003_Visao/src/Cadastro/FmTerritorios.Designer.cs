@@ -240,7 +240,7 @@ namespace Visao.Cadastro
 
         private void cmFuncoes_SelectedIndexChanged(object sender, EventArgs e)
         {
-            string funcao = cmFuncoes.Text;
+            string funcao = cmFuncoes.SelectedValue.ToString();
             if (funcao.Equals("Pesquisar"))
             {
                 Pesquisa();

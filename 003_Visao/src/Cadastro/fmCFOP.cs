@@ -140,6 +140,9 @@ namespace Visao.Cadastro
                     cmEntTransf.Checked = false;
                     if (tabela.EntTransf.Equals("S"))
                         cmEntTransf.Checked = true;
+                    cmEntInterna.Checked = false;
+                    if (tabela.EntInterna.Equals("S"))
+                        cmEntInterna.Checked = true;
                     cmEntConsignacao.Checked = false;
                     if (tabela.EntConsignacao.Equals("S"))
                         cmEntConsignacao.Checked = true;
@@ -155,6 +158,9 @@ namespace Visao.Cadastro
                     cmSaiTransf.Checked = false;
                     if (tabela.SaiTransf.Equals("S"))
                         cmSaiTransf.Checked = true;
+                    cmSaiInterna.Checked = false;
+                    if (tabela.SaiInterna.Equals("S"))
+                        cmSaiInterna.Checked = true;
                     cmSaiConsignacao.Checked = false;
                     if (tabela.SaiConsignacao.Equals("S"))
                         cmSaiConsignacao.Checked = true;

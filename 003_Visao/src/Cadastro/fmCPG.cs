@@ -628,9 +628,9 @@ namespace Visao.Cadastro{
                cmCodigo.Focus();
           }
 
-          // Click
+          // SelectedIndexChanged
           private void cmFuncoes_SelectedIndexChanged(object sender, EventArgs e) {
-               // The handler is attached to the combo's Click event. Both "Pesquisar" and "Listar"
+               // The handler is attached to the combo's SelectedIndexChanged. Both "Pesquisar" and "Listar"
                // open the same search dialog.
                string op = cmFuncoes.Text;
 
@@ -841,7 +841,7 @@ namespace Visao.Cadastro{
                this.cmFuncoes.Size = new System.Drawing.Size(256, 23);
                this.cmFuncoes.TabIndex = 8;
                this.cmFuncoes.TabStop = false;
-               this.cmFuncoes.Click += new System.EventHandler(this.cmFuncoes_SelectedIndexChanged);
+               this.cmFuncoes.SelectedIndexChanged += new System.EventHandler(this.cmFuncoes_SelectedIndexChanged);
                // 
                // cmCodigo
                // 

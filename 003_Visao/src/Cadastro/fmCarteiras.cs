@@ -1008,7 +1008,7 @@ namespace Visao.Cadastro
             // cmCEP
             // 
             this.cmCEP.Location = new System.Drawing.Point(163, 242);
-            this.cmCEP.MaxLength = 7;
+            this.cmCEP.MaxLength = 10;
             this.cmCEP.Name = "cmCEP";
             this.cmCEP.Size = new System.Drawing.Size(52, 20);
             this.cmCEP.TabIndex = 29;

@@ -199,9 +199,11 @@ namespace Visao.Cadastro
             // <F1> Pesquisa
             if (e.KeyCode == Keys.F1)
             {
-                // The parameterless lookup is used for NCM, and its return value fills cmNCM only
+                // The lookup lists the NCMs, and its return value fills cmNCM only
                 // when something was chosen.
-                FmPesquisa telaPesquisa = new FmPesquisa();
+                NCMDAL ncm = new NCMDAL();
+                FmPesquisa telaPesquisa = new FmPesquisa(ncm.GetNome(), ncm.GetTelaPermissao(),
+                                                        NCMDAL.GetQuery(), ncm.GetLargura(), ncm.GetAltura());
                 telaPesquisa.ShowDialog();
                 // Verifica se foi selecionado algum dado.
                 if (!telaPesquisa.GetRetorno().Equals(""))

@@ -1223,7 +1223,7 @@ namespace Visao.Cadastro
             this.cmSexo.DataSource = new[] { new { nome = "Masculino", codigo = "M" }, new { nome = "Feminino", codigo = "F" }, new { nome = "Jurídico", codigo = "J" } };
             this.cmSexo.DisplayMember = "nome";
             this.cmSexo.ValueMember = "codigo";
-            this.cmTipoContribuinte.DataSource = new[] { new { nome = "Contribuinte", codigo = "1" }, new { nome = "Isento", codigo = "2" }, new { nome = "Não Contribuinte", codigo = "3" } };
+            this.cmTipoContribuinte.DataSource = new[] { new { nome = "Contribuinte", codigo = "1" }, new { nome = "Isento", codigo = "2" }, new { nome = "Não Contribuinte", codigo = "9" } };
             this.cmTipoContribuinte.DisplayMember = "nome";
             this.cmTipoContribuinte.ValueMember = "codigo";
             this.cmHabilitacaoSituacao.DataSource = new[] { new { nome = "Sim", codigo = "S" }, new { nome = "Não", codigo = "N" } };

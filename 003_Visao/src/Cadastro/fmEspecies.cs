@@ -69,8 +69,8 @@ namespace Visao.Cadastro
                         new { Text = "Duplicata", Value = "D" },
                         new { Text = "Promissória", Value = "P" },
                         new { Text = "Carnet", Value = "K" },
-                        new { Text = "Convênio", Value = "S" },
-                        new { Text = "Outros", Value = "X" },
+                        new { Text = "Convênio", Value = "V" },
+                        new { Text = "Outros", Value = "O" },
                     };
             this.cmTipo.DataSource = Tipos;
             this.cmTipo.DisplayMember = "Text";     // varia de acordo com seu caso 

@@ -161,7 +161,7 @@ namespace Visao.Cadastro
             // cmCodigo
             // 
             this.cmCodigo.Location = new System.Drawing.Point(89, 21);
-            this.cmCodigo.MaxLength = 6;
+            this.cmCodigo.MaxLength = 10;
             this.cmCodigo.Name = "cmCodigo";
             this.cmCodigo.Size = new System.Drawing.Size(60, 20);
             this.cmCodigo.TabIndex = 2;

@@ -112,6 +112,7 @@ namespace Visao.Cadastro {
       parm.CodMarca = cmMarca.Text;
       parm.PrazoEntrega = Decimal.Parse(cmPrazoEntrega.Text);
       parm.Peso = Decimal.Parse(cmPeso.Text);
+      parm.PesoBruto = Decimal.Parse(cmPesoBruto.Text);
       parm.Volume = Decimal.Parse(cmVolume.Text);
       parm.PrecoVenda1 = Decimal.Parse(cmPrecoVenda1.Text);
       parm.PrecoVenda2 = Decimal.Parse(cmPrecoVenda2.Text);
