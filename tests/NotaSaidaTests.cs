@@ -92,6 +92,9 @@ public class NotaSaidaTests
         nota.Transportadora.Codigo = "XX";
         Assert.Contains("Transportadora inválida. XX", MVDAL.Consistir(nota));
         nota.Transportadora.Codigo = "T2";
+        nota.Transportadora.Endereco.Estado = "ZZ";
+        Assert.Contains("Estado da transportadora inválido. ZZ", MVDAL.Consistir(nota));
+        nota.Transportadora.Endereco.Estado = "MG";
         Assert.Equal("", MVDAL.Consistir(nota));
         Assert.Equal("", MVDAL.Incluir(nota));
 

@@ -85,7 +85,7 @@ namespace Visao.Chat
             // 
             // CmData
             // 
-            this.CmData.CustomFormat = "dd/MM/yyyy hh:mm";
+            this.CmData.CustomFormat = "dd/MM/yyyy HH:mm";
             this.CmData.Format = System.Windows.Forms.DateTimePickerFormat.Custom;
             this.CmData.Location = new System.Drawing.Point(179, 19);
             this.CmData.Name = "CmData";

@@ -534,6 +534,7 @@ namespace Persistencia.Cadastro
         public static string ConsistirTransportadoraEstado(string x)
         {
             Estado registro = new Estado();
+            registro.Sigla = x;
 
             string texto = EstadoDAL.Ler(registro);
 
