@@ -17,10 +17,9 @@ namespace Tests
             // PA1 is the lot-controlled finished product, MP1 its input.
             Cadastrar("000000000001", "PA1", "Creme", "S", 5);
             Cadastrar("000000000002", "MP1", "Base", "N", 2);
-            // The branch, cost centre and position an order names.
+            // The branch and cost centre an order names.
             BancoTeste.Executar("insert into CCustos (Empresa, Codigo, Nome, Filial, Estatus, Limite) values ('001', 'CC1', 'Producao', '001', 'A', 0)");
             BancoTeste.Executar("insert into Filiais (Empresa, Codigo, Nome, Estatus, Numero, XComissao, XCustoVenda, PercRepasseSimples, DattaConstituicao) values ('001', '001', 'Matriz', 'A', 0, 0, 0, 0, '2020-01-01')");
-            BancoTeste.Executar("insert into PcpPosicoes (Codigo, Nome) values ('ND', 'Não definida')");
             Comum.CodFilial = "001";
         }
 
@@ -142,14 +141,14 @@ namespace Tests
         }
 
         // FmProdProgramacao: plan 0 is new, an empty description is refused, Editar stores it and
-        // gives its number, the item reads back with what its product's orders have to ship,
-        // changes, and the plan is deleted.
+        // gives its number, the item reads back (its order as typed) with what its product's
+        // orders have to ship, changes, and the plan is deleted.
         [Fact]
         public void PlanoGravaLeAlteraExclui()
         {
             var plano = new ProdProgramacao { Descricao = "" };
             Assert.NotEqual("", ProdProgramacaoDAL.Ler(plano));
-            var item = new ProdProgramacaoItem { Quantidade = 25, Data = System.DateTime.Today };
+            var item = new ProdProgramacaoItem { Quantidade = 25, Ordem = "A1", Data = System.DateTime.Today };
             item.Produto.Codigo = "PA1"; item.Produto.Seq = "000000000001";
             plano.Itens.Add(item);
             Assert.Contains("Descrição", ProdProgramacaoDAL.Consistir(plano));
@@ -160,6 +159,7 @@ namespace Tests
             var lido = new ProdProgramacao { Seq = 1 };
             Assert.Equal("", ProdProgramacaoDAL.Ler(lido));
             Assert.Equal(0m, lido.Itens.Single().ASair);
+            Assert.Equal("A1", lido.Itens[0].Ordem);
             lido.Itens[0].Quantidade = 30;
             ProdProgramacaoDAL.Editar(lido);
             Assert.Equal(30m, BancoTeste.Valor("select Quantidade from PcpPlanosItens"));
@@ -212,22 +212,26 @@ namespace Tests
             ProdOSDAL.Excluir(new ProdOS { Codigo = os.Codigo });
             Assert.NotEqual("", ProdOSDAL.Ler("001", os.Codigo));
         }
-        // The rows and starters (what the login loads from the parameters) that activating a
-        // phase needs: its requisition of inputs is an internal exit (fact SI) order.
+        // The rows and starters (what the login loads from the parameters) that activating and
+        // concluding a phase need: its requisition of inputs is an internal exit (fact SI) order,
+        // what it made enters by an internal entry note (fact EI).
         static void Requisicao()
         {
             foreach (string sql in new[] {
-                "insert into FormasNeg (Empresa, Codigo, Nome, FlagSI) values ('001', 'T1', 'Consumo', 'S')",
+                "insert into FormasNeg (Empresa, Codigo, Nome, FlagSI, FlagEI) values ('001', 'T1', 'Consumo', 'S', 'S')",
                 "insert into Naturezas (Empresa, Codigo, Nome) values ('001', 'N1', 'Materiais')",
                 "insert into CFOP (Empresa, Codigo, Nome, SaiInterna, SaiConsignacao, EntConsignacao) values ('001', '5949', 'Outras', 'S', 'N', 'N')",
+                "insert into CFOP (Empresa, Codigo, Nome, EntInterna, SaiConsignacao, EntConsignacao) values ('001', '1949', 'Outras', 'S', 'N', 'N')",
+                "insert into Series (Empresa, Filial, Serie) values ('001', '001', 'PI')",
                 "insert into CST (Imposto, EntSai, Codigo) values ('ICMS', 'S', '000')",
                 "insert into Vendedores (Empresa, Codigo, Nome, Estatus, XComissao) values ('001', 'V1', 'Ana', 'A', 0)",
                 "insert into Unidades (Empresa, Codigo, Nome) values ('001', 'UN', 'Unidade')",
                 "insert into PcpMotivos (Codigo, Nome, Texto) values ('M01', 'Falta de energia', '')",
                 "update Produtos set CSTSaida = '000'" })
                 BancoTeste.Executar(sql);
+            Persistencia.Cadastro.ParametroDAL.Carga("PV");
             Iniciante.Transacao = "T1"; Iniciante.Natureza = "N1"; Iniciante.CFOPSaiDentro = "5949";
-            Iniciante.Vendedor = "V1"; Iniciante.Unidade = "UN";
+            Iniciante.Vendedor = "V1"; Iniciante.Unidade = "UN"; Iniciante.CFOPEntDentro = "1949"; Iniciante.SerieSI = "PI";
             Comum.Data = System.DateTime.Today;
             Comum.CodFilialRestrita = ""; Comum.CodClienteRestrito = ""; Comum.CodVendedorRestrito = ""; Comum.LocalFaturamento = "";
         }
@@ -250,19 +254,28 @@ namespace Tests
         }
 
         // FmProdExecucao: a phase cannot run before it is activated; activating it posts the
-        // requisition of its inputs; it runs, stops for a reason, and a note with another reason
-        // keeps its status. The order's status follows its phase.
+        // requisition of its inputs, worth the sum of its items; it runs, stops for a reason, and a
+        // note with another reason keeps its status; it is concluded once the requisition is
+        // shipped, posting the entry (fact EI) of what it made. The order's status follows its phase.
         [Fact]
-        public void ExecucaoAtivaExecutaParalisaComMotivo()
+        public void ExecucaoAtivaExecutaParalisaEConclui()
         {
+            Cadastrar("000000000003", "MP2", "Essência", "N", 3);
             Requisicao();
+            Lote("L001");
             var os = OrdemGerada();
+            var mp2 = new ProdOSInsumo { QuantidadeConsumidaPrevista = 5, CodCCusto = "CC1", Ordem = "0020" };
+            mp2.Produto.Codigo = "MP2"; mp2.Produto.Seq = "000000000003";
+            os.Fases[0].Insumos.Add(mp2);
             ProdOSDAL.Incluir(os);
             var lida = Lida(os.Codigo);
             Assert.Contains("executada", ProdOSDAL.Consistir(lida, Dinamica(lida, "EX", "")));
 
             Assert.Equal("", ProdOSDAL.Execucao(lida, Dinamica(lida, "AB", "")));
             Assert.Equal(1L, BancoTeste.Valor("select count(*) from Pedidos, PedidosProducao where Fato = 'SI' and PedidosProducao.SeqPedido = Pedidos.Seq"));
+            // The sum of its items: 15 MP1 at 2 and 5 MP2 at 3.
+            Assert.Equal(2L, BancoTeste.Valor("select count(*) from PedidosItens"));
+            Assert.Equal(45m, BancoTeste.Valor("select Valor from Pedidos"));
             lida = Lida(os.Codigo);
             Assert.Equal("AB", lida.Status);
             Assert.Equal("", ProdOSDAL.Execucao(lida, Dinamica(lida, "EX", "")));
@@ -278,6 +291,22 @@ namespace Tests
             Assert.Equal("PZ", lida.Status);
             Assert.Equal(new[] { "AB", "EX", "PZ", "PZ" }, lida.Dinamicas.Select(d => d.StatusAtual));
             Assert.Equal("M01", lida.Dinamicas[2].Motivo);
+
+            Assert.Equal("", ProdOSDAL.Execucao(lida, Dinamica(lida, "EX", "")));
+            lida = Lida(os.Codigo);
+            var fim = Dinamica(lida, "CN", "");
+            fim.QuantidadeProduzida = 25; fim.Lote = "L001";
+            Assert.Contains("não entregues", ProdOSDAL.Execucao(lida, fim));
+            BancoTeste.Executar("update PedidosItens set QExpedida = QPedida");
+            lida = Lida(os.Codigo);
+            fim = Dinamica(lida, "CN", "");
+            fim.QuantidadeProduzida = 25; fim.Lote = "L001";
+            Assert.Equal("", ProdOSDAL.Execucao(lida, fim));
+            lida = Lida(os.Codigo);
+            Assert.Equal("CN", lida.Status);
+            Assert.Equal("CN", lida.Fases[0].Status);
+            Assert.Equal(new[] { "AB", "EX", "PZ", "PZ", "EX", "CN" }, lida.Dinamicas.Select(d => d.StatusAtual));
+            Assert.Equal(45m, BancoTeste.Valor("select Valor from MV where Fato = 'EI'"));
         }
         static void Lote(string lote)
         {

@@ -3179,7 +3179,6 @@ namespace Persistencia.Producao {
 				ped.DataPedido = DateTime.Now;
 				ped.DataPrevEntrega = DateTime.Now;
 
-				decimal vrTotal = 0;
 				decimal vrMerc = 0;
 				decimal ordem = 0;
 				string resultado;
@@ -3192,7 +3191,6 @@ namespace Persistencia.Producao {
 					// Items are numbered 1, 2, 3 in input order.
 					ordem++;
 					item.Item = ordem;
-					vrTotal+= insumo.QuantidadeConsumidaPrevista * insumo.Produto.CustoMedio;
 
 					item.Produto = insumo.Produto;
 					item.Nome = item.Produto.Nome;
@@ -3221,7 +3219,7 @@ namespace Persistencia.Producao {
 					item.SeqGuia = fase.Seq;
 
 					ped.Itens.Add( item );
-					vrMerc+= vrTotal;
+					vrMerc+= item.Valor;
 				}
 				ped.Valor = vrMerc;
 				ped.Valor = Math.Truncate( ped.Valor * 100 ) / 100;
@@ -3297,6 +3295,7 @@ namespace Persistencia.Producao {
 				CFOPDAL.Ler( nota.CFOP );
 
 				nota.Tic = "IN";
+				nota.Agente.Codigo = faseReferenciada.CodCCusto;
 				nota.CodCCusto = faseReferenciada.CodCCusto;
 				CCustoDAL.Ler( ( CCusto ) nota.Agente );
 
