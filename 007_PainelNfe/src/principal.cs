@@ -841,12 +841,10 @@ namespace PainelNfe
                             Process pr = new Process();
                             pr.EnableRaisingEvents = false;
                             pr.StartInfo.FileName = Path.GetDirectoryName(Application.ExecutablePath) + "\\EmissorNFE.exe";
-                            // IndexOf runs on the full path, so this takes the text between the
-                            // first "NFe" and the first '.' anywhere in it. It relies on the
-                            // executable's folder path containing neither. Example:
-                            // ...\XML\Enviadas\NFe123.xml gives "123", followed by "#9", the
-                            // address and "%".
-                            pr.StartInfo.Arguments = arq.Substring(arq.IndexOf("NFe") + 3, arq.IndexOf(".") - (arq.IndexOf("NFe") + 3)).ToString() + "#" + "9" + txtmail.Text.Trim() + "%";
+                            // The number is the file name's text between "NFe" and its '.'. Example:
+                            // NFe123.xml gives "123", followed by "#9", the address and "%".
+                            string nome = FileList[1, r].Value.ToString();
+                            pr.StartInfo.Arguments = nome.Substring(nome.IndexOf("NFe") + 3, nome.IndexOf(".") - (nome.IndexOf("NFe") + 3)) + "#" + "9" + txtmail.Text.Trim() + "%";
                             pr.Start();
                             pr.WaitForExit();
                             // Hidden after each file sent, so if no Enviada row was sent the panel
