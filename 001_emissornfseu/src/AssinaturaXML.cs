@@ -404,7 +404,7 @@ namespace emissornfse_u
             doc.XmlResolver = null;
 
             //Cria um objeto de leitura para processar a string como XML
-            MemoryStream mstream = new MemoryStream(new System.Text.ASCIIEncoding().GetBytes(strXML));
+            StringReader mstream = new StringReader(strXML);
 
             //Lê o objeto de leitura
             doc.Load(mstream);
