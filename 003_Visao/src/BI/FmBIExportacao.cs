@@ -34,7 +34,14 @@ namespace Visao.BI
 
             // Excel is created from its class id. The same instance serves both exports, and each
             // click replaces it.
-            xlApp = (Microsoft.Office.Interop.Excel.Application)Activator.CreateInstance(objClassType);
+            try
+            {
+                xlApp = (Microsoft.Office.Interop.Excel.Application)Activator.CreateInstance(objClassType);
+            }
+            catch (Exception)
+            {
+                xlApp = null;
+            }
             if (xlApp == null)
             {
                 MessageBox.Show("Excel não está adequadamente instalado.");
