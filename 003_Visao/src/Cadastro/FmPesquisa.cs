@@ -37,8 +37,8 @@ namespace Visao.Cadastro
 
         /// <summary>
         /// Clamps the grid to 220..999 wide and 220..600 high. Example: 1200 x 100 gives a 999 x
-        /// 220 grid in a 1014 x 230 form. Top 45 keeps the grid below the buttons, which end at y
-        /// 37.
+        /// 220 grid in a form 1014 wide whose client area is 265 high. Top 45 keeps the grid below
+        /// the buttons, which end at y 37.
         /// </summary>
         public FmPesquisa(string nome, string telaPermissao, string comando, int largura, int altura)
         {
@@ -51,7 +51,7 @@ namespace Visao.Cadastro
             if (altura < 220) altura = 220;
             if (altura > 600) altura = 600;
             this.Width = largura + 15;
-            this.Height = altura + 10;
+            this.ClientSize = new System.Drawing.Size(this.ClientSize.Width, altura + 45);
 
             cmTabela.Width = largura;
             cmTabela.Height = altura;
