@@ -194,6 +194,13 @@ namespace Visao.Cadastro
                 return;
             }
 
+            cmErro.SetError(cmNumero, "");
+            if (!Util.ConsistirNum(cmNumero.Text, 0, 0, 999999).Equals(""))
+            {
+                cmErro.SetError(cmNumero, "Número inválido. ");
+                return;
+            }
+
             financeiro.CodFilial = cmFiliais.SelectedValue.ToString();
             financeiro.Numero = Convert.ToDecimal(cmNumero.Text);
             financeiro.Parcela = cmParcela.Text;
@@ -471,6 +478,9 @@ namespace Visao.Cadastro
                 financeiro.Texto = cmTexto.Text;
                 financeiro.Documento = cmDocumento.Text;
                 financeiro.CodClifor = cmClifor.Text;
+                financeiro.TaxaPermanencia = Convert.ToDecimal(cmTaxaPermanencia.Text);
+                financeiro.TaxaAdminist = Convert.ToDecimal(cmTaxaAdminist.Text);
+                financeiro.CodigoBarra = cmCodigoBarra.Text;
                 financeiro.CodCarteira = cmCarteira.SelectedValue.ToString();
                 financeiro.CodVendedor = cmVendedores.SelectedValue.ToString();
 
