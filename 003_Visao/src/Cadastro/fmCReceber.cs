@@ -232,7 +232,13 @@ namespace Visao.Cadastro
             else
             {
                 objeto1.CodFilial = cmFiliais.SelectedValue.ToString();
-                objeto1.Numero = Decimal.Parse(cmNumero.Text);
+                decimal numero;
+                if (!Decimal.TryParse(cmNumero.Text, out numero))
+                {
+                    cmErro.SetError(cmNumero, "Número inválido. ");
+                    return;
+                }
+                objeto1.Numero = numero;
                 objeto1.Parcela = cmParcela.Text;
                 String msg = Persistencia.Cadastro.CReceberDAL.Ler(objeto1);
                 if (msg.Equals(""))
