@@ -402,6 +402,7 @@ namespace Visao.Cadastro
         {
             // Cell 0 is Codigo because it is the first column selected in Mostragem. Setting focus
             // fires the code box's events, which loads the chosen record.
+            if (cmTabela.CurrentRow == null) return;
             cmCodigo.Text = cmTabela.CurrentRow.Cells[0].Value.ToString();
             cmCodigo.Focus();
         }
