@@ -392,6 +392,7 @@ namespace Visao.Cadastro
         {
 
             //Recupera a chave selecionada
+            if (cmTabela.CurrentRow == null) return;
             cmCodigo.Text = cmTabela.CurrentRow.Cells[0].Value.ToString();
             cmCodigo.Focus();
 
