@@ -111,7 +111,7 @@ namespace Visao.Cadastro
             this.cmFuncoes.Size = new System.Drawing.Size(256, 23);
             this.cmFuncoes.TabIndex = 7;
             this.cmFuncoes.TabStop = false;
-            this.cmFuncoes.Click += new System.EventHandler(this.cmFuncoes_SelectedIndexChanged);
+            this.cmFuncoes.SelectedIndexChanged += new System.EventHandler(this.cmFuncoes_SelectedIndexChanged);
             // 
             // cmCodigo
             // 
