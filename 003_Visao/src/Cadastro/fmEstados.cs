@@ -84,9 +84,9 @@ namespace Visao.Cadastro
                 cmExcluir.Enabled = false;
                 if (permissao.Incluir.Equals("S")) cmEditar.Enabled = true;
                 cmNome.Text = "";
-                // Prefilled default rate for a new state. The comma matches the decimal style that
-                // decimal.Parse expects later.
-                cmAliquota.Text = "18,00";
+                // Prefilled default rate for a new state. Written in the current culture so it
+                // matches the decimal style that decimal.Parse expects later.
+                cmAliquota.Text = (18.00m).ToString("0.00");
             }
         }
 
@@ -208,8 +208,8 @@ namespace Visao.Cadastro
                 est.Pais = "BRASIL";
                 est.Sigla = cmCodigo.Text.Trim();
                 est.Nome = cmNome.Text;
-                // Uses the current culture. The default "18,00" parses only where the comma is the
-                // decimal separator. A failure here is caught below and shown as a message, so the
+                // Uses the current culture, the same one the prefilled default is written in.
+                // A failure here is caught below and shown as a message, so the
                 // TryParse checks that follow are never reached with bad text.
                 est.AliquotaPadraoICMS = decimal.Parse(cmAliquota.Text);
 
