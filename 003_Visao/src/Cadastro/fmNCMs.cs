@@ -369,6 +369,7 @@ namespace Visao.Cadastro
         {
             // Column 0 is Codigo because the query in Mostragem selects it first. Reordering that
             // select changes what a click copies.
+            if (cmTabela.CurrentRow == null) return;
             cmCodigo.Text = cmTabela.CurrentRow.Cells[0].Value.ToString();
             // Focus goes back to the code box so that leaving it runs cmCodigo_Leave and loads the
             // clicked record.
