@@ -71,12 +71,15 @@ namespace Visao.Cadastro
         {
             Modelo.Cadastro.Parametro o = new Modelo.Cadastro.Parametro();
             // Any non-empty message from Ler means the code was not found, and focus is sent back
-            // so the user cannot leave with an invalid code.
+            // after the Leave has finished, unless the user moved to the list or the exit button.
             string msg = Persistencia.Cadastro.ParametroDAL.Ler(cmCodigo.Text, o);
             if (!msg.Equals(""))
             {
                 cmErro.SetError(cmCodigo, "Código Inválido.");
-                cmCodigo.Focus();
+                this.BeginInvoke((MethodInvoker)delegate
+                {
+                    if (this.ActiveControl != cmSair && this.ActiveControl != cmLista) cmCodigo.Focus();
+                });
                 return;
             }
 
