@@ -265,7 +265,7 @@ namespace Visao.Cadastro {
       "        CReceber.Vendedor," +
       "        case" +
       "          when CReceber.DattaPag is null and datediff(DAY, CReceber.DattaProposta, getdate()) > 0 then datediff(DAY, CReceber.DattaProposta, getdate())" +
-      "          when CReceber.DattaPag is not null and datediff(DAY, CReceber.DattaPag, CReceber.DattaProposta) > 0 then datediff(DAY, CReceber.DattaPag, CReceber.DattaProposta)" +
+      "          when CReceber.DattaPag is not null and datediff(DAY, CReceber.DattaProposta, CReceber.DattaPag) > 0 then datediff(DAY, CReceber.DattaProposta, CReceber.DattaPag)" +
       "          else 0" +
       "          end as Atraso," +
       "        CReceber.Texto," +
@@ -414,6 +414,7 @@ namespace Visao.Cadastro {
       "        MV.Numero," +
       "        MV.Fato, " +
       "        convert(char(10), MV.DattaEmissao, 103) as DattaEmissao," +
+      "        MV.DattaEmissao as DattaOrdem," +
       "        MV.Filial," +
       "        MV.CPG," +
       "        CPG.Nome as CPGNome," +
@@ -465,7 +466,7 @@ namespace Visao.Cadastro {
       "   and(MV.Fato = '" + vendaSimbolica + "' or MV.Fato = '" + vendaComercial + "' or MV.Fato = '" + compraSimbolica + "' or MV.Fato = '" + compraComercial + "')" +
       "   and MV.Estatus = 'N'" +
       "  order by " +
-      "  MV.DattaEmissao DESC, MVItens.Seq ASC ";
+      "  DattaOrdem DESC, MVItens.Seq ASC ";
       Persistencia.Cadastro.PesquisaDAL.Pesquisar(cmdSQLExtrato, retorno);
       cmExtrato.Columns.Clear();
       cmExtrato.Items.Clear();
