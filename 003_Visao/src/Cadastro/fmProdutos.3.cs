@@ -640,7 +640,7 @@ namespace Visao.Cadastro
             // cmPrecoVenda3
             // 
             this.cmPrecoVenda3.Location = new System.Drawing.Point(414, 206);
-            this.cmPrecoVenda3.MaxLength = 4;
+            this.cmPrecoVenda3.MaxLength = 6;
             this.cmPrecoVenda3.Name = "cmPrecoVenda3";
             this.cmPrecoVenda3.Size = new System.Drawing.Size(111, 20);
             this.cmPrecoVenda3.TabIndex = 21;
