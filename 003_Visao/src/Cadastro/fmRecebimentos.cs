@@ -213,9 +213,9 @@ public partial class fmRecebimentos : Form
             // Verificar se já recebeu
              cmEditar.Text = "Receber";
              cmEditar.Enabled = false;
-             // Editing is allowed only with the Alterar permission. The fields below are filled
-             // only with Incluir, so without it the button can be enabled over empty fields.
-             if (permissao.Alterar.Equals("S")) cmEditar.Enabled = true;
+             // Editing is allowed only with both the Alterar and Incluir permissions, because the
+             // fields below are filled only with Incluir.
+             if (permissao.Alterar.Equals("S") && permissao.Incluir.Equals("S")) cmEditar.Enabled = true;
              if (permissao.Incluir.Equals("S")) 
               { 
                cmSituaçãoNome.Text = financeiro.SituacaoNome.Trim() + " " + 
