@@ -166,7 +166,7 @@ namespace Visao.Cadastro
             this.CmFuncoes.Size = new System.Drawing.Size(256, 23);
             this.CmFuncoes.TabIndex = 8;
             this.CmFuncoes.TabStop = false;
-            this.CmFuncoes.Click += new System.EventHandler(this.cmFuncoes_SelectedIndexChanged);
+            this.CmFuncoes.SelectedIndexChanged += new System.EventHandler(this.cmFuncoes_SelectedIndexChanged);
             // 
             // CmCodigo
             // 

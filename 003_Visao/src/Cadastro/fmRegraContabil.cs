@@ -524,8 +524,7 @@ namespace Visao.Cadastro
         }
         private void cmFuncoes_SelectedIndexChanged(object sender, EventArgs e)
         {
-            // CmFuncoes is wired to Click, so this runs on each click on the combo. Both
-            // "Pesquisar" and "Listar" open the same search dialog.
+            // Both "Pesquisar" and "Listar" open the same search dialog.
             string funcao = CmFuncoes.Text;
             if (funcao.Equals("Pesquisar"))
             {
