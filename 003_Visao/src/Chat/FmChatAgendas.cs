@@ -739,7 +739,7 @@ namespace Visao.Chat
                         // below.
                         sql += " (select coalesce(max(ChatContatos.Data), '1900-01-01') from ChatContatos where ChatContatos.Chater = ChatChaters.Codigo) as ÚltConato, ";
                         sql += " (select coalesce(max(Pedidos.Datta), '1900-01-01')  ";
-                        sql += "             from Pedidos, PedidosClientes, ChatChaters ";
+                        sql += "             from Pedidos, PedidosClientes ";
                         sql += "            where Pedidos.Fato = 'SC' ";
                         sql += "              and PedidosClientes.SeqPedido = Pedidos.Seq ";
                         sql += "              and PedidosClientes.Cliente = ChatChaters.Clifor ";
@@ -757,7 +757,7 @@ namespace Visao.Chat
                         // that format.
                         sql += "      ) < '" + CmChamadaDataContato.Value.ToString() + "') ";
                         sql += " and ((select coalesce(max(Pedidos.Datta), '1900-01-01')  ";
-                        sql += "        from Pedidos, PedidosClientes, ChatChaters ";
+                        sql += "        from Pedidos, PedidosClientes ";
                         sql += "       where Pedidos.Fato = 'SC' ";
                         sql += "       and PedidosClientes.SeqPedido = Pedidos.Seq ";
                         sql += "       and PedidosClientes.Cliente = ChatChaters.Clifor ";
