@@ -675,6 +675,7 @@ namespace Visao.Chat
             // Cells[0] is the Codigo column by index. It stays first even when the user drags
             // columns into another display order. The record is loaded when cmCodigo is left, not
             // here.
+            if (cmTabela.CurrentRow == null) return;
             cmCodigo.Text = cmTabela.CurrentRow.Cells[0].Value.ToString();
             cmCodigo.Focus();
         }
@@ -1043,6 +1044,7 @@ namespace Visao.Chat
             cmTabela.Size = new Size(1115, 234);
             cmTabela.TabIndex = 29;
             cmTabela.TabStop = false;
+            cmTabela.Click += new EventHandler(cmTabela_Click);
             // label13
             label13.AutoSize = true;
             label13.Font = new Font("Arial Narrow", 8.25F, FontStyle.Regular, GraphicsUnit.Point, 0);
