@@ -22,6 +22,7 @@ namespace Visao.Chat
         private string comando = "";
         private string telaPermissao = "fmChatChater";
         private bool temPermissao = false;
+        private int linhaEnter = -1;
         private System.Windows.Forms.DataGridView cmTabela;
         private System.Windows.Forms.Button cmExcel;
         private System.Windows.Forms.Button cmImprimir;
@@ -95,7 +96,8 @@ namespace Visao.Chat
 
             if (e.KeyChar.CompareTo((char)Keys.Return) == 0) // retorno com dado 
             {
-                int i = cmTabela.CurrentRow.Index; if (i > 0) i--;
+                if (cmTabela.CurrentRow == null) return;
+                int i = cmTabela.ContainsFocus ? linhaEnter : cmTabela.CurrentRow.Index;
                 // Cell 0 holds Codigo because it is the first column in the search select.
                 retorno = cmTabela.Rows[i].Cells[0].Value.ToString();
                 Close();
@@ -106,6 +108,7 @@ namespace Visao.Chat
         // tabela com mouse -------------------------------------------------------------------------
         private void cmTabela_Click(object sender, System.EventArgs e)
         {
+            if (cmTabela.CurrentRow == null) return;
             int i = cmTabela.CurrentRow.Index;
             // A click returns the code of the current row, again from column 0.
             retorno = cmTabela.Rows[i].Cells[0].Value.ToString();
@@ -122,11 +125,21 @@ namespace Visao.Chat
 
             if (e.KeyChar.CompareTo((char)Keys.Return) == 0) // retorno com dado 
             {
-                int i = cmTabela.CurrentRow.Index; if (i > 0) i--;
+                if (cmTabela.CurrentRow == null) return;
+                int i = cmTabela.ContainsFocus ? linhaEnter : cmTabela.CurrentRow.Index;
                 retorno = cmTabela.Rows[i].Cells[0].Value.ToString();
                 Close();
             }
 
+        }
+
+        // guarda a linha corrente antes de o grid avançar com Enter
+        private void cmTabela_PreviewKeyDown(object sender, System.Windows.Forms.PreviewKeyDownEventArgs e)
+        {
+            if (e.KeyCode == Keys.Return && cmTabela.CurrentRow != null)
+            {
+                linhaEnter = cmTabela.CurrentRow.Index;
+            }
         }
 
         private void cmExcel_Click(object sender, System.EventArgs e)
@@ -136,6 +149,7 @@ namespace Visao.Chat
         
         private void cmImprimir_Click(object sender, System.EventArgs e)
         {
+            pageSetupDialog1.Document = printDocument1;
             pageSetupDialog1.ShowDialog();
             printDocument1.Print();
         }
@@ -233,6 +247,7 @@ namespace Visao.Chat
             this.cmTabela.TabStop = false;
             this.cmTabela.Click += new System.EventHandler(this.cmTabela_Click);
             this.cmTabela.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.cmTabela_KeyPress);
+            this.cmTabela.PreviewKeyDown += new System.Windows.Forms.PreviewKeyDownEventHandler(this.cmTabela_PreviewKeyDown);
             // 
             // cmExcel
             // 
@@ -325,6 +340,7 @@ namespace Visao.Chat
             this.CmPesquisar.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
             this.CmPesquisar.UseVisualStyleBackColor = true;
             this.CmPesquisar.Click += new System.EventHandler(this.CmPesquisar_Click);
+            this.printDocument1.PrintPage += new System.Drawing.Printing.PrintPageEventHandler(this.printDocument1_PrintPage);
             // 
             // CmBloqueados
             // 
