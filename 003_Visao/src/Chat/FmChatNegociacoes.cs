@@ -282,10 +282,11 @@ namespace Visao.Chat
         cmErro.SetError(CmCodigoChater, "Chater Inválido.");
       }
 
+      bool contatoEmCurso = Relogio.Enabled && chater.Codigo.Trim().Equals(CmCodigoChater.Text.Trim());
       chater.Codigo = CmCodigoChater.Text;
       ChatChaterDAL.Ler(chater);
       // The minute timer starts here, and duracao starts at 1, so a contact shorter than a minute
-      // still records one minute.
+      // still records one minute. Leaving the field again on the same chater keeps the count.
       Relogio.Enabled = true;
       // Both status checks only warn; the contact can still be recorded.
       if(chater.AcessoAtendimentoTecnico.Equals("N"))
@@ -296,9 +297,12 @@ namespace Visao.Chat
       {
         System.Windows.Forms.MessageBox.Show("O status deste chater é " + chater.StatusNome, "Erro", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
       }
-      duracao = 1;
-      CmDuracao.Text = duracao.ToString();
-      CmDetalhamento.Text = "";
+      if (!contatoEmCurso)
+      {
+        duracao = 1;
+        CmDuracao.Text = duracao.ToString();
+        CmDetalhamento.Text = "";
+      }
       //  Mostra ultimos andamentos do atendimento.
       MostrarAtendimentos("", "zzz", CmCodigoChater.Text, CmCodigoChater.Text);
       MostrarTarefas(   "", "zzz", CmCodigoChater.Text, CmCodigoChater.Text);
@@ -799,10 +803,10 @@ namespace Visao.Chat
       Cmd += "       CReceber.Vendedor, ";
       Cmd += "       case ";
       // An open receivable counts days from DattaProposta to today; a paid one counts days from
-      // DattaPag to DattaProposta, and only when that difference is positive, otherwise 0. For
+      // DattaProposta to DattaPag, and only when that difference is positive, otherwise 0. For
       // example, DattaProposta on the 10th and today the 25th with no payment gives 15.
       Cmd += "         when CReceber.DattaPag is null and datediff(DAY, CReceber.DattaProposta, getdate()) > 0 then datediff(DAY, CReceber.DattaProposta, getdate()) ";
-      Cmd += "         when CReceber.DattaPag is not null and datediff(DAY, CReceber.DattaPag, CReceber.DattaProposta) > 0 then datediff(DAY, CReceber.DattaPag, CReceber.DattaProposta) ";
+      Cmd += "         when CReceber.DattaPag is not null and datediff(DAY, CReceber.DattaProposta, CReceber.DattaPag) > 0 then datediff(DAY, CReceber.DattaProposta, CReceber.DattaPag) ";
       Cmd += "         else 0 ";
       Cmd += "         end as Atraso, ";
       Cmd += "       CReceber.Texto, ";
@@ -840,7 +844,7 @@ namespace Visao.Chat
       Cmd2 += "      CPagar.Natureza, ";
       Cmd2 += "      CPagar.Comprador as Vendedor, ";
       Cmd2 += "      case ";
-      // For payables the paid branch measures DattaProposta to DattaPag, the reverse of the
+      // For payables the paid branch measures DattaProposta to DattaPag, the same as the
       // receivable query, so payment after the proposed date is what counts as delay here.
       // Proposed on the 10th and paid on the 14th gives 4.
       Cmd2 += "        when CPagar.DattaPag is null and datediff(DAY, CPagar.DattaProposta, getdate()) > 0 then datediff(DAY, CPagar.DattaProposta, getdate()) ";
@@ -897,7 +901,7 @@ namespace Visao.Chat
 
       DataTable dt = ds.Tables["Pesquisa"];
 
-      for (int i = 0; i < dt.Rows.Count; i++)
+      for (int i = 0; dt != null && i < dt.Rows.Count; i++)
       {
         DataRow dr = dt.Rows[i];
 
