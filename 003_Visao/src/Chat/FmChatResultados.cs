@@ -34,7 +34,7 @@ namespace Visao.Chat
             // chamada da permissao por grupo de operadores
             if (!Comum.OperadorLiberacao.Equals("T"))
             {
-                PermissaoDAL.Ler(Comum.OperadorGrupo, "fmChatAssuntos", permissao);
+                PermissaoDAL.Ler(Comum.OperadorGrupo, ChatResultadoDAL.GetTelaPermissao(), permissao);
             
             }
             // The grid is filled only with the Pesquisar permission. When OperadorLiberacao is
@@ -110,7 +110,7 @@ namespace Visao.Chat
                                      || permissao.Excluir.Equals("S")) || permissao.Exibir.Equals("S"))
                 {
                     CmNome.Text = cliente.Nome;
-                    CmCategorias.SelectedValue = cliente.Categoria;
+                    if (cliente.Categoria != null) CmCategorias.SelectedValue = cliente.Categoria.Trim();
                 }
             }
             else
