@@ -112,7 +112,7 @@ namespace Visao.Chat
             // text.
             var Motivos = new[] {
                 new {nome="Aguardando Autorização"},
-                new {nome="Autorizado "},
+                new {nome="Autorizado"},
                 new {nome="Não Autorizado"},
                 new {nome="Em Execução"},
                 new {nome="Em Validação"},
@@ -336,7 +336,7 @@ namespace Visao.Chat
                 {
                     var Motivos = new[] {
                         new {nome="Aguardando Autorização"},
-                        new {nome="Autorizado "},
+                        new {nome="Autorizado"},
                         new {nome="Não Autorizado"},
                         new {nome="Em Execução"},
                         new {nome="Em Validação"},
@@ -680,8 +680,10 @@ namespace Visao.Chat
         {
             // Column 0 of the grid is Número, because it comes first in the Mostragem query.
             // Reordering that query's columns changes what is copied here.
-            CmNumero.Text = CmTabela.CurrentRow.Cells[0].Value.ToString();
+            if (CmTabela.CurrentRow == null)
+                return;
             CmNumero.Focus();
+            CmNumero.Text = CmTabela.CurrentRow.Cells[0].Value.ToString();
         }
 
         private void cmFuncoes_SelectedIndexChanged(object sender, System.EventArgs e)
