@@ -34,7 +34,7 @@ namespace Visao.Chat
             {
                 PermissaoDAL.Ler(
                     Modelo.Cadastro.Comum.OperadorGrupo,
-                    "fmChatChaters",
+                    ChatContatoDAL.GetTelaPermissao(),
                     permissao
                 );
             }
@@ -535,8 +535,8 @@ namespace Visao.Chat
             if (CmTabela.CurrentRow == null) return;
             // Cells[0] is the Número column in the query's column order. A user reordering columns
             // changes only the display order, so this index still holds.
-            CmNumero.Text = CmTabela.CurrentRow.Cells[0].Value.ToString();
             CmNumero.Focus();
+            CmNumero.Text = CmTabela.CurrentRow.Cells[0].Value.ToString();
         }
         private void cmFuncoes_SelectedIndexChanged(object sender, EventArgs e)
         {
