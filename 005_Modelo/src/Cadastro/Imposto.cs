@@ -72,7 +72,7 @@ namespace Modelo.Cadastro
                                                     new {Nome="Valor da Operação", Valor="3"},
                                                     new {Nome="Margem Valor Agregado", Valor="4"},
                                                     new {Nome="Pauta (Valor)", Valor="5"}};
-        public static string[] ModalidadesBCValidos = { "", "1", "2", "3", "4", "5"};
+        public static string[] ModalidadesBCValidos = { "0", "1", "2", "3", "4", "5"};
 
         // DIFAL
         public static Object Difals = new[] {   
