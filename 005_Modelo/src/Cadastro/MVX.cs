@@ -178,9 +178,10 @@ namespace Modelo.Cadastro
             CCusto = new CCusto();
             CodCFOP = Iniciante.CFOPSaiDentro;
             CFOP = new CFOP();
-            // DataEmissao, DataSaida and DataDigitacao... DataEmissao and DataSaida are not
-            // assigned here and stay at DateTime.MinValue, unlike the other dates, which take
-            // Comum.Data.
+            // DataEmissao, DataSaida and DataDigitacao... DataEmissao and DataSaida take
+            // Comum.Data, like the other dates.
+            DataEmissao = Comum.Data;
+            DataSaida = Comum.Data;
             DataPedido = Comum.Data;
             DataChegada = Comum.Data;
             DataDigitacao = Comum.Data;
