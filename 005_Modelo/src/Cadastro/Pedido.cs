@@ -24,8 +24,8 @@ namespace Modelo.Cadastro
         public object Operacoes = new KeyValue<string, string>[] 
         {
              new KeyValue<string, string>("Inclusão","INCL"),
-             new KeyValue<string, string>("Alteracao","EXCL"),
-             new KeyValue<string, string>("Exclusão","CANC")
+             new KeyValue<string, string>("Alteracao","ALTE"),
+             new KeyValue<string, string>("Exclusão","EXCL")
         };
         public object CifFobs = new KeyValue<string, string>[] 
         { 
