@@ -46,9 +46,9 @@ namespace Modelo.Cadastro
             this.SaldoDisponivel = 0;
             // Parsing "8" gives the same value as the literal 8m under any culture.
             this.Fracao = decimal.Parse("8");
-            // OrdemUso is text built year first from the creation time, so sorting lots by it
-            // follows creation order by day.
-            this.OrdemUso = DateTime.Now.ToString("yyyyMMddhhmmss");
+            // OrdemUso is text built year first from the creation time, on the 24-hour clock, so
+            // sorting lots by it follows creation order.
+            this.OrdemUso = DateTime.Now.ToString("yyyyMMddHHmmss");
             this.VaiParaNFe = "N";
         }
 
