@@ -87,9 +87,11 @@ namespace Modelo.Cadastro
             RegiaoFiscalDestinoS = "z";
             TransacaoI = "";
             TransacaoS = "z";
-            // GrupoI and GrupoS are not set here, so they start null, unlike every other pair.
+            // GrupoI and GrupoS start as "" and "z", like every other pair.
             LocalFaturamentoI = "";
             LocalFaturamentoS = "z";
+            GrupoI = "";
+            GrupoS = "z";
         }
     }
 }
