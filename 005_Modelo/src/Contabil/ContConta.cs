@@ -10,13 +10,13 @@ namespace Modelo.Contabil {
         /// CodDC, CodTipo or CodNatureza rather than Codigo, so bindings must use those names.
         /// </summary>
         public static object DCs = new[] { new { Nome = "Devedora ", CodDC = "D" }, new { Nome = "Credora ", CodDC = "C" } };
-        public static string[] DCsValidas = { "C", "F", "A" };
+        public static string[] DCsValidas = { "D", "C" };
 
         public static object Tipos = new[] { new { Nome = "Analítica ", CodTipo = "A" }, new { Nome = "Sintética ", CodTipo = "S" } };
         public static string[] TiposValidos = { "A", "S" };
 
         public static object Naturezas = new[] { new { Nome = "Contas do Ativo ", CodNatureza = "1" }, new { Nome = "Contas do Passivo ", CodNatureza = "2" }, new { Nome = "Patrimônio Líquido ", CodNatureza = "3" }, new { Nome = "Contas de Resultado ", CodNatureza = "4" }, new { Nome = "Contas do Compensação ", CodNatureza = "5" }, new { Nome = "Outras ", CodNatureza = "9" } };
-        public static string[] NaturezasValidas = { "C", "F", "A" };
+        public static string[] NaturezasValidas = { "1", "2", "3", "4", "5", "9" };
 
         public string Seq { get; set; }
         public string CodPlano { get; set; }
