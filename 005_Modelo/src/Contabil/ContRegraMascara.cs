@@ -8,7 +8,7 @@ namespace Modelo.Contabil {
         /// <summary>
         /// These lists duplicate the ones in ContRegra. If either copy changes, keep both in step.
         /// </summary>
-        public static object Especies = new[] { new { Nome = "Conta Contábil", Codigo = "C" }, new { Nome = "Critério de Rateios", Codigo = "R" }, new { Nome = "Conta Vinculada", Codigo = "V" }, new { Nome = "Pré Conta", Codigo = "P" }, new { Nome = "Nulo", Codigo = "N" } };
+        public static object Especies = new[] { new { Nome = "Conta Contábil", Codigo = "C" }, new { Nome = "Critério de Rateios", Codigo = "R" }, new { Nome = "Conta Vinculada", Codigo = "M" }, new { Nome = "Pré Conta", Codigo = "P" }, new { Nome = "Nulo", Codigo = "N" } };
         public static string[] EspeciesValidas = { "C", "R", "M", "P", "N" };
 
         public static object Vinculos = new[] { new { Nome = "Conta Contábil", Codigo = "CONTA" }, new { Nome = "Critério de Rateios", Codigo = "RATEIO" }, new { Nome = "Conta Vinculada de Cliente", Codigo = "CLIENTE" }, new { Nome = "Conta Vinculada de Fornecedor", Codigo = "FORNEC" }, new { Nome = "Conta Vinculada de Vendedor", Codigo = "VENDEDOR" }, new { Nome = "Conta Vinculada de Filial", Codigo = "FILIAL" }, new { Nome = "Conta Vinculada de C Custo", Codigo = "CCUSTO" }, new { Nome = "Conta Vinculada de Caixa", Codigo = "CCAIXA" }, new { Nome = "Conta Vinculada de Produto", Codigo = "PRODUTO" }, new { Nome = "Conta Vinculada de BEM", Codigo = "BEM" } };
