@@ -29,8 +29,8 @@ namespace Modelo.Financeiro
       /// </summary>
       public static object Fatos = new [] {
                                             new { Nome="Adiantamento de Cliente", Codigo="AAC"},
-                                            new { Nome="Adiantamento de Fornecedor", Codigo="AFF"},
+                                            new { Nome="Adiantamento de Fornecedor", Codigo="AAF"},
                                           };
-      public static string[] FatosValidos = { "AAC", "AFF"};
+      public static string[] FatosValidos = { "AAC", "AAF"};
    }
 }
