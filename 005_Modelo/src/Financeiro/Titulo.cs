@@ -33,7 +33,7 @@ namespace Modelo.Financeiro {
         public static string[] OperacoesAPagarValidas = { "PAG", "EST" };
 
         public static object Padroes = new[] { new { Nome = "Mercantil", Codigo = "X" }, new { Nome = "Provisão", Codigo = "Y" } };
-        public static string[] PadroesValidos = { "PAG", "EST" };
+        public static string[] PadroesValidos = { "X", "Y" };
 
         public static object FormasReajuste = new[] { new { Nome = "Parcela Não Indexada", Codigo = "NN" }, new { Nome = "Parcela Indexada no Faturamento", Codigo = "SF" }, new { Nome = "Parcela Indexada no Pagamento", Codigo = "SP" } };
         public static string[] FormasReajusteValidas = { "NN", "SF", "SP" };
