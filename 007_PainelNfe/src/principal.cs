@@ -756,7 +756,7 @@ namespace PainelNfe
                         chaveND = FileList[1, r].Value.ToString().Remove(0, FileList[1, r].Value.ToString().IndexOf("NFe") + 3);
                         if (chaveND.Length > 14)
                         {
-                            chaveND = chaveND.Remove(chaveND.IndexOf("."), 14);
+                            chaveND = chaveND.Remove(chaveND.IndexOf("."), Math.Min(14, chaveND.Length - chaveND.IndexOf(".")));
                         }
                         else
                         {
