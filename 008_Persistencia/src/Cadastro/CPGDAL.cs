@@ -955,15 +955,15 @@ namespace Persistencia.Cadastro
                     cmdTxt += "   from CPG ";
                     cmdTxt += "        left join CPGParc ";
                     cmdTxt += "               on CPGParc.Codigo = CPG.Codigo ";
+                    cmdTxt += "  order by CPG.Codigo ";
                     oCmd.CommandText = cmdTxt;
                     reader = oCmd.ExecuteReader();
                     while (reader.Read())
                     {
                         recebeu = reader["Codigo"].ToString().Trim();
-                        // Rows come back with no order by, so grouping by a change of Codigo
-                        // assumes the joined rows of one term arrive together. If they were
-                        // interleaved, the same term would appear as several entries, each holding
-                        // part of its instalments.
+                        // Rows are ordered by Codigo, so the joined rows of one term arrive
+                        // together and grouping by a change of Codigo keeps each term in a
+                        // single entry with all its instalments.
                         if (!recebeu.Trim().Equals(nAntes.Trim()))
                         {
                             // nAntes is empty only before the first row, so the first change of
