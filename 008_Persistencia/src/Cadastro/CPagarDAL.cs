@@ -25,10 +25,9 @@ namespace Persistencia.Cadastro
 
                 try
                 {
-                    // Every lookup table is inner-joined, so an instalment whose branch, supplier,
-                    // wallet, buyer, kind, nature or cost centre has no matching row is reported
-                    // as "Não Existe" even though the CPagar row is present. MV is the only left
-                    // join, so an instalment with no linked note is still returned.
+                    // Every lookup table is left-joined, so an instalment whose branch, supplier,
+                    // wallet, buyer, kind, nature, cost centre or linked note has no matching row
+                    // is still returned.
                     comando.CommandText = " " +
                         " select top 1 " +
                         "   CPagar.Seq, " +
@@ -121,18 +120,18 @@ namespace Persistencia.Cadastro
                         "   coalesce(CCustos.Nome, ' ') as CCustoNome, " +
                         "   CPagar.PercMulta, " +
                         "   CPagar.CodigoBarra " +
-                        "   from Filiais, Clientes, Portadores, Vendedores, Especies, Naturezas, CCustos, CPagar " +
+                        "   from CPagar " +
+                        "   left join Filiais on Filiais.Codigo = CPagar.Filial " +
+                        "   left join Clientes on Clientes.Codigo = CPagar.Fornecedor " +
+                        "   left join Portadores on Portadores.Codigo = CPagar.Portador " +
+                        "   left join Vendedores on Vendedores.Codigo = CPagar.Comprador " +
+                        "   left join Especies on Especies.Codigo = CPagar.Especie " +
+                        "   left join Naturezas on Naturezas.Codigo = CPagar.Natureza " +
+                        "   left join CCustos on CCustos.Codigo = CPagar.CCusto " +
                         "   left join MV on MV.Seq = CPagar.SeqNota " +
                         "   where CPagar.Filial  = @Filial " +
                         "     and CPagar.Numero  = @Numero " +
-                        "     and CPagar.Parcela = @Parcela " +
-                        "     and Filiais.Codigo = CPagar.Filial " +
-                        "     and Clientes.Codigo = CPagar.Fornecedor " +
-                        "     and Portadores.Codigo = CPagar.Portador " +
-                        "     and Vendedores.Codigo = CPagar.Comprador " +
-                        "     and Especies.Codigo = CPagar.Especie " +
-                        "     and Naturezas.Codigo = CPagar.Natureza " +
-                        "     and CCustos.Codigo = CPagar.CCusto ";
+                        "     and CPagar.Parcela = @Parcela ";
 
                     // Branch and instalment code are trimmed here because Parametrizar stores them
                     // trimmed, and an untrimmed key would not match the stored row.
@@ -217,9 +216,7 @@ namespace Persistencia.Cadastro
                         local.Indice = registro["Indice"].ToString();
                         local.VrIndexado = Decimal.Parse(registro["VrIndexado"].ToString());
                         local.VrDespesas = Decimal.Parse(registro["VrDespesas"].ToString());
-                        // The query coalesces CCusto to the highest cost-centre code, but the
-                        // inner join on CCustos.Codigo = CPagar.CCusto drops rows whose CCusto is
-                        // NULL, so in practice the stored code is what is read.
+                        // The query coalesces a NULL CCusto to the highest cost-centre code.
                         local.CodCCusto = registro["CCusto"].ToString();
                         local.CCustoNome = registro["CCustoNome"].ToString();
                         local.PercMulta = Decimal.Parse(registro["PercMulta"].ToString());
@@ -271,14 +268,32 @@ namespace Persistencia.Cadastro
         }
 
         /// <summary>
-        /// Only Seq is filled in before calling Ler, and Ler filters by branch, number and
-        /// instalment code.
+        /// Ler filters by branch, number and instalment code, so those are first looked up by
+        /// Seq before calling Ler.
         /// </summary>
         public static String VerSeq(String seq)
         {
             Modelo.Cadastro.Financeiro local = new Modelo.Cadastro.Financeiro();
 
             local.Seq = seq;
+
+            using (System.Data.SqlClient.SqlConnection conexao = new System.Data.SqlClient.SqlConnection(Modelo.Cadastro.Parametro.Conexao))
+            {
+                conexao.Open();
+                System.Data.SqlClient.SqlCommand comando = conexao.CreateCommand();
+                comando.CommandText = " select top 1 CPagar.Filial, CPagar.Numero, CPagar.Parcela from CPagar where CPagar.Seq = @Seq ";
+                comando.Parameters.Add(new System.Data.SqlClient.SqlParameter("@Seq", seq));
+                using (System.Data.SqlClient.SqlDataReader registro = comando.ExecuteReader())
+                {
+                    if (!registro.Read())
+                    {
+                        return "Não Existe";
+                    }
+                    local.CodFilial = registro["Filial"].ToString();
+                    local.Numero = Decimal.Parse(registro["Numero"].ToString());
+                    local.Parcela = registro["Parcela"].ToString();
+                }
+            }
 
             return Ler(local);
         }
@@ -324,7 +339,7 @@ namespace Persistencia.Cadastro
                             // compared as a string. coalesce gives '000000000001' when the table
                             // has no such rows. The value is then passed through
                             // Servico.Util.Aproximar before use.
-                            comando.CommandText = " select coalesce (MAX(Seq), '000000000001') as Seq from CPagar where CPagar.Seq < '0z' ";
+                            comando.CommandText = " select coalesce (MAX(Seq), '000000000001') as Seq from CPagar with (updlock, holdlock) where CPagar.Seq < '0z' ";
                             comando.Connection.Open();
                             registro = comando.ExecuteReader();
                             while (registro.Read())
