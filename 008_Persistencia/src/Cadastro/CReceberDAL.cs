@@ -122,7 +122,7 @@ namespace Persistencia.Cadastro
     and Equipes.Codigo = CReceber.Equipe
     and Especies.Codigo = CReceber.Especie
     and Naturezas.Codigo = CReceber.Natureza
-    and CCustos.Codigo = CReceber.CCusto ";
+    and CCustos.Codigo = coalesce(CReceber.CCusto, (select max(Codigo) from CCustos)) ";
                     consulta.Parameters.Add(new SqlParameter("@Filial", local.CodFilial.Trim()));
                     consulta.Parameters.Add(new SqlParameter("@Numero", local.Numero));
                     consulta.Parameters.Add(new SqlParameter("@Parcela", local.Parcela.Trim()));
@@ -268,9 +268,23 @@ namespace Persistencia.Cadastro
         // Ler seq
         public static string VerSeq(string seq)
         {
-            // Only Seq is set here, and Ler filters by Filial, Numero and Parcela, not by Seq.
+            // Ler filters by Filial, Numero and Parcela, so these are first read from the row with this Seq.
             Modelo.Cadastro.Financeiro local = new Modelo.Cadastro.Financeiro();
             local.Seq = seq;
+            using (SqlConnection conexao = new SqlConnection(Modelo.Cadastro.Parametro.Conexao))
+            using (SqlCommand consulta = conexao.CreateCommand())
+            {
+                consulta.CommandText = @" select Filial, Numero, Parcela from CReceber where Seq = @Seq ";
+                consulta.Parameters.Add(new SqlParameter("@Seq", seq));
+                conexao.Open();
+                using (SqlDataReader resultado = consulta.ExecuteReader())
+                {
+                    if (!resultado.Read()) { return "Não Existe"; }
+                    local.CodFilial = resultado["Filial"].ToString();
+                    local.Numero = decimal.Parse(resultado["Numero"].ToString());
+                    local.Parcela = resultado["Parcela"].ToString();
+                }
+            }
             return Ler(local);
         }
 
@@ -305,10 +319,10 @@ namespace Persistencia.Cadastro
                             string proximo = "";
                             // This finds the highest Seq below '0z'. Values at or above '0z' are
                             // left out of the count, so the next key is derived only from keys
-                            // that sort lower. Under ReadCommitted, two inserts running at once
-                            // can both read the same maximum.
+                            // that sort lower. The updlock and holdlock hints make a second insert
+                            // wait until this transaction ends, so two cannot read the same maximum.
                             comando.CommandText = @"
- select coalesce(MAX(Seq), '000000000001') as Seq from CReceber where CReceber.Seq < '0z' ";
+ select coalesce(MAX(Seq), '000000000001') as Seq from CReceber with (updlock, holdlock) where CReceber.Seq < '0z' ";
                             //Execução
                             comando.Connection.Open();
                             resultado = comando.ExecuteReader();
