@@ -446,10 +446,11 @@ namespace Persistencia.Cadastro
                             Caixa caixaLocal = new Caixa();
 
                             caixaLocal.Codigo = local.CodConta;
-                            // The balance is read through Ler and computed in memory before being
-                            // written back. The result of Ler is not checked. If the account is
+                            // The balance is read through Ler and the change is computed in memory,
+                            // then added to the stored Saldo. The result of Ler is not checked. If the account is
                             // missing, Codigo comes back "" and the update matches no row.
                             retorno = CaixaDAL.Ler(caixaLocal);
+                            decimal saldoLido = caixaLocal.Saldo;
 
                             // Any other Fato leaves Saldo as read, but the update and the log
                             // entry still run.
@@ -462,9 +463,9 @@ namespace Persistencia.Cadastro
                                 caixaLocal.Saldo = caixaLocal.Saldo - local.Valor;
                             }
 
-                            cmm.CommandText = " update CaixaContas set Saldo = @Saldo where Codigo = @Codigo ";
+                            cmm.CommandText = " update CaixaContas set Saldo = Saldo + @Variacao where Codigo = @Codigo ";
                             cmm.Parameters.Add(new SqlParameter("@Codigo", caixaLocal.Codigo));
-                            cmm.Parameters.Add(new SqlParameter("@Saldo", caixaLocal.Saldo));
+                            cmm.Parameters.Add(new SqlParameter("@Variacao", caixaLocal.Saldo - saldoLido));
 
                             cmm.ExecuteNonQuery();
 
