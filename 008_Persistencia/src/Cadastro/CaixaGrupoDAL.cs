@@ -185,7 +185,7 @@ namespace Persistencia.Cadastro
                                 "  Nome = @Nome, " +
                                 "  Edicao = @Edicao, " +
                                 "  Operador = @Operador " +
-                                "  where Grupo = @Codigo ";
+                                "  where Grupo = @Codigo and Finalidade = 'CX' ";
                             cmm.Connection = cnn;
 
                             cmm.Parameters.Add(new SqlParameter("@Codigo", grupo.Codigo)); // Primary Key
@@ -237,7 +237,7 @@ namespace Persistencia.Cadastro
                         try
                         {
                             cmm.CommandText = 
-                                " delete from Grupos where Grupo = @Codigo; ";
+                                " delete from Grupos where Grupo = @Codigo and Finalidade = 'CX'; ";
                             cmm.Parameters.Add(new SqlParameter("@Codigo", grupo.Codigo));
                             cmm.ExecuteNonQuery();
 
