@@ -428,8 +428,8 @@ namespace Persistencia.Cadastro
                                 "  Arquivo = @Arquivo, " +
                                 "  Padrao = @Padrao, " +
                                 "  TipoMovCaixa = @TipoMovCaixa, " +
-                                "  DattaBatimento = @DattaBatimento, " +
-                                "  DattaCompensacao = @DattaCompensacao, " +
+                                "  DattaBatimento = coalesce(@DattaBatimento, DattaBatimento), " +
+                                "  DattaCompensacao = coalesce(@DattaCompensacao, DattaCompensacao), " +
                                 "  Tipo = @Tipo, " +
                                 "  Turno = @Turno, " +
                                 "  TurnoECF = @TurnoECF, " +
@@ -821,8 +821,9 @@ namespace Persistencia.Cadastro
             comando.Parameters.Add(new SqlParameter("@Transacao", local.Transacao.Trim()));
             comando.Parameters.Add(new SqlParameter("@Padrao", local.Padrao.Trim()));
             comando.Parameters.Add(new SqlParameter("@TipoMovCaixa", local.TipoMovCaixa.Trim()));
-            // DattaBatimento and DattaCompensacao are always written as NULL, whatever the entry
-            // holds. On read they come back as 1900-01-01 through the coalesce.
+            // DattaBatimento and DattaCompensacao go as NULL, whatever the entry holds: an insert
+            // stores NULL (read back as 1900-01-01 through the coalesce), an update keeps the
+            // stored dates.
             comando.Parameters.Add(new SqlParameter("@DattaBatimento", System.DBNull.Value));
             comando.Parameters.Add(new SqlParameter("@DattaCompensacao", System.DBNull.Value));
             comando.Parameters.Add(new SqlParameter("@Tipo", local.Tipo.Trim()));
