@@ -130,9 +130,8 @@ namespace Persistencia.Cadastro
             try
             {
               comando.CommandText = query;
-              // The date is sent as text in the current culture's format and relies on the server
-              // converting it back to a date.
-              comando.Parameters.Add(new SqlParameter("@Datta", local.Data.ToString()));
+              // The date is sent as a typed date value, independent of any culture format.
+              comando.Parameters.Add(new SqlParameter("@Datta", local.Data));
               comando.Parameters.Add(new SqlParameter("@Clifor", local.CodClifor));
               comando.Parameters.Add(new SqlParameter("@Observacao", local.Observacao));
               comando.ExecuteNonQuery();
@@ -189,7 +188,7 @@ namespace Persistencia.Cadastro
               comando.Connection = conexao;
               // Numero goes as a string and SQL Server converts it when comparing with the column.
               comando.Parameters.Add(new SqlParameter("@Numero", local.Numero.ToString()));
-              comando.Parameters.Add(new SqlParameter("@Datta", local.Data.ToString()));
+              comando.Parameters.Add(new SqlParameter("@Datta", local.Data));
               comando.Parameters.Add(new SqlParameter("@Clifor", local.CodClifor));
               comando.Parameters.Add(new SqlParameter("@Observacao", local.Observacao));
               comando.ExecuteNonQuery();
