@@ -695,10 +695,10 @@ namespace Persistencia.Cadastro
                 sql = sql + "       case ";
                 // Receivable delay. For an open item it is the days from the proposed date to
                 // today, for example proposed 10 days ago gives 10. For a paid item it is
-                // DattaProposta minus DattaPag, for example paid 3 days before the proposed date
+                // DattaPag minus DattaProposta, for example paid 3 days after the proposed date
                 // gives 3. Results of zero or less give 0.
                 sql = sql + "         when CReceber.DattaPag is null and datediff(DAY, CReceber.DattaProposta, getdate()) > 0 then datediff(DAY, CReceber.DattaProposta, getdate()) ";
-                sql = sql + "         when CReceber.DattaPag is not null and datediff(DAY, CReceber.DattaPag, CReceber.DattaProposta) > 0 then datediff(DAY, CReceber.DattaPag, CReceber.DattaProposta) ";
+                sql = sql + "         when CReceber.DattaPag is not null and datediff(DAY, CReceber.DattaProposta, CReceber.DattaPag) > 0 then datediff(DAY, CReceber.DattaProposta, CReceber.DattaPag) ";
                 sql = sql + "         else 0 ";
                 sql = sql + "         end as Atraso, "; 
                 sql = sql + "       coalesce(CReceber.Texto, '') as Texto, ";
@@ -739,7 +739,7 @@ namespace Persistencia.Cadastro
                 sql = sql + "       coalesce(CPagar.Natureza, '') as Natureza, ";
                 sql = sql + "       coalesce(CPagar.Comprador, '') as Vendedor, ";
                 sql = sql + "       case ";
-                // Payable delay counts the other way for paid items: DattaPag minus DattaProposta,
+                // Payable delay counts the same way for paid items: DattaPag minus DattaProposta,
                 // for example paid 5 days after the proposed date gives 5. Open items count from
                 // the proposed date to today, as for receivables.
                 sql = sql + "         when CPagar.DattaPag is null and datediff(DAY, CPagar.DattaProposta, getdate()) > 0 then datediff(DAY, CPagar.DattaProposta, getdate()) ";
@@ -1579,6 +1579,8 @@ namespace Persistencia.Cadastro
                 // The duplicate CPF/CNPJ check runs only when the system parameter CNPJDuplo is
                 // "N". Any other value allows repeated documents.
                 if (Parametro.CNPJDuplo.Equals("N")) resultado += ConsistirCNPJDuplo(cliente.CNPJ);
+                if (Parametro.CNPJDuplo.Equals("N") && LerCNPJDuplo(cliente.CNPJ) == 1 && !LerPorCNPJ(cliente.CNPJ).Trim().Equals(cliente.Codigo.Trim()))
+                    resultado += "CPF / CNPJ em duplicidade." + cliente.CNPJ + Environment.NewLine;
 
                 try
                 {
@@ -2308,6 +2310,7 @@ namespace Persistencia.Cadastro
             // text for an unknown code, makes the update silently skip.
             string msg = Ler(clifor);
             if (!msg.Equals("")) return;
+            LerEnderecos(clifor);
 
             // Only facts "SC" and "EF" change the counters. Any other fact leaves the record
             // untouched and Alterar is not called.
@@ -2485,7 +2488,7 @@ namespace Persistencia.Cadastro
 
                     // The given code is trimmed before the text comparison, so trailing spaces in
                     // the caller's value do not change which codes count as greater.
-                    sql = " select top 1 Clientes.Codigo from Clientes where Clientes.Codigo > @Codigo ";
+                    sql = " select top 1 Clientes.Codigo from Clientes where Clientes.Codigo > @Codigo order by Clientes.Codigo ";
 
                     comando.CommandText = sql;
                     comando.Parameters.Clear();
