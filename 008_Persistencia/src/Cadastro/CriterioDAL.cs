@@ -158,15 +158,16 @@ namespace Persistencia.Cadastro
 
             local.Variaveis1 = "";
             local.Variaveis2 = "";
-            // Up to 1000 characters are stored whole in Variaveis1. Longer text is cut to its
-            // first 999 characters, and Variaveis2 is always saved empty.
+            // Up to 1000 characters are stored whole in Variaveis1. Longer text keeps its
+            // first 1000 characters in Variaveis1 and the rest in Variaveis2.
             if (!(local.Variavel.Length > 1000))
             {
                 local.Variaveis1 = local.Variavel;
             }
             else
             {
-                local.Variaveis1 = local.Variavel.Substring(0,999);
+                local.Variaveis1 = local.Variavel.Substring(0,1000);
+                local.Variaveis2 = local.Variavel.Substring(1000);
             }
 
             // Persistir -----------------------------------------------------------------------------------
