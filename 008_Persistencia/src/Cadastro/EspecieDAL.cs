@@ -419,7 +419,7 @@ namespace Persistencia.Cadastro
             string retorno = "";
             // The allowed Tipo codes are only those listed in this string. It is a separate list
             // from the CASE mappings in Ler and GetQuery.
-            if (!Servico.Util.ConsistirFaixa(x, "C|$|R|D|P|K|V|O").Equals(""))
+            if (!Servico.Util.ConsistirFaixa(x, "C|$|R|B|D|P|K|V|O").Equals(""))
                 retorno = "Tipo inválido. " + x + System.Environment.NewLine;
             return retorno;
         }
