@@ -201,12 +201,12 @@ namespace Persistencia.Cadastro
 						con.Open();
 						try
 						{
-							// The update filters by Grupo alone, without Finalidade.
+							// The update filters by Grupo among 'LF' groups only.
 							cmd.CommandText = " update Grupos set " +
 											  " Nome = @Nome, " +
 											  " Edicao = @Edicao, " +
 											  " Operador = @Operador " +
-											  " where Grupo = @Codigo ";
+											  " where Grupo = @Codigo and Finalidade = 'LF' ";
 
 							cmd.Connection = con;
 							cmd.Parameters.Add(new SqlParameter("@Codigo", local.Codigo));
@@ -250,8 +250,8 @@ namespace Persistencia.Cadastro
 						con.Open();
 						try
 						{
-							// The delete filters by Grupo alone, without Finalidade.
-							cmd.CommandText = " delete from Grupos where Grupo = @Codigo; ";
+							// The delete filters by Grupo among 'LF' groups only.
+							cmd.CommandText = " delete from Grupos where Grupo = @Codigo and Finalidade = 'LF'; ";
 							cmd.Parameters.Add(new SqlParameter("@Codigo", local.Codigo));
 							cmd.ExecuteNonQuery();
 							LogDAL.Incluir(Comum.CodOperador, "GrupoEsquemaLF", local.Codigo, "EXCL", local.Codigo);
