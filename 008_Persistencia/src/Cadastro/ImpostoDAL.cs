@@ -106,6 +106,7 @@ namespace Persistencia.Cadastro
                         local.FlagSomaIPI = dr["FlagSomaIPI"].ToString().Trim();
                         local.FlagSomaISS = dr["FlagSomaISS"].ToString().Trim();
                         local.FlagSomaRed = dr["FlagSomaRed"].ToString().Trim();
+                        local.CodEsquemaLF = dr["EsquemaLF"].ToString().Trim();
                         local.PercAproveitamento = decimal.Parse(dr["PercAproveitamento"].ToString());
                         local.ModalidadeBC = dr["ModalidadeBC"].ToString().Trim();
                         local.FlagDifal = dr["FlagDifal"].ToString().Trim();
@@ -312,7 +313,7 @@ namespace Persistencia.Cadastro
                         cm.Parameters.Add(new SqlParameter("@FlagSomaISS", local.FlagSomaISS));
                         cm.Parameters.Add(new SqlParameter("@FlagSomaRed", local.FlagSomaRed));
                         // The EsquemaLF column is fed from CodEsquemaLF, not from the EsquemaLF
-                        // property. Ler does not read this field back into local.
+                        // property. Ler reads this column back into CodEsquemaLF.
                         cm.Parameters.Add(new SqlParameter("@EsquemaLF", local.CodEsquemaLF));
                         cm.Parameters.Add(new SqlParameter("@PercAproveitamento", local.PercAproveitamento));
                         // A null operator code is sent as "" so that the parameter always has a
