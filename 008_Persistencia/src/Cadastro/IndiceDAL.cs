@@ -31,7 +31,7 @@ namespace Persistencia.Cadastro
                     strQuery += " Indice.Codigo, ";
                     strQuery += " coalesce(Indice.Nome, ' ') as Nome, ";
                     strQuery += " coalesce(Indice.Observacao, ' ') as Observacao, ";
-                    strQuery += " coalesce(IndiceData.Codigo, 0) as CodigoData, ";
+                    strQuery += " coalesce(IndiceData.Codigo, '') as CodigoData, ";
                     strQuery += " coalesce(IndiceData.Datta, 0) as Data, ";
                     strQuery += " coalesce(IndiceData.Valor, 0) as Valor ";
                     strQuery += "   from Indices Indice ";
@@ -58,7 +58,7 @@ namespace Persistencia.Cadastro
                         local.Nome = dataReader["Nome"].ToString();
                         local.Observacao = dataReader["Observacao"].ToString();
                         // The left join keeps an index that has no values, and that row carries
-                        // CodigoData 0. Only rows whose CodigoData matches the index code are
+                        // an empty CodigoData. Only rows whose CodigoData matches the index code are
                         // turned into values, so an index with no values loads with an empty Datas
                         // list.
                         if (dataReader["Codigo"].ToString().Equals(dataReader["CodigoData"].ToString()))
@@ -117,7 +117,7 @@ namespace Persistencia.Cadastro
                 try
                 {
                     //carrega o Indice Rapidamente para ver a existencia 
-                    cmd.CommandText = ("select count(*) from Indice where Codigo = @Codigo ");
+                    cmd.CommandText = ("select count(*) from Indices where Codigo = @Codigo ");
                     cmd.Parameters.Clear();
                     cmd.Parameters.Add(new SqlParameter("@Codigo", codigo));
                     // count(*) comes back as an int, so the direct cast holds. Only zero counts as
@@ -300,7 +300,7 @@ namespace Persistencia.Cadastro
                 {
                     // The delete runs first so the inserts that follow cannot add to rows that
                     // were already stored.
-                    cmd.CommandText = " delete from IndicesDatta  where IndicesDatta.Codigo = @Codex ";
+                    cmd.CommandText = " delete from IndicesDattas  where IndicesDattas.Codigo = @Codex ";
                     cmd.Parameters.Add(new SqlParameter("@Codex", Indice.Codigo));
                     cmd.ExecuteNonQuery();
                     cmd.Parameters.Clear();
@@ -368,11 +368,11 @@ namespace Persistencia.Cadastro
                 {
                     // The values are deleted before the header, inside the same transaction, so
                     // any dependent rows are gone before their parent.
-                    cmd.CommandText = " delete from IndicesDatta where Codigo = @Codigo ";
+                    cmd.CommandText = " delete from IndicesDattas where Codigo = @Codigo ";
                     cmd.Parameters.Add(new SqlParameter("@Codigo", Indice.Codigo));
                     cmd.ExecuteNonQuery();
 
-                    cmd.CommandText = " delete from Indice where Codigo = @Codigo ";
+                    cmd.CommandText = " delete from Indices where Codigo = @Codigo ";
                     cmd.Parameters.Clear();
                     cmd.Parameters.Add(new SqlParameter("@Codigo", Indice.Codigo));
                     cmd.ExecuteNonQuery();
