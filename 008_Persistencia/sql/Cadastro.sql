@@ -1353,12 +1353,12 @@ create table LocaisFat (
   ECF varchar(60),
   Edicao varchar(16),
   Empresa varchar(60),
-  Filial varchar(60),
+  Filial varchar(60) not null,
   ModeloNota varchar(60),
   Nome varchar(60),
   Operador varchar(60),
   Serie varchar(60),
-  primary key (Codigo)
+  primary key (Filial, Codigo)
 );
 
 create table Marcas (

@@ -94,7 +94,7 @@ namespace Persistencia.Cadastro
         }
 
         /// <summary>
-        /// Quick existence check. Returns an empty string when at least one row has the code, and
+        /// Quick existence check. Returns an empty string when at least one row has the branch and code, and
         /// "Não Existe" otherwise. Callers test for the empty string, not for a boolean.
         /// </summary>
         public static string Ler(String codFilial, String codigo)
@@ -110,10 +110,11 @@ namespace Persistencia.Cadastro
                 sqlComando.Connection = sqlConnection;
                 try
                 {
-                    // The count is filtered by Codigo alone, and the codFilial argument is not
-                    // used in the query, so a code present under any branch counts as existing.
-                    sqlComando.CommandText = "select count(*) from LocaisFat where Codigo = @Codigo ";
+                    // The count is filtered by Filial and Codigo, so only a code present under the
+                    // given branch counts as existing.
+                    sqlComando.CommandText = "select count(*) from LocaisFat where Filial = @Filial and Codigo = @Codigo ";
                     sqlComando.Parameters.Clear();
+                    sqlComando.Parameters.Add(new SqlParameter("@Filial", codFilial));
                     sqlComando.Parameters.Add(new SqlParameter("@Codigo", codigo));
                     // count(*) comes back from SQL Server as an int, so the direct cast holds;
                     // with no rows it is zero, never null.
