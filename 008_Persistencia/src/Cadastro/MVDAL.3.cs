@@ -85,7 +85,7 @@ namespace Persistencia.Cadastro {
                            // while all keys have the same zero-padded width. The filter below '0z'
                            // limits the scan to keys that compare below that string. coalesce
                            // makes an empty table still return one row with '000000000001'.
-                           Comando.CommandText = " select coalesce (MAX(Seq), '000000000001') as SeqMV from MV " +
+                           Comando.CommandText = " select coalesce (MAX(Seq), '000000000001') as SeqMV from MV with (updlock, holdlock) " +
                                                  "  where MV.Seq < '0z' ";
                            Reader = Comando.ExecuteReader();
                            while (Reader.Read()) {
@@ -649,7 +649,7 @@ namespace Persistencia.Cadastro {
                               // Unlike the header query, this one has no key filter, so every
                               // MVItens key takes part in MAX. The query runs once per item
                               // because each insert changes the maximum the next item must see.
-                              Comando.CommandText = " select coalesce (MAX(Seq), '000000000001') as SeqItem from MVItens ";
+                              Comando.CommandText = " select coalesce (MAX(Seq), '000000000001') as SeqItem from MVItens with (updlock, holdlock) ";
                               Reader = Comando.ExecuteReader();
                               while (Reader.Read()) {
                                  SeqItem = Reader["SeqItem"].ToString();
@@ -848,7 +848,7 @@ namespace Persistencia.Cadastro {
                                     // The same per-row MAX lookup is repeated for every tax row.
                                     // The previous tax insert must already have run on this
                                     // connection for the next key to move on.
-                                    Comando.CommandText = " select coalesce (MAX(Seq), '000000000001') as SeqImposto from MVImpostos ";
+                                    Comando.CommandText = " select coalesce (MAX(Seq), '000000000001') as SeqImposto from MVImpostos with (updlock, holdlock) ";
                                     Reader = Comando.ExecuteReader();
                                     while (Reader.Read()) {
                                        SeqImposto = Reader["SeqImposto"].ToString();
