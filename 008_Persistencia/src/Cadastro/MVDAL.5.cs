@@ -155,8 +155,8 @@ namespace Persistencia.Cadastro
         /// </summary>
         public static void ProximoNumero(MV mvx)
         {
-            // Read-committed only sees committed rows, but it holds no lock on the max. Two
-            // callers running together can compute the same number.
+            // Read-committed only sees committed rows. The updlock/holdlock hints keep the
+            // matching range locked until the enclosing transaction ends.
             TransactionOptions ToptionsX = new TransactionOptions();
             ToptionsX.IsolationLevel = System.Transactions.IsolationLevel.ReadCommitted;
             ToptionsX.Timeout = TimeSpan.FromSeconds(60.0);
@@ -182,7 +182,7 @@ namespace Persistencia.Cadastro
                                 // With no matching row, MAX yields NULL and coalesce turns it into
                                 // 0. Without it the parse below would fail on an empty string.
                                 _textoSQL += " select coalesce((max(MV.Numero)), 0) as Numero ";
-                                _textoSQL += " from MV ";
+                                _textoSQL += " from MV with (updlock, holdlock) ";
                                 _textoSQL += " where MV.Fato in ('SC', 'EC', 'EF', 'SF', 'ET', 'ST') ";
                                 _textoSQL += "   and MV.Filial = @Filial ";
                                 _textoSQL += "   and MV.Serie = @Serie ";
@@ -193,7 +193,7 @@ namespace Persistencia.Cadastro
                             else
                             {
                                 _textoSQL += " select coalesce((max(MV.Numero)), 0) as Numero ";
-                                _textoSQL += " from MV ";
+                                _textoSQL += " from MV with (updlock, holdlock) ";
                                 _textoSQL += " where MV.Fato = @Fato ";
                                 _textoSQL += "   and MV.Filial = @Filial ";
                                 _textoSQL += "   and MV.Serie = @Serie ";
