@@ -1716,15 +1716,15 @@ create table Numeracoes (
   CodigoSup varchar(60),
   Edicao varchar(16),
   Empresa varchar(60),
-  Filial varchar(60),
-  Finalidade varchar(60),
+  Filial varchar(60) not null,
+  Finalidade varchar(60) not null,
   Fiscal varchar(60),
   Numero decimal(18,4),
   NumeroInf varchar(60),
   NumeroSup varchar(60),
-  SerieEspecie varchar(60),
+  SerieEspecie varchar(60) not null,
   Tipo varchar(60),
-  primary key (Codigo)
+  primary key (Finalidade, Filial, SerieEspecie)
 );
 
 create table PcpGF (

@@ -67,7 +67,7 @@ namespace Persistencia.Cadastro
 							strComandoSQLGet += " select top 1 ";
 							strComandoSQLGet += " Codigo, ";
 							strComandoSQLGet += " Numero ";
-							strComandoSQLGet += " from Numeracoes ";
+							strComandoSQLGet += " from Numeracoes with (updlock, holdlock) ";
 							strComandoSQLGet += " where Finalidade = @Finalidade ";
 							strComandoSQLGet += "   and Filial     = @Filial ";
 							strComandoSQLGet += "   and SerieEspecie = @SerieEspecie ";
@@ -156,10 +156,7 @@ namespace Persistencia.Cadastro
 								strComandoSQLGet+= " NumeroSup, ";
 								strComandoSQLGet+= " CodigoInf, ";
 								strComandoSQLGet+= " CodigoSup, ";
-								strComandoSQLGet+= " Fiscal, ";
-								strComandoSQLGet+= " Edicao, ";
-								strComandoSQLGet+= " Operador ";
-								strComandoSQLGet+= " Empresa ";
+								strComandoSQLGet+= " Fiscal ";
 								strComandoSQLGet+= " ) values ( ";
 								strComandoSQLGet+= " '001', ";
 								strComandoSQLGet+= " @Finalidade, ";
