@@ -325,8 +325,9 @@ namespace Persistencia.Cadastro
                     try
                     {
                         // This statement deletes the rows in Permissoes that carry this group
-                        // code. The OperadoresGrupo row is not touched by anything in this method.
-                        comando.CommandText = " delete from Permissoes where Grupo = @Grupo ";
+                        // code, then the OperadoresGrupo row itself.
+                        comando.CommandText = " delete from Permissoes where Grupo = @Grupo; "
+                                            + " delete from OperadoresGrupo where Grupo = @Grupo ";
 
                         comando.Parameters.Add(new SqlParameter("@Grupo", local.Codigo));
 
