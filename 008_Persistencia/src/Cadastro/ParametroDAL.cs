@@ -257,9 +257,9 @@ namespace Persistencia.Cadastro
         {
             string retorno = "";
             retorno = ConsistirCodigo(parametro.Codigo);
-            retorno = ConsistirGrupo(parametro.Grupo);
-            retorno = ConsistirValorAlfa(parametro.ValorAlfa);
-            retorno = ConsistirValorNumerico(parametro.ValorNumerico.ToString());
+            retorno += ConsistirGrupo(parametro.Grupo);
+            retorno += ConsistirValorAlfa(parametro.ValorAlfa);
+            retorno += ConsistirValorNumerico(parametro.ValorNumerico.ToString());
             return retorno;
         }
 
