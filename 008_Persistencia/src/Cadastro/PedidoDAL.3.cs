@@ -82,7 +82,7 @@ namespace Persistencia.Cadastro
                                     // before '0z' under the column collation, so larger keys
                                     // outside that range are never picked up as the latest
                                     // sequence.
-                                    cmd.CommandText = " select coalesce (MAX(Seq), '000000000001') as SeqPedido from Pedidos where Pedidos.Seq < '0z' ";
+                                    cmd.CommandText = " select coalesce (MAX(Seq), '000000000001') as SeqPedido from Pedidos with (updlock, holdlock) where Pedidos.Seq < '0z' ";
                                     rdr = cmd.ExecuteReader();
                                     while (rdr.Read())
                                     { pedido.Seq = rdr["SeqPedido"].ToString(); }
