@@ -879,12 +879,12 @@ namespace Persistencia.Cadastro
                 // dropped, not rounded.
                 cr.Valor = decimal.Truncate(cr.Valor * 100) / 100;
 
-                // The running order tax totals are read here on every item pass, so they are
-                // counted once per item processed so far.
-                TotFrete = TotFrete + pedido.IPI + pedido.ICMS + pedido.ICMR + pedido.ISS + pedido.PIS + pedido.COFINS + pedido.II;
                 TotFrete = TotFrete + (cr.Valor);
 
             }
+            // The order tax totals are added once, after all items have been processed.
+            TotFrete = TotFrete + pedido.IPI + pedido.ICMS + pedido.ICMR + pedido.ISS + pedido.PIS + pedido.COFINS + pedido.II;
+
             // Deductions are summed fresh on each call and come off the order total. An empty list
             // leaves the total unchanged.
             pedido.VrDeducoes = decimal.Zero;
