@@ -150,7 +150,7 @@ namespace Persistencia.Cadastro
                                     foreach (NotaItem nItem in nota.Itens)
                                     {
                                         // Se nao for a mesma sequencia, coninua o loop
-                                        if (!nItem.SeqPedidoItem.Equals(pItem.Seq))
+                                        if (nItem.SeqPedidoItem == null || !nItem.SeqPedidoItem.Equals(pItem.Seq))
                                             continue;
 
                                         // Se a proporcao do item do pedido for zero
