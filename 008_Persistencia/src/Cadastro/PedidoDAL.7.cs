@@ -227,7 +227,7 @@ namespace Persistencia.Cadastro
             {
                 String strFatoAux = "";
                 if ( selecao.FatoSC || selecao.FatoEC) strFatoAux +=                "  Pedidos.Fato = 'SC' " ;
-                if ( selecao.FatoEF || selecao.FatoEF) { if ( strFatoAux != "") strFatoAux += " or "; strFatoAux += "  Pedidos.Fato = 'EF' "; }
+                if ( selecao.FatoSF || selecao.FatoEF) { if ( strFatoAux != "") strFatoAux += " or "; strFatoAux += "  Pedidos.Fato = 'EF' "; }
                 if ( selecao.FatoSI || selecao.FatoEI) { if ( strFatoAux != "") strFatoAux += " or "; strFatoAux += "  Pedidos.Fato = 'SI' "; }
                 if ( selecao.FatoST || selecao.FatoET) { if ( strFatoAux != "") strFatoAux += " or "; strFatoAux += "  Pedidos.Fato = 'ST' "; }
 
