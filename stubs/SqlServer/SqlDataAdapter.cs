@@ -6,6 +6,8 @@ namespace System.Data.SqlClient
     {
         SqlCommand comando = new SqlCommand();
 
+        public SqlCommand SelectCommand { get { return comando; } }
+
         public SqlDataAdapter(string selectCommandText, SqlConnection selectConnection)
         {
             comando.CommandText = selectCommandText;

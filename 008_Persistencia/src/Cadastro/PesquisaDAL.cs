@@ -19,8 +19,7 @@ namespace Persistencia.Cadastro
 
             try
             {
-                // Each semicolon becomes "?", so a second statement cannot be chained after the
-                // first.
+                // Each semicolon becomes "?"; whatever runs is rolled back below, so no change is kept.
                 comando = comando.Replace(";", "?");
                 comando = comando.Replace("\\", "");
                 comando = comando.Replace('\0'.ToString(), "");
@@ -39,8 +38,20 @@ namespace Persistencia.Cadastro
                 // C# Query (SELECT..)
                 SqlDataAdapter sqlComm = new SqlDataAdapter(comando, sqlCon);
 
-                SqlCommandBuilder Sql = new SqlCommandBuilder(sqlComm);
-                sqlComm.Fill(ds, "Pesquisa");
+                sqlCon.Open();
+                SqlTransaction tx = sqlCon.BeginTransaction();
+                try
+                {
+                    sqlComm.SelectCommand.Transaction = tx;
+                    SqlCommandBuilder Sql = new SqlCommandBuilder(sqlComm);
+                    sqlComm.Fill(ds, "Pesquisa");
+                }
+                finally
+                {
+                    // The transaction is never committed, so nothing the text changes is kept.
+                    tx.Dispose();
+                    sqlCon.Close();
+                }
             }
             catch (Exception excecao)
             {
