@@ -217,9 +217,10 @@ namespace Persistencia.Cadastro
                             cmdText += " Nome = @Nome, ";
                             cmdText += " Edicao = @Edicao, ";
                             cmdText += " Operador = @Operador ";
-                            // The existence check filters on 'PR' but this update matches the code
-                            // alone, so any row with this Grupo value is changed.
+                            // Like the existence check, this update filters on 'PR', so only the
+                            // product group with this Grupo value is changed.
                             cmdText += " where Grupo = @Codigo ";
+                            cmdText += "   and Finalidade = 'PR' ";
                             cmd.CommandText = cmdText;
                             cmd.Connection = cnn;
                             cmd.Parameters.Add(new SqlParameter("@Codigo", local.Codigo));
@@ -269,9 +270,9 @@ namespace Persistencia.Cadastro
                         cnn.Open();
                         try
                         {
-                            // Matches on the code alone, so every Grupos row with this code is
-                            // removed whatever its Finalidade.
-                            cmd.CommandText = " delete from Grupos where Grupo = @Codigo; ";
+                            // Matches on the code and Finalidade 'PR', so only the product group
+                            // with this code is removed.
+                            cmd.CommandText = " delete from Grupos where Grupo = @Codigo and Finalidade = 'PR'; ";
                             cmd.Parameters.Add(new SqlParameter("@Codigo", local.Codigo));
                             cmd.ExecuteNonQuery();
                             LogDAL.Incluir(Comum.CodOperador, "ProdutoGrupo", local.Codigo,
@@ -331,7 +332,7 @@ namespace Persistencia.Cadastro
             string cmdText = "";
             cmdText += " select ";
             cmdText += " Grupos.Nome as Nome,  ";
-            cmdText += " Grupos.Codigo as Codigo ";
+            cmdText += " Grupos.Grupo as Codigo ";
             cmdText += " from Grupos ";
             cmdText += " where Finalidade = 'PR' ";
             cmdText += " order by Nome ";
