@@ -388,14 +388,14 @@ namespace Persistencia.Cadastro
                         {
                             string txtSql = "";
                             txtSql += " delete from ProdutosLotes ";
-                            txtSql += " where SeqProduto = @SeqProduto ";
+                            txtSql += " where SeqProduto in (select Seq from Produtos where Codigo = @CodProduto) ";
                             txtSql += "   and Lote       = @Codigo ";
 
                             cmm.CommandText = txtSql;
 
                             cmm.Parameters.Clear();
-                            // The product code is bound to the @SeqProduto parameter here.
-                            cmm.Parameters.Add(new SqlParameter("@SeqProduto", local.CodProduto));
+                            // The product code is bound to the @CodProduto parameter here.
+                            cmm.Parameters.Add(new SqlParameter("@CodProduto", local.CodProduto));
                             cmm.Parameters.Add(new SqlParameter("@Codigo", local.Numero));
 
                             cmm.ExecuteNonQuery();
@@ -680,8 +680,8 @@ namespace Persistencia.Cadastro
             comando.Parameters.Add(new SqlParameter("@SaldoQuarentena", local.SaldoQuarentena));
             comando.Parameters.Add(new SqlParameter("@SaldoBloqueado", local.SaldoBloqueado));
             comando.Parameters.Add(new SqlParameter("@OrdemUso", local.OrdemUso));
-            // VaiParaNFe is always written as "S" here, whatever the lot object holds.
-            comando.Parameters.Add(new SqlParameter("@VaiParaNFe", "S"));
+            // VaiParaNFe is written as the lot object holds it.
+            comando.Parameters.Add(new SqlParameter("@VaiParaNFe", local.VaiParaNFe));
 
             // A blank non-conformity reason is stored as NULL, not as an empty string. Ler and
             // GetTable turn that NULL back into an empty string through coalesce.
