@@ -360,7 +360,8 @@ namespace Persistencia.Cadastro
         }
 
         /// <summary>
-        /// Same rule as the code check, with a limit of 30 characters.
+        /// Same rule as the code check, with a limit of 30 characters, except that only the first
+        /// character is compared with "z", ignoring case.
         /// </summary>
         public static string ConsistirNome(string nome)
         {
@@ -370,7 +371,7 @@ namespace Persistencia.Cadastro
                 nome.Equals(" ") ||
                 nome.Length > 30 ||
                 nome.Length < 1 ||
-                nome.CompareTo("z") > 0)
+                string.Compare(nome.Substring(0, 1), "z", StringComparison.CurrentCultureIgnoreCase) > 0)
             {
                 retorno = "Erro Nome";
             }
