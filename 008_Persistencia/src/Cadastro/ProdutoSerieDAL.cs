@@ -45,8 +45,8 @@ namespace Persistencia.Cadastro
                     // check for that exact day, so a row read this way can be saved back without
                     // error.
                     campos += "   coalesce(ProdutosSeries.NFDattaFabricante, '1900-01-01') as NFDattaFabricante, ";
-                    campos += "   ProdutosSeries.DattaGarantia, ";
-                    campos += "   ProdutosSeries.DattaGarantiaExt, ";
+                    campos += "   coalesce(ProdutosSeries.DattaGarantia, '1900-01-01') as DattaGarantia, ";
+                    campos += "   coalesce(ProdutosSeries.DattaGarantiaExt, '1900-01-01') as DattaGarantiaExt, ";
                     campos += "   ProdutosSeries.Posicao ";
                     // The product is looked up through Alternativos by its code, so any code that
                     // maps to the same SeqProduto finds the same serial.
