@@ -153,7 +153,7 @@ namespace Persistencia.Cadastro
                             sql += " Corpo, ";
                             sql += " Edicao, ";
                             sql += " Operador ";
-                            sql += " ) Values ( ";
+                            sql += " ) output inserted.Seq Values ( ";
                             // Seq is not in the column list, so the database supplies the new
                             // row's value. OperadorGrupo always receives this fixed code.
                             sql += " '131313', ";
@@ -167,11 +167,11 @@ namespace Persistencia.Cadastro
                             cmd.Parameters.Add(new SqlParameter("@Corpo", local.Corpo));
                             cmd.Parameters.Add(new SqlParameter("@Operador", Modelo.Cadastro.Comum.CodOperador ?? ""));
 
-                            cmd.ExecuteNonQuery();
+                            string seqGerado = cmd.ExecuteScalar().ToString();
 
                             // Insere log
 
-                            LogDAL.Incluir(Modelo.Cadastro.Comum.CodOperador, "Query", local.Seq.ToString(), "INCL", local.Seq.ToString());
+                            LogDAL.Incluir(Modelo.Cadastro.Comum.CodOperador, "Query", seqGerado, "INCL", seqGerado);
 
                             tran.Complete();
                         }
