@@ -91,10 +91,10 @@ namespace Persistencia.Cadastro
                         // culture. The round trip holds only while the client and parser cultures
                         // agree on decimal and date formats.
                         local.Numero = Decimal.Parse(dr["Numero"].ToString());
-                        // CodFornecedor is filled from the client's CContabil, not from
-                        // RPA.Fornecedor. What gets saved back as @Fornecedor is therefore this
+                        // CodFornecedor is filled from RPA.Fornecedor. What gets saved back as
+                        // @Fornecedor is therefore this
                         // value.
-                        local.CodFornecedor = dr["CContabil"].ToString();
+                        local.CodFornecedor = dr["Fornecedor"].ToString();
                         local.Situacao = dr["Situacao"].ToString();
                         local.SituacaoNome = dr["SituacaoNome"].ToString();
                         local.SeqLanCaixa = dr["SeqLanCaixa"].ToString();
