@@ -184,12 +184,12 @@ namespace Persistencia.Cadastro
 						con.Open();
 						try
 						{
-							// The update filters by Codigo alone, without Tipo.
+							// The update filters by Codigo and the 'FS' or 'VF' Tipo.
 							cmd.CommandText = " update Regioes set " +
 											  " Nome = @Nome, " +
 											  " Edicao = @Edicao, " +
 											  " Operador = @Operador " +
-											  " where Codigo = @Codigo ";
+											  " where Codigo = @Codigo and (Tipo = 'FS' or Tipo = 'VF') ";
 
 							cmd.Connection = con;
 							cmd.Parameters.Add(new SqlParameter("@Codigo", local.Codigo));
@@ -233,8 +233,8 @@ namespace Persistencia.Cadastro
 						con.Open();
 						try
 						{
-							// The delete filters by Codigo alone, without Tipo.
-							cmd.CommandText = " delete from Regioes where Codigo = @Codigo ";
+							// The delete filters by Codigo and the 'FS' or 'VF' Tipo.
+							cmd.CommandText = " delete from Regioes where Codigo = @Codigo and (Tipo = 'FS' or Tipo = 'VF') ";
 							cmd.Parameters.Add(new SqlParameter("@Codigo", local.Codigo));
 							cmd.ExecuteNonQuery();
 							LogDAL.Incluir(Comum.CodOperador, "RegiaoFiscal", local.Codigo, "EXCL", local.Codigo);
