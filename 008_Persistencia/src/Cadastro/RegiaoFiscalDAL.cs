@@ -166,8 +166,8 @@ namespace Persistencia.Cadastro
         }
 
         /// <summary>
-        /// Renames an existing region. The existence check is limited to FS and VF, while the
-        /// update itself matches on Codigo alone.
+        /// Renames an existing region. The existence check and the update are both limited to
+        /// FS and VF.
         /// </summary>
         public static string Alterar(RegiaoFiscal local)
         {
@@ -197,7 +197,7 @@ namespace Persistencia.Cadastro
                                                     "  Nome = @Nome, " +
                                                     "  Edicao = @Edicao, " +
                                                     "  Operador = @Operador " +
-                                                    " where Codigo = @Codigo ";
+                                                    " where Codigo = @Codigo and (Tipo = 'FS' or Tipo = 'VF') ";
 
                             instrucao.Connection = con;
                             instrucao.Parameters.Add(new SqlParameter("@Codigo", local.Codigo));
@@ -220,8 +220,8 @@ namespace Persistencia.Cadastro
         }
 
         /// <summary>
-        /// Deletes by code once the FS or VF existence check passes. The delete statement matches
-        /// on Codigo alone.
+        /// Deletes by code once the FS or VF existence check passes. The delete statement is
+        /// limited to FS and VF as well.
         /// </summary>
         public static string Excluir(RegiaoFiscal local)
         {
@@ -243,7 +243,7 @@ namespace Persistencia.Cadastro
                         con.Open();
                         try
                         {
-                            instrucao.CommandText = " delete from Regioes where Codigo = @Codigo ";
+                            instrucao.CommandText = " delete from Regioes where Codigo = @Codigo and (Tipo = 'FS' or Tipo = 'VF') ";
 
                             instrucao.Parameters.Add(new SqlParameter("@Codigo", local.Codigo));
                             instrucao.ExecuteNonQuery();
