@@ -135,6 +135,14 @@ namespace Persistencia.Cadastro
                             local.DestinacaoS = dr["DestinacaoS"].ToString();
                             local.LocalFaturamentoI = dr["LocalFatI"].ToString();
                             local.LocalFaturamentoS = dr["LocalFatS"].ToString();
+                            local.FilialI = dr["FilialI"].ToString();
+                            local.FilialS = dr["FilialS"].ToString();
+                            local.RegiaoFiscalOrigemI = dr["RegiaoFiscalOrigemI"].ToString();
+                            local.RegiaoFiscalOrigemS = dr["RegiaoFiscalOrigemS"].ToString();
+                            local.RegiaoFiscalDestinoI = dr["RegiaoFiscalDestinoI"].ToString();
+                            local.RegiaoFiscalDestinoS = dr["RegiaoFiscalDestinoS"].ToString();
+                            local.TransacaoI = dr["FormaNegociacaoI"].ToString();
+                            local.TransacaoS = dr["FormaNegociacaoS"].ToString();
                             local.GrupoI = dr["GrupoI"].ToString();
                             local.GrupoS = dr["GrupoS"].ToString();
                         }
@@ -142,6 +150,7 @@ namespace Persistencia.Cadastro
                         // lendo as máscaras
                         if (dr["Codigo"].ToString().Equals(dr["CodigoMascara"].ToString())) {
                             RegraContabilMascara mascara = new RegraContabilMascara();
+                            mascara.CodRegra = dr["Codigo"].ToString();
                             mascara.CodMascara = dr["Mascara"].ToString();
                             mascara.CodPlano = dr["DebPlano"].ToString();
                             mascara.TipoValor = dr["Campo"].ToString();
@@ -725,7 +734,7 @@ namespace Persistencia.Cadastro
         /// </summary>
         public string ConsistirTipoValor(string x) {
             string retorno = Servico.Util.ConsistirFaixa(x, 
-            "VALOR|NOTA|MERCAD|SERVICO|ICMS|ICMR|IPI|ISS|II|COF|PISACRESC|DESCONTO|CUSTO|CUSTOMED|COMISSAO|PREV EMP|DEDPREV|DEDIR|DEDSEST|DEDCOFINDEDAPESP|DEDPIS|DEDCSLL|DEDOUTRO|DEDISS|DEDPCC|DEDINC|RECEBIDO|PAGO|CANCELADODESCFIN|ACRESFIN|DEPR.ACU");
+            "VALOR|NOTA|MERCAD|SERVICO|ICMS|ICMR|IPI|ISS|II|COF|PIS|ACRESC|DESCONTO|CUSTO|CUSTOMED|COMISSAO|PREV EMP|DEDPREV|DEDIR|DEDSEST|DEDCOFIN|DEDAPESP|DEDPIS|DEDCSLL|DEDOUTRO|DEDISS|DEDPCC|DEDINC|RECEBIDO|PAGO|CANCELADO|DESCFIN|ACRESFIN|DEPR.ACU");
             if (!retorno.Equals("")) retorno = " Campo tipo de valor inválido " + x;
             return retorno;
         }
