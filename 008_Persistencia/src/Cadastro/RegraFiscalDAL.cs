@@ -228,7 +228,7 @@ namespace Persistencia.Cadastro
                             Comando += " Nome = @Nome, ";
                             Comando += " Edicao = '" + DateTime.Now.ToString("yyyyMMddHHmmssff") + "', ";
                             Comando += " Operador = @Operador ";
-                            Comando += " where Grupo = @Codigo ";
+                            Comando += " where Grupo = @Codigo and Finalidade = 'LF' ";
                             cmd.CommandText = Comando;
                             cmd.Connection = Conn;
                             cmd.Parameters.Add(new SqlParameter("@Codigo", local.Codigo));
@@ -275,7 +275,7 @@ namespace Persistencia.Cadastro
                             // the caller's object.
                             local.Esquemas.Clear();
                             EditarEsquema(local);
-                            cmd.CommandText = " delete from Grupos where Grupo = @Codigo; ";
+                            cmd.CommandText = " delete from Grupos where Grupo = @Codigo and Finalidade = 'LF'; ";
                             cmd.Parameters.Add(new SqlParameter("@Codigo", local.Codigo));
                             cmd.ExecuteNonQuery();
 
