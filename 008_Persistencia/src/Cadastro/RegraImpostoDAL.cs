@@ -117,6 +117,8 @@ namespace Persistencia.Cadastro
                         local.CSTS = leitorSqlL["CSTS"].ToString().Trim();
                         local.CFOPI = leitorSqlL["CFOPI"].ToString().Trim();
                         local.CFOPS = leitorSqlL["CFOPS"].ToString().Trim();
+                        local.OperadorI = leitorSqlL["OperadorI"].ToString().Trim();
+                        local.OperadorS = leitorSqlL["OperadorS"].ToString().Trim();
                         local.DestinacaoI = leitorSqlL["DestinacaoI"].ToString().Trim();
                         local.DestinacaoS = leitorSqlL["DestinacaoS"].ToString().Trim();
                         local.FilialI = leitorSqlL["FilialI"].ToString().Trim();
@@ -305,6 +307,8 @@ namespace Persistencia.Cadastro
                             textoSqlP += " FiltrosImp.RegiaoFiscalDestinoS, ";
                             textoSqlP += " FiltrosImp.FormaNegociacaoI, ";
                             textoSqlP += " FiltrosImp.FormaNegociacaoS, ";
+                            textoSqlP += " FiltrosImp.LocalFatI, ";
+                            textoSqlP += " FiltrosImp.LocalFatS, ";
                             textoSqlP += " FiltrosImp.PadraoI, ";
                             textoSqlP += " FiltrosImp.PadraoS, ";
                             textoSqlP += " FiltrosImp.GrupoI, ";
@@ -359,6 +363,8 @@ namespace Persistencia.Cadastro
                             textoSqlP += " @RegiaoFiscalDestinoS, ";
                             textoSqlP += " @FormaNegociacaoI, ";
                             textoSqlP += " @FormaNegociacaoS, ";
+                            textoSqlP += " @LocalFatI, ";
+                            textoSqlP += " @LocalFatS, ";
                             // PadraoI and PadraoS are stored as the open range '' to 'z'.
                             textoSqlP += " '', ";
                             textoSqlP += " 'z', ";
@@ -1400,11 +1406,9 @@ namespace Persistencia.Cadastro
                         break;
                     case "ICMS":
                         imposto.VrBase = item.Valor;
-                        // This adds IPI to item.Valor itself, not to the ICMS base, which was
-                        // already taken on the line above. Every tax after this one in the list
-                        // starts from the increased item value.
+                        // This adds IPI to the ICMS base taken on the line above.
                         if (imposto.FlagSomaIPI.Equals("S") || imposto.FlagSomaIPI.Equals("+"))
-                            item.Valor = item.Valor + vrIPI;
+                            imposto.VrBase = imposto.VrBase + vrIPI;
                         if (Parametro.ArredondaImpostos.Equals("S"))
                         {
                             imposto.VrRedImposto = decimal.Round(imposto.VrBase * imposto.PercRedBase) / 100;
@@ -1421,10 +1425,8 @@ namespace Persistencia.Cadastro
                         }
 
                         // The interstate difference is computed only when FlagDifal is "S" or "D".
-                        // The branches below read the second character of FlagDifal, which can
-                        // exist only when the flag is longer than one letter. With a one-letter
-                        // flag the second test would throw, so it is reached only when the fact's
-                        // second letter is not "C".
+                        // The second test reads the second character of FlagDifal only when the
+                        // flag is longer than one letter.
                         if (imposto.FlagDifal.Equals("S") || imposto.FlagDifal.Equals("D"))
                         {
                             string vTipoContribAgente = "1";
@@ -1432,7 +1434,7 @@ namespace Persistencia.Cadastro
                             // current calendar year: 60 in 2017, 80 in 2018, 100 after that.
                             int percPartilha = 40;
                             decimal vRedPartilha = 0;
-                            if (nota.Fato.Substring(1, 1).Equals("C") || imposto.FlagDifal.Substring(1, 1).Equals("F"))
+                            if (nota.Fato.Substring(1, 1).Equals("C") || (imposto.FlagDifal.Length > 1 && imposto.FlagDifal.Substring(1, 1).Equals("F")))
                             {
                                 vTipoContribAgente = nota.Agente.TipoContribuinte;
                                 if (DateTime.Now.Year == 2017) percPartilha = 60;
@@ -1454,12 +1456,12 @@ namespace Persistencia.Cadastro
                                         if (vTipoContribAgente.Equals("1"))
                                         {
                                             imposto.BaseDifal = (decimal.Round(((imposto.VrBase - imposto.Valor) / vRedPartilha) * 100)) / 100;
-                                            imposto.VrDifal = (decimal.Round(imposto.BaseDifal * (imposto.AliquotaDifal / 100) - (imposto.Valor * 100))) / 100;
+                                            imposto.VrDifal = (decimal.Round((imposto.BaseDifal * (imposto.AliquotaDifal / 100) - imposto.Valor) * 100)) / 100;
                                         }
                                         else
                                         {
                                             imposto.BaseDifal = (decimal.Round(((imposto.VrBase - imposto.Valor) / vRedPartilha) * 100)) / 100;
-                                            imposto.VrDifal = (decimal.Round(imposto.BaseDifal * (imposto.AliquotaDifal / 100) - (imposto.BaseDifal * (imposto.Aliquota / 100) * 100))) / 100;
+                                            imposto.VrDifal = (decimal.Round((imposto.BaseDifal * (imposto.AliquotaDifal / 100) - imposto.BaseDifal * (imposto.Aliquota / 100)) * 100)) / 100;
                                         }
                                         imposto.VrPartilhaDifal = (imposto.VrDifal * percPartilha) / 100;
                                     }
@@ -1468,12 +1470,12 @@ namespace Persistencia.Cadastro
                                         if (vTipoContribAgente.Equals("1"))
                                         {
                                             imposto.BaseDifal = (decimal.Truncate(((imposto.VrBase - imposto.Valor) / vRedPartilha) * 100)) / 100;
-                                            imposto.VrDifal = (decimal.Truncate(imposto.BaseDifal * (imposto.AliquotaDifal / 100) - (imposto.Valor * 100))) / 100;
+                                            imposto.VrDifal = (decimal.Truncate((imposto.BaseDifal * (imposto.AliquotaDifal / 100) - imposto.Valor) * 100)) / 100;
                                         }
                                         else
                                         {
                                             imposto.BaseDifal = (decimal.Truncate(((imposto.VrBase - imposto.Valor) / vRedPartilha) * 100)) / 100;
-                                            imposto.VrDifal = (decimal.Truncate(imposto.BaseDifal * (imposto.AliquotaDifal / 100) - (imposto.BaseDifal * (imposto.Aliquota / 100) * 100))) / 100;
+                                            imposto.VrDifal = (decimal.Truncate((imposto.BaseDifal * (imposto.AliquotaDifal / 100) - imposto.BaseDifal * (imposto.Aliquota / 100)) * 100)) / 100;
                                         }
                                         imposto.VrPartilhaDifal = (imposto.VrDifal * percPartilha) / 100;
                                     }
@@ -1663,16 +1665,14 @@ namespace Persistencia.Cadastro
                             imposto.VrRedImposto = decimal.Truncate(imposto.VrRedImposto * imposto.Aliquota) / 100;
                         }
                         vrIMP = imposto.Valor;
-                        // After II, every ICMS on the item gets IPI, PIS and COFINS added to the
-                        // base it already has, and is then reduced and taxed again. Because this
-                        // starts from the already reduced base, the reduction is applied a second
-                        // time. ICMR and ISS values computed earlier from the old ICMS are not
-                        // revised.
+                        // After II, every ICMS on the item has its base rebuilt from the item
+                        // value plus IPI, PIS and COFINS, and is then reduced and taxed again.
+                        // ICMR and ISS values computed earlier from the old ICMS are not revised.
                         foreach (MVImposto impostoICMS in item.Impostos)
                         {
                             if (impostoICMS.TipoImposto.Equals("ICMS"))
                             {
-                                impostoICMS.VrBase = impostoICMS.VrBase + vrIPI + vrPIS + vrCOF;
+                                impostoICMS.VrBase = item.Valor + vrIPI + vrPIS + vrCOF;
                                 if (Parametro.ArredondaImpostos.Equals("S"))
                                 {
                                     impostoICMS.VrRedImposto = decimal.Round(impostoICMS.VrBase * impostoICMS.PercRedBase) / 100;
