@@ -137,7 +137,7 @@ namespace Persistencia.Cadastro
                         local.XMinimo = Decimal.Parse(dr["XMinimo"].ToString().Trim());
                         local.XMaximo = Decimal.Parse(dr["XMaximo"].ToString().Trim());
                         local.Decimais = Decimal.Parse(dr["Decimais"].ToString().Trim());
-                        
+                        local.CodTabPreco = dr["TabPrecos"].ToString().Trim();
                         local.AgenteI = dr["AgenteI"].ToString().Trim();
                         local.AgenteS = dr["AgenteS"].ToString().Trim();
                         local.NatOperacaoI = dr["NatOperacaoI"].ToString().Trim();
@@ -373,8 +373,8 @@ namespace Persistencia.Cadastro
                             strSQL += " FiltrosPrecos.Nome, ";
                             strSQL += " FiltrosPrecos.PrecoBase,  ";
                             strSQL += " FiltrosPrecos.XCorrecao,  ";
-                            strSQL += " FiltrosPrecos.XMaximo,  ";
                             strSQL += " FiltrosPrecos.XMinimo,  ";
+                            strSQL += " FiltrosPrecos.XMaximo,  ";
                             strSQL += " FiltrosPrecos.Decimais,  ";
                             strSQL += " FiltrosPrecos.TabPrecos,  ";
                             strSQL += " FiltrosPrecos.AgenteI, ";
@@ -415,7 +415,7 @@ namespace Persistencia.Cadastro
                             strSQL += " FiltrosPrecos.NaturezaS, ";
                             strSQL += " FiltrosPrecos.VendedorI, ";
                             strSQL += " FiltrosPrecos.VendedorS, ";
-                            strSQL += " FiltosCont.Edicao,";
+                            strSQL += " FiltrosPrecos.Edicao,";
                             strSQL += " FiltrosPrecos.Operador, ";
                             strSQL += " FiltrosPrecos.TerritorioI, ";
                             strSQL += " FiltrosPrecos.TerritorioS, ";
