@@ -313,11 +313,11 @@ namespace Persistencia.Cadastro
 							sql += "   and Serie  = @Codigo ";
 							cmm.CommandText = sql;
 							cmm.Parameters.Clear();
-							// Unlike Ler and Parametrizar, the values go in without Trim or
-							// ToUpper, so the delete only matches when the caller passes them in
-							// the stored case.
-							cmm.Parameters.Add(new System.Data.SqlClient.SqlParameter("@Filial", local.CodFilial));
-							cmm.Parameters.Add(new System.Data.SqlClient.SqlParameter("@Codigo", local.Codigo));
+							// As in Ler and Parametrizar, the values go in upper-cased and
+							// trimmed, so the delete matches the row the existence check found
+							// whatever case the caller typed.
+							cmm.Parameters.Add(new System.Data.SqlClient.SqlParameter("@Filial", local.CodFilial.ToUpper().Trim()));
+							cmm.Parameters.Add(new System.Data.SqlClient.SqlParameter("@Codigo", local.Codigo.ToUpper().Trim()));
 							cmm.ExecuteNonQuery();
 
 							LogDAL.Incluir(Modelo.Cadastro.Comum.CodOperador, "Lote", local.CodFilial + " " + local.Codigo, "EXCL", local.CodFilial + " " + local.Codigo);
