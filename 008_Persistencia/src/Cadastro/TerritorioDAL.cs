@@ -191,14 +191,15 @@ namespace Persistencia.Cadastro
                         sqlC.Open(  );
                         try
                         {
-                            // The where clause has no type filter, so this update applies to every
-                            // Regioes row with this code.
+                            // The where clause has a type filter, so this update applies only to
+                            // VD/VF Regioes rows with this code.
                             sqlCommand.CommandText = " update Regioes set " +
                                                      " Nome = @Nome, " +
                                                      " Edicao = '" +
                                                      DateTime.Now.ToString("yyyyMMddHHmmssff") + "', " +
                                                      " Operador = @Operador " +
-                                                     " where Codigo = @Codigo ";
+                                                     " where Codigo = @Codigo " +
+                                                     "   and (Tipo = 'VD' or Tipo = 'VF') ";
 
                             sqlCommand.Connection = sqlC;
 
@@ -244,9 +245,10 @@ namespace Persistencia.Cadastro
                         sqlC.Open(  );
                         try
                         {
-                            // This delete has no type filter either, and removes every Regioes row
+                            // This delete has a type filter too, and removes only VD/VF Regioes rows
                             // with this code.
-                            sqlCommand.CommandText = " delete from Regioes where Codigo = @Codigo ";
+                            sqlCommand.CommandText = " delete from Regioes where Codigo = @Codigo " +
+                                                     "   and (Tipo = 'VD' or Tipo = 'VF') ";
                             sqlCommand.Parameters.Add(new SqlParameter("@Codigo", local.Codigo));
                             sqlCommand.ExecuteNonQuery(  );
 
