@@ -184,10 +184,11 @@ namespace Persistencia.Chat
                     sql += " @Motivo, ";
                     sql += " @Origem ";
                     sql += ")";
+                    sql += " select cast(scope_identity() as int) ";
 
                     comando.CommandText = sql;
                     Parametrizar(comando, local);
-                    comando.ExecuteNonQuery();
+                    local.Numero = (int)comando.ExecuteScalar();
 
                     //Gera o LOG
                     Persistencia.Cadastro.LogDAL.Incluir(Comum.CodOperador, "ChatAgendas", local.Numero.ToString(), "INCL", local.Numero.ToString());
