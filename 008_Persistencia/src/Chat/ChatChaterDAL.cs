@@ -516,7 +516,7 @@ namespace Persistencia.Chat {
           }
           rsLeitura.Close();
           //obter o proximo código após o desejado
-          strQuery = " select top 1 ChatChaters.Codigo from ChatChaters where ChatChaters.Codigo > @Codigo ";
+          strQuery = " select top 1 ChatChaters.Codigo from ChatChaters where ChatChaters.Codigo > @Codigo order by ChatChaters.Codigo ";
           comando.CommandText = strQuery;
           comando.Parameters.Add(new SqlParameter("@Codigo", codigo));
           rsLeitura = comando.ExecuteReader();
