@@ -194,13 +194,11 @@ namespace Persistencia.Chat
                             //
                             cmd.ExecuteNonQuery();
                             //
-                            Persistencia.Cadastro.LogDAL.Incluir(Modelo.Cadastro.Comum.CodOperador, "ChatContatos", local.Numero.ToString(), "INCL", local.Numero.ToString());
-                            //
                             SqlDataReader leitor = null;
                             // Runs on the same connection and inside the same scope as the insert.
-                            // Ident_Current returns the last identity value generated for the
-                            // table, which is then copied back into local.Numero.
-                            cmd.CommandText = " select Ident_Current('ChatContatos') as NovoNumero; ";
+                            // @@Identity returns the last identity value generated in this
+                            // session, which is then copied back into local.Numero.
+                            cmd.CommandText = " select @@Identity as NovoNumero; ";
                             leitor = cmd.ExecuteReader();
                             while (leitor.Read())
                             {
@@ -209,6 +207,8 @@ namespace Persistencia.Chat
                                 local.Numero = int.Parse(leitor["NovoNumero"].ToString());
                             }
                             leitor.Close();
+                            //
+                            Persistencia.Cadastro.LogDAL.Incluir(Modelo.Cadastro.Comum.CodOperador, "ChatContatos", local.Numero.ToString(), "INCL", local.Numero.ToString());
                             //
                             transacao.Complete();
                         }
