@@ -283,11 +283,11 @@ namespace Persistencia.Chat
 
                             // Le automaticamente o numero gerado
                             SqlDataReader dr = null;
-                            // Ident_Current returns the last identity generated for ChatTarefas by
-                            // any session, not only this one, so a concurrent insert can change
-                            // the number read here. The value becomes local.Numero and is used for
-                            // the history row and the log.
-                            comando.CommandText = " select Ident_Current('ChatTarefas') as NovoNumero; ";
+                            // @@Identity returns the last identity generated in this session, so
+                            // inserts made by other sessions do not change the number read here.
+                            // The value becomes local.Numero and is used for the history row and
+                            // the log.
+                            comando.CommandText = " select @@Identity as NovoNumero; ";
                             dr = comando.ExecuteReader();
                             while (dr.Read())
                             {
