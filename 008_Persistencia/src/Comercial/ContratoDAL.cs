@@ -45,7 +45,7 @@ namespace Persistencia.Comercial
                            " coalesce(ContratosItens.Item, 0) as Item, " +
                            " coalesce(ContratosItens.SeqProduto, '') as SeqProduto, " +
                            " coalesce(ContratosItens.Descricao, '') as Descricao, " +
-                           " coalesce(ContratosItens.Texto, '') as Texto, " +
+                           " coalesce(ContratosItens.Texto, '') as TextoItem, " +
                            " coalesce(ContratosItens.Quantidade, 0) as Quantidade, " +
                            " coalesce(ContratosItens.VrUnit, 0) as VrUnitario, " +
                            " coalesce(ContratosItens.SeqProdutolocado, '') as SeqProdutolocado, " +
@@ -93,7 +93,7 @@ namespace Persistencia.Comercial
                             i.Item = (decimal) int.Parse(reader["Item"].ToString().Trim());
                             i.Produto.Seq = reader["SeqProduto"].ToString().Trim();
                             i.Descricao = reader["Descricao"].ToString().Trim();
-                            i.Texto = reader["Texto"].ToString().Trim();
+                            i.Texto = reader["TextoItem"].ToString().Trim();
                             i.Quantidade = decimal.Parse(reader["Quantidade"].ToString());
                             i.VrUnitario = decimal.Parse(reader["VrUnitario"].ToString());
                             i.ProdutoLocado.Seq = reader["SeqProdutoLocado"].ToString().Trim();
@@ -864,6 +864,7 @@ namespace Persistencia.Comercial
                     sql += "   where MV.Estatus = 'N' ";
                     sql += "     and MV.TipoNota = 'R' ";
                     sql += "     and MV.Fato = 'EC' ";
+                    sql += "     and MVSerie.SeqItem = MVItens.Seq ";
                     sql += "     and convert(date, MV.DattaSaida) < '" + item.DataUltimoFaturamento.ToString("yyyyMMdd") + "' ";
                     sql += "     and MVItens.SeqNota = MV.Seq ";
                     sql += "     and MVItens.SeqProduto = @SeqProduto ";
@@ -880,6 +881,7 @@ namespace Persistencia.Comercial
                     sql += "   where MV.Estatus = 'N' ";
                     sql += "     and MV.TipoNota = 'R' ";
                     sql += "     and MV.Fato = 'SC' ";
+                    sql += "     and MVSerie.SeqItem = MVItens.Seq ";
                     sql += "     and convert(date, MV.DattaSaida) = '" + item.DataUltimoFaturamento.ToString("yyyyMMdd") + "' ";
                     sql += "     and MVItens.SeqNota = MV.Seq ";
                     sql += "     and MVItens.SeqProduto = @SeqProduto ";
@@ -899,9 +901,7 @@ namespace Persistencia.Comercial
                     cmd.Parameters.Add(new SqlParameter("@Cliente", contrato.CodCliente));
                     cmd.Parameters.Add(new SqlParameter("@Item", item.Item));
                     reader = cmd.ExecuteReader();
-                    // This call leaves contrato.Itens empty, so a caller that loops over
-                    // contrato.Itens must not rely on it after this call.
-                    contrato.Itens.Clear();
+                    // This call leaves contrato.Itens as the caller passed it.
                     while (reader.Read())
                     {
                         nQtd = decimal.Parse(reader["quantidade"].ToString());
@@ -911,9 +911,9 @@ namespace Persistencia.Comercial
                     nQtd = nQtd * dias;
 
                     sql = "";
-                    // With distinct, two movements that share Fato, issue date and quantity count
-                    // once.
+                    // With distinct, the rows of one invoice item (one per serial) count once.
                     sql += " select distinct ";
+                    sql += "   MVItens.Seq, ";
                     sql += "   MV.Fato, ";
                     sql += "   MV.DattaEmissao, ";
                     sql += "   MVItens.Quantidade ";
@@ -945,8 +945,8 @@ namespace Persistencia.Comercial
                     cmd.Parameters.Add(new SqlParameter("@SeqProduto", item.SeqProdutoLocado));
                     cmd.Parameters.Add(new SqlParameter("@Cliente", contrato.CodCliente));
                     cmd.Parameters.Add(new SqlParameter("@Item", item.Item));
+                    reader.Close();
                     reader = cmd.ExecuteReader();
-                    contrato.Itens.Clear();
                     while (reader.Read())
                     {
                         decimal nQtdDev = decimal.Parse(reader["Quantidade"].ToString().Trim());
