@@ -42,7 +42,7 @@ namespace Persistencia.Comercial
                     string SQL = "";
                     SQL += " select ";
                     SQL += " ContratosTipos.Codigo, ";
-                    SQL += " ContratosTipos.Nome ";
+                    SQL += " ContratosTipos.Denominacao as Nome ";
                     SQL += "   from ContratosTipos ";
                     SQL += "  where ContratosTipos.Codigo = @Codigo ";
 
@@ -538,7 +538,7 @@ namespace Persistencia.Comercial
                     rd.Close();
 
                     //==========================================================================
-                    SQL = " select top 1 ContratosTipos.Codigo from ContratosTipos where ContratosTipos.Codigo > @Codigo ";
+                    SQL = " select top 1 ContratosTipos.Codigo from ContratosTipos where ContratosTipos.Codigo > @Codigo order by ContratosTipos.Codigo ";
 
                     cmd.CommandText = SQL;
                     cmd.Parameters.Clear();
