@@ -627,7 +627,7 @@ namespace Persistencia.Comercial
                     rd.Close();
 
                     //==========================================================================
-                    SQL = " select top 1 Rotas.Codigo from Rotas where Rotas.Codigo > @Codigo ";
+                    SQL = " select top 1 Rotas.Codigo from Rotas where Rotas.Codigo > @Codigo order by Rotas.Codigo ";
 
                     cmd.CommandText = SQL;
                     cmd.Parameters.Clear();
