@@ -154,7 +154,7 @@ namespace Persistencia.Contabil
                         {
                             dataMesMin = dataMesMin - Decimal.One;
                             if (dataMesMin % 100 == 0)
-                                dataMesMin = dataMesMin - 99;
+                                dataMesMin = dataMesMin - 88;
                         }
 
                         // verifica se está no range
@@ -200,6 +200,8 @@ namespace Persistencia.Contabil
                             // The balances are copied from the month whose key is one less than
                             // the new month.
                             myData = local.Data - Decimal.One;
+                            if (myData % 100 == 0)
+                                myData = myData - 88;
 
                             string sql2 = "";
                             // Each account's SaldoAtual from that month becomes both the opening
