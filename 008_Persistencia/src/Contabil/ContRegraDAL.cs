@@ -464,9 +464,9 @@ namespace Persistencia.Contabil
 
                     cm.Parameters.Add(new SqlParameter("@Fato", local.Fato));
                     cm.Parameters.Add(new SqlParameter("@Agente", local.CodAgente));
-                    // The nature-of-operation value comes from TipoNotaI, not from a Cod* field
+                    // The nature-of-operation value comes from TipoNota, not from a Cod* field
                     // like the other dimensions.
-                    cm.Parameters.Add(new SqlParameter("@NatOperacao", local.TipoNotaI));
+                    cm.Parameters.Add(new SqlParameter("@NatOperacao", local.TipoNota));
                     cm.Parameters.Add(new SqlParameter("@Natureza", local.CodNatureza));
                     cm.Parameters.Add(new SqlParameter("@Especie", local.CodEspecie));
                     cm.Parameters.Add(new SqlParameter("@OS", local.CodOS));
@@ -1397,8 +1397,8 @@ namespace Persistencia.Contabil
             }
             else // faz itens
             {
-                // The same regra object is reused for every item. Per-item fields are overwritten
-                // each pass, and values not reset here (such as taxes) carry over.
+                // The same regra object is reused for every item. Per-item fields, including
+                // values and taxes, are overwritten each pass.
                 foreach (Modelo.Cadastro.NotaItem item in mv.Itens)
                 {
                     regra.Documento = mv.Serie.Codigo.Trim() + " " + mv.Numero.ToString() + " " + ((Modelo.Cadastro.MVItem)item).Item.ToString();
@@ -1413,8 +1413,30 @@ namespace Persistencia.Contabil
                     regra.ValorCusto = ((Modelo.Cadastro.MVItem)item).Custo * item.Quantidade * ((Modelo.Cadastro.MVItem)item).Proporcao;
                     regra.ValorCustoMedio = ((Modelo.Cadastro.MVItem)item).CustoMedioAtual * item.Quantidade * ((Modelo.Cadastro.MVItem)item).Proporcao;
                     regra.Valor = ((Modelo.Cadastro.MVItem)item).Valor;
+                    regra.ValorIPI = 0;
+                    regra.ValorICMS = 0;
+                    regra.ValorST = 0;
+                    regra.ValorISS = 0;
+                    regra.ValorPIS = 0;
+                    regra.ValorCOFINS = 0;
+                    regra.ValorII = 0;
+                    foreach (Modelo.Cadastro.MVImposto imp in ((Modelo.Cadastro.MVItem)item).Impostos)
+                    {
+                        if (!imp.FlagCredDeb.Equals("N"))
+                        {
+                            if (imp.TipoImposto.ToUpper().Equals("IPI")) regra.ValorIPI = regra.ValorIPI + imp.Valor;
+                            if (imp.TipoImposto.ToUpper().Equals("ICMS")) regra.ValorICMS = regra.ValorICMS + imp.Valor;
+                            if (imp.TipoImposto.ToUpper().Equals("ICMR")) regra.ValorST = regra.ValorST + imp.Valor;
+                            if (imp.TipoImposto.ToUpper().Equals("ISS")) regra.ValorISS = regra.ValorISS + imp.Valor;
+                            if (imp.TipoImposto.ToUpper().Equals("PIS")) regra.ValorPIS = regra.ValorPIS + imp.Valor;
+                            if (imp.TipoImposto.ToUpper().Equals("COF")) regra.ValorCOFINS = regra.ValorCOFINS + imp.Valor;
+                            if (imp.TipoImposto.ToUpper().Equals("II")) regra.ValorII = regra.ValorII + imp.Valor;
+                        }
+                    }
+                    regra.ValorMercadoria = 0;
+                    regra.ValorServico = 0;
                     // Natureza "M" puts the item value into merchandise; anything else goes to
-                    // services. The other field keeps its value from the previous item.
+                    // services. The other field is zero for this item.
                     if (((Modelo.Cadastro.MVItem)item).Produto.Natureza.Equals("M"))
                     {
                         regra.ValorMercadoria = ((Modelo.Cadastro.MVItem)item).Valor;
@@ -1742,6 +1764,7 @@ namespace Persistencia.Contabil
                         local.DebPreContaCodigo = local.DebPreContaCodigo.Trim() + regra.CodProduto.Trim();
                     }
                     
+                    local.DebContaCodigo = local.DebPreContaCodigo;
                     local.DebContaSeq = "";
                     local.DebEspecie = "C";
                 }
@@ -1753,6 +1776,7 @@ namespace Persistencia.Contabil
                     {
                         local.CredPreContaCodigo = local.CredPreContaCodigo.Trim() + regra.CodProduto.Trim();
                     }
+                    local.CredContaCodigo = local.CredPreContaCodigo;
                     local.CredContaSeq = "";
                     local.CredEspecie = "C";
                 }
@@ -1876,13 +1900,18 @@ namespace Persistencia.Contabil
                         i++;
                     };
                     lan.Historico = bb;
-                    // A negative remaining amount swaps debit and credit and prefixes "ESTORNO ".
-                    // The amount is made positive for the following quotas.
-                    if (valor < 0)
+                    // A negative entry amount swaps debit and credit and prefixes "ESTORNO ".
+                    // The entry amount is made positive.
+                    if (lan.Valor < 0)
                     {
-                        valor = valor * -1;
+                        lan.Valor = lan.Valor * -1;
                         lan.SeqContaDebito = local.CredContaSeq;
                         lan.SeqContaCredito = local.DebContaSeq;
+                        // ContLancamentoDAL.Incluir takes the accounts from the codes, so the
+                        // codes are swapped too.
+                        String codContaDebito = lan.CodContaDebito;
+                        lan.CodContaDebito = lan.CodContaCredito;
+                        lan.CodContaCredito = codContaDebito;
                         lan.Historico = lan.Historico.Insert(0, "ESTORNO ");
                     }
 
