@@ -22,6 +22,9 @@ create table AdiantamentosClientes (
 
 create table AdiantamentosClientesCar (
   Codigo varchar(20) not null,
+  Edicao varchar(16),
+  Empresa varchar(60),
+  Operador varchar(60),
   SeqCReceber varchar(12) not null,
   Transacao varchar(60),
   VrAplicado decimal(18,4),

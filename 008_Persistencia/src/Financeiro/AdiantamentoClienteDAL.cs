@@ -49,7 +49,7 @@ namespace Persistencia.Financeiro
                     sql += "   coalesce(AdiantamentosClientes.Datta, getdate()) as Datta, ";
                     sql += "   coalesce(AdiantamentosClientes.OperadorAutorizacao, '') as OperadorAutorizacao, ";
                     sql += "   coalesce(AdiantamentosClientes.Valor, 0) as Valor, ";
-                    sql += "   coalesce(AdiantamentosClientes.Saldo, 0) as Saldo, ";
+                    sql += "   coalesce(AdiantamentosClientes.Saldo, 0) as SaldoGravado, ";
                     sql += "   coalesce(AdiantamentosClientes.Observacao, '') as Observacao, ";
                     sql += "   coalesce(AdiantamentosClientes.Natureza, '') as Natureza,";
                     sql += "   coalesce(Naturezas.Nome, '') as NaturezaNome, ";
@@ -487,7 +487,7 @@ namespace Persistencia.Financeiro
                         try
                         {
                             string sql = "";
-                            sql += " insert into AdiantamentosFornecCar ( ";
+                            sql += " insert into AdiantamentosClientesCar ( ";
                             sql += " Empresa, ";
                             sql += " Codigo, ";
                             sql += " SeqCReceber, ";
@@ -575,6 +575,7 @@ namespace Persistencia.Financeiro
                             comando.CommandText = sql;
                             Parametrizar(comando, contrato);
                             comando.Parameters.Add(new SqlParameter("@CodOperador", (object)Comum.CodOperador ?? ""));
+                            comando.Parameters.Add(new SqlParameter("@Documento", (object)contrato.Documento ?? ""));
                             comando.ExecuteNonQuery();
 
                             LogDAL.Incluir(Comum.CodOperador, "AdiantamentoCliente", contrato.Codigo.ToString(), "ALTE", contrato.Codigo.ToString());
@@ -627,6 +628,7 @@ namespace Persistencia.Financeiro
             foreach (String seq in local.Lancamentos)
             {
                 CaixaLancamento cl = new CaixaLancamento();
+                cl.Seq = seq;
 
                 Mensagem += CaixaLancamentoDAL.Ler(cl);
                 if (cl.Fato.Equals("SAQ")) devolvido += cl.Valor;
