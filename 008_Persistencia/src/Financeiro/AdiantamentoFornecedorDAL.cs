@@ -93,10 +93,9 @@ namespace Persistencia.Financeiro
                     cmdtexto += "              and CaixaLancamentos.Seq  = AdiantamentosFornecCx.SeqLanCaixa ";
                     cmdtexto += "              and CaixaLancamentos.Fato = 'DEP' ";
                     cmdtexto += "         ), 0) as 'Vr Devolvido', ";
-                    // The applied total sums CPagar.VrProposto of the linked bills, not
-                    // AdiantamentosFornecCap.VrAplicado. The per-title values loaded further down
-                    // use VrAplicado, so the two totals can differ.
-                    cmdtexto += " coalesce((select sum(CPagar.VrProposto) ";
+                    // The applied total sums AdiantamentosFornecCap.VrAplicado of the linked bills,
+                    // the same value the per-title list loaded further down uses.
+                    cmdtexto += " coalesce((select sum(AdiantamentosFornecCap.VrAplicado) ";
                     cmdtexto += "             from AdiantamentosFornecCap, CPagar ";
                     cmdtexto += "            where AdiantamentosFornecCap.Codigo = AdiantamentosFornec.Codigo ";
                     cmdtexto += "              and CPagar.Seq = AdiantamentosFornecCap.SeqCPagar ";
@@ -666,12 +665,12 @@ namespace Persistencia.Financeiro
                     outro.Codigo = local.Codigo;
                     AdiantamentoFornecedorDAL.Ler(outro);
                     // The authorized value may not drop below the net amount already paid out
-                    // (paid out - returned). This uses the figures on the passed object.
-                    if (local.ValorAutorizado < (local.ValorAdiantado - local.ValorDevolvido))
+                    // (paid out - returned). This uses the stored figures read into outro.
+                    if (local.ValorAutorizado < (outro.ValorAdiantado - outro.ValorDevolvido))
                     {
                         resultado = "Valor " + local.ValorAutorizado.ToString() + 
                             " inválido - menor que o adiantado " + 
-                            (local.ValorAdiantado - local.ValorDevolvido).ToString() +
+                            (outro.ValorAdiantado - outro.ValorDevolvido).ToString() +
                             System.Environment.NewLine;
                     }
                 }
