@@ -482,8 +482,9 @@ namespace Persistencia.Financeiro
                 {
                     // The delete must run before the inserts. Otherwise the rewritten rows would
                     // stack on top of the old ones.
-                    cmd.CommandText = " delete from CNABVariaveis where CodigoContrato = @Codigo ";
+                    cmd.CommandText = " delete from CNABVariaveis where Filial = @CodFilial and CodigoContrato = @Codigo ";
                     cmd.Parameters.Clear();
+                    cmd.Parameters.Add(new SqlParameter("@CodFilial", contrato.Filial.Codigo));
                     cmd.Parameters.Add(new SqlParameter("@Codigo", contrato.Codigo));
                     cmd.ExecuteNonQuery();
 
