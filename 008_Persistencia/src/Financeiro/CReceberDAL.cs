@@ -125,18 +125,24 @@ namespace Persistencia.Financeiro
                     sql += "   coalesce(CReceber.VrProposto,  0) as VrProposto, ";
                     sql += "   coalesce(CReceber.VrDespesas,  0) as VrDespesas, ";
                     sql += "   coalesce(CReceber.FlagIntegracao, ' ') as FlagIntegracao,  ";
-                    // A null CCusto falls back to the highest cost-centre code. The inner join on
+                    // A null CCusto falls back to the highest cost-centre code. The join on
                     // CCustos.Codigo below still uses the raw column, though, so a null CCusto
-                    // drops the row.
+                    // leaves CCustoNome blank.
                     sql += "   coalesce(CReceber.CCusto, (select max(Codigo) from CCustos)) as CCusto,  ";
                     sql += "   coalesce(CCustos.Nome, ' ') as CCustoNome,  ";
                     sql += "   coalesce(CReceber.PercMulta,  0) as percMulta, ";
                     sql += "   coalesce(CReceber.CodigoBarra, ' ') as CodigoBarra, ";
                     sql += "   coalesce(CReceber.Bandeira, ' ') as Bandeira ";
-                    // These lookup tables are inner-joined through the where clause. A title whose
-                    // Portador, Vendedor, Equipe, Especie, Natureza or CCusto has no matching row
-                    // is reported as not found, even though the CReceber row exists.
-                    sql += "    from Filiais, Clientes, Portadores, Vendedores, Equipes, Especies, Naturezas, CCustos, CReceber ";
+                    // These lookup tables are left-joined. A title whose Portador, Vendedor,
+                    // Equipe, Especie, Natureza or CCusto has no matching row is still found,
+                    // with a blank name for that lookup.
+                    sql += "    from Filiais, Clientes, CReceber ";
+                    sql += "         left join Portadores on Portadores.Codigo = CReceber.Portador ";
+                    sql += "         left join Vendedores on Vendedores.Codigo = CReceber.Vendedor ";
+                    sql += "         left join Equipes on Equipes.Codigo = CReceber.Equipe ";
+                    sql += "         left join Especies on Especies.Codigo = CReceber.Especie ";
+                    sql += "         left join Naturezas on Naturezas.Codigo = CReceber.Natureza ";
+                    sql += "         left join CCustos on CCustos.Codigo = CReceber.CCusto ";
                     sql += "         left join MV on MV.Seq = CReceber.SeqNota ";
                     // An empty Seq switches the lookup to the natural key Filial + Numero +
                     // Parcela. A non-empty Seq wins, and the other three fields are then ignored.
@@ -152,12 +158,6 @@ namespace Persistencia.Financeiro
                     }
                     sql += "     and Filiais.Codigo = CReceber.Filial ";
                     sql += "     and Clientes.Codigo = CReceber.Cliente ";
-                    sql += "     and Portadores.Codigo = CReceber.Portador ";
-                    sql += "     and Vendedores.Codigo = CReceber.Vendedor ";
-                    sql += "     and Equipes.Codigo = CReceber.Equipe ";
-                    sql += "     and Especies.Codigo = CReceber.Especie ";
-                    sql += "     and Naturezas.Codigo = CReceber.Natureza ";
-                    sql += "     and CCustos.Codigo = CReceber.CCusto ";
                                       
                     comando.CommandText = sql;
                     comando.Parameters.Clear();
@@ -994,9 +994,9 @@ namespace Persistencia.Financeiro
                                     titulo.Situacao = "A";
                                 }
 
-                                // Each title here is written through CPagarDAL.Alterar, inside
+                                // Each title here is written through Alterar, inside
                                 // this same transaction.
-                                mensagem = CPagarDAL.Alterar(titulo);
+                                mensagem = Alterar(titulo);
                                 if (!mensagem.Equals(""))
                                 {
                                     throw new Exception(mensagem);
@@ -1423,15 +1423,15 @@ namespace Persistencia.Financeiro
                 try
                 {
                     string texto = "";
-                    texto += " select max(Numero) ";
+                    texto += " select coalesce(max(Numero), 0) ";
                     texto += "   from CReceber ";
                     texto += "  where Filial = @Filial ";
                     texto += "    and Numero < 1000000 ";
                     comando.CommandText = texto;
                     comando.Parameters.Add(new SqlParameter("@Filial", codFilial.Trim()));
 
-                    // When the branch has no number below 1,000,000, max returns DBNull. The cast
-                    // then throws, and the caller receives the wrapped exception.
+                    // When the branch has no number below 1,000,000, coalesce yields 0, so the
+                    // first number returned is 1.
                     codigo = (decimal)comando.ExecuteScalar();
                     codigo++;
                 }
