@@ -418,7 +418,7 @@ namespace Persistencia.Financeiro
 
         /// <summary>
         /// Applies one entry to the account balance: DEP adds Valor and SAQ subtracts it. Any other
-        /// Fato leaves Saldo as read but still rewrites it and writes a log entry.
+        /// Fato leaves Saldo unchanged but still runs the update and writes a log entry.
         /// </summary>
         public static string AtualizarSaldo(CaixaLancamento lancamento)
         {
@@ -440,23 +440,24 @@ namespace Persistencia.Financeiro
                             caixa.Codigo = lancamento.Caixa.Codigo;
                             // Ler opens a second connection while conn is already open inside the
                             // scope. With System.Transactions, two open connections in one scope
-                            // can promote the transaction to a distributed one. If the account is
-                            // missing, Saldo stays at the new object's default.
+                            // can promote the transaction to a distributed one.
                             retorno = Ler(caixa);
+                            decimal variacao = 0;
                             if (lancamento.Fato.Trim().Equals("DEP"))
                             {
                                 caixa.Saldo = caixa.Saldo + lancamento.Valor;
+                                variacao = lancamento.Valor;
                             }
                             if (lancamento.Fato.Trim().Equals("SAQ"))
                             {
                                 caixa.Saldo = caixa.Saldo - lancamento.Valor;
+                                variacao = -lancamento.Valor;
                             }
-                            // The read and the write are separate statements under ReadCommitted.
-                            // Two entries for the same account applied concurrently can both read
-                            // the same starting Saldo.
-                            comm.CommandText = " update CaixaContas set Saldo = @Saldo where Codigo = @Codigo ";
+                            // The change is applied to the stored Saldo in a single statement, so
+                            // it does not depend on the value read above.
+                            comm.CommandText = " update CaixaContas set Saldo = Saldo + @Valor where Codigo = @Codigo ";
                             comm.Parameters.Add(new SqlParameter("@Codigo", caixa.Codigo));
-                            comm.Parameters.Add(new SqlParameter("@Saldo", caixa.Saldo));
+                            comm.Parameters.Add(new SqlParameter("@Valor", variacao));
                             comm.ExecuteNonQuery();
                             // The log is keyed by the entry number, not by the account code, so
                             // balance changes are traced per entry.
@@ -680,23 +681,22 @@ namespace Persistencia.Financeiro
                 decimal retorno = 0;
                 try
                 {
-                    // If there are no SAQ rows or no DEP rows before @Data, that sum() is NULL.
-                    // That makes the whole sum NULL, so coalesce returns 0 rather than the current
-                    // Saldo.
+                    // If there are no SAQ rows or no DEP rows from @Data onward, that sum counts
+                    // as 0, so the result is the current Saldo with those entries backed out.
                     string cmd = " select coalesce((CaixaContas.Saldo + ";
-                    cmd += "   (select sum(CaixaLancamentos.Valor) ";
+                    cmd += "   (select coalesce(sum(CaixaLancamentos.Valor), 0) ";
                     cmd += "      from CaixaLancamentos, CaixaContas  ";
                     cmd += "     where CaixaContas.Codigo = @Codigo ";
                     cmd += "       and CaixaLancamentos.Fato = 'SAQ' ";
                     cmd += "       and CaixaLancamentos.Conta = CaixaContas.Seq ";
-                    cmd += "       and CaixaLancamentos.Datta < @Data ";
+                    cmd += "       and CaixaLancamentos.Datta >= @Data ";
                     cmd += "   ) - ";
-                    cmd += "   (select sum(CaixaLancamentos.Valor) ";
+                    cmd += "   (select coalesce(sum(CaixaLancamentos.Valor), 0) ";
                     cmd += "      from CaixaLancamentos, CaixaContas  ";
                     cmd += "     where CaixaContas.Codigo = @Codigo ";
                     cmd += "       and CaixaLancamentos.Fato = 'DEP' ";
                     cmd += "       and CaixaLancamentos.Conta = CaixaContas.Seq ";
-                    cmd += "       and CaixaLancamentos.Datta < @Data ";
+                    cmd += "       and CaixaLancamentos.Datta >= @Data ";
                     cmd += "   )  ";
                     cmd += " ), 0)  ";
                     cmd += " from CaixaContas ";
