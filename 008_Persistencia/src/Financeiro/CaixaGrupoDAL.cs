@@ -193,7 +193,7 @@ namespace Persistencia.Financeiro
                             " Nome = @Nome, " +
                             " Edicao = @Edicao, " +
                             " Operador = @Operador " +
-                            " where Grupo = @Codigo ";
+                            " where Grupo = @Codigo and Finalidade = 'CX' ";
                         command.Connection = connection;
                         command.Parameters.Add(new System.Data.SqlClient.SqlParameter("@Codigo", grupo.Codigo));
                         command.Parameters.Add(new System.Data.SqlClient.SqlParameter("@Nome", grupo.Nome));
@@ -238,7 +238,7 @@ namespace Persistencia.Financeiro
                     connection.Open();
                     try
                     {
-                        command.CommandText = " delete from Grupos where Grupo = @Codigo; ";
+                        command.CommandText = " delete from Grupos where Grupo = @Codigo and Finalidade = 'CX'; ";
                         command.Parameters.Add(new System.Data.SqlClient.SqlParameter("@Codigo", grupo.Codigo));
                         command.ExecuteNonQuery();
                         Cadastro.LogDAL.Incluir(Comum.CodOperador, "CaixaGrupo", grupo.Codigo, "EXCL", grupo.Codigo);
