@@ -361,7 +361,7 @@ namespace Persistencia.Financeiro
 							// The new Seq comes from the greatest existing Seq below '0z',
 							// compared as strings. The result is passed to Servico.Util.Aproximar.
 							// On an empty table the coalesce yields '000000000001'.
-							cm.CommandText = " select coalesce (MAX(Seq), '000000000001') as Seq from Cheques where Cheques.Seq < '0z' ";
+							cm.CommandText = " select coalesce (MAX(Seq), '000000000001') as Seq from Cheques with (updlock, holdlock) where Cheques.Seq < '0z' ";
 							// Opening the connection inside the scope enlists it in the
 							// transaction. That covers both the Seq read and the insert.
 							cm.Connection.Open();
@@ -664,7 +664,7 @@ namespace Persistencia.Financeiro
 							
 							// This uses the same Seq scheme as cheques, but over
 							// ChequesOcorrencias.
-							cm.CommandText = " select coalesce (MAX(Seq), '000000000001') as Seq from ChequesOcorrencias where ChequesOcorrencias.Seq < '0z' ";
+							cm.CommandText = " select coalesce (MAX(Seq), '000000000001') as Seq from ChequesOcorrencias with (updlock, holdlock) where ChequesOcorrencias.Seq < '0z' ";
 							dr = cm.ExecuteReader();
 							while (dr.Read()){
 								vSeq = dr["Seq"].ToString();
