@@ -2,6 +2,7 @@ using System;
 using System.Data.SqlClient;
 using System.Transactions;
 using System.Collections.Generic;
+using System.Linq;
 
 // Classe de persistência de Laudos de qualidade de lotes
 
@@ -231,7 +232,7 @@ namespace Persistencia.Producao
                     }
 
                     // Para os exames e grava-los
-                    foreach (Modelo.Producao.ProdCQLaudoExame q in laudo.Exames)
+                    foreach (Modelo.Producao.ProdCQLaudoExame q in laudo.Exames.DefaultIfEmpty())
                     {
                         string txt = "";
 
@@ -338,6 +339,8 @@ namespace Persistencia.Producao
                             cmd.Parameters.Add(new SqlParameter("@Operador", (object)Modelo.Cadastro.Comum.CodOperador ?? DBNull.Value));
                             cmd.ExecuteNonQuery();
                         }
+
+                        if (q == null) continue;
 
                         // Grava o exame
                         txt = "";
@@ -725,8 +728,8 @@ namespace Persistencia.Producao
             laudo.CodProduto = lote.CodProduto;
             laudo.SeqProduto = lote.SeqProduto;
             laudo.Lote = lote;
-            // If the product has no standard exams the list is empty, and Editar then writes no
-            // header row.
+            // If the product has no standard exams the list is empty, and Editar then writes only
+            // the header row.
             GetExames(laudo);
             try
             {
