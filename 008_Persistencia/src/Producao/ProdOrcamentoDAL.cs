@@ -18,7 +18,8 @@ namespace Persistencia.Producao
     {
         /// <summary>
         /// Fills the given quote from the database. It returns "" when a row is found and "Não
-        /// Existe" when none is. When Seq is filled the lookup uses Seq, otherwise it uses Codigo.
+        /// Existe" when none is. When Seq is filled the lookup uses Seq, otherwise it uses Codigo
+        /// within the quote's branch (CodFilial).
         /// Items are appended to orcamento.Itens as they are read, and VrPecas and VrServico are
         /// recomputed from them.
         /// </summary>
@@ -97,11 +98,12 @@ namespace Persistencia.Producao
                     slq += "        left join Pedidos ";
                     slq += "               on Pedidos.Seq = PcpOrcamentos.SeqPedido ";
 
-                    // Only one of @Seq and @Codigo appears in the text. Both parameters are still
-                    // added below, and the unused one is ignored by the server.
+                    // Either @Seq or @Codigo with @Filial appears in the text. All three parameters
+                    // are still added below, and the unused ones are ignored by the server.
                     if (orcamento.Seq.Equals(""))
                     {
                         slq += "  where PcpOrcamentos.Codigo = @Codigo ";
+                        slq += "    and PcpOrcamentos.Filial = @Filial ";
                     }
                     else
                     {
@@ -111,6 +113,7 @@ namespace Persistencia.Producao
                     cm.Parameters.Clear();
                     cm.Parameters.Add(new SqlParameter("@Seq", orcamento.Seq));
                     cm.Parameters.Add(new SqlParameter("@Codigo", orcamento.Codigo));
+                    cm.Parameters.Add(new SqlParameter("@Filial", orcamento.CodFilial));
 
                     dr = cm.ExecuteReader();
 
