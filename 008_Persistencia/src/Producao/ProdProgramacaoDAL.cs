@@ -184,14 +184,15 @@ namespace Persistencia.Producao
             using (SqlConnection conn = new SqlConnection(Parametro.Conexao))
             using (SqlCommand cmd = conn.CreateCommand())
             {
-                conn.Open();
                 // Drops the time of day by reformatting through the short date string, so the plan
                 // date is stored at midnight; this relies on the same culture for both format and
                 // parse.
                 programacao.Data = System.DateTime.Parse(programacao.Data.ToShortDateString());
-                // This Ler opens its own connection inside the scope, so with two connections open
-                // the transaction may be promoted to a distributed one.
-                if (Ler(programacao.Seq).Equals(""))
+                // This Ler opens and closes its own connection inside the scope before conn is opened,
+                // so the two connections are never open at the same time.
+                bool existe = Ler(programacao.Seq).Equals("");
+                conn.Open();
+                if (existe)
                 {
                     try
                     {   // editar
@@ -231,6 +232,7 @@ namespace Persistencia.Producao
                         sql += " '" + System.DateTime.Now.ToString("yyyyMMddHHmmssff") + "', ";
                         sql += " @Operador ";
                         sql += " ) ";
+                        sql += " select SCOPE_IDENTITY() ";
                         cmd.CommandText = sql;
                         // The update branch adds its parameters without a Clear, which only works
                         // because the command is new there.
@@ -238,11 +240,7 @@ namespace Persistencia.Producao
                         cmd.Parameters.Add(new SqlParameter("@Descricao", programacao.Descricao.Trim()));
                         cmd.Parameters.Add(new SqlParameter("@Datta", programacao.Data));
                         cmd.Parameters.Add(new SqlParameter("@Operador", (object)Comum.CodOperador ?? System.DBNull.Value));
-                        cmd.ExecuteNonQuery();
-                        // IDENT_CURRENT gives the last identity issued for the table in any
-                        // session, so a concurrent insert elsewhere can return the wrong Seq;
-                        // SCOPE_IDENTITY would tie it to this insert.
-                        cmd.CommandText = "select IDENT_CURRENT('PcpPlanos') ";
+                        // SCOPE_IDENTITY in the same batch ties the returned Seq to this insert.
                         programacao.Seq = decimal.Parse(cmd.ExecuteScalar().ToString());
                     }
                     catch (System.Exception ex)
