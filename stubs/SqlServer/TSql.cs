@@ -4,7 +4,8 @@
 // datediff(DAY, a, b), IDENT_CURRENT('T'), STR(x), + joining strings, select top N (also in
 // sub-selects and union members), table-qualified columns in an insert's column list and in an
 // update's set list, date texts compared with a datetime column, statements of a batch with no ';'
-// between them.
+// between them, table hints (with (updlock, holdlock)), scope_identity() and @@identity, an insert's
+// output inserted.X.
 using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
@@ -131,11 +132,29 @@ namespace System.Data.SqlClient
                     if (c.Tipo == 'w' && c.Texto.Contains(".")) c.Texto = c.Texto.Substring(c.Texto.LastIndexOf('.') + 1);
             }
 
-            // a batch with no ';' between its statements (select ... insert into ...), as T-SQL runs it
+            // a batch with no ';' between its statements (select ... insert into ..., insert ... values
+            // (...) select ...), as T-SQL runs it
             for (int i = 0; i < itens.Count; i++)
             {
-                int a = itens[i].E("insert") ? Anterior(itens, i) : -1;
-                if (a >= 0 && itens[a].Texto != ";") itens.Insert(i++, new No('o', ";"));
+                int a = Anterior(itens, i);
+                bool aposValores = itens[i].E("select") && a >= 0 && itens[a].Tipo == 'g' && Anterior(itens, a) >= 0 && itens[Anterior(itens, a)].E("values");
+                if ((itens[i].E("insert") || aposValores) && a >= 0 && itens[a].Texto != ";") itens.Insert(i++, new No('o', ";"));
+            }
+
+            // table hints, @@identity and an insert's output inserted.X (SQLite's returning X)
+            for (int i = 0; i < itens.Count; i++)
+            {
+                int j = Proximo(itens, i);
+                if (itens[i].E("with") && j >= 0 && itens[j].Tipo == 'g' && Juntar(itens[j].Filhos).ToLowerInvariant().Contains("lock"))
+                { itens.RemoveRange(i, j - i + 1); i--; }
+                else if (itens[i].E("@@identity")) { itens[i].Tipo = 'r'; itens[i].Texto = "last_insert_rowid()"; }
+                else if (itens[i].E("output") && j >= 0 && itens[j].Min.StartsWith("inserted."))
+                {
+                    int v = Proximo(itens, j), g = v >= 0 ? Proximo(itens, v) : -1;
+                    if (g < 0 || !itens[v].E("values") || itens[g].Tipo != 'g') continue;
+                    itens.Insert(g + 1, new No('r', " returning " + itens[j].Texto.Substring(9)));
+                    itens.RemoveRange(i, v - i);
+                }
             }
 
             // update T set T.Coluna = ...: the assigned columns without table qualifiers
@@ -174,6 +193,7 @@ namespace System.Data.SqlClient
                 }
                 else if (w.Min == "datediff" && a.Count == 3 && (tipo == "day" || tipo == "dd"))
                     novo = "cast(julianday(date(" + a[2] + ")) - julianday(date(" + a[1] + ")) as integer)";
+                else if (w.Min == "scope_identity") novo = "last_insert_rowid()";
                 else if (w.Min == "ident_current" && a.Count == 1)
                     novo = "cast((select max(rowid) from " + a[0].Trim('\'') + ") as decimal)";
                 else if (w.Min == "str" && a.Count <= 2)
