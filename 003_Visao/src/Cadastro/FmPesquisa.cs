@@ -176,7 +176,15 @@ namespace Visao.Cadastro
         public static void Exportar(DataGridView tabela)
         {
             Type objClassType = Type.GetTypeFromCLSID(new Guid("00024500-0000-0000-C000-000000000046"));
-            Excel.Application xlApp = (Excel.Application)Activator.CreateInstance(objClassType);
+            Excel.Application xlApp;
+            try
+            {
+                xlApp = (Excel.Application)Activator.CreateInstance(objClassType);
+            }
+            catch (Exception)
+            {
+                xlApp = null;
+            }
             if (xlApp == null)
             {
                 MessageBox.Show("Excel não está adequadamente instalado.");
