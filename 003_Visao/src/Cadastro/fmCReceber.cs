@@ -544,9 +544,9 @@ namespace Visao.Cadastro
                 }
 
 
-                // Only these fields are copied to the object before Incluir or Alterar. The rate,
-                // days, commission and pattern fields on the screen are shown here but never
-                // written back.
+                // Only these fields are copied to the object before Incluir or Alterar. The days,
+                // commission and pattern fields on the screen are shown here but never written
+                // back.
                 objeto1.CodFilial = cmFiliais.SelectedValue.ToString();
                 objeto1.Numero = Decimal.Parse(cmNumero.Text);
                 objeto1.Parcela = cmParcela.Text;
@@ -559,6 +559,9 @@ namespace Visao.Cadastro
                 objeto1.Texto = cmTexto.Text;
                 objeto1.Documento = cmDocumento.Text;
                 objeto1.CodClifor = cmClifor.Text;
+                objeto1.TaxaPermanencia = Convert.ToDecimal(cmTaxaPermanencia.Text);
+                objeto1.TaxaAdminist = Convert.ToDecimal(cmTaxaAdminist.Text);
+                objeto1.CodigoBarra = cmCodigoBarra.Text;
                 objeto1.CodCarteira = cmCarteira.SelectedValue.ToString();
                 objeto1.CodVendedor = cmVendedores.SelectedValue.ToString();
 
