@@ -87,7 +87,7 @@ namespace emissornfse_u
             _listaErros.Clear();
 
             // inicializa os objetos para leitura/validação do documento XML
-            MemoryStream stream = new MemoryStream(new System.Text.ASCIIEncoding().GetBytes(conteudoXML));
+            StringReader stream = new StringReader(conteudoXML);
             // _reader is kept in a field because the validation handler reads its LineNumber and
             // LinePosition to place each error; it must be assigned before the validating reader
             // starts.
