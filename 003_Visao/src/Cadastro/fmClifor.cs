@@ -2921,8 +2921,8 @@ namespace Visao.Cadastro
             DataSet pesquisa = new DataSet();
             pesquisa.Clear();
             // The receivables half of the statement. Atraso counts days past DattaProposta: for an
-            // unpaid title it runs up to today, for a paid one the difference is taken from
-            // DattaPag to DattaProposta. It is never negative, because the else branch gives 0.
+            // unpaid title it runs up to today, for a paid one up to DattaPag. It is never
+            // negative, because the else branch gives 0.
             // The join through Clientes and CatCredito puts the credit limit on every row, so a
             // title drops out when the partner has no credit category.
             string SQLReceber = " select 'Rec' as RP," +
@@ -2944,7 +2944,7 @@ namespace Visao.Cadastro
                 "        convert (char(10), CReceber.DattaEmissao, 103) as DattaEmissao," +
                 "        convert (char(10), CReceber.DattaPag, 103) as DattaPag," +
                 "        CReceber.Portador," +
-                "        CReceber.Natureza,        CReceber.Vendedor,        case          when CReceber.DattaPag is null and datediff(DAY, CReceber.DattaProposta, getdate()) > 0 then datediff(DAY, CReceber.DattaProposta, getdate())          when CReceber.DattaPag is not null and datediff(DAY, CReceber.DattaPag, CReceber.DattaProposta) > 0 then datediff(DAY, CReceber.DattaPag, CReceber.DattaProposta)          else 0          end as Atraso,        CReceber.Texto,        CatCredito.Limite as Limite  from CReceber, Clientes, CatCredito  where CReceber.Cliente      = '" + this.cmCodigo.Text.Trim().Replace("'", "''") + "'" +
+                "        CReceber.Natureza,        CReceber.Vendedor,        case          when CReceber.DattaPag is null and datediff(DAY, CReceber.DattaProposta, getdate()) > 0 then datediff(DAY, CReceber.DattaProposta, getdate())          when CReceber.DattaPag is not null and datediff(DAY, CReceber.DattaProposta, CReceber.DattaPag) > 0 then datediff(DAY, CReceber.DattaProposta, CReceber.DattaPag)          else 0          end as Atraso,        CReceber.Texto,        CatCredito.Limite as Limite  from CReceber, Clientes, CatCredito  where CReceber.Cliente      = '" + this.cmCodigo.Text.Trim().Replace("'", "''") + "'" +
                 "    and (CReceber.Situacao = '" + filtroAberto + "' or CReceber.Situacao = '" + filtroLiquidado + "')    and (CReceber.DattaEmissao >= '" + this.cmDesde.Text + "')    and Clientes.Codigo = CReceber.Cliente    and CatCredito.Codigo = Clientes.CategCredito ";
             // The payables half mirrors the receivables query so that "union all" can stack both.
             // Column count, order and names must stay identical, which is why Comprador is aliased
