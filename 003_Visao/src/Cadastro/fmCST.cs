@@ -333,6 +333,7 @@ namespace Visao.Cadastro
         {
             // The value is assigned through Text, so it takes effect only when the cell text
             // matches an item's display name.
+            if (cmTabela.CurrentRow == null) return;
             cmImposto.Text = cmTabela.CurrentRow.Cells[0].Value.ToString();
             cmES.Text = cmTabela.CurrentRow.Cells[1].Value.ToString();
             cmCodigo.Text = cmTabela.CurrentRow.Cells[2].Value.ToString();

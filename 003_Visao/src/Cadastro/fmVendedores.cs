@@ -599,6 +599,7 @@ namespace Visao.Cadastro
         {
             // The first grid column is taken as the record code. This only copies it. The record
             // is loaded by cmCodigo_Leave once focus leaves the code field.
+            if (cmTabela.CurrentRow == null) return;
             cmCodigo.Text = cmTabela.CurrentRow.Cells[0].Value.ToString();
             cmCodigo.Focus();
         }

@@ -283,6 +283,7 @@ namespace Visao.Chat {
     private void cmTabela_Click(object sender, EventArgs e) {
       // Cells[0] follows the column index, not the display order, so it stays Codigo even after
       // the user drags columns.
+      if (CmTabela.CurrentRow == null) return;
       CmCodigo.Text = CmTabela.CurrentRow.Cells[0].Value.ToString();
       CmCodigo.Focus();
     }
