@@ -216,12 +216,10 @@ namespace Visao.Cadastro
 			{
 				cmEditar.Text = "Pagar";
 				cmEditar.Enabled = false;
-				// The button is enabled only with the Alterar right, and the title details only
-				// fill in with the Incluir right. Both are read in Load, and the Ler there runs
-				// only for operators whose release code is not "T".
-				if (this.permissao.Alterar.Equals("S")) cmEditar.Enabled = true;
-				// Without Incluir, none of the fields below are filled, and a later confirm would
-				// post whatever the screen still holds.
+				// The button is enabled only with both the Alterar and Incluir rights, because the
+				// title details only fill in with the Incluir right. Both are read in Load, and the
+				// Ler there runs only for operators whose release code is not "T".
+				if (this.permissao.Alterar.Equals("S") && this.permissao.Incluir.Equals("S")) cmEditar.Enabled = true;
 				if (this.permissao.Incluir.Equals("S"))
 				{
 					// This label is overwritten below for non-open titles so that it also shows
