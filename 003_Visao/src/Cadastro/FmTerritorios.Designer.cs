@@ -272,6 +272,7 @@ namespace Visao.Cadastro
             if (!fmPesquisa.GetRetorno().Equals(""))
             {
                 cmCodigo.Text = fmPesquisa.GetRetorno();
+                cmCodigo.Focus();
             }
             fmPesquisa.Dispose();
         }

@@ -318,6 +318,7 @@ namespace Visao.Cadastro
             if (!formPesquisa.GetRetorno().Equals(""))
             {
                 cmCodigo.Text = formPesquisa.GetRetorno();
+                cmCodigo.Focus();
             }
             formPesquisa.Dispose();
 

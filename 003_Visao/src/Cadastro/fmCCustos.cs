@@ -689,6 +689,7 @@ namespace Visao.Cadastro
             if (!tela.GetRetorno().Equals(""))
             {
                 cmCodigo.Text = tela.GetRetorno();
+                cmCodigo.Focus();
             }
             tela.Dispose();
         }

@@ -675,6 +675,7 @@ namespace Visao.Cadastro{
                // An empty return means nothing was picked, so the current code is kept.
                if (!f.GetRetorno().Equals("")) {
                     cmCodigo.Text = f.GetRetorno();
+                    cmCodigo.Focus();
                }
                f.Dispose();
           }

@@ -383,6 +383,7 @@ namespace Visao.Cadastro
             if (!fm.GetRetorno().Equals(""))
             {
                 cmCodigo.Text = fm.GetRetorno();
+                cmCodigo.Focus();
             }
 
             fm.Dispose();

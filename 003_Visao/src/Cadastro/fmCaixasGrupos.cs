@@ -341,6 +341,7 @@ namespace Visao.Cadastro
 			if (!tela.GetRetorno().Equals(""))
 			{
 				cmCodigo.Text = tela.GetRetorno();
+				cmCodigo.Focus();
 			}
 			tela.Dispose();
 		}

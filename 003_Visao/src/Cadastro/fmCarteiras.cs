@@ -761,6 +761,7 @@ namespace Visao.Cadastro
             if (!_Pesquisa.GetRetorno().Equals(""))
             {
                 cmCodigo.Text = _Pesquisa.GetRetorno();
+                cmCodigo.Focus();
             }
             _Pesquisa.Dispose();
         }

@@ -519,6 +519,7 @@ namespace Visao.Cadastro {
             // An empty return means nothing was chosen in the search, so the typed code is kept.
             if (!pesquisa.GetRetorno().Equals("")) {
                 cmCodigo.Text = pesquisa.GetRetorno();
+                cmCodigo.Focus();
             }
 
             pesquisa.Dispose();

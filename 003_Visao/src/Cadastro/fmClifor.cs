@@ -3067,6 +3067,7 @@ namespace Visao.Cadastro
             if (!telaPesquisa.GetRetorno().Equals(""))
             {
                 this.cmCodigo.Text = telaPesquisa.GetRetorno();
+                this.cmCodigo.Focus();
             }
             telaPesquisa.Dispose();
         }

@@ -293,6 +293,7 @@ namespace Visao.Cadastro
             if (!tela.GetRetorno().Equals(""))
             {
                 cmCodigo.Text = tela.GetRetorno();
+                cmCodigo.Focus();
             }
             tela.Dispose();
         }

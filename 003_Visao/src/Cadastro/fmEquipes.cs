@@ -427,6 +427,7 @@ namespace Visao.Cadastro
             if (!frmPesq.GetRetorno().Equals(""))
             {
                 cmCodigo.Text = frmPesq.GetRetorno();
+                cmCodigo.Focus();
                 
             }
             

@@ -431,6 +431,7 @@ namespace Visao.Cadastro
             if (!fmConsulta.GetRetorno().Equals(""))
             {
                 cmCodigo.Text = fmConsulta.GetRetorno();
+                cmCodigo.Focus();
             }
             // The dialog is shown modally, so it can be disposed here once its return value has
             // been read.

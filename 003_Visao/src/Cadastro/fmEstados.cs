@@ -311,6 +311,7 @@ namespace Visao.Cadastro
             if (!fmpesquisa.GetRetorno().Equals(""))
             {
                 cmCodigo.Text = fmpesquisa.GetRetorno();
+                cmCodigo.Focus();
             }
             fmpesquisa.Dispose();
         }

@@ -819,7 +819,7 @@ namespace Visao.Cadastro
             // An empty return means the search was closed without a choice, and the typed code
             // stays. A chosen code is only placed in the box, and its record loads when focus
             // leaves it.
-            if (!novo.GetRetorno().Equals("")) { cmCodigo.Text = novo.GetRetorno(); }
+            if (!novo.GetRetorno().Equals("")) { cmCodigo.Text = novo.GetRetorno(); cmCodigo.Focus(); }
             // The dialog is disposed here because a form shown with ShowDialog is not disposed
             // when it closes.
             novo.Dispose();

@@ -277,6 +277,7 @@ namespace Visao.Cadastro
             if (!form.GetRetorno().Equals(""))
             {
                 cmCodigo.Text = form.GetRetorno();
+                cmCodigo.Focus();
             }
             form.Dispose();
         }

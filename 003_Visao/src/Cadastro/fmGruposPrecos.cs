@@ -283,6 +283,7 @@ namespace Visao.Cadastro
             if (!form.GetRetorno().Equals(""))
             {
                 cmCodigo.Text = form.GetRetorno();
+                cmCodigo.Focus();
             }
             form.Dispose();
         }

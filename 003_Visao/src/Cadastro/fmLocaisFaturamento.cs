@@ -495,6 +495,7 @@ namespace Visao.Cadastro
             if (!pesquisa.GetRetorno().Equals(""))
             {
                 this.cmCodigo.Text = pesquisa.GetRetorno();
+                this.cmCodigo.Focus();
             }
             pesquisa.Dispose();
         }

@@ -352,6 +352,7 @@ namespace Visao.Cadastro
 				// Setting Text does not raise Leave, so the record is loaded only when focus later
 				// leaves cmCodigo.
 				cmCodigo.Text = pesquisa.GetRetorno();
+				cmCodigo.Focus();
 			}
 			pesquisa.Dispose();
 		}

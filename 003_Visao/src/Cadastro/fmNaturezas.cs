@@ -415,6 +415,7 @@ namespace Visao.Cadastro
 			if (!frm.GetRetorno().Equals(""))
 			{
 				cmCodigo.Text = frm.GetRetorno();
+				cmCodigo.Focus();
 			}
 		
 			frm.Dispose();

@@ -525,6 +525,7 @@ namespace Visao.Cadastro {
       tela.ShowDialog();
       if (!tela.GetRetorno().Equals("")) {
         cmCodigo.Text = tela.GetRetorno();
+        cmCodigo.Focus();
       }
       tela.Dispose();
     }

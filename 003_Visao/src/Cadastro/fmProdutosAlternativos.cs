@@ -710,6 +710,7 @@ namespace Visao.Cadastro
             {
                 //Se algo foi retornado, retornar pel formulario anterior
                 cmCodigo.Text = fmpesquisa.GetRetorno();
+                cmCodigo.Focus();
             }
 
             //Para pesquisar é necessário destruir o formulário

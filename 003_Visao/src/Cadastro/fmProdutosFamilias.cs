@@ -400,6 +400,7 @@ namespace Visao.Cadastro
 			if (!Tela.GetRetorno().Equals(""))
 			{
 				cmCodigo.Text = Tela.GetRetorno();
+				cmCodigo.Focus();
 			}
 			Tela.Dispose();
 		}

@@ -288,6 +288,7 @@ namespace Visao.Cadastro
             if (!janela.GetRetorno().Equals(""))
             {
                 cmCodigo.Text = janela.GetRetorno();
+                cmCodigo.Focus();
             }
             janela.Dispose();
         }  // Pesquisa

@@ -293,6 +293,7 @@ namespace Visao.Cadastro
             if (!fmPesquisa.GetRetorno().Equals(""))
             {
                 cmCodigo.Text = fmPesquisa.GetRetorno();
+                cmCodigo.Focus();
             }
             fmPesquisa.Dispose();
         }

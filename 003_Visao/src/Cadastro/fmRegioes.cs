@@ -273,6 +273,7 @@ namespace Visao.Cadastro
             if (!fm.GetRetorno().Equals(""))
             {
                 cmCodigo.Text = fm.GetRetorno();
+                cmCodigo.Focus();
             }
             fm.Dispose();
         }

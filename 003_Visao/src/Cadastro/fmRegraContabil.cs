@@ -569,6 +569,7 @@ namespace Visao.Cadastro
             if (!fmPesquisa.GetRetorno().Equals(""))
             {
                 this.CmCodigo.Text = fmPesquisa.GetRetorno();
+                this.CmCodigo.Focus();
             }
             fmPesquisa.Dispose();
         }

@@ -447,6 +447,7 @@ namespace Visao.Cadastro
                 // Setting the text does not look up the record. The lookup happens when the code
                 // field loses focus.
                 cmCodigo.Text = fmPesquisa.GetRetorno();
+                cmCodigo.Focus();
             }
             fmPesquisa.Dispose();
         }

@@ -437,6 +437,7 @@ namespace Visao.Cadastro
             if (!pesquisa.GetRetorno().Equals(""))
             {
                 cmCodigo.Text = pesquisa.GetRetorno();
+                cmCodigo.Focus();
             }
             pesquisa.Dispose();
         }

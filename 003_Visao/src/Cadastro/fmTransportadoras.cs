@@ -585,6 +585,7 @@ namespace Visao.Cadastro
                 // Setting the text does not load the record; it is read when the code box is
                 // clicked or left.
                 cmCodigo.Text = tela.GetRetorno();
+                cmCodigo.Focus();
             }
             tela.Dispose();
         }

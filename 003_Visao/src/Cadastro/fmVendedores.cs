@@ -652,6 +652,7 @@ namespace Visao.Cadastro
             if (!mPesquisa.GetRetorno().Equals(""))
             {
                 cmCodigo.Text = mPesquisa.GetRetorno();
+                cmCodigo.Focus();
             }
             mPesquisa.Dispose();
 

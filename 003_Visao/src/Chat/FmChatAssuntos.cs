@@ -342,6 +342,7 @@ namespace Visao.Chat
             if (!fmpesquisa.GetRetorno().Equals(""))
             {
                 CmCodigo.Text = fmpesquisa.GetRetorno();
+                CmCodigo.Focus();
             }
             fmpesquisa.Dispose();
         }

@@ -273,6 +273,7 @@ namespace Visao.Chat
             if (!form.GetRetorno().Equals(""))
             {
                 CmCodigo.Text = form.GetRetorno();
+                CmCodigo.Focus();
             }
             form.Dispose();
         }

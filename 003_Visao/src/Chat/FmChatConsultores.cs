@@ -332,6 +332,7 @@ namespace Visao.Chat {
       // An empty return means nothing was chosen, and the code field is left as it was.
       if (!fmPesquisa.GetRetorno().Equals("")) {
         CmCodigo.Text = fmPesquisa.GetRetorno();
+        CmCodigo.Focus();
       }
       fmPesquisa.Dispose();
     }

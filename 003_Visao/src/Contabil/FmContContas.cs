@@ -509,6 +509,7 @@ namespace Visao.Contabil
             if (!pesquisa.GetRetorno().Equals(""))
             {
                 CmCodigo.Text = pesquisa.GetRetorno();
+                CmCodigo.Focus();
             }
             pesquisa.Dispose();
         }

@@ -217,6 +217,7 @@ namespace Visao.Producao
             if (!fPesquisa.GetRetorno().Equals(""))
             {
                 CmCodigo.Text = fPesquisa.GetRetorno();
+                CmCodigo.Focus();
             }
             fPesquisa.Dispose();
         }

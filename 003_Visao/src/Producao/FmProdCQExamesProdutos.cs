@@ -190,6 +190,7 @@ namespace Visao.Producao
             if (!fmpesquisa.GetRetorno().Equals(""))
             {
                 cmCodigo.Text = fmpesquisa.GetRetorno();
+                cmCodigo.Focus();
             }
             fmpesquisa.Dispose();
         }

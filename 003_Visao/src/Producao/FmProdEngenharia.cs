@@ -353,6 +353,7 @@ namespace Visao.Producao
             if (!fPesquisa.GetRetorno().Equals(""))
             {
                 cmCodigo.Text = fPesquisa.GetRetorno();
+                cmCodigo.Focus();
             }
             fPesquisa.Dispose();
         }

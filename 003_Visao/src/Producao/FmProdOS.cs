@@ -372,6 +372,7 @@ namespace Visao.Producao
             if (!fPesquisa.GetRetorno().Equals(""))
             {
                 cmCodigo.Text = fPesquisa.GetRetorno();
+                cmCodigo.Focus();
             }
             fPesquisa.Dispose();
         }

@@ -203,6 +203,7 @@ namespace Visao.Producao
             if (!fPesquisa.GetRetorno().Equals(""))
             {
                 cmCodigo.Text = fPesquisa.GetRetorno();
+                cmCodigo.Focus();
             }
             fPesquisa.Dispose();
         }
