@@ -94,6 +94,18 @@ namespace Tests
         }
 
         [Fact]
+        public void AssinarXML_MantemOsAcentos()
+        {
+            Certificado();
+            var nfse = new NFSeUtilPBH();
+            Retorno codRetorno;
+
+            string assinado = nfse.AssinarXML(Rps.Replace("Suporte tecnico em informatica", "Suporte técnico em informática"), "LoteRps", out codRetorno);
+            Assert.Equal(Retorno.Sucesso, codRetorno);
+            Assert.Contains("<Discriminacao>Suporte técnico em informática</Discriminacao>", assinado);
+        }
+
+        [Fact]
         public void EnviarRequisicao_EnviaOLoteEConsultaPeloProtocolo()
         {
             X509Certificate2 cert = Certificado();
