@@ -119,7 +119,7 @@ namespace Visao.Chat
                 if (permissao.Incluir.Equals("S") || permissao.Alterar.Equals("S") || permissao.Excluir.Equals("S") || permissao.Exibir.Equals("S"))
                 {
                     CmNome.Text = modelo.Nome;
-                    CmCategorias.SelectedValue = modelo.Categoria;
+                    CmCategorias.SelectedValue = modelo.Categoria.Trim();
                 }
             }
             else
