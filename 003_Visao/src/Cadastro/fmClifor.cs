@@ -2992,7 +2992,7 @@ namespace Visao.Cadastro
             // The table is looked up by the name "Pesquisa", so PesquisaDAL.Pesquisar must fill a
             // table with that name.
             DataTable tabela = pesquisa.Tables["Pesquisa"];
-            for (int i = 0; i < tabela.Rows.Count; i++)
+            for (int i = 0; tabela != null && i < tabela.Rows.Count; i++)
             {
                 DataRow row = tabela.Rows[i];
                 string rp = row["RP"].ToString();
