@@ -120,7 +120,7 @@ namespace Visao.Chat
             cmFuncoes.SelectedItem = "+ Funções";
             if (!Comum.OperadorLiberacao.Equals("T"))
             {
-                Persistencia.Cadastro.PermissaoDAL.Ler(Comum.OperadorGrupo, "fmChatChaters", permissao);
+                Persistencia.Cadastro.PermissaoDAL.Ler(Comum.OperadorGrupo, ChatAgendaDAL.GetTelaPermissao(), permissao);
             }
             if (permissao.Pesquisar.Equals("S")) Mostragem();
             // Status codes: "A" open, "F" closed. The agenda list, the chater filter and the
