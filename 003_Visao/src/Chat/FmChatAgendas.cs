@@ -604,8 +604,9 @@ namespace Visao.Chat
         }
         private void cmTabela_Click(object sender, EventArgs e)
         {
-            CmNumero.Text = CmTabela.CurrentRow.Cells[0].Value.ToString();
+            if (CmTabela.CurrentRow == null) return;
             CmNumero.Focus();
+            CmNumero.Text = CmTabela.CurrentRow.Cells[0].Value.ToString();
         }
         /// <summary>
         /// Both entries open the same search.
@@ -1146,6 +1147,7 @@ namespace Visao.Chat
             this.CmTabela.Size = new System.Drawing.Size(972, 299);
             this.CmTabela.TabIndex = 16;
             this.CmTabela.TabStop = false;
+            this.CmTabela.Click += new System.EventHandler(this.cmTabela_Click);
             // 
             // label28
             // 
