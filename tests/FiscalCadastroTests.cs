@@ -179,4 +179,17 @@ public class FiscalCadastroTests
         Assert.Equal("", dal.Excluir(r));
         Assert.NotEqual("", RegraContabilDAL.Ler(r));
     }
+
+    // A new rule keeps the product group range open, as every other range: "" to "z".
+    [Fact]
+    public void RegraContabilNovaGuardaFaixaDeGrupoAberta()
+    {
+        var dal = new RegraContabilDAL();
+        var r = new RegraContabil(); r.Codigo = "R1"; r.Nome = "Venda a cliente"; r.Fato = "SC"; r.Ordem = "1";
+        Assert.Equal("", dal.Incluir(r));
+        r = new RegraContabil(); r.Codigo = "R1";
+        Assert.Equal("", RegraContabilDAL.Ler(r));
+        Assert.Equal("", r.GrupoI);
+        Assert.Equal("z", r.GrupoS);
+    }
 }
