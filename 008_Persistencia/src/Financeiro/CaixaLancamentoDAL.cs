@@ -423,8 +423,8 @@ namespace Persistencia.Financeiro
                                 + " Arquivo = @Arquivo, "
                                 + " Padrao = @Padrao, "
                                 + " TipoMovCaixa = @TipoMovCaixa, "
-                                + " DattaBatimento = @DattaBatimento, "
-                                + " DattaCompensacao = @DattaCompensacao, "
+                                + " DattaBatimento = coalesce(@DattaBatimento, DattaBatimento), "
+                                + " DattaCompensacao = coalesce(@DattaCompensacao, DattaCompensacao), "
                                 + " Tipo = @Tipo, "
                                 + " Turno = @Turno, "
                                 + " TurnoECF = @TurnoECF, "
@@ -866,8 +866,8 @@ namespace Persistencia.Financeiro
             comando.Parameters.Add(new SqlParameter("@Transacao", local.Transacao.Trim()));
             comando.Parameters.Add(new SqlParameter("@Padrao", local.Padrao.Trim()));
             comando.Parameters.Add(new SqlParameter("@TipoMovCaixa", local.TipoMovCaixa.Trim()));
-            // Both dates are always written as NULL, whatever the entry holds. On reading, they
-            // come back as 1900-01-01.
+            // Both dates go as NULL, whatever the entry holds: an insert stores NULL (read back as
+            // 1900-01-01), an update keeps the stored dates.
             comando.Parameters.Add(new SqlParameter("@DattaBatimento", DBNull.Value));
             comando.Parameters.Add(new SqlParameter("@DattaCompensacao", DBNull.Value));
             comando.Parameters.Add(new SqlParameter("@Tipo", local.Tipo.Trim())); 
