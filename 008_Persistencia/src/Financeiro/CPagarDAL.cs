@@ -126,13 +126,17 @@ namespace Persistencia.Financeiro
                     slq += "   coalesce(CCustos.Nome, ' ') as CCustoNome,  ";
                     slq += "   coalesce(CPagar.PercMulta,  0) as PercMulta, ";
                     slq += "   coalesce(CPagar.CodigoBarra, ' ') as CodigoBarra ";
-                    // The lookup tables are listed in FROM and joined by equality in WHERE. This
-                    // makes them inner joins: a title whose supplier, holder, buyer, species,
-                    // nature, cost center or branch has no matching row returns no row. The
-                    // coalesce defaults on their names only cover null names. MV is the only outer
-                    // join, so a title without an invoice still reads, with series ' ' and number
-                    // 0.
-                    slq += "    from Filiais, Clientes, Portadores, Vendedores, Especies, Naturezas, CCustos, CPagar ";
+                    // The lookup tables are left-joined: a title whose supplier, holder, buyer,
+                    // species, nature, cost center or branch has no matching row still reads, with
+                    // a blank name. A title without an invoice reads with series ' ' and number 0.
+                    slq += "    from CPagar ";
+                    slq += "         left join Filiais on Filiais.Codigo = CPagar.Filial ";
+                    slq += "         left join Clientes on Clientes.Codigo = CPagar.Fornecedor ";
+                    slq += "         left join Portadores on Portadores.Codigo = CPagar.Portador ";
+                    slq += "         left join Vendedores on Vendedores.Codigo = CPagar.Comprador ";
+                    slq += "         left join Especies on Especies.Codigo = CPagar.Especie ";
+                    slq += "         left join Naturezas on Naturezas.Codigo = CPagar.Natureza ";
+                    slq += "         left join CCustos on CCustos.Codigo = CPagar.CCusto ";
                     slq += "         left join MV on MV.Seq = CPagar.SeqNota ";
 
                     // Seq takes priority. Branch, number and installment are used only when Seq is
@@ -148,13 +152,6 @@ namespace Persistencia.Financeiro
                         slq += "   where CPagar.Seq  = @Seq ";
 
                     }
-                    slq += "     and Filiais.Codigo = CPagar.Filial ";
-                    slq += "     and Clientes.Codigo = CPagar.Fornecedor ";
-                    slq += "     and Portadores.Codigo = CPagar.Portador ";
-                    slq += "     and Vendedores.Codigo = CPagar.Comprador ";
-                    slq += "     and Especies.Codigo = CPagar.Especie ";
-                    slq += "     and Naturezas.Codigo = CPagar.Natureza ";
-                    slq += "     and CCustos.Codigo = CPagar.CCusto ";
                     comando.CommandText = slq;
                     comando.Parameters.Clear();
                     // All four parameters are always added. SQL Server ignores the ones the chosen
