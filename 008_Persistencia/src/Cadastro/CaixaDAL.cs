@@ -182,7 +182,7 @@ namespace Persistencia.Cadastro
                             // numbers. Rows whose Seq sorts at or after '0z' are ignored when
                             // picking the last value. With an empty table the coalesce yields
                             // '000000000001'.
-                            cmm.CommandText = " select coalesce (MAX(Seq), '000000000001') as SeqCx from CaixaContas " +
+                            cmm.CommandText = " select coalesce (MAX(Seq), '000000000001') as SeqCx from CaixaContas with (updlock, holdlock) " +
                                               "  where CaixaContas.Seq < '0z' ";
                             reader = cmm.ExecuteReader();
 

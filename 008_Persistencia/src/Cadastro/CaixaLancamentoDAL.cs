@@ -224,7 +224,7 @@ namespace Persistencia.Cadastro
                             // do not take part. coalesce gives '000000000001' when the table has
                             // no such rows, and Util.Aproximar then derives the next value from
                             // it.
-                            comando.CommandText = " select coalesce (MAX(Seq), '000000000001') as Seq from CaixaLancamentos  where CaixaLancamentos.Seq < '0z' ";
+                            comando.CommandText = " select coalesce (MAX(Seq), '000000000001') as Seq from CaixaLancamentos with (updlock, holdlock) where CaixaLancamentos.Seq < '0z' ";
                             // The connection opens inside the scope, so it enlists in the
                             // transaction. The same command is then reused for every step below.
                             comando.Connection.Open();
@@ -243,9 +243,9 @@ namespace Persistencia.Cadastro
                             // ----- Número -----
                             decimal maior = 1;
 
-                            // The next Numero is MAX+1, and an empty table gives 0+1 = 1. Under
-                            // ReadCommitted, two concurrent inserts can both read the same
-                            // maximum.
+                            // The next Numero is MAX+1, and an empty table gives 0+1 = 1. The
+                            // locked Seq read above makes a second insert wait, so two cannot
+                            // read the same maximum.
                             comando.CommandText = " select coalesce (MAX(Numero), 0) as Numero from CaixaLancamentos ";
                             registro = comando.ExecuteReader();
                             while (registro.Read())

@@ -303,7 +303,7 @@ namespace Persistencia.Cadastro
                         cn.Open();
                         try
                         {
-                            cmd.CommandText = " select coalesce(max(Seq), '000000000000') as Seq from Produtos ";
+                            cmd.CommandText = " select coalesce(max(Seq), '000000000000') as Seq from Produtos with (updlock, holdlock) ";
                             string seq = cmd.ExecuteScalar().ToString().Trim();
                             if (seq.Equals("")) seq = "000000000000";
                             local.Seq = Servico.Util.Aproximar(seq);

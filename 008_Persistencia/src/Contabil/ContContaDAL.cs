@@ -302,10 +302,10 @@ namespace Persistencia.Contabil
                         xConexao.Open();
 
                         // Definir a nova seq
-                        xComando.CommandText = " select max(Seq) from Contas ";
-                        // The next Seq comes from max(Seq) read in the same transaction at
-                        // ReadCommitted, so two inserts at the same time can read the same
-                        // maximum.
+                        xComando.CommandText = " select max(Seq) from Contas with (updlock, holdlock) ";
+                        // The next Seq comes from max(Seq) read in the same transaction; the
+                        // updlock and holdlock hints make a second insert wait, so two cannot
+                        // read the same maximum.
                         Object xMaximo = xComando.ExecuteScalar();
                         // Seq is read as a string; an empty table gives null or DBNull and starts
                         // the sequence at the fixed first value.

@@ -459,7 +459,7 @@ namespace Persistencia.Financeiro
                             string seq = "";
                             // Only keys that sort below '0z' as strings take part in the max. When
                             // the table is empty, coalesce supplies the starting key.
-                            comando.CommandText = " select coalesce (MAX(Seq), '000000000001') as Seq from CPagar where CPagar.Seq < '0z' ";
+                            comando.CommandText = " select coalesce (MAX(Seq), '000000000001') as Seq from CPagar with (updlock, holdlock) where CPagar.Seq < '0z' ";
                             comando.Connection.Open();
                             reader = comando.ExecuteReader();
                             while (reader.Read())

@@ -248,7 +248,7 @@ namespace Persistencia.Financeiro
                             // sorts at or above '0z' never drive the next sequence. On an empty
                             // table the coalesce yields '000000000001', and that value is passed
                             // on to Util.Aproximar like any other maximum.
-                            comando.CommandText = " select coalesce (MAX(Seq), '000000000001') as Seq from CaixaLancamentos  where CaixaLancamentos.Seq < '0z' ";
+                            comando.CommandText = " select coalesce (MAX(Seq), '000000000001') as Seq from CaixaLancamentos with (updlock, holdlock) where CaixaLancamentos.Seq < '0z' ";
                             comando.Connection.Open();
                             leitor = comando.ExecuteReader();
                             while (leitor.Read())

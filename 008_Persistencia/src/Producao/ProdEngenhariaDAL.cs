@@ -603,7 +603,7 @@ namespace Persistencia.Producao
                             // inside this transaction scope, under ReadCommitted.
                             if (fase.Seq.Equals(""))
                             {
-                                sSql = "select coalesce (MAX(Seq), '000000000001') as Seq from ProtoFases where ProtoFases.Seq < '0z' ";
+                                sSql = "select coalesce (MAX(Seq), '000000000001') as Seq from ProtoFases with (updlock, holdlock) where ProtoFases.Seq < '0z' ";
                                 cm.CommandText = sSql;
                                 fase.Seq = Util.Aproximar(cm.ExecuteScalar().ToString());
                             }

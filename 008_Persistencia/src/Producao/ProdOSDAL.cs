@@ -673,7 +673,7 @@ namespace Persistencia.Producao {
 							// The next Seq is derived from the highest Seq below '0z', stepped by
 							// Util.Aproximar. The literal is the starting value when the table has
 							// no such rows.
-							sql = "select coalesce (MAX(Seq), '000000000001') as Seq from PcpOS where PcpOS.Seq < '0z' ";
+							sql = "select coalesce (MAX(Seq), '000000000001') as Seq from PcpOS with (updlock, holdlock) where PcpOS.Seq < '0z' ";
 							cmd.CommandText = ( sql );
 							os.Seq = Util.Aproximar( cmd.ExecuteScalar().ToString() );
 
@@ -1051,7 +1051,7 @@ namespace Persistencia.Producao {
 
 							// Phase Seq values come from the same max-below-'0z' plus Aproximar
 							// rule as the header, computed inside the transaction.
-							sql = "select coalesce (MAX(Seq), '000000000001') as Seq from PcpGF where PcpGF.Seq < '0z' ";
+							sql = "select coalesce (MAX(Seq), '000000000001') as Seq from PcpGF with (updlock, holdlock) where PcpGF.Seq < '0z' ";
 							cmd.CommandText = ( sql );
 							// The new Seq is written back into the phase object, and later input,
 							// operation and network inserts rely on it.
@@ -3641,7 +3641,7 @@ namespace Persistencia.Producao {
 
 							string sql = "";
 
-							sql = "select coalesce (MAX(Seq), '000000000001') as Seq from PcpDinamica where PcpDinamica.Seq < '0z' ";
+							sql = "select coalesce (MAX(Seq), '000000000001') as Seq from PcpDinamica with (updlock, holdlock) where PcpDinamica.Seq < '0z' ";
 							cmd.CommandText = ( sql );
 							din.Seq = Util.Aproximar( cmd.ExecuteScalar().ToString() );
 							// The time is dropped so that the event date compares and sorts by
