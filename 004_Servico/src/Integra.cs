@@ -767,7 +767,7 @@ namespace Servico
           cmd.Parameters.Add(new SqlParameter("@Transacao", intra.CodTransacao));
           cmd.Parameters.Add(new SqlParameter("@LocalFaturamento", intra.CodLocalFaturamento));
           cmd.Parameters.Add(new SqlParameter("@Grupo", intra.CodGrupo));
-          cmd.Parameters.Add(new SqlParameter("@Data", intra.Data.ToString()));
+          cmd.Parameters.Add(new SqlParameter("@Data", intra.Data));
           cmd.Parameters.Add(new SqlParameter("@Produto", intra.CodProduto));
           cmd.Parameters.Add(new SqlParameter("@Natureza", intra.CodNatureza));
           dr = cmd.ExecuteReader();
