@@ -84,6 +84,18 @@ public class TitulosTests
         Assert.NotEqual("", CPagarDAL.Ler(Titulo(100)));
     }
 
+    // A title stored with no cost centre (Ler coalesces it) is still found: Incluir does not repeat it.
+    [Fact]
+    public void ContaAPagarSemCentroDeCustoELidaENaoSeRepete()
+    {
+        var dal = new CPagarDAL();
+        Assert.Equal("", dal.Incluir(Titulo(100)));
+        BancoTeste.Executar("update CPagar set CCusto = null where Numero = 100");
+        Assert.Equal("", CPagarDAL.Ler(Titulo(100)));
+        Assert.NotEqual("", dal.Incluir(Titulo(100)));
+        Assert.Equal(1L, BancoTeste.Valor("select count(*) from CPagar where Numero = 100"));
+    }
+
     [Fact]
     public void PagamentoLiquidaOTituloESaiDoCaixaEOEstornoDevolve()
     {
@@ -128,6 +140,17 @@ public class TitulosTests
         Assert.Equal("Venda entregue", BancoTeste.Valor("select Texto from CReceber where Numero = 200"));
         Assert.Equal("", dal.Excluir(t));
         Assert.NotEqual("", CReceberDAL.Ler(Receber()));
+    }
+
+    [Fact]
+    public void ContaAReceberSemCentroDeCustoELidaENaoSeRepete()
+    {
+        var dal = new CReceberDAL();
+        Assert.Equal("", dal.Incluir(Receber()));
+        BancoTeste.Executar("update CReceber set CCusto = null where Numero = 200");
+        Assert.Equal("", CReceberDAL.Ler(Receber()));
+        Assert.NotEqual("", dal.Incluir(Receber()));
+        Assert.Equal(1L, BancoTeste.Valor("select count(*) from CReceber where Numero = 200"));
     }
 
     [Fact]
