@@ -103,6 +103,21 @@ public class CaixasTests
         Assert.Equal(-30m, Saldo("CAIXA1"));
     }
 
+    // A change from the screen keeps the clearing date the entry has.
+    [Fact]
+    public void AlteracaoDoSaqueMantemADataDeCompensacao()
+    {
+        NovaConta("CAIXA1");
+        Lancar("SAQ", "CAIXA1", "30,00");
+        BancoTeste.Executar("update CaixaLancamentos set DattaCompensacao = ? where Numero = 1", new DateTime(2026, 12, 10));
+        var l = new CaixaLancamento(); l.Numero = 1;
+        Assert.Equal("", CaixaLancamentoDAL.Ler(l));
+        l.Historico = "conferido";
+        Assert.Equal("", lancamentos.Alterar(l));
+        Assert.Equal("", CaixaLancamentoDAL.Ler(l));
+        Assert.Equal(new DateTime(2026, 12, 10), l.DataCompensacao);
+    }
+
     [Fact]
     public void DepositoSomaAoSaldoEAExclusaoTira()
     {
