@@ -111,4 +111,14 @@ public class NotaSaidaTests
         Assert.Equal(47m, Convert.ToDecimal(BancoTeste.Valor("select Saldo from Produtos where Codigo = 'P2'")));
         Assert.Equal(2L, BancoTeste.Valor("select count(*) from CReceber where SeqNota = ?", lida.Seq));
     }
+
+    [Fact]
+    public void NotaDeClienteComEnderecoDeEntregaGuardaOEndereco()
+    {
+        BancoTeste.Executar("insert into EnderecosTipos (Empresa, Codigo, Nome) values ('001', 'ENT', 'Entrega')");
+        BancoTeste.Executar("insert into ClientesEnderecos (Empresa, Cliente, Codigo, Nome, Tipo, Classe, Endereco, EnderecoNumero, Cidade, CEP, Estado) values ('001', 'C1', 'E1', 'Loja', 'ENT', 'E', 'Rua D', 20, 'Belo Horizonte', '30000000', 'MG')");
+        Assert.Equal("", MVDAL.Incluir(Nota()));
+        Assert.Equal(1m, Convert.ToDecimal(BancoTeste.Valor("select Compras from Clientes where Codigo = 'C1'")));
+        Assert.Equal("Rua D", BancoTeste.Valor("select Endereco from ClientesEnderecos where Cliente = 'C1' and Codigo = 'E1'"));
+    }
 }
