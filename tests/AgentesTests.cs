@@ -74,6 +74,21 @@ namespace Tests
         }
 
         [Fact]
+        public void CNPJDeOutroClienteRecusadoSemDuplicidade()
+        {
+            Cadastros();
+            // Parameter 000400 (CNPJDuplo) "N", as fmParametros sets it: no two clients share a CPF/CNPJ.
+            BancoTeste.Executar("update Parametros set ValorAlfa = 'N' where Codigo = '000400'");
+            ParametroDAL.Carga("PV");
+            Assert.Equal("", CliforDAL.Incluir(NovoCliente("CL1", "11222333000181")));
+            Assert.Contains("duplicidade", Assert.Throws<System.Exception>(() => CliforDAL.Incluir(NovoCliente("CL2", "11222333000181"))).Message);
+            var c = new Clifor { Codigo = "CL1" };
+            Assert.Equal("", CliforDAL.Ler(c));
+            c.Nome = "Comercial Exemplo SA";
+            Assert.Equal("", CliforDAL.Alterar(c));
+        }
+
+        [Fact]
         public void Carteiras()
         {
             Assert.Equal("", CarteiraDAL.ConsistirCodigo("C1") + CarteiraDAL.ConsistirNome("Banco do Brasil") +
