@@ -160,6 +160,24 @@ public class FiscalCadastroTests
     }
 
     [Fact]
+    public void LocalDeFaturamentoDeMesmoCodigoEmOutraFilial()
+    {
+        Filiais();
+        BancoTeste.Executar("insert into CaixaContas (Empresa, Codigo, Nome, Filial, Seq) values ('001', 'CX1', 'Caixa Loja', '001', 1)");
+        foreach (string f in new[] { "001", "002" })
+        {
+            var l = new LocalFaturamento(); l.CodFilial = f; l.Codigo = "L1"; l.Nome = "Loja " + f; l.CodCaixa = "CX1"; l.CodSerie = ""; l.ModeloNota = "55";
+            Assert.Equal("", LocalFaturamentoDAL.Incluir(l));
+        }
+        var lido = new LocalFaturamento(); lido.CodFilial = "002"; lido.Codigo = "L1";
+        Assert.Equal("", LocalFaturamentoDAL.Ler(lido));
+        Assert.Equal("Loja 002", lido.Nome);
+        Assert.Equal("", LocalFaturamentoDAL.Excluir(lido));
+        Assert.Equal("", LocalFaturamentoDAL.Ler("001", "L1"));
+        Assert.NotEqual("", LocalFaturamentoDAL.Ler("002", "L1"));
+    }
+
+    [Fact]
     public void RegraContabilIncluiListaAlteraExclui()
     {
         var dal = new RegraContabilDAL();
