@@ -829,7 +829,7 @@ namespace Persistencia.Cadastro
                                         // The MAX covers every PedidosItens row, not only the rows
                                         // of this order, because item sequences are unique across
                                         // the whole table.
-                                        cmd.CommandText = " select coalesce (MAX(Seq), '000000000001') as SeqItem from PedidosItens ";
+                                        cmd.CommandText = " select coalesce (MAX(Seq), '000000000001') as SeqItem from PedidosItens with (updlock, holdlock) ";
                                         rdr = cmd.ExecuteReader();
                                         while (rdr.Read())
                                         { mvItem.Seq = rdr["SeqItem"].ToString(); }
