@@ -170,14 +170,14 @@ namespace Persistencia.Cadastro
               // @SeqLanCaixa.
               local.SeqLanCaixa = lancamento.Seq;
 
-              comando.CommandText = @"  insert into Adiantamentos (  Tipo,  Operacao,  Clifor,  Datta,  Valor,  Observacao,  Natureza,  CCusto,  SeqCPagar,  SeqCReceber,  SeqLanCaixa,  SeqLanResiduo,  Empresa,  Edicao,  Operador )  Values (  @Tipo,  @Operacao,  @Clifor,  @Datta,  @Valor,  @Observacao,  @Natureza,  @CCusto,  @SeqCPagar,  @SeqCReceber,  @SeqLanCaixa,  @SeqLanResiduo,  '001', @Edicao, @Operador) ";
+              comando.CommandText = @"  insert into Adiantamentos (  Tipo,  Operacao,  Clifor,  Datta,  Valor,  Observacao,  Natureza,  CCusto,  SeqCPagar,  SeqCReceber,  SeqLanCaixa,  SeqLanResiduo,  Empresa,  Edicao,  Operador )  output inserted.Seq Values (  @Tipo,  @Operacao,  @Clifor,  @Datta,  @Valor,  @Observacao,  @Natureza,  @CCusto,  @SeqCPagar,  @SeqCReceber,  @SeqLanCaixa,  @SeqLanResiduo,  '001', @Edicao, @Operador) ";
               Parametrizar(comando, local);
               // Edicao is a 16-digit timestamp down to hundredths of a second, for example
               // 2401311530452 followed by 7 making 2024013115304527.
               comando.Parameters.Add(new SqlParameter("@Edicao", DateTime.Now.ToString("yyyyMMddHHmmssff")));
               comando.Parameters.Add(new SqlParameter("@Operador", Modelo.Cadastro.Comum.CodOperador));
-              comando.ExecuteNonQuery();
-              LogDAL.Incluir(Modelo.Cadastro.Comum.CodOperador, "CaixaLancamento", local.Seq.ToString(), "INCL", local.Seq.ToString());
+              string seqGerado = comando.ExecuteScalar().ToString();
+              LogDAL.Incluir(Modelo.Cadastro.Comum.CodOperador, "CaixaLancamento", seqGerado, "INCL", seqGerado);
               // Without this call, disposing the scope rolls back both the cash entry and the
               // advance.
               transacao.Complete();
