@@ -277,7 +277,7 @@ namespace Persistencia.Contabil
                             include += " SeqAdiantamento, ";
                             include += " CCusto ";
 
-                            include += " ) values ( ";
+                            include += " ) output inserted.Seq values ( ";
 
                             // Empresa is always written as the fixed value '001'. It is not taken
                             // from the entry.
@@ -319,7 +319,7 @@ namespace Persistencia.Contabil
                             comando.Parameters.Add(new SqlParameter("@Edicao", DateTime.Now.ToString("yyyyMMddHHmmssff")));
                             comando.Parameters.Add(new SqlParameter("@Operador", Modelo.Cadastro.Comum.CodOperador));
 
-                            comando.ExecuteNonQuery();
+                            string seqGerado = comando.ExecuteScalar().ToString();
 
                             // Debit is posted before credit. Credit is skipped when the debit step
                             // returns a message. Either step throws on a database error, and the
@@ -333,7 +333,7 @@ namespace Persistencia.Contabil
 
                             // The log description joins plan, date and number. There is no
                             // separator between the date and the number.
-                            Persistencia.Cadastro.LogDAL.Incluir(Modelo.Cadastro.Comum.CodOperador, "Lançamentos", lancamento.Seq.ToString(), "INCL", lancamento.CodPlano + " " + lancamento.Data.ToString() + lancamento.Numero.ToString());
+                            Persistencia.Cadastro.LogDAL.Incluir(Modelo.Cadastro.Comum.CodOperador, "Lançamentos", seqGerado, "INCL", lancamento.CodPlano + " " + lancamento.Data.ToString() + lancamento.Numero.ToString());
                             // Complete is reached only if nothing threw, so the log row written
                             // just above commits or rolls back with the entry. A non-empty message
                             // returned from the posting steps does not stop the commit.
