@@ -41,6 +41,18 @@ public class ProdutoCadastroTests
     }
 
     [Fact]
+    public void GrupoDeProdutoAlteraEExcluiSemTocarOGrupoDeImpostosDeMesmoCodigo()
+    {
+        BancoTeste.Executar("insert into Grupos (Empresa, Finalidade, Grupo, Nome) values ('001', 'IM', '01', 'Tributados')");
+        var g = new ProdutoGrupo(); g.Codigo = "01"; g.Nome = "Ferragens";
+        Assert.Equal("", ProdutoGrupoDAL.Incluir(g));
+        g.Nome = "Ferragens Gerais";
+        Assert.Equal("", ProdutoGrupoDAL.Alterar(g));
+        Assert.Equal("", ProdutoGrupoDAL.Excluir(g));
+        Assert.Equal("Tributados", BancoTeste.Valor("select Nome from Grupos where Finalidade = 'IM' and Grupo = '01'"));
+    }
+
+    [Fact]
     public void SubgrupoIncluiAchaPeloCodigoAlteraExclui()
     {
         BancoTeste.Executar("insert into Grupos (Empresa, Finalidade, Grupo, Nome) values ('001', 'PR', '01', 'Ferragens')");
