@@ -210,4 +210,26 @@ public class FiscalCadastroTests
         Assert.Equal("", r.GrupoI);
         Assert.Equal("z", r.GrupoS);
     }
+
+    [Fact]
+    public void RegraContabilLidaEAlteradaGuardaAsFaixasDeFilialRegiaoETransacao()
+    {
+        var dal = new RegraContabilDAL();
+        var r = new RegraContabil(); r.Codigo = "R1"; r.Nome = "Venda a cliente"; r.Fato = "SC"; r.Ordem = "1";
+        r.FilialI = "001"; r.FilialS = "002"; r.RegiaoFiscalOrigemI = "MG"; r.RegiaoFiscalDestinoS = "SP"; r.TransacaoI = "T1";
+        Assert.Equal("", dal.Incluir(r));
+        r = new RegraContabil(); r.Codigo = "R1";
+        Assert.Equal("", RegraContabilDAL.Ler(r));
+        r.Nome = "Venda a cliente MG";
+        Assert.Equal("", dal.Alterar(r));
+        Assert.Equal("001 002 MG SP T1", BancoTeste.Valor("select FilialI || ' ' || FilialS || ' ' || RegiaoFiscalOrigemI || ' ' || RegiaoFiscalDestinoS || ' ' || FormaNegociacaoI from FiltrosCont where Codigo = 'R1'"));
+    }
+
+    [Fact]
+    public void RegraContabilAceitaOsTiposDeValorDaTela()
+    {
+        var dal = new RegraContabilDAL();
+        foreach (string tipo in new[] { "PIS", "ACRESC", "DEDCOFIN", "DEDAPESP", "CANCELADO", "DESCFIN" })
+            Assert.Equal("", dal.ConsistirTipoValor(tipo));
+    }
 }
