@@ -310,6 +310,8 @@ namespace Persistencia.Cadastro
                             comando = comando + " RegiaoVendasS, ";
                             comando = comando + " FormaNegociacaoI, ";
                             comando = comando + " FormaNegociacaoS, ";
+                            comando = comando + " LocalFatI, ";
+                            comando = comando + " LocalFatS, ";
                             // PadraoI/PadraoS are not taken from the object. They are written as
                             // the full range '' to 'z'.
                             comando = comando + " PadraoI, ";
@@ -350,6 +352,8 @@ namespace Persistencia.Cadastro
                             comando = comando + " @RegiaoVendasS, ";
                             comando = comando + " @FormaNegociacaoI, ";
                             comando = comando + " @FormaNegociacaoS, ";
+                            comando = comando + " @LocalFatI, ";
+                            comando = comando + " @LocalFatS, ";
                             comando = comando + " '', ";
                             comando = comando + " 'z', ";
                             comando = comando + " @NaturezaI, ";
