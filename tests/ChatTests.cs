@@ -163,6 +163,17 @@ public class ChatTests
         Assert.NotEqual("", ChatContatoDAL.Ler(2));
         Assert.Equal("Fulano", (string)BancoTeste.Valor("select Contatados from ChatContatos where Numero = 1"));
     }
+
+    // The include's log entry names the number the table gave the contact.
+    [Fact]
+    public void ContatoIncluidoRegistraSeuNumeroNoLog()
+    {
+        Cadastros();
+        var c = new ChatContato { Tipo = "S", Data = DateTime.Today, Contatados = "Fulano", Duracao = 10, Detalhamento = "Pediu proposta" };
+        c.Chater.Codigo = "CH1"; c.Consultor.Codigo = "CO1"; c.Assunto.Codigo = "AS1"; c.Resultado.Codigo = "RE1";
+        Assert.Equal("", ChatContatoDAL.Incluir(c));
+        Assert.Equal("1", BancoTeste.Valor("select Registro from Diario2 where Tela = 'ChatContatos' and Operacao = 'INCL'"));
+    }
     // FmChatChaters: the chater's class, activity, territory and consultants are kept by code
     // (the screen wrote CodClasse, ...); Razao is text.
     [Fact]
@@ -209,6 +220,17 @@ public class ChatTests
         Assert.Equal("", ChatAgendaDAL.Alterar(lido));
         Assert.Equal("", ChatAgendaDAL.Excluir(lido));
         Assert.NotEqual("", ChatAgendaDAL.Ler(2));
+    }
+
+    // The include hands back the number the table gave the agenda, and its log entry names it.
+    [Fact]
+    public void AgendaIncluidaRecebeSeuNumero()
+    {
+        Cadastros();
+        var a = NovaAgenda(DateTime.Now);
+        Assert.Equal("", ChatAgendaDAL.Incluir(a));
+        Assert.Equal(1, a.Numero);
+        Assert.Equal("1", BancoTeste.Valor("select Registro from Diario2 where Tela = 'ChatAgendas' and Operacao = 'INCL'"));
     }
 
     // The agenda list marks a past agenda "Atrasada", and the call search keeps the chaters whose
