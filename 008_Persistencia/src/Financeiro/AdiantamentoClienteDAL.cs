@@ -77,9 +77,9 @@ namespace Persistencia.Financeiro
                     sql += "              and CaixaLancamentos.Seq  = AdiantamentosClientesCx.SeqLanCaixa ";
                     sql += "              and CaixaLancamentos.Fato = 'SAQ' ";
                     sql += "         ), 0) as 'Vr Devolvido', ";
-                    // Vr Aplicado sums VrProposto from the linked receivables, not the VrAplicado
-                    // stored on the link row.
-                    sql += " coalesce((select sum(CReceber.VrProposto) ";
+                    // Vr Aplicado sums the VrAplicado stored on the link rows, the same value the
+                    // applied receivables loaded further down use.
+                    sql += " coalesce((select sum(AdiantamentosClientesCar.VrAplicado) ";
                     sql += "             from AdiantamentosClientesCar, CReceber ";
                     sql += "            where AdiantamentosClientesCar.Codigo = AdiantamentosClientes.Codigo ";
                     sql += "              and CReceber.Seq = AdiantamentosClientesCar.SeqCReceber ";
