@@ -715,10 +715,10 @@ namespace Persistencia.Financeiro
                     // The authorized value may not fall below the net amount already advanced. For
                     // example, authorized 300 against DEP 500 and SAQ 100 fails, since 300 < 400.
                     if (local.ValorAutorizado < 
-                                            (local.ValorAdiantado - local.ValorDevolvido))
+                                            (c.ValorAdiantado - c.ValorDevolvido))
                     {
                         Mensagem = "Valor " + local.ValorAutorizado + " inválido - menor que o adiantado " +
-                                    (local.ValorAdiantado - local.ValorDevolvido) + System.Environment.NewLine;
+                                    (c.ValorAdiantado - c.ValorDevolvido) + System.Environment.NewLine;
                     }
                 }
 
