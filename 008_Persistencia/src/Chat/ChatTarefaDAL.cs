@@ -884,7 +884,7 @@ namespace Persistencia.Chat
                     dr.Close();
 
                     // Configura a command
-                    cm = " select top 1 ChatTarefas.Numero from ChatTarefas where ChatTarefas.Numero > @Numero ";
+                    cm = " select top 1 ChatTarefas.Numero from ChatTarefas where ChatTarefas.Numero > @Numero order by ChatTarefas.Numero ";
                     comando.CommandText = cm;
                     comando.Parameters.Add(new SqlParameter("@Numero", numero));
 

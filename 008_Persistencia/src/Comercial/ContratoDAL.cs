@@ -1074,9 +1074,7 @@ namespace Persistencia.Comercial
                     }
                     reader.Close();
 
-                    // There is no order by, so the row returned is not guaranteed to be the
-                    // nearest code above the given one.
-                    sql = " select top 1 Contratos.Codigo from Contratos where Contratos.Codigo > @Codigo ";
+                    sql = " select top 1 Contratos.Codigo from Contratos where Contratos.Codigo > @Codigo order by Contratos.Codigo ";
                     cmd.CommandText = sql;
                     cmd.Parameters.Clear();
                     // The given code is trimmed before comparing, so trailing spaces do not change
