@@ -70,6 +70,16 @@ public class ContabilTests
         Assert.Contains("inválida", ContMesDAL.Incluir(new ContMes { Data = MesAtual + 3, Status = "A" }));
     }
 
+    // FmContMeses: the month after December is January of the next year, and it takes December's balances.
+    [Fact]
+    public void MesDeJaneiroLevaOsSaldosDeDezembro()
+    {
+        BancoTeste.Executar("insert into Meses (Empresa, Datta, Estatus) values ('001', 202312, 'A')");
+        BancoTeste.Executar("insert into SaldosCont (Empresa, SeqConta, Datta, SaldoAtual) values ('001', '000000000001', 202312, 80)");
+        Assert.Equal("", ContMesDAL.Incluir(new ContMes { Data = 202401, Status = "A" }));
+        Assert.Equal(80m, Convert.ToDecimal(BancoTeste.Valor("select SaldoAnterior from SaldosCont where Datta = 202401")));
+    }
+
     // FmContContas: a plan and accounts in it; the account's balance rows follow the months.
     [Fact]
     public void Contas()
