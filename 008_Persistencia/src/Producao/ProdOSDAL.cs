@@ -1991,7 +1991,8 @@ namespace Persistencia.Producao {
 
 							// exclui cabeçalho da OS
 
-							cmd.CommandText = ( " delete from PcpOS where Codigo = @CodigoExc " );
+							cmd.CommandText = ( " delete from PcpOS where Filial = @FilialExc and Codigo = @CodigoExc " );
+							cmd.Parameters.Add( new SqlParameter( "@FilialExc", local.CodFilial ) );
 							cmd.Parameters.Add( new SqlParameter( "@CodigoExc", local.Codigo ) );
 							cmd.ExecuteNonQuery();
 
