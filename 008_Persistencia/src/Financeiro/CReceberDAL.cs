@@ -483,7 +483,7 @@ namespace Persistencia.Financeiro
                             // The next Seq is derived from the highest existing Seq that sorts
                             // below '0z', with '000000000001' when the table is empty.
                             // Util.Aproximar turns it into the value that is inserted.
-                            comando.CommandText = " select coalesce (MAX(Seq), '000000000001') as Seq from CReceber where CReceber.Seq < '0z' ";
+                            comando.CommandText = " select coalesce (MAX(Seq), '000000000001') as Seq from CReceber with (updlock, holdlock) where CReceber.Seq < '0z' ";
                             comando.Connection.Open();
                             leitor = comando.ExecuteReader();
 

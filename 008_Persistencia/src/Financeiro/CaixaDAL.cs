@@ -198,7 +198,7 @@ namespace Persistencia.Financeiro
                             // below '0z' in string order. On an empty table coalesce supplies
                             // '000000000001'. The value is then passed to Util.Aproximar to
                             // produce the key actually inserted.
-                            comm.CommandText = " select coalesce (MAX(Seq), '000000000001') as SeqCx from CaixaContas  where CaixaContas.Seq < '0z' ";
+                            comm.CommandText = " select coalesce (MAX(Seq), '000000000001') as SeqCx from CaixaContas with (updlock, holdlock)  where CaixaContas.Seq < '0z' ";
                             reader = comm.ExecuteReader();
                             while (reader.Read())
                             {

@@ -359,9 +359,9 @@ namespace Persistencia.Producao
                             // Takes the highest Seq that sorts below '0z' as text and hands it to
                             // Util.Aproximar to get the new Seq. Rows whose Seq sorts at or above
                             // '0z' never take part. On an empty table the coalesce supplies
-                            // '000000000001'. Two inserts running at the same time under read
-                            // committed can read the same maximum.
-                            slq = "select coalesce (MAX(Seq), '000000000001') as Seq from PcpOrcamentos where PcpOrcamentos.Seq < '0z' ";
+                            // '000000000001'. The updlock and holdlock hints make a second insert
+                            // wait until this transaction ends, so two cannot read the same maximum.
+                            slq = "select coalesce (MAX(Seq), '000000000001') as Seq from PcpOrcamentos with (updlock, holdlock) where PcpOrcamentos.Seq < '0z' ";
 
                             cm.CommandText = slq;
                             orcamento.Seq = Util.Aproximar(cm.ExecuteScalar().ToString());
