@@ -375,5 +375,21 @@ namespace Tests
             ProdCQLaudoDAL.GetExames(novo);
             Assert.Equal(2, novo.Exames.Count);
         }
+
+        // FmProdCQLaudos: the report of a lot whose product has no standard exams is stored all
+        // the same, with no exams.
+        [Fact]
+        public void LaudoDeProdutoSemExamesGeraELeDeVolta()
+        {
+            Lote("L001");
+            var lote = new ProdutoLote { CodProduto = "PA1", Numero = "L001" };
+            Persistencia.Cadastro.ProdutoLoteDAL.Ler(lote);
+            ProdCQLaudoDAL.GerarLaudo(lote);
+
+            var laudo = new ProdCQLaudo { CodProduto = "PA1" };
+            laudo.Lote.Numero = "L001";
+            Assert.Equal("", ProdCQLaudoDAL.Ler(laudo));
+            Assert.Empty(laudo.Exames);
+        }
     }
 }
