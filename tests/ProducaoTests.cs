@@ -212,6 +212,19 @@ namespace Tests
             ProdOSDAL.Excluir(new ProdOS { Codigo = os.Codigo });
             Assert.NotEqual("", ProdOSDAL.Ler("001", os.Codigo));
         }
+
+        // FmProdOS: deleting an order leaves another branch's order of the same code.
+        [Fact]
+        public void OrdemExcluidaDeixaADeOutraFilial()
+        {
+            var os = OrdemGerada();
+            ProdOSDAL.Incluir(os);
+            BancoTeste.Executar("insert into PcpOS (Seq, Filial, Codigo, Nome) values ('000000000099', '002', ?, 'Outra filial')", os.Codigo);
+
+            ProdOSDAL.Excluir(new ProdOS { Codigo = os.Codigo });
+            Assert.NotEqual("", ProdOSDAL.Ler("001", os.Codigo));
+            Assert.Equal(1L, BancoTeste.Valor("select count(*) from PcpOS where Filial = '002'"));
+        }
         // The rows and starters (what the login loads from the parameters) that activating and
         // concluding a phase need: its requisition of inputs is an internal exit (fact SI) order,
         // what it made enters by an internal entry note (fact EI).
