@@ -10,7 +10,7 @@ namespace Tests
     public static class BancoTeste
     {
         /// <summary>
-        /// Makes a new folder under the temp dir the ERP_DADOS folder, runs 008_Persistencia/sql/*.sql
+        /// Makes a new folder under the temp dir the ERP_DADOS folder, runs Persistencia/sql/*.sql
         /// (the area files, then dados.sql) into its catalog ERP.db, points Parametro.Conexao and
         /// Comum.Conexao at it and logs in the operator of dados.sql (ADM, group ADM).
         /// Returns the path of the database file.
@@ -21,7 +21,7 @@ namespace Tests
             Directory.CreateDirectory(pasta);
             Environment.SetEnvironmentVariable("ERP_DADOS", pasta);
             string arquivo = Path.Combine(pasta, "ERP.db");
-            string sql = Path.Combine(Raiz(), "008_Persistencia", "sql");
+            string sql = Path.Combine(Raiz(), "Persistencia", "sql");
             var arquivos = Directory.GetFiles(sql, "*.sql").OrderBy(f => Path.GetFileName(f) == "dados.sql" ? 1 : 0).ThenBy(f => f, StringComparer.Ordinal);
             using (var c = new SqliteConnection("Data Source=" + arquivo))
             {
@@ -69,8 +69,8 @@ namespace Tests
         static string Raiz()
         {
             string d = AppDomain.CurrentDomain.BaseDirectory;
-            while (d != null && !Directory.Exists(Path.Combine(d, "008_Persistencia", "sql"))) d = Path.GetDirectoryName(d.TrimEnd(Path.DirectorySeparatorChar));
-            if (d == null) throw new DirectoryNotFoundException("008_Persistencia/sql not found above " + AppDomain.CurrentDomain.BaseDirectory);
+            while (d != null && !Directory.Exists(Path.Combine(d, "Persistencia", "sql"))) d = Path.GetDirectoryName(d.TrimEnd(Path.DirectorySeparatorChar));
+            if (d == null) throw new DirectoryNotFoundException("Persistencia/sql not found above " + AppDomain.CurrentDomain.BaseDirectory);
             return d;
         }
     }

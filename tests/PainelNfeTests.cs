@@ -8,7 +8,7 @@ using Xunit;
 
 namespace Tests
 {
-    // The NF-e panel (007_PainelNfe) lists each file with the status of the folder that holds it; its
+    // The NF-e panel (PainelNfe) lists each file with the status of the folder that holds it; its
     // window needs a display, so the listing rule is checked on the folders after the emitter has run
     // as the panel starts it, and the file is read back through the panel's own buscacliente.
     public class PainelNfeTests

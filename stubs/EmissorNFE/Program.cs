@@ -1,4 +1,4 @@
-// Stand-in for EmissorNFE.exe, the external NF-e emitter program that the panel (007_PainelNfe,
+// Stand-in for EmissorNFE.exe, the external NF-e emitter program that the panel (PainelNfe,
 // principal.cs) runs beside itself and which cannot be had here. It signs and sends nothing: it does
 // to the files in the panel's folders what the panel reads after it returns, and tells on its
 // console what the real program would print or send.

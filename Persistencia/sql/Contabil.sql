@@ -1,4 +1,4 @@
--- Tables of the Contabil area (008_Persistencia/src/Contabil), columns as the code names them; plain SQL that
+-- Tables of the Contabil area (Persistencia/src/Contabil), columns as the code names them; plain SQL that
 -- SQL Server and SQLite both accept.
 
 -- The tables of the other DALs of this area (issue 5), columns as their SQL names them.

@@ -1,4 +1,4 @@
--- Tables of the Producao area (008_Persistencia/src/Producao), columns as the code names them; plain SQL that
+-- Tables of the Producao area (Persistencia/src/Producao), columns as the code names them; plain SQL that
 -- SQL Server and SQLite both accept.
 
 -- The tables of the other DALs of this area (issue 5), columns as their SQL names them.

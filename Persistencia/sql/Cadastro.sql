@@ -1,4 +1,4 @@
--- Tables of the Cadastro area (008_Persistencia/src/Cadastro and Servico.Integra), columns as the code names them.
+-- Tables of the Cadastro area (Persistencia/src/Cadastro and Servico.Integra), columns as the code names them.
 -- Plain SQL that SQL Server and SQLite both accept; an identity column is written 'integer primary key',
 -- which SQLite numbers by itself.
 
