@@ -205,14 +205,11 @@ namespace Persistencia.Cadastro
 
                             // @Fato is always added, even when the shared-sequence query does not
                             // reference it.
-                            SqlParameter p_Fato = new SqlParameter("@Fato", mvx.Fato);
-                            cmd.Parameters.Add(p_Fato);
+                            cmd.Parameters.Add(new SqlParameter("@Fato", mvx.Fato));
 
-                            SqlParameter p_Filial = new SqlParameter("@Filial", mvx.Filial.Codigo);
-                            cmd.Parameters.Add(p_Filial);
+                            cmd.Parameters.Add(new SqlParameter("@Filial", mvx.Filial.Codigo));
 
-                            SqlParameter p_Serie = new SqlParameter("@Serie", mvx.Serie.Codigo);
-                            cmd.Parameters.Add(p_Serie);
+                            cmd.Parameters.Add(new SqlParameter("@Serie", mvx.Serie.Codigo));
 
                             dr = cmd.ExecuteReader();
                             while (dr.Read())

@@ -1082,8 +1082,7 @@ namespace Persistencia.Cadastro {
                            TS.Complete();
                         }
                      } catch (SqlException ex) {
-                        String msg = "MVDAL - Falha " + ex.Number.ToString() + " de SQL na gravação de nota \n";
-                        throw new Exception(msg + ex.Message);
+                        throw new Exception("MVDAL - Falha " + ex.Number.ToString() + " de SQL na gravação de nota \n" + ex.Message);
                      } catch (Exception ex) {
                         // Every failure leaves through an exception before Complete, so the scope
                         // rolls the whole note back.
