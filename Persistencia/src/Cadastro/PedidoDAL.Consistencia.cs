@@ -681,12 +681,12 @@ namespace Persistencia.Cadastro
         /// Re-runs the four single-quantity checks and then compares cancelled against ordered.
         /// Each quantity check is called with the argument in its matching position.
         /// </summary>
-        public static string ConsistirQuantidade(Produto prod, string qPedida, string qFaturada, string qExpedida, string qCancelada)
+        public static string ConsistirQuantidade(Produto prod, string qPedida, string qExpedida, string qFaturada, string qCancelada)
         {
             string msg = "";
             msg += PedidoDAL.ConsistirQuantidadePedida(prod, qPedida);
-            msg += PedidoDAL.ConsistirQuantidadeExpedida(prod, qFaturada);
-            msg += PedidoDAL.ConsistirQuantidadeFaturada(prod, qExpedida);
+            msg += PedidoDAL.ConsistirQuantidadeExpedida(prod, qExpedida);
+            msg += PedidoDAL.ConsistirQuantidadeFaturada(prod, qFaturada);
             msg += PedidoDAL.ConsistirQuantidadeCancelada(prod, qCancelada);
             // The comparison below runs only when all four strings passed ConsistirNum, so
             // decimal.Parse has valid input.

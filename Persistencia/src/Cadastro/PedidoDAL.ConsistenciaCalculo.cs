@@ -787,7 +787,7 @@ namespace Persistencia.Cadastro
 
             decimal TotImpPresumido = decimal.Zero;
 
-            decimal TotFrete = decimal.Zero;
+            decimal TotPedido = decimal.Zero;
 
             foreach (PedidoItem cr in pedido.Itens)
             {
@@ -879,11 +879,11 @@ namespace Persistencia.Cadastro
                 // dropped, not rounded.
                 cr.Valor = decimal.Truncate(cr.Valor * 100) / 100;
 
-                TotFrete = TotFrete + (cr.Valor);
+                TotPedido = TotPedido + (cr.Valor);
 
             }
             // The order tax totals are added once, after all items have been processed.
-            TotFrete = TotFrete + pedido.IPI + pedido.ICMS + pedido.ICMR + pedido.ISS + pedido.PIS + pedido.COFINS + pedido.II;
+            TotPedido = TotPedido + pedido.IPI + pedido.ICMS + pedido.ICMR + pedido.ISS + pedido.PIS + pedido.COFINS + pedido.II;
 
             // Deductions are summed fresh on each call and come off the order total. An empty list
             // leaves the total unchanged.
@@ -893,7 +893,7 @@ namespace Persistencia.Cadastro
                 pedido.VrDeducoes = pedido.VrDeducoes + dedFor.Valor;
             }
 
-            TotFrete = TotFrete - pedido.VrDeducoes;
+            TotPedido = TotPedido - pedido.VrDeducoes;
 
             pedido.VrDespesaDentro = decimal.Zero;
             pedido.VrDespesaFora = decimal.Zero;
@@ -906,11 +906,11 @@ namespace Persistencia.Cadastro
                 if (!desFor.FlagDentroFora.Equals("D")) pedido.VrDespesaFora = pedido.VrDespesaFora + desFor.Valor;
             }
 
-            TotFrete = TotFrete + pedido.VrDespesaDentro;
+            TotPedido = TotPedido + pedido.VrDespesaDentro;
 
             // This assignment replaces pedido.Valor, so anything added to it inside the item loop
             // does not survive into the stored value.
-            pedido.Valor = decimal.Truncate(TotFrete * 100) / 100;
+            pedido.Valor = decimal.Truncate(TotPedido * 100) / 100;
             pedido.VrMercadoria = decimal.Truncate(TotPrd * 100) / 100;
             pedido.VrServico = decimal.Truncate(TotSer * 100) / 100;
 

@@ -493,13 +493,13 @@ namespace Persistencia.Cadastro
                         objReader = cm.ExecuteReader();
                         while (objReader.Read())
                         {
-                            Modelo.Cadastro.MVDeducao objDedusao = new Modelo.Cadastro.MVDeducao();
-                            objDedusao.Tipo = objReader["Tipo"].ToString().Trim();
-                            objDedusao.Operacao = objReader["Operacao"].ToString().Trim();
-                            objDedusao.Valor = Decimal.Parse(objReader["Valor"].ToString());
-                            objDedusao.VrBase = Decimal.Parse(objReader["Base"].ToString()); ;
-                            objDedusao.Aliquota = Decimal.Parse(objReader["Aliquota"].ToString());
-                            pedido.Deducoes.Add(objDedusao);
+                            Modelo.Cadastro.MVDeducao objDeducao = new Modelo.Cadastro.MVDeducao();
+                            objDeducao.Tipo = objReader["Tipo"].ToString().Trim();
+                            objDeducao.Operacao = objReader["Operacao"].ToString().Trim();
+                            objDeducao.Valor = Decimal.Parse(objReader["Valor"].ToString());
+                            objDeducao.VrBase = Decimal.Parse(objReader["Base"].ToString()); ;
+                            objDeducao.Aliquota = Decimal.Parse(objReader["Aliquota"].ToString());
+                            pedido.Deducoes.Add(objDeducao);
                         }
                         objReader.Close();
                     }
