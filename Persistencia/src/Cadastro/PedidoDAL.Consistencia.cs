@@ -86,9 +86,8 @@ namespace Persistencia.Cadastro
                                 command.Parameters.Add(new SqlParameter("@Posicao", dinamica.Posicao));
                                 command.Parameters.Add(new SqlParameter("@Gasto", dinamica.Gasto));
                                 command.Parameters.Add(new SqlParameter("@Observacao", dinamica.Observacao));
-                                // A null operator code is stored as an empty string. The cast to
-                                // object selects the value overload of SqlParameter.
-                                command.Parameters.Add(new SqlParameter("@Operador", (object)(Comum.CodOperador ?? "")));
+                                // A null operator code is stored as an empty string.
+                                command.Parameters.Add(new SqlParameter("@Operador", Comum.CodOperador ?? ""));
                                 command.ExecuteNonQuery();
                             }
                             catch (Exception ex)
@@ -490,7 +489,7 @@ namespace Persistencia.Cadastro
             string msg = "";
             // The value is limited to 2 decimal places within 0.01 to 99999999999, so a zero total
             // is rejected.
-            if (!Util.ConsistirNum(x,2,(decimal).01,(decimal)99999999999).Equals(""))msg = "Valor inválido. " + x.ToString() + Environment.NewLine;
+            if (!Util.ConsistirNum(x,2,(decimal).01,99999999999).Equals(""))msg = "Valor inválido. " + x.ToString() + Environment.NewLine;
             return msg;
         }
 

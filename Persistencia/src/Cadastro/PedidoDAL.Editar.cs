@@ -235,7 +235,7 @@ namespace Persistencia.Cadastro
                                     Parametrizar(cmd, pedido);
                                     // A null operator code is stored as an empty string rather
                                     // than as NULL.
-                                    cmd.Parameters.Add(new SqlParameter("@CodOperador", (object)Modelo.Cadastro.Comum.CodOperador ?? ""));
+                                    cmd.Parameters.Add(new SqlParameter("@CodOperador", Modelo.Cadastro.Comum.CodOperador ?? ""));
                                     cmd.ExecuteNonQuery();
                                 }
                                 catch (Exception eCab)
@@ -311,7 +311,7 @@ namespace Persistencia.Cadastro
 
                                     cmd.CommandText = strSQL;
                                     Parametrizar(cmd, pedido);
-                                    cmd.Parameters.Add(new SqlParameter("@CodOperador", (object)Modelo.Cadastro.Comum.CodOperador ?? ""));
+                                    cmd.Parameters.Add(new SqlParameter("@CodOperador", Modelo.Cadastro.Comum.CodOperador ?? ""));
                                     cmd.ExecuteNonQuery();
                                 }
                                 catch (Exception eCab)
@@ -437,7 +437,7 @@ namespace Persistencia.Cadastro
                                     // no @Promotor placeholder. SqlClient sends the extra
                                     // parameter and the statement does not read it.
                                     cmd.Parameters.Add(new SqlParameter("@Promotor", pedido.Agente.CodPromotor));
-                                    cmd.Parameters.Add(new SqlParameter("@CodOperador", (object)Modelo.Cadastro.Comum.CodOperador ?? ""));
+                                    cmd.Parameters.Add(new SqlParameter("@CodOperador", Modelo.Cadastro.Comum.CodOperador ?? ""));
                                     // A blank delivery address code, including one made only of
                                     // spaces, is stored as NULL rather than as an empty string. A
                                     // null CodEnderecoEntrega throws at Trim, and that is reported
@@ -487,7 +487,7 @@ namespace Persistencia.Cadastro
                                         // PedidosInternos insert below uses pedido.CodCCusto.
                                         cmd.Parameters.Add(new SqlParameter("@CCusto", pedido.Agente.Codigo));
                                         cmd.Parameters.Add(new SqlParameter("@SeqGF", pedido.SeqFase));
-                                        cmd.Parameters.Add(new SqlParameter("@CodOperador", (object)Modelo.Cadastro.Comum.CodOperador ?? ""));
+                                        cmd.Parameters.Add(new SqlParameter("@CodOperador", Modelo.Cadastro.Comum.CodOperador ?? ""));
                                         cmd.ExecuteNonQuery();
                                     }
 
@@ -514,7 +514,7 @@ namespace Persistencia.Cadastro
                                     cmd.Parameters.Clear();
                                     cmd.Parameters.Add(new SqlParameter("@SeqPedido", pedido.Seq));
                                     cmd.Parameters.Add(new SqlParameter("@CCusto", pedido.CodCCusto));
-                                    cmd.Parameters.Add(new SqlParameter("@CodOperador", (object)Modelo.Cadastro.Comum.CodOperador ?? ""));
+                                    cmd.Parameters.Add(new SqlParameter("@CodOperador", Modelo.Cadastro.Comum.CodOperador ?? ""));
 
                                     // A blank SeqPedidoSC is stored as NULL, the same way as the
                                     // delivery address code.
@@ -556,7 +556,7 @@ namespace Persistencia.Cadastro
                                     cmd.Parameters.Clear();
                                     cmd.Parameters.Add(new SqlParameter("@SeqPedido", pedido.Seq));
                                     cmd.Parameters.Add(new SqlParameter("@Filial", pedido.Agente.Codigo));
-                                    cmd.Parameters.Add(new SqlParameter("@CodOperador", (object)Modelo.Cadastro.Comum.CodOperador ?? ""));
+                                    cmd.Parameters.Add(new SqlParameter("@CodOperador", Modelo.Cadastro.Comum.CodOperador ?? ""));
                                     cmd.ExecuteNonQuery();                                    
                                 }
                             }
@@ -623,7 +623,7 @@ namespace Persistencia.Cadastro
                                     // truncation applied here.
                                     cmd.Parameters.Add(new SqlParameter("@Valor", mvDeducao.Valor));
                                     cmd.Parameters.Add(new SqlParameter("@Operacao", mvDeducao.Operacao));
-                                    cmd.Parameters.Add(new SqlParameter("@CodOperador", (object)Modelo.Cadastro.Comum.CodOperador ?? ""));
+                                    cmd.Parameters.Add(new SqlParameter("@CodOperador", Modelo.Cadastro.Comum.CodOperador ?? ""));
 
                                     cmd.Parameters.Add(new SqlParameter("@Base", mvDeducao.VrBase));
                                     cmd.Parameters.Add(new SqlParameter("@Aliquota", mvDeducao.Aliquota));
@@ -674,7 +674,7 @@ namespace Persistencia.Cadastro
                                     cmd.Parameters.Add(new SqlParameter("@Valor", mvDespesa.Valor));
                                     cmd.Parameters.Add(new SqlParameter("@FlagDentroFora", mvDespesa.FlagDentroFora));
                                     cmd.Parameters.Add(new SqlParameter("@Texto", mvDespesa.Texto));
-                                    cmd.Parameters.Add(new SqlParameter("@CodOperador", (object)Modelo.Cadastro.Comum.CodOperador ?? ""));
+                                    cmd.Parameters.Add(new SqlParameter("@CodOperador", Modelo.Cadastro.Comum.CodOperador ?? ""));
                                     // A blank supplier code is stored as NULL. A null
                                     // CodFornecedor throws at Trim.
                                     if (mvDespesa.CodFornecedor.Trim().Equals(""))
@@ -805,7 +805,7 @@ namespace Persistencia.Cadastro
                                         // add all of the item parameters. @CodOperador is added
                                         // after it, as for the header.
                                         ParametrizarItem(cmd, pedido, mvItem);
-                                        cmd.Parameters.Add(new SqlParameter("@CodOperador", (object)Modelo.Cadastro.Comum.CodOperador ?? ""));
+                                        cmd.Parameters.Add(new SqlParameter("@CodOperador", Modelo.Cadastro.Comum.CodOperador ?? ""));
                                         cmd.ExecuteNonQuery();
                                     }
                                     catch (Exception eItens)
@@ -1006,7 +1006,7 @@ namespace Persistencia.Cadastro
 
                                         cmd.CommandText = strSQL;
                                         ParametrizarItem(cmd, pedido, mvItem);
-                                        cmd.Parameters.Add(new SqlParameter("@CodOperador", (object)Modelo.Cadastro.Comum.CodOperador ?? ""));
+                                        cmd.Parameters.Add(new SqlParameter("@CodOperador", Modelo.Cadastro.Comum.CodOperador ?? ""));
                                         cmd.ExecuteNonQuery();
                                     }
                                     catch (Exception eItem)
@@ -1103,7 +1103,7 @@ namespace Persistencia.Cadastro
                                     cmd.Parameters.Add(new SqlParameter("@DiasPermanencia", mvParcela.DiasPermanencia));
                                     cmd.Parameters.Add(new SqlParameter("@TaxaAdminist", mvParcela.TaxaAdminist));
                                     cmd.Parameters.Add(new SqlParameter("@VrVariacao", mvParcela.VrVariacao));
-                                    cmd.Parameters.Add(new SqlParameter("@CodOperador", (object)Modelo.Cadastro.Comum.CodOperador ?? ""));
+                                    cmd.Parameters.Add(new SqlParameter("@CodOperador", Modelo.Cadastro.Comum.CodOperador ?? ""));
 
                                     cmd.Parameters.Add(new SqlParameter("@FormaReajuste", mvParcela.FormaReajuste));
                                     cmd.Parameters.Add(new SqlParameter("@VrIndexado", mvParcela.VrIndexado));
