@@ -133,10 +133,8 @@ namespace Persistencia.Cadastro
         /// </summary>
         public static string Incluir(Pedido pedido)
         {
-            string retorno = "";
             pedido.Operacao = "INCL";
-            retorno = Editar(pedido);
-            return retorno;
+            return Editar(pedido);
         }
         /// <summary>
         /// Marks the order for update and hands it to Editar, returning whatever message Editar
@@ -144,10 +142,8 @@ namespace Persistencia.Cadastro
         /// </summary>
         public static string Alterar(Pedido pedido)
         {
-            string retorno = "";
             pedido.Operacao = "ALTE";
-            retorno = Editar(pedido);
-            return retorno;
+            return Editar(pedido);
         }
     }
 }
