@@ -250,8 +250,7 @@ namespace Visao.Cadastro
         private void cmNomeReduzido_Leave(object sender, EventArgs e)
         {
             cmErro.SetError(cmNomeExtra, "");
-            string a = ProdutoDAL.ConsistirNomeExtra(cmNomeExtra.Text);
-            if (!a.Equals(""))
+            if (!ProdutoDAL.ConsistirNomeExtra(cmNomeExtra.Text).Equals(""))
             {
                 this.cmErro.SetError(cmNomeExtra, "Nome extra Inválido. " + cmNomeExtra.Text);
             }
@@ -262,8 +261,7 @@ namespace Visao.Cadastro
             cmErro.SetError(cmGrupoImpostos, "");
             // SelectedValue must be set before ToString is called; with nothing selected this line
             // throws.
-            string a = ProdutoDAL.ConsistirGrupoImposto(cmGrupoImpostos.SelectedValue.ToString());
-            if (!a.Equals(""))
+            if (!ProdutoDAL.ConsistirGrupoImposto(cmGrupoImpostos.SelectedValue.ToString()).Equals(""))
             {
                 this.cmErro.SetError(cmGrupoImpostos, "Grupo de Impostos Inválido. " + cmGrupoImpostos.Text);
             }
@@ -272,8 +270,7 @@ namespace Visao.Cadastro
         private void cmGrupoPrecos_Leave(object sender, EventArgs e)
         {
             cmErro.SetError(cmGrupoPrecos, "");
-            string a = ProdutoDAL.ConsistirGrupoPreco(cmGrupoPrecos.SelectedValue.ToString());
-            if (!a.Equals(""))
+            if (!ProdutoDAL.ConsistirGrupoPreco(cmGrupoPrecos.SelectedValue.ToString()).Equals(""))
             {
                 this.cmErro.SetError(cmGrupoPrecos, "Grupo de Preços Inválido. " + cmGrupoPrecos.SelectedValue.ToString());
             }
@@ -282,8 +279,7 @@ namespace Visao.Cadastro
         private void cmFornecedor_Leave(object sender, EventArgs e)
         {
             cmErro.SetError(cmFornecedor, "");
-            string a = ProdutoDAL.ConsistirFornecedor(cmFornecedor.Text);
-            if (!a.Equals(""))
+            if (!ProdutoDAL.ConsistirFornecedor(cmFornecedor.Text).Equals(""))
             {
                 this.cmErro.SetError(cmFornecedor, "Fornecedorr Inválido. " + cmFornecedor.Text);
             }
@@ -292,8 +288,7 @@ namespace Visao.Cadastro
         private void cmStatus_Leave(object sender, EventArgs e)
         {
             cmErro.SetError(cmStatus, "");
-            string a = ProdutoDAL.ConsistirStatus(cmStatus.SelectedValue.ToString());
-            if (!a.Equals(""))
+            if (!ProdutoDAL.ConsistirStatus(cmStatus.SelectedValue.ToString()).Equals(""))
             {
                 this.cmErro.SetError(cmStatus, "Status Inválido.");
             }
@@ -302,8 +297,7 @@ namespace Visao.Cadastro
         private void cmTexto_Leave(object sender, EventArgs e)
         {
             cmErro.SetError(cmTexto, "");
-            string a = ProdutoDAL.ConsistirTexto(cmTexto.Text);
-            if (!a.Equals(""))
+            if (!ProdutoDAL.ConsistirTexto(cmTexto.Text).Equals(""))
             {
                 this.cmErro.SetError(cmTexto, "Texto Inválido.");
             }
@@ -312,8 +306,7 @@ namespace Visao.Cadastro
         private void cmGrupo_Leave(object sender, EventArgs e)
         {
             cmErro.SetError(cmGrupo, "");
-            string a = ProdutoDAL.ConsistirGrupo(cmGrupo.SelectedValue.ToString().Substring(0, 4));
-            if (!a.Equals(""))
+            if (!ProdutoDAL.ConsistirGrupo(cmGrupo.SelectedValue.ToString().Substring(0, 4)).Equals(""))
             {
                 this.cmErro.SetError(cmGrupo, "Grupo Inválido. " + cmGrupo.Text);
             }
@@ -322,8 +315,7 @@ namespace Visao.Cadastro
         private void cmUnidade_Leave(object sender, EventArgs e)
         {
             cmErro.SetError(cmUnidade, "");
-            string a = ProdutoDAL.ConsistirUnidade(cmUnidade.SelectedValue.ToString());
-            if (!a.Equals(""))
+            if (!ProdutoDAL.ConsistirUnidade(cmUnidade.SelectedValue.ToString()).Equals(""))
             {
                 this.cmErro.SetError(cmUnidade, "Unidade Inválida. ");
             }
@@ -332,8 +324,7 @@ namespace Visao.Cadastro
         private void cmNatureza_Leave(object sender, EventArgs e)
         {
             cmErro.SetError(cmNatureza, "");
-            string a = ProdutoDAL.ConsistirNatureza(cmNatureza.SelectedValue.ToString());
-            if (!a.Equals(""))
+            if (!ProdutoDAL.ConsistirNatureza(cmNatureza.SelectedValue.ToString()).Equals(""))
             {
                 this.cmErro.SetError(cmNatureza, "Natureza Inválida. ");
             }
@@ -345,8 +336,7 @@ namespace Visao.Cadastro
         private void cmGrupoPrecos_Leave_1(object sender, EventArgs e)
         {
             cmErro.SetError(cmGrupoPrecos, "");
-            string a = ProdutoDAL.ConsistirGrupoPreco(cmGrupoPrecos.SelectedValue.ToString());
-            if (!a.Equals(""))
+            if (!ProdutoDAL.ConsistirGrupoPreco(cmGrupoPrecos.SelectedValue.ToString()).Equals(""))
             {
                 this.cmErro.SetError(cmGrupoPrecos, "Grupo de Preço Inválido. ");
             }
@@ -355,8 +345,7 @@ namespace Visao.Cadastro
         private void cmTipo_Leave(object sender, EventArgs e)
         {
             cmErro.SetError(cmTipo, "");
-            string tipo = ProdutoDAL.ConsistirTipo(cmTipo.SelectedValue.ToString());
-            if (!tipo.Equals(""))
+            if (!ProdutoDAL.ConsistirTipo(cmTipo.SelectedValue.ToString()).Equals(""))
             {
                 this.cmErro.SetError(cmTipo, "Tipo Inválido. ");
             }
@@ -365,8 +354,7 @@ namespace Visao.Cadastro
         private void cmPrecoVenda1_Leave(object sender, EventArgs e)
         {
             cmErro.SetError(cmPrecoVenda1, "");
-            string prec = ProdutoDAL.ConsistirPrecoVenda1(cmPrecoVenda1.Text);
-            if (!prec.Equals(""))
+            if (!ProdutoDAL.ConsistirPrecoVenda1(cmPrecoVenda1.Text).Equals(""))
             {
                 this.cmErro.SetError(cmPrecoVenda1, "Preço de Venda 1 inválido. ");
             }
@@ -375,8 +363,7 @@ namespace Visao.Cadastro
         private void cmPrecoVenda2_Leave(object sender, EventArgs e)
         {
             cmErro.SetError(cmPrecoVenda2, "");
-            string prec = ProdutoDAL.ConsistirPrecoVenda2(cmPrecoVenda2.Text);
-            if (!prec.Equals(""))
+            if (!ProdutoDAL.ConsistirPrecoVenda2(cmPrecoVenda2.Text).Equals(""))
             {
                 this.cmErro.SetError(cmPrecoVenda2, "Preço de Venda 2 inválido. ");
             }
@@ -385,8 +372,7 @@ namespace Visao.Cadastro
         private void cmPrecoVenda3_Leave(object sender, EventArgs e)
         {
             cmErro.SetError(cmPrecoVenda3, "");
-            string prec = ProdutoDAL.ConsistirPrecoVenda3(cmPrecoVenda3.Text);
-            if (!prec.Equals(""))
+            if (!ProdutoDAL.ConsistirPrecoVenda3(cmPrecoVenda3.Text).Equals(""))
             {
                 this.cmErro.SetError(cmPrecoVenda3, "Preço de Venda 3 inválido. ");
             }
@@ -395,8 +381,7 @@ namespace Visao.Cadastro
         private void cmPrecoVenda4_Leave(object sender, EventArgs e)
         {
             cmErro.SetError(cmPrecoVenda4, "");
-            string prec = ProdutoDAL.ConsistirPrecoVenda4(cmPrecoVenda4.Text);
-            if (!prec.Equals(""))
+            if (!ProdutoDAL.ConsistirPrecoVenda4(cmPrecoVenda4.Text).Equals(""))
             {
                 this.cmErro.SetError(cmPrecoVenda4, "Preço de Venda 4 inválido. ");
             }
@@ -405,8 +390,7 @@ namespace Visao.Cadastro
         private void cmMarca_Leave(object sender, EventArgs e)
         {
             cmErro.SetError(cmMarca, "");
-            string a = ProdutoDAL.ConsistirMarca(cmMarca.Text);
-            if (!a.Equals(""))
+            if (!ProdutoDAL.ConsistirMarca(cmMarca.Text).Equals(""))
             {
                 this.cmErro.SetError(cmMarca, "Marca Inválida. ");
             }
@@ -424,8 +408,7 @@ namespace Visao.Cadastro
         private void cmQuantPorEmbalagem_Leave(object sender, EventArgs e)
         {
             cmErro.SetError(cmQPorEmbalagem, "");
-            string qpe = ProdutoDAL.ConsistirQuantPorEmbalagem(cmQPorEmbalagem.Text);
-            if (!qpe.Equals(""))
+            if (!ProdutoDAL.ConsistirQuantPorEmbalagem(cmQPorEmbalagem.Text).Equals(""))
             {
                 this.cmErro.SetError(cmQPorEmbalagem, "Quantidade por Embalagem inválida. ");
             }
@@ -434,8 +417,7 @@ namespace Visao.Cadastro
         private void cmPeso_Leave(object sender, EventArgs e)
         {
             cmErro.SetError(cmPeso, "");
-            string a = ProdutoDAL.ConsistirPeso(cmPeso.Text);
-            if (!a.Equals(""))
+            if (!ProdutoDAL.ConsistirPeso(cmPeso.Text).Equals(""))
             {
                 this.cmErro.SetError(cmPeso, "Peço inválido. ");
             }
@@ -444,8 +426,7 @@ namespace Visao.Cadastro
         private void cmPesoBruto_Leave(object sender, EventArgs e)
         {
             cmErro.SetError(cmPesoBruto, "");
-            string a = ProdutoDAL.ConsistirPesoBruto(cmPesoBruto.Text);
-            if (!a.Equals(""))
+            if (!ProdutoDAL.ConsistirPesoBruto(cmPesoBruto.Text).Equals(""))
             {
                 this.cmErro.SetError(cmPesoBruto, "Peso Bruto inválido. ");
             }
@@ -454,8 +435,7 @@ namespace Visao.Cadastro
         private void cmVolume_Leave(object sender, EventArgs e)
         {
             cmErro.SetError(cmVolume, "");
-            string a = ProdutoDAL.ConsistirVolume(cmVolume.Text);
-            if (!a.Equals(""))
+            if (!ProdutoDAL.ConsistirVolume(cmVolume.Text).Equals(""))
             {
                 this.cmErro.SetError(cmVolume, "Volume inválido. ");
             }
@@ -464,8 +444,7 @@ namespace Visao.Cadastro
         private void cmFracao_Leave(object sender, EventArgs e)
         {
             cmErro.SetError(cmFracao, "");
-            string a = ProdutoDAL.ConsistirFracao(cmFracao.Text);
-            if (!a.Equals(""))
+            if (!ProdutoDAL.ConsistirFracao(cmFracao.Text).Equals(""))
             {
                 this.cmErro.SetError(cmFracao, "Fração inválida. ");
             }
@@ -474,8 +453,7 @@ namespace Visao.Cadastro
         private void cmPrazoEntrega_Leave(object sender, EventArgs e)
         {
             cmErro.SetError(cmPrazoEntrega, "");
-            string a = ProdutoDAL.ConsistirPrazoEntrega(cmPrazoEntrega.Text);
-            if (!a.Equals(""))
+            if (!ProdutoDAL.ConsistirPrazoEntrega(cmPrazoEntrega.Text).Equals(""))
             {
                 this.cmErro.SetError(cmPrazoEntrega, "Prazo de entrega inválido. ");
             }
@@ -484,8 +462,7 @@ namespace Visao.Cadastro
         private void cmDiasValidade_Leave(object sender, EventArgs e)
         {
             cmErro.SetError(cmDiasValidade, "");
-            string a = ProdutoDAL.ConsistirDiasValidade(cmDiasValidade.Text);
-            if (!a.Equals(""))
+            if (!ProdutoDAL.ConsistirDiasValidade(cmDiasValidade.Text).Equals(""))
             {
                 this.cmErro.SetError(cmDiasValidade, "Dias de validde inválido. ");
             }
@@ -494,8 +471,7 @@ namespace Visao.Cadastro
         private void cmGTIN_Leave(object sender, EventArgs e)
         {
             cmErro.SetError(cmGTIN, "");
-            string a = ProdutoDAL.ConsistirGTIN(cmGTIN.Text);
-            if (!a.Equals(""))
+            if (!ProdutoDAL.ConsistirGTIN(cmGTIN.Text).Equals(""))
             {
                 this.cmErro.SetError(cmGTIN, "GTIN inválido. ");
             }
@@ -504,8 +480,7 @@ namespace Visao.Cadastro
         private void cmNCM_Leave(object sender, EventArgs e)
         {
             cmErro.SetError(cmNCM, "");
-            string a = ProdutoDAL.ConsistirNCM(cmNCM.Text);
-            if (!a.Equals(""))
+            if (!ProdutoDAL.ConsistirNCM(cmNCM.Text).Equals(""))
             {
                 this.cmErro.SetError(cmNCM, "NCM inválida. ");
             }
@@ -514,8 +489,7 @@ namespace Visao.Cadastro
         private void cmNCMReduzida_Leave(object sender, EventArgs e)
         {
             cmErro.SetError(cmNCMReduzida, "");
-            string a = ProdutoDAL.ConsistirNCMReduzida(cmNCMReduzida.Text);
-            if (!a.Equals(""))
+            if (!ProdutoDAL.ConsistirNCMReduzida(cmNCMReduzida.Text).Equals(""))
             {
                 this.cmErro.SetError(cmNCMReduzida, "NCM reduzida inválida. ");
             }
@@ -526,8 +500,7 @@ namespace Visao.Cadastro
             cmErro.SetError(cmCest, "");
             // The CEST check also takes the current NCM text, so a change in NCM can affect
             // whether the CEST is accepted.
-            string a = ProdutoDAL.ConsistirCest(cmCest.Text, cmNCM.Text);
-            if (!a.Equals(""))
+            if (!ProdutoDAL.ConsistirCest(cmCest.Text, cmNCM.Text).Equals(""))
             {
                 this.cmErro.SetError(cmCest, "Cest inválido. ");
             }
@@ -536,8 +509,7 @@ namespace Visao.Cadastro
         private void cmExtIPI_Leave(object sender, EventArgs e)
         {
             cmErro.SetError(cmExtIPI, "");
-            string a = ProdutoDAL.ConsistirEXTIPI(cmExtIPI.Text);
-            if (!a.Equals(""))
+            if (!ProdutoDAL.ConsistirEXTIPI(cmExtIPI.Text).Equals(""))
             {
                 this.cmErro.SetError(cmExtIPI, "Código de Exceção do IPI inválido. ");
             }
@@ -546,8 +518,7 @@ namespace Visao.Cadastro
         private void cmCodEnquadramentoIPI_Leave(object sender, EventArgs e)
         {
             cmErro.SetError(cmCodEnquadramentoIPI, "");
-            string a = ProdutoDAL.ConsistirCodEnquadramentoIPI(cmCodEnquadramentoIPI.Text);
-            if (!a.Equals(""))
+            if (!ProdutoDAL.ConsistirCodEnquadramentoIPI(cmCodEnquadramentoIPI.Text).Equals(""))
             {
                 this.cmErro.SetError(cmCodEnquadramentoIPI, "Código de enquadramento de IPI inválido. ");
             }
@@ -556,8 +527,7 @@ namespace Visao.Cadastro
         private void cmGenero_Leave(object sender, EventArgs e)
         {
             cmErro.SetError(cmGenero, "");
-            string a = ProdutoDAL.ConsistirGenero(cmGenero.Text);
-            if (!a.Equals(""))
+            if (!ProdutoDAL.ConsistirGenero(cmGenero.Text).Equals(""))
             {
                 this.cmErro.SetError(cmGenero, "Gênero inválido. ");
             }
@@ -566,8 +536,7 @@ namespace Visao.Cadastro
         private void cmCodServico_Leave(object sender, EventArgs e)
         {
             cmErro.SetError(cmCodServico, "");
-            string a = ProdutoDAL.ConsistirCodServico(cmCodServico.Text);
-            if (!a.Equals(""))
+            if (!ProdutoDAL.ConsistirCodServico(cmCodServico.Text).Equals(""))
             {
                 this.cmErro.SetError(cmCodServico, "Código de serviço inválido. ");
             }
@@ -576,8 +545,7 @@ namespace Visao.Cadastro
         private void cmNatRecPISCOFINS_Leave(object sender, EventArgs e)
         {
             cmErro.SetError(cmNatRecPISCOFINS, "");
-            string a = ProdutoDAL.ConsistirNatRecPISCOFINS(cmNatRecPISCOFINS.Text);
-            if (!a.Equals(""))
+            if (!ProdutoDAL.ConsistirNatRecPISCOFINS(cmNatRecPISCOFINS.Text).Equals(""))
             {
                 this.cmErro.SetError(cmNatRecPISCOFINS, "Natureza receita PIS COFINS inválida. ");
             }
@@ -586,8 +554,7 @@ namespace Visao.Cadastro
         private void cmCSTEntradaICMS_Leave(object sender, EventArgs e)
         {
             cmErro.SetError(cmCSTEntradaICMS, "");
-            string a = ProdutoDAL.ConsistirCSTEntrada(cmCSTEntradaICMS.SelectedValue.ToString());
-            if (!a.Equals(""))
+            if (!ProdutoDAL.ConsistirCSTEntrada(cmCSTEntradaICMS.SelectedValue.ToString()).Equals(""))
             {
                 this.cmErro.SetError(cmCSTEntradaICMS, "CST Entrada ICMS Inválido. ");
             }
@@ -596,8 +563,7 @@ namespace Visao.Cadastro
         private void cmCSTSaidaICMS_Leave(object sender, EventArgs e)
         {
             cmErro.SetError(cmCSTSaidaICMS, "");
-            string a = ProdutoDAL.ConsistirCSTSaida(cmCSTSaidaICMS.SelectedValue.ToString());
-            if (!a.Equals(""))
+            if (!ProdutoDAL.ConsistirCSTSaida(cmCSTSaidaICMS.SelectedValue.ToString()).Equals(""))
             {
                 this.cmErro.SetError(cmCSTSaidaICMS, "CST Saída ICMS Inválido. ");
             }
@@ -606,8 +572,7 @@ namespace Visao.Cadastro
         private void cmCSTEntradaIPI_Leave(object sender, EventArgs e)
         {
             cmErro.SetError(cmCSTEntradaIPI, "");
-            string a = ProdutoDAL.ConsistirCSTEntradaIPI(cmCSTEntradaIPI.SelectedValue.ToString());
-            if (!a.Equals(""))
+            if (!ProdutoDAL.ConsistirCSTEntradaIPI(cmCSTEntradaIPI.SelectedValue.ToString()).Equals(""))
             {
                 this.cmErro.SetError(cmCSTEntradaIPI, "CST Entrada IPI Inválido. ");
             }
@@ -616,8 +581,7 @@ namespace Visao.Cadastro
         private void cmCSTSaidaIPI_Leave(object sender, EventArgs e)
         {
             cmErro.SetError(cmCSTSaidaIPI, "");
-            string a = ProdutoDAL.ConsistirCSTSaidaIPI(cmCSTSaidaIPI.SelectedValue.ToString());
-            if (!a.Equals(""))
+            if (!ProdutoDAL.ConsistirCSTSaidaIPI(cmCSTSaidaIPI.SelectedValue.ToString()).Equals(""))
             {
                 this.cmErro.SetError(cmCSTSaidaIPI, "CST Saída IPI Inválido. ");
             }
@@ -626,8 +590,7 @@ namespace Visao.Cadastro
         private void cmCSTEntradaPIS_Leave(object sender, EventArgs e)
         {
             cmErro.SetError(cmCSTEntradaPIS, "");
-            string a = ProdutoDAL.ConsistirCSTEntradaPIS(cmCSTEntradaPIS.SelectedValue.ToString());
-            if (!a.Equals(""))
+            if (!ProdutoDAL.ConsistirCSTEntradaPIS(cmCSTEntradaPIS.SelectedValue.ToString()).Equals(""))
             {
                 this.cmErro.SetError(cmCSTEntradaPIS, "CST Entrada PIS Inválido. ");
             }
@@ -636,8 +599,7 @@ namespace Visao.Cadastro
         private void cmCSTSaidaPIS_Leave(object sender, EventArgs e)
         {
             cmErro.SetError(cmCSTSaidaPIS, "");
-            string a = ProdutoDAL.ConsistirCSTSaidaPIS(cmCSTSaidaPIS.SelectedValue.ToString());
-            if (!a.Equals(""))
+            if (!ProdutoDAL.ConsistirCSTSaidaPIS(cmCSTSaidaPIS.SelectedValue.ToString()).Equals(""))
             {
                 this.cmErro.SetError(cmCSTSaidaPIS, "CST Saída PIS Inválido. ");
             }
@@ -646,8 +608,7 @@ namespace Visao.Cadastro
         private void cmCSTEntradaCOFINS_Leave(object sender, EventArgs e)
         {
             cmErro.SetError(cmCSTEntradaCOFINS, "");
-            string a = ProdutoDAL.ConsistirCSTEntradaCOFINS(cmCSTEntradaCOFINS.SelectedValue.ToString());
-            if (!a.Equals(""))
+            if (!ProdutoDAL.ConsistirCSTEntradaCOFINS(cmCSTEntradaCOFINS.SelectedValue.ToString()).Equals(""))
             {
                 this.cmErro.SetError(cmCSTEntradaCOFINS, "CST Entrada COFINS Inválido. ");
             }
@@ -656,8 +617,7 @@ namespace Visao.Cadastro
         private void cmCSTSaidaCOFINS_Leave(object sender, EventArgs e)
         {
             cmErro.SetError(cmCSTSaidaCOFINS, "");
-            string a = ProdutoDAL.ConsistirCSTSaidaCOFINS(cmCSTSaidaCOFINS.SelectedValue.ToString());
-            if (!a.Equals(""))
+            if (!ProdutoDAL.ConsistirCSTSaidaCOFINS(cmCSTSaidaCOFINS.SelectedValue.ToString()).Equals(""))
             {
                 this.cmErro.SetError(cmCSTSaidaCOFINS, "CST Saída COFINS Inválido. ");
             }
@@ -666,8 +626,7 @@ namespace Visao.Cadastro
         private void CmOrgaoFiscalizador_Leave(object sender, EventArgs e)
         {
             cmErro.SetError(CmOrgaoFiscalizador, "");
-            string a = ProdutoDAL.ConsistirOrgaoFiscalizador(CmOrgaoFiscalizador.Text);
-            if (!a.Equals(""))
+            if (!ProdutoDAL.ConsistirOrgaoFiscalizador(CmOrgaoFiscalizador.Text).Equals(""))
             {
                 this.cmErro.SetError(CmOrgaoFiscalizador, " Órgão Fiscalizador . ");
             }
@@ -676,8 +635,7 @@ namespace Visao.Cadastro
         private void CmIsencaoST_Leave(object sender, EventArgs e)
         {
             cmErro.SetError(CmIsencaoST, "");
-            string a = ProdutoDAL.ConsistirIsencaoST(CmIsencaoST.SelectedValue.ToString());
-            if (!a.Equals(""))
+            if (!ProdutoDAL.ConsistirIsencaoST(CmIsencaoST.SelectedValue.ToString()).Equals(""))
             {
                 this.cmErro.SetError(CmIsencaoST, " Código de Isenção de ST Inválido. ");
             }
