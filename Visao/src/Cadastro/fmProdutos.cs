@@ -18,9 +18,9 @@ namespace Visao.Cadastro
 
             // An empty return is taken as the code being found, and prod is filled by this call;
             // any other text leads to the include branch below.
-            string vp = ProdutoDAL.LerCodigo(prod);
+            string erro = ProdutoDAL.LerCodigo(prod);
 
-            if (vp.Equals(""))
+            if (erro.Equals(""))
             {
                 // The button caption selects the operation in cmEditar_Click: "Alterar" sends ALTE
                 // and "Incluir" sends INCL, so both texts must match exactly.
