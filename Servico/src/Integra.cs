@@ -600,7 +600,7 @@ namespace Servico
     public static string Preco(Modelo.Cadastro.Intra intra)
     {
       string erro = "";
-      string codRegra = "";
+      string codPrecoBase = "";
       decimal xCorrecao = 0;
       decimal xMinimo = 0;
       decimal xMaximo = 0;
@@ -778,7 +778,7 @@ namespace Servico
           while (dr.Read())
           {
             intra.CodRegra = dr["Codigo"].ToString();
-            codRegra       = dr["PrecoBase"].ToString();
+            codPrecoBase   = dr["PrecoBase"].ToString();
             xCorrecao      = decimal.Parse(dr["XCorrecao"].ToString());
             xMinimo        = decimal.Parse(dr["XMinimo"].ToString());
             xMaximo        = decimal.Parse(dr["XMaximo"].ToString());
@@ -798,14 +798,14 @@ namespace Servico
           }
           // Selects the base price named by the rule. Any other code leaves PrecoBase as the
           // caller set it.
-          if (codRegra.Equals("PDV1")) intra.PrecoBase = intra.PrecoVenda1;
-          if (codRegra.Equals("PDV2")) intra.PrecoBase = intra.PrecoVenda2;
-          if (codRegra.Equals("PDV3")) intra.PrecoBase = intra.PrecoVenda3;
-          if (codRegra.Equals("PDV4")) intra.PrecoBase = intra.PrecoVenda4;
-          if (codRegra.Equals("CST")) intra.PrecoBase = intra.Custo;
-          if (codRegra.Equals("CMD")) intra.PrecoBase = intra.CustoMedio;
-          if (codRegra.Equals("CVD")) intra.PrecoBase = intra.CustoVenda;
-          if (codRegra.Equals("PENT")) intra.PrecoBase = intra.PrecoEntrada;
+          if (codPrecoBase.Equals("PDV1")) intra.PrecoBase = intra.PrecoVenda1;
+          if (codPrecoBase.Equals("PDV2")) intra.PrecoBase = intra.PrecoVenda2;
+          if (codPrecoBase.Equals("PDV3")) intra.PrecoBase = intra.PrecoVenda3;
+          if (codPrecoBase.Equals("PDV4")) intra.PrecoBase = intra.PrecoVenda4;
+          if (codPrecoBase.Equals("CST")) intra.PrecoBase = intra.Custo;
+          if (codPrecoBase.Equals("CMD")) intra.PrecoBase = intra.CustoMedio;
+          if (codPrecoBase.Equals("CVD")) intra.PrecoBase = intra.CustoVenda;
+          if (codPrecoBase.Equals("PENT")) intra.PrecoBase = intra.PrecoEntrada;
 
           // The prices are factors of the base. For example, base 100, XCorrecao 1.2, XMinimo 0.9
           // and XMaximo 1.5 give 120, 90 and 150. When no rule matched, all factors are 0, so all
