@@ -349,7 +349,7 @@ namespace emissornfse_u
                 X509Store store = new X509Store("MY", StoreLocation.CurrentUser);
                 store.Open(OpenFlags.OpenExistingOnly);
 
-                X509Certificate2Collection collection = (X509Certificate2Collection)store.Certificates;
+                X509Certificate2Collection collection = store.Certificates;
                 // Only certificates valid at the current local time are kept, and of those only
                 // ones allowed for digital signature.
                 collection = collection.Find(X509FindType.FindByTimeValid, DateTime.Now, false);
