@@ -404,10 +404,10 @@ namespace emissornfse_u
             doc.XmlResolver = null;
 
             //Cria um objeto de leitura para processar a string como XML
-            StringReader mstream = new StringReader(strXML);
+            StringReader leitor = new StringReader(strXML);
 
             //Lê o objeto de leitura
-            doc.Load(mstream);
+            doc.Load(leitor);
 
             //Retorna o documento criado
             return doc;
