@@ -40,7 +40,7 @@ namespace TagX
             this.cadastrosToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.bancosToolStripMenuItem1 = new System.Windows.Forms.ToolStripMenuItem();
             this.carteirasToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.bancosToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.equipesToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.nCMToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.cestToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.cSTToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
@@ -211,7 +211,7 @@ namespace TagX
             this.cadastrosToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.bancosToolStripMenuItem1,
             this.carteirasToolStripMenuItem,
-            this.bancosToolStripMenuItem,
+            this.equipesToolStripMenuItem,
             this.nCMToolStripMenuItem,
             this.cestToolStripMenuItem,
             this.cSTToolStripMenuItem,
@@ -256,11 +256,11 @@ namespace TagX
             this.carteirasToolStripMenuItem.Text = "Carteiras";
             this.carteirasToolStripMenuItem.Click += new System.EventHandler(this.carteirasToolStripMenuItem_Click);
             // 
-            // bancosToolStripMenuItem
+            // equipesToolStripMenuItem
             // 
-            this.bancosToolStripMenuItem.Name = "bancosToolStripMenuItem";
-            this.bancosToolStripMenuItem.Text = "Equipes";
-            this.bancosToolStripMenuItem.Click += new System.EventHandler(this.bancosToolStripMenuItem_Click);
+            this.equipesToolStripMenuItem.Name = "equipesToolStripMenuItem";
+            this.equipesToolStripMenuItem.Text = "Equipes";
+            this.equipesToolStripMenuItem.Click += new System.EventHandler(this.equipesToolStripMenuItem_Click);
             // 
             // nCMToolStripMenuItem
             // 
@@ -650,7 +650,7 @@ namespace TagX
         private System.Windows.Forms.ToolStripMenuItem cadastrosToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem bancosToolStripMenuItem1;
         private System.Windows.Forms.ToolStripMenuItem carteirasToolStripMenuItem;
-        private System.Windows.Forms.ToolStripMenuItem bancosToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem equipesToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem nCMToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem cestToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem cSTToolStripMenuItem;

@@ -122,7 +122,7 @@ namespace TagX
             Close();
         }
 
-        private void bancosToolStripMenuItem_Click(object sender, EventArgs e)
+        private void equipesToolStripMenuItem_Click(object sender, EventArgs e)
         {
             Visao.Cadastro.fmEquipes f1 = new Visao.Cadastro.fmEquipes();
             f1.ShowDialog();
