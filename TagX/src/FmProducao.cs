@@ -16,12 +16,12 @@ namespace TagX
         private System.Windows.Forms.PictureBox cmImagemInicial;
         private System.Windows.Forms.ToolStripMenuItem sairToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem4;
-        private System.Windows.Forms.ToolStripMenuItem assuntosToolStripMenuItemOS;
-        private System.Windows.Forms.ToolStripMenuItem classesToolStripMenuItemDivisao;
-        private System.Windows.Forms.ToolStripMenuItem consultoresToolStripMenuItemOrcamento;
-        private System.Windows.Forms.ToolStripMenuItem chatersToolStripMenuItemMontagem;
-        private System.Windows.Forms.ToolStripMenuItem agendaToolStripMenuItem;
-        private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem5Engenharia;
+        private System.Windows.Forms.ToolStripMenuItem toolStripMenuItemOS;
+        private System.Windows.Forms.ToolStripMenuItem toolStripMenuItemDivisao;
+        private System.Windows.Forms.ToolStripMenuItem toolStripMenuItemOrcamento;
+        private System.Windows.Forms.ToolStripMenuItem toolStripMenuItemMontagem;
+        private System.Windows.Forms.ToolStripMenuItem toolStripMenuItemControleQualidade;
+        private System.Windows.Forms.ToolStripMenuItem toolStripMenuItemEngenharia;
         private System.Windows.Forms.ToolStripMenuItem toolStripMenuItemPlanejamento;
         private System.Windows.Forms.ToolStripMenuItem toolStripMenuItemArvore;
         private System.Windows.Forms.ToolStripMenuItem toolStripMenuItemExecucao;
@@ -206,20 +206,20 @@ namespace TagX
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(FmProducao));
             this.menuStrip1 = new System.Windows.Forms.MenuStrip();
             this.toolStripMenuItem4 = new System.Windows.Forms.ToolStripMenuItem();
-            this.toolStripMenuItem5Engenharia = new System.Windows.Forms.ToolStripMenuItem();
+            this.toolStripMenuItemEngenharia = new System.Windows.Forms.ToolStripMenuItem();
             this.toolStripMenuItemArvore = new System.Windows.Forms.ToolStripMenuItem();
             this.toolStripMenuItemPlanejamento = new System.Windows.Forms.ToolStripMenuItem();
             this.planoDeProduçãoToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.produçãoPlanejadaToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.levantamentoDeNecessidadesIToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.levantamentoDeNecessidadesIIToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.assuntosToolStripMenuItemOS = new System.Windows.Forms.ToolStripMenuItem();
+            this.toolStripMenuItemOS = new System.Windows.Forms.ToolStripMenuItem();
             this.toolStripMenuItemExecucao = new System.Windows.Forms.ToolStripMenuItem();
             this.toolStripMenuItemProducaoExpressa = new System.Windows.Forms.ToolStripMenuItem();
-            this.classesToolStripMenuItemDivisao = new System.Windows.Forms.ToolStripMenuItem();
-            this.consultoresToolStripMenuItemOrcamento = new System.Windows.Forms.ToolStripMenuItem();
-            this.chatersToolStripMenuItemMontagem = new System.Windows.Forms.ToolStripMenuItem();
-            this.agendaToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.toolStripMenuItemDivisao = new System.Windows.Forms.ToolStripMenuItem();
+            this.toolStripMenuItemOrcamento = new System.Windows.Forms.ToolStripMenuItem();
+            this.toolStripMenuItemMontagem = new System.Windows.Forms.ToolStripMenuItem();
+            this.toolStripMenuItemControleQualidade = new System.Windows.Forms.ToolStripMenuItem();
             this.laudosToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.examesToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.produtosXExamesToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
@@ -248,26 +248,26 @@ namespace TagX
             // toolStripMenuItem4
             // 
             this.toolStripMenuItem4.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.toolStripMenuItem5Engenharia,
+            this.toolStripMenuItemEngenharia,
             this.toolStripMenuItemArvore,
             this.toolStripMenuItemPlanejamento,
-            this.assuntosToolStripMenuItemOS,
+            this.toolStripMenuItemOS,
             this.toolStripMenuItemExecucao,
             this.toolStripMenuItemProducaoExpressa,
-            this.classesToolStripMenuItemDivisao,
-            this.consultoresToolStripMenuItemOrcamento,
-            this.chatersToolStripMenuItemMontagem,
-            this.agendaToolStripMenuItem});
+            this.toolStripMenuItemDivisao,
+            this.toolStripMenuItemOrcamento,
+            this.toolStripMenuItemMontagem,
+            this.toolStripMenuItemControleQualidade});
             this.toolStripMenuItem4.Name = "toolStripMenuItem4";
             this.toolStripMenuItem4.Size = new System.Drawing.Size(70, 20);
             this.toolStripMenuItem4.Text = "Produção";
             // 
-            // toolStripMenuItem5Engenharia
+            // toolStripMenuItemEngenharia
             // 
-            this.toolStripMenuItem5Engenharia.Name = "toolStripMenuItem5Engenharia";
-            this.toolStripMenuItem5Engenharia.Size = new System.Drawing.Size(193, 22);
-            this.toolStripMenuItem5Engenharia.Text = "Engenharia";
-            this.toolStripMenuItem5Engenharia.Click += new System.EventHandler(this.EngenhariaMenuItem_Click);
+            this.toolStripMenuItemEngenharia.Name = "toolStripMenuItemEngenharia";
+            this.toolStripMenuItemEngenharia.Size = new System.Drawing.Size(193, 22);
+            this.toolStripMenuItemEngenharia.Text = "Engenharia";
+            this.toolStripMenuItemEngenharia.Click += new System.EventHandler(this.EngenhariaMenuItem_Click);
             // 
             // toolStripMenuItemArvore
             // 
@@ -312,12 +312,12 @@ namespace TagX
             this.levantamentoDeNecessidadesIIToolStripMenuItem.Size = new System.Drawing.Size(249, 22);
             this.levantamentoDeNecessidadesIIToolStripMenuItem.Text = "Levantamento de Necessidades II";
             // 
-            // assuntosToolStripMenuItemOS
+            // toolStripMenuItemOS
             // 
-            this.assuntosToolStripMenuItemOS.Name = "assuntosToolStripMenuItemOS";
-            this.assuntosToolStripMenuItemOS.Size = new System.Drawing.Size(193, 22);
-            this.assuntosToolStripMenuItemOS.Text = "OS";
-            this.assuntosToolStripMenuItemOS.Click += new System.EventHandler(this.OSMenuItem_Click);
+            this.toolStripMenuItemOS.Name = "toolStripMenuItemOS";
+            this.toolStripMenuItemOS.Size = new System.Drawing.Size(193, 22);
+            this.toolStripMenuItemOS.Text = "OS";
+            this.toolStripMenuItemOS.Click += new System.EventHandler(this.OSMenuItem_Click);
             // 
             // toolStripMenuItemExecucao
             // 
@@ -333,33 +333,33 @@ namespace TagX
             this.toolStripMenuItemProducaoExpressa.Text = "Produção Expressa";
             this.toolStripMenuItemProducaoExpressa.Click += new System.EventHandler(this.ExpressaMenuItem_Click);
             // 
-            // classesToolStripMenuItemDivisao
+            // toolStripMenuItemDivisao
             // 
-            this.classesToolStripMenuItemDivisao.Name = "classesToolStripMenuItemDivisao";
-            this.classesToolStripMenuItemDivisao.Size = new System.Drawing.Size(193, 22);
-            this.classesToolStripMenuItemDivisao.Text = "Divisão";
+            this.toolStripMenuItemDivisao.Name = "toolStripMenuItemDivisao";
+            this.toolStripMenuItemDivisao.Size = new System.Drawing.Size(193, 22);
+            this.toolStripMenuItemDivisao.Text = "Divisão";
             // 
-            // consultoresToolStripMenuItemOrcamento
+            // toolStripMenuItemOrcamento
             // 
-            this.consultoresToolStripMenuItemOrcamento.Name = "consultoresToolStripMenuItemOrcamento";
-            this.consultoresToolStripMenuItemOrcamento.Size = new System.Drawing.Size(193, 22);
-            this.consultoresToolStripMenuItemOrcamento.Text = "Orçamento";
+            this.toolStripMenuItemOrcamento.Name = "toolStripMenuItemOrcamento";
+            this.toolStripMenuItemOrcamento.Size = new System.Drawing.Size(193, 22);
+            this.toolStripMenuItemOrcamento.Text = "Orçamento";
             // 
-            // chatersToolStripMenuItemMontagem
+            // toolStripMenuItemMontagem
             // 
-            this.chatersToolStripMenuItemMontagem.Name = "chatersToolStripMenuItemMontagem";
-            this.chatersToolStripMenuItemMontagem.Size = new System.Drawing.Size(193, 22);
-            this.chatersToolStripMenuItemMontagem.Text = "Montagem";
+            this.toolStripMenuItemMontagem.Name = "toolStripMenuItemMontagem";
+            this.toolStripMenuItemMontagem.Size = new System.Drawing.Size(193, 22);
+            this.toolStripMenuItemMontagem.Text = "Montagem";
             // 
-            // agendaToolStripMenuItem
+            // toolStripMenuItemControleQualidade
             // 
-            this.agendaToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.toolStripMenuItemControleQualidade.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.laudosToolStripMenuItem,
             this.examesToolStripMenuItem,
             this.produtosXExamesToolStripMenuItem});
-            this.agendaToolStripMenuItem.Name = "agendaToolStripMenuItem";
-            this.agendaToolStripMenuItem.Size = new System.Drawing.Size(193, 22);
-            this.agendaToolStripMenuItem.Text = "Controle de Qualidade";
+            this.toolStripMenuItemControleQualidade.Name = "toolStripMenuItemControleQualidade";
+            this.toolStripMenuItemControleQualidade.Size = new System.Drawing.Size(193, 22);
+            this.toolStripMenuItemControleQualidade.Text = "Controle de Qualidade";
             // 
             // laudosToolStripMenuItem
             // 
