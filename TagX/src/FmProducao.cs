@@ -62,8 +62,8 @@ namespace TagX
             operador.Codigo = fmId.GetOperador();
             // Ler fills the Operador passed in; any returned text other than "" is treated as an
             // error and closes the form.
-            string enviado = OperadorDAL.Ler(operador);
-            if (!enviado.Equals(""))
+            string retorno = OperadorDAL.Ler(operador);
+            if (!retorno.Equals(""))
             {
                 Close();
                 return;
@@ -86,8 +86,8 @@ namespace TagX
             // The group is looked up by the operator's CodGrupo, so the operator must be read
             // before it.
             operadorgrupo.Codigo = operador.CodGrupo;
-            enviado = OperadorGrupoDAL.Ler(operadorgrupo);
-            if (!enviado.Equals(""))
+            retorno = OperadorGrupoDAL.Ler(operadorgrupo);
+            if (!retorno.Equals(""))
             {
                 Close();
                 return;
