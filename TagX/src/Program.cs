@@ -20,7 +20,7 @@ namespace TagX
             // As Windows does, an error that escapes a screen's handler shows its message and the
             // program goes on (Mono would end it).
             Application.ThreadException += (s, e) => MessageBox.Show(e.Exception.Message, "Erro.", MessageBoxButtons.OK, MessageBoxIcon.Error);
-            Form principal = args.Length > 0 && args[0] == "producao" ? (Form)new FmProducao() : new FmCRM();
+            Form principal = args.Length > 0 && args[0] == "producao" ? new FmProducao() : new FmCRM();
             // Sair at the login or a refused check closes the main form in its Load, which ends the
             // program on Windows; Mono's Application.Run then shows the disposed form and throws.
             try { Application.Run(principal); }
