@@ -17,7 +17,7 @@ namespace Modelo.Contabil
         public string NatOperacaoI { get; set; }
         public string NatOperacaoS { get; set; }
         public string EspecieI { get; set; }
-        public string EspecirS { get; set; }
+        public string EspecieS { get; set; }
         public string FilialI { get; set; }
         public string FilialS { get; set; }
         public string RegiaoFiscalOrigemI { get; set; }
@@ -84,7 +84,7 @@ namespace Modelo.Contabil
             NatOperacaoI = "";
             NatOperacaoS = "z";
             EspecieI = "";
-            EspecirS = "z";
+            EspecieS = "z";
             FilialI = "";
             // This upper end is "Z", not "z" like the other pairs. Under ordinal comparison,
             // lowercase letters sort after uppercase ones.
