@@ -48,7 +48,7 @@ namespace PainelNfe
             this.timer2 = new System.Windows.Forms.Timer(this.components);
             this.selecionado = new System.Windows.Forms.DataGridViewCheckBoxColumn();
             this.Nome = new System.Windows.Forms.DataGridViewTextBoxColumn();
-            this.message = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.cliente = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.documento = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.Status = new System.Windows.Forms.DataGridViewComboBoxColumn();
             this.envcont = new System.Windows.Forms.DataGridViewCheckBoxColumn();
@@ -454,7 +454,7 @@ namespace PainelNfe
             this.FileList.Columns.AddRange(new System.Windows.Forms.DataGridViewColumn[] {
             this.selecionado,
             this.Nome,
-            this.message,
+            this.cliente,
             this.documento,
             this.Status,
             this.envcont,
@@ -497,13 +497,13 @@ namespace PainelNfe
             this.Nome.ToolTipText = "Nome do arquivo";
             this.Nome.Width = 120;
             // 
-            // message
+            // cliente
             // 
-            this.message.HeaderText = "Cliente";
-            this.message.Name = "message";
-            this.message.ReadOnly = true;
-            this.message.ToolTipText = "Nome do cliente na nota";
-            this.message.Width = 320;
+            this.cliente.HeaderText = "Cliente";
+            this.cliente.Name = "cliente";
+            this.cliente.ReadOnly = true;
+            this.cliente.ToolTipText = "Nome do cliente na nota";
+            this.cliente.Width = 320;
             // 
             // documento
             // 
@@ -602,7 +602,7 @@ namespace PainelNfe
         private System.Windows.Forms.Label label1;
         private System.Windows.Forms.DataGridViewCheckBoxColumn selecionado;
         private System.Windows.Forms.DataGridViewTextBoxColumn Nome;
-        private System.Windows.Forms.DataGridViewTextBoxColumn message;
+        private System.Windows.Forms.DataGridViewTextBoxColumn cliente;
         private System.Windows.Forms.DataGridViewTextBoxColumn documento;
         private System.Windows.Forms.DataGridViewComboBoxColumn Status;
         private System.Windows.Forms.DataGridViewCheckBoxColumn envcont;
