@@ -11,9 +11,7 @@ namespace Servico
     /// </summary>
     public static string Cfop(Modelo.Cadastro.MVX mvx, int item)
     {
-      string erro = "";
-
-      return erro;
+      return "";
     }
 
     /// <summary>
@@ -148,9 +146,7 @@ namespace Servico
     /// </summary>
     public static string Cst(Modelo.Cadastro.MVX mvx, int item)
     {
-      string erro = "";
-
-      return erro;
+      return "";
     }
 
     /// <summary>
@@ -285,9 +281,7 @@ namespace Servico
     /// </summary>
     public static string CPG(Modelo.Cadastro.MVX mvx, int item)
     {
-      string erro = "";
-
-      return erro;
+      return "";
     }
 
     /// <summary>
@@ -588,9 +582,7 @@ namespace Servico
     /// </summary>
     public static string Preco(Modelo.Cadastro.MVX mvx, int item)
     {
-      string erro = "";
-
-      return erro;
+      return "";
     }
 
     /// <summary>
