@@ -446,9 +446,7 @@ namespace emissornfse_u
             Assinar(doc, certificado, tag);
 
             // converte o documento XML assinado para string e retorna
-            String strXMLAssinado = XmlDocumentToString(doc);
-
-            return strXMLAssinado;
+            return XmlDocumentToString(doc);
         }
 
         /// <summary>
@@ -463,9 +461,7 @@ namespace emissornfse_u
             RemoverAssinaturas(doc);
 
             // converte o documento XML para string e retorna
-            String strXML = XmlDocumentToString(doc);
-
-            return strXML;
+            return XmlDocumentToString(doc);
         }
 
         #endregion
