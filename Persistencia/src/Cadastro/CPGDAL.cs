@@ -302,7 +302,7 @@ namespace Persistencia.Cadastro
                             cmd.Parameters.Add(new SqlParameter("@TaxaCredito", cpg.TaxaCredito));
                             cmd.Parameters.Add(new SqlParameter("@Status", cpg.Status));
                             // When no operator code is set, an empty string is stored.
-                            cmd.Parameters.Add(new SqlParameter("@Operador", (object)Comum.CodOperador ?? ""));
+                            cmd.Parameters.Add(new SqlParameter("@Operador", Comum.CodOperador ?? ""));
                             cmd.Parameters.Add(new SqlParameter("@ValorMinimo", cpg.ValorMinimo));
                             cmd.ExecuteNonQuery();
 
@@ -388,7 +388,7 @@ namespace Persistencia.Cadastro
                                 cmd.Parameters.Add(new SqlParameter("@TaxaPermanencia", cpg.Parcelas[i].TaxaPermanencia));
                                 cmd.Parameters.Add(new SqlParameter("@DiasPermanencia", cpg.Parcelas[i].DiasPermanencia));
                                 cmd.Parameters.Add(new SqlParameter("@TaxaAdminist", cpg.Parcelas[i].TaxaAdminist));
-                                cmd.Parameters.Add(new SqlParameter("@Operador", (object)Comum.CodOperador ?? ""));
+                                cmd.Parameters.Add(new SqlParameter("@Operador", Comum.CodOperador ?? ""));
                                 cmd.Parameters.Add(new SqlParameter("@FormaReajuste", cpg.Parcelas[i].FormaReajuste));
                                 cmd.Parameters.Add(new SqlParameter("@Indice", cpg.Parcelas[i].Indice));
                                 cmd.Parameters.Add(new SqlParameter("@PercMulta", cpg.Parcelas[i].PercMulta));
@@ -466,7 +466,7 @@ namespace Persistencia.Cadastro
                             cmd.Parameters.Add(new SqlParameter("@TaxaCredito", cpg.TaxaCredito));
                             cmd.Parameters.Add(new SqlParameter("@Status", cpg.Status));
                             cmd.Parameters.Add(new SqlParameter("@ValorMinimo", cpg.ValorMinimo));
-                            cmd.Parameters.Add(new SqlParameter("@Operador", (object)Comum.CodOperador ?? ""));
+                            cmd.Parameters.Add(new SqlParameter("@Operador", Comum.CodOperador ?? ""));
                             cmd.ExecuteNonQuery();
 
                             // Instalments are replaced, not merged: all existing rows for this
@@ -562,7 +562,7 @@ namespace Persistencia.Cadastro
                                 cmd.Parameters.Add(new SqlParameter("@TaxaPermanencia", cpg.Parcelas[i].TaxaPermanencia));
                                 cmd.Parameters.Add(new SqlParameter("@DiasPermanencia", cpg.Parcelas[i].DiasPermanencia));
                                 cmd.Parameters.Add(new SqlParameter("@TaxaAdminist", cpg.Parcelas[i].TaxaAdminist));
-                                cmd.Parameters.Add(new SqlParameter("@Operador", (object)Comum.CodOperador ?? ""));
+                                cmd.Parameters.Add(new SqlParameter("@Operador", Comum.CodOperador ?? ""));
                                 cmd.Parameters.Add(new SqlParameter("@FormaReajuste", cpg.Parcelas[i].FormaReajuste));
                                 cmd.Parameters.Add(new SqlParameter("@Indice", cpg.Parcelas[i].Indice));
                                 cmd.Parameters.Add(new SqlParameter("@PercMulta", cpg.Parcelas[i].PercMulta));

@@ -306,7 +306,7 @@ namespace Persistencia.Cadastro
                             cmd.Parameters.Add(new SqlParameter("@Prazo", carteira.Prazo));
                             // A null operator code is stored as an empty string, since a
                             // SqlParameter holding a null reference sends no value at all.
-                            cmd.Parameters.Add(new SqlParameter("@Operador", (object)Comum.CodOperador ?? ""));
+                            cmd.Parameters.Add(new SqlParameter("@Operador", Comum.CodOperador ?? ""));
                             cmd.Parameters.Add(new SqlParameter("@ModeloDefault", carteira.CodModelo));
                             cmd.Parameters.Add(new SqlParameter("@CodigoMunicipio", carteira.Endereco.CodMunicipio));
                             int intRetorno;
@@ -421,7 +421,7 @@ namespace Persistencia.Cadastro
                             cmd.Parameters.Add(new SqlParameter("@Taxa", carteira.Taxa));
                             cmd.Parameters.Add(new SqlParameter("@Prazo", carteira.Prazo));
                             cmd.Parameters.Add(new SqlParameter("@ModeloDefault", carteira.CodModelo));
-                            cmd.Parameters.Add(new SqlParameter("@Operador", (object)Comum.CodOperador ?? ""));
+                            cmd.Parameters.Add(new SqlParameter("@Operador", Comum.CodOperador ?? ""));
                             cmd.Parameters.Add(new SqlParameter("@CodigoMunicipio", carteira.Endereco.CodMunicipio));
                             int intRetorno;
                             intRetorno = cmd.ExecuteNonQuery();

@@ -272,7 +272,7 @@ namespace Persistencia.Cadastro
                             // When no operator code is set, an empty string is stored instead of a
                             // null parameter, since a null value in SqlParameter would leave the
                             // parameter without a value.
-                            comm.Parameters.Add(new SqlParameter("@Operador", (object)Modelo.Cadastro.Comum.CodOperador ?? ""));
+                            comm.Parameters.Add(new SqlParameter("@Operador", Modelo.Cadastro.Comum.CodOperador ?? ""));
                             comm.ExecuteNonQuery();
 
                             // The log row records the operator, the entity name from GetNome and
@@ -376,7 +376,7 @@ namespace Persistencia.Cadastro
                             comm.Parameters.Add(new SqlParameter("@Estatus", cat.Status));
                             comm.Parameters.Add(new SqlParameter("@PercDescRev", cat.PercDescRev));
                             comm.Parameters.Add(new SqlParameter("@Classe", cat.Classe));
-                            comm.Parameters.Add(new SqlParameter("@Operador", (object)Modelo.Cadastro.Comum.CodOperador ?? ""));
+                            comm.Parameters.Add(new SqlParameter("@Operador", Modelo.Cadastro.Comum.CodOperador ?? ""));
 
                             comm.ExecuteNonQuery();
 

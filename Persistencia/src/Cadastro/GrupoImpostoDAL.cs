@@ -180,7 +180,7 @@ namespace Persistencia.Cadastro
                             cm.Parameters.Add(new SqlParameter("@Nome", local.Nome));
                             // When no operator is set, an empty string is stored instead of
                             // passing a null value to the parameter.
-                            cm.Parameters.Add(new SqlParameter("@Operador", (object)Comum.CodOperador ?? ""));
+                            cm.Parameters.Add(new SqlParameter("@Operador", Comum.CodOperador ?? ""));
                             cm.ExecuteNonQuery();
                             LogDAL.Incluir(Comum.CodOperador, "GrupoImposto", local.Codigo, "INCL", local.Codigo);
                             // Complete comes after the log call, so a failure while logging also
@@ -240,7 +240,7 @@ namespace Persistencia.Cadastro
                             cm.Connection = cn;
                             cm.Parameters.Add(new SqlParameter("@Codigo", local.Codigo.ToUpper()));
                             cm.Parameters.Add(new SqlParameter("@Nome", local.Nome));
-                            cm.Parameters.Add(new SqlParameter("@Operador", (object)Comum.CodOperador ?? ""));
+                            cm.Parameters.Add(new SqlParameter("@Operador", Comum.CodOperador ?? ""));
                             cm.ExecuteNonQuery();
                             LogDAL.Incluir(Comum.CodOperador, "GrupoImposto", local.Codigo, "ALTE", local.Codigo);
                             sc.Complete();

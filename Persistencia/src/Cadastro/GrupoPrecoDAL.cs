@@ -167,7 +167,7 @@ namespace Persistencia.Cadastro
                             cm.Parameters.Add(new SqlParameter("@Codigo", local.Codigo.ToUpper()));
                             cm.Parameters.Add(new SqlParameter("@Nome", local.Nome));
                             // A null operator is stored as an empty string.
-                            cm.Parameters.Add(new SqlParameter("@Operador", (object)Comum.CodOperador ?? ""));
+                            cm.Parameters.Add(new SqlParameter("@Operador", Comum.CodOperador ?? ""));
                             cm.ExecuteNonQuery();
                             LogDAL.Incluir(Comum.CodOperador, "GrupoPreco", local.Codigo, "INCL", local.Codigo);
                             sc.Complete();
@@ -227,7 +227,7 @@ namespace Persistencia.Cadastro
                             // already restricted it to upper-case characters.
                             cm.Parameters.Add(new SqlParameter("@Codigo", local.Codigo));
                             cm.Parameters.Add(new SqlParameter("@Nome", local.Nome));
-                            cm.Parameters.Add(new SqlParameter("@Operador", (object)Comum.CodOperador ?? ""));
+                            cm.Parameters.Add(new SqlParameter("@Operador", Comum.CodOperador ?? ""));
                             cm.ExecuteNonQuery();
                             LogDAL.Incluir(Comum.CodOperador, "GrupoPreco", local.Codigo, "ALTE", local.Codigo);
                             sc.Complete();

@@ -318,7 +318,7 @@ namespace Persistencia.Cadastro
                         cm.Parameters.Add(new SqlParameter("@PercAproveitamento", local.PercAproveitamento));
                         // A null operator code is sent as "" so that the parameter always has a
                         // value.
-                        cm.Parameters.Add(new SqlParameter("@Operador", (object)Modelo.Cadastro.Comum.CodOperador ?? ""));
+                        cm.Parameters.Add(new SqlParameter("@Operador", Modelo.Cadastro.Comum.CodOperador ?? ""));
                         cm.Parameters.Add(new SqlParameter("@ModalidadeBC", local.ModalidadeBC));
                         cm.Parameters.Add(new SqlParameter("@FlagDifal", local.FlagDifal));
                         cm.Parameters.Add(new SqlParameter("@AliquotaDifal", local.AliquotaDifal));
@@ -428,7 +428,7 @@ namespace Persistencia.Cadastro
                         cm.Parameters.Add(new SqlParameter("@FlagSomaRed", local.FlagSomaRed));
                         cm.Parameters.Add(new SqlParameter("@EsquemaLF", local.CodEsquemaLF));
                         cm.Parameters.Add(new SqlParameter("@PercAproveitamento", local.PercAproveitamento));
-                        cm.Parameters.Add(new SqlParameter("@Operador", (object)Modelo.Cadastro.Comum.CodOperador ?? ""));
+                        cm.Parameters.Add(new SqlParameter("@Operador", Modelo.Cadastro.Comum.CodOperador ?? ""));
                         cm.Parameters.Add(new SqlParameter("@ModalidadeBC", local.ModalidadeBC));
                         cm.Parameters.Add(new SqlParameter("@FlagDifal", local.FlagDifal));
                         cm.Parameters.Add(new SqlParameter("@AliquotaDifal", local.AliquotaDifal));

@@ -269,7 +269,7 @@ namespace Persistencia.Cadastro
 					sqlComando.Parameters.Add(new SqlParameter("@ModeloNota", local.ModeloNota));
                     sqlComando.Parameters.Add(new SqlParameter("@Edicao", DateTime.Now.ToString("yyyyMMddHHmmssff")));
                     // On update a null operator is stored as an empty string rather than NULL.
-                    sqlComando.Parameters.Add(new SqlParameter("@Operador", (object)Comum.CodOperador ?? ""));
+                    sqlComando.Parameters.Add(new SqlParameter("@Operador", Comum.CodOperador ?? ""));
                     sqlComando.ExecuteNonQuery();
                     #endregion Comando de Alteracao
 

@@ -249,7 +249,7 @@ namespace Persistencia.Cadastro
                             cmm.CommandText = txtSql;
 
                             ProdutoLoteDAL.Parametrizar(cmm, local);
-                            cmm.Parameters.Add(new SqlParameter("@Operador", (object)Comum.CodOperador ?? ""));
+                            cmm.Parameters.Add(new SqlParameter("@Operador", Comum.CodOperador ?? ""));
 
                             cmm.ExecuteNonQuery();
 
@@ -335,7 +335,7 @@ namespace Persistencia.Cadastro
                             cmm.Connection = cnn;
 
                             Parametrizar(cmm, lote);
-                            cmm.Parameters.Add(new SqlParameter("@Operador", (object)Comum.CodOperador ?? ""));
+                            cmm.Parameters.Add(new SqlParameter("@Operador", Comum.CodOperador ?? ""));
 
                             cmm.ExecuteNonQuery();
 

@@ -157,9 +157,9 @@ namespace Persistencia.Cadastro {
                             cmd.Parameters.Add(new SqlParameter("@Codigo", local.Codigo));
                             cmd.Parameters.Add(new SqlParameter("@Nome", local.Nome));
                             cmd.Parameters.Add(new SqlParameter("@Peso", local.Peso));
-                            // The cast to object lets the null-coalescing fall back to an empty
-                            // string when no operator is set.
-                            cmd.Parameters.Add(new SqlParameter("@Operador", (object)Comum.CodOperador ?? ""));
+                            // The null-coalescing falls back to an empty string when no operator
+                            // is set.
+                            cmd.Parameters.Add(new SqlParameter("@Operador", Comum.CodOperador ?? ""));
 
                             cmd.ExecuteNonQuery();
 
@@ -217,7 +217,7 @@ namespace Persistencia.Cadastro {
                             cmd.Parameters.Add(new SqlParameter("@Codigo", local.Codigo));
                             cmd.Parameters.Add(new SqlParameter("@Nome", local.Nome));
                             cmd.Parameters.Add(new SqlParameter("@Peso", local.Peso));
-                            cmd.Parameters.Add(new SqlParameter("@Operador", (object)Comum.CodOperador ?? ""));
+                            cmd.Parameters.Add(new SqlParameter("@Operador", Comum.CodOperador ?? ""));
 
                             cmd.ExecuteNonQuery();
 

@@ -341,9 +341,8 @@ namespace Persistencia.Cadastro
                             comm.CommandText = sql;
                             Parametrizar(comm, local);
                             // Parametrizar does not add @Operador, so each caller must add it. A
-                            // null operator code is stored as an empty string. The cast to object
-                            // lets ?? mix the string with the fallback.
-                            comm.Parameters.Add(new SqlParameter("@Operador", (object)Comum.CodOperador ?? ""));
+                            // null operator code is stored as an empty string.
+                            comm.Parameters.Add(new SqlParameter("@Operador", Comum.CodOperador ?? ""));
                             comm.ExecuteNonQuery();
                             // The audit entry is written inside the same TransactionScope. If it
                             // throws, Complete is never reached and the insert rolls back with it.
@@ -428,7 +427,7 @@ namespace Persistencia.Cadastro
                             sql += " where Numero = @Numero  ";                            
                             comm.CommandText = sql;
                             Parametrizar(comm, local);
-                            comm.Parameters.Add(new SqlParameter("@Operador", (object)Comum.CodOperador ?? ""));
+                            comm.Parameters.Add(new SqlParameter("@Operador", Comum.CodOperador ?? ""));
                             comm.CommandText = sql;
                             comm.Connection = cn;
                             comm.ExecuteNonQuery();
