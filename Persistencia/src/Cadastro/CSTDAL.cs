@@ -125,16 +125,16 @@ public class CSTDAL
         string erro = "";
 
 
-        string entrada = "S";
+        string entSai = "S";
         if (fato.Trim().Equals("E") || fato.Trim().Equals("S"))
-            entrada = fato.Trim();
+            entSai = fato.Trim();
         else
         {
             // Unlike the check above, these comparisons are on the untrimmed value, so " EC" maps
             // to "S".
             if (fato.Equals("EC") || fato.Equals("EF") || fato.Equals("EI") || fato.Equals("ET"))
             {
-                entrada = "E";
+                entSai = "E";
             }
         }
 
@@ -157,7 +157,7 @@ public class CSTDAL
 
                 SqlParameter p1 = new SqlParameter("@Imposto", codImposto);
                 comm.Parameters.Add(p1);
-                SqlParameter p2 = new SqlParameter("@EntSai", entrada);
+                SqlParameter p2 = new SqlParameter("@EntSai", entSai);
                 comm.Parameters.Add(p2);
                 SqlParameter p3 = new SqlParameter("@Codigo", codCST);
                 comm.Parameters.Add(p3);
@@ -245,13 +245,11 @@ public class CSTDAL
                         SqlParameter pImposto = new SqlParameter("@Imposto", local.CodImposto);
                         comm.Parameters.Add(pImposto);
 
-                        // The variable names here are swapped, but the parameter names are what
-                        // bind, so the values go to the right columns.
-                        SqlParameter pCodigo = new SqlParameter("@EntSai", local.EntSai);
-                        comm.Parameters.Add(pCodigo);
-
-                        SqlParameter pEntSai = new SqlParameter("@Codigo", local.Codigo);
+                        SqlParameter pEntSai = new SqlParameter("@EntSai", local.EntSai);
                         comm.Parameters.Add(pEntSai);
+
+                        SqlParameter pCodigo = new SqlParameter("@Codigo", local.Codigo);
+                        comm.Parameters.Add(pCodigo);
 
                         SqlParameter pDescricao = new SqlParameter("@Descricao", local.Descricao);
                         comm.Parameters.Add(pDescricao);
