@@ -27,7 +27,7 @@ namespace Persistencia.Cadastro
 			decimal totalDesconto = 0;
 			decimal totalBonificacao = 0;
 			decimal totalProdutos = 0;
-			decimal totalFrete = 0;
+			decimal totalServicos = 0;
 			decimal totalRetencao = 0;
 			decimal totalSTSimples = 0;
 
@@ -45,10 +45,10 @@ namespace Persistencia.Cadastro
 				// Value is floored at zero when the discount exceeds the gross amount.
 				if (item.Valor < 0)
 					item.Valor = 0;
-				// Items whose product Natureza is "S" go to the freight total. All others count as
+				// Items whose product Natureza is "S" go to the services total. All others count as
 				// products.
 				if (item.Produto.Natureza.Equals("S"))
-					totalFrete = totalFrete + item.Valor;
+					totalServicos = totalServicos + item.Valor;
 				else
 					totalProdutos = totalProdutos + item.Valor;
 				// Weight and volume scale by quantity times Proporcao. E.g. 3 units, Proporcao 12,
