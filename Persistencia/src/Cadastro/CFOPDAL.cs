@@ -30,62 +30,62 @@ namespace Persistencia.Cadastro
                 try
                 {
                     //MontarSQL
-                    string str1;
-                    str1 = "";
+                    string strSql;
+                    strSql = "";
                     // "top 1" together with the filter on Codigo means the read loop below runs at
                     // most once.
-                    str1 = str1 + " select top 1 ";
-                    str1 = str1 + " Codigo, ";
-                    str1 = str1 + " ContraPartida, ";
-                    str1 = str1 + " Nome, ";
-                    str1 = str1 + " NomeExtenso, ";
-                    str1 = str1 + " Bonificacao, ";
-                    str1 = str1 + " Dentro, ";
-                    str1 = str1 + " Alteravel, ";
+                    strSql = strSql + " select top 1 ";
+                    strSql = strSql + " Codigo, ";
+                    strSql = strSql + " ContraPartida, ";
+                    strSql = strSql + " Nome, ";
+                    strSql = strSql + " NomeExtenso, ";
+                    strSql = strSql + " Bonificacao, ";
+                    strSql = strSql + " Dentro, ";
+                    strSql = strSql + " Alteravel, ";
                     // A null Texto is returned as an empty string. Parametrizar does the reverse
                     // when saving and stores an empty Texto as NULL, so the two sides round-trip.
-                    str1 = str1 + " case ";
-                    str1 = str1 + "     when CFOP.Texto is null then '' ";
-                    str1 = str1 + "     else CFOP.Texto ";
-                    str1 = str1 + "   end as Texto, ";
-                    str1 = str1 + " EntSai, ";
+                    strSql = strSql + " case ";
+                    strSql = strSql + "     when CFOP.Texto is null then '' ";
+                    strSql = strSql + "     else CFOP.Texto ";
+                    strSql = strSql + "   end as Texto, ";
+                    strSql = strSql + " EntSai, ";
                     // Any EntSai value other than 'E' is shown as 'Saída', including 'S', null and
                     // unexpected values.
-                    str1 = str1 + " case ";
-                    str1 = str1 + "     when CFOP.EntSai = 'E' then 'Entrada' ";
-                    str1 = str1 + "     when CFOP.EntSai = 'S' then 'Saída' ";
-                    str1 = str1 + "   else 'Saída' ";
-                    str1 = str1 + "   end as EntSaiNome, ";
-                    str1 = str1 + " Destinacao, ";
+                    strSql = strSql + " case ";
+                    strSql = strSql + "     when CFOP.EntSai = 'E' then 'Entrada' ";
+                    strSql = strSql + "     when CFOP.EntSai = 'S' then 'Saída' ";
+                    strSql = strSql + "   else 'Saída' ";
+                    strSql = strSql + "   end as EntSaiNome, ";
+                    strSql = strSql + " Destinacao, ";
                     // Destinacao codes match the range accepted by ConsistirDestinacao (R, I, C,
                     // S, A). Anything else, including null, is shown as 'Revenda'.
-                    str1 = str1 + " case ";
-                    str1 = str1 + "     when CFOP.Destinacao = 'R' then 'Revenda' ";
-                    str1 = str1 + "     when CFOP.Destinacao = 'I' then 'Industrialização' ";
-                    str1 = str1 + "     when CFOP.Destinacao = 'C' then 'Consumo' ";
-                    str1 = str1 + "     when CFOP.Destinacao = 'S' then 'Prestação de Serviço' ";
-                    str1 = str1 + "     when CFOP.Destinacao = 'A' then 'Ativo Imobilizado' ";
-                    str1 = str1 + "   else 'Revenda' ";
-                    str1 = str1 + "   end as DestinacaoNome, ";
-                    str1 = str1 + " Descricao, ";
-                    str1 = str1 + " EntFornec, ";
-                    str1 = str1 + " EntCliente, ";
-                    str1 = str1 + " EntTransf, ";
-                    str1 = str1 + " EntInterna, ";
-                    str1 = str1 + " EntProd, ";
-                    str1 = str1 + " EntConsignacao, ";
-                    str1 = str1 + " EntMatTerceiros, ";
-                    str1 = str1 + " SaiFornec, ";
-                    str1 = str1 + " SaiCliente, ";
-                    str1 = str1 + " SaiTransf, ";
-                    str1 = str1 + " SaiInterna, ";
-                    str1 = str1 + " SaiProd, ";
-                    str1 = str1 + " SaiConsignacao, ";
-                    str1 = str1 + " SaiMatTerceiros ";
-                    str1 = str1 + "   from CFOP ";
-                    str1 = str1 + "  where Codigo = @Codigo ";
+                    strSql = strSql + " case ";
+                    strSql = strSql + "     when CFOP.Destinacao = 'R' then 'Revenda' ";
+                    strSql = strSql + "     when CFOP.Destinacao = 'I' then 'Industrialização' ";
+                    strSql = strSql + "     when CFOP.Destinacao = 'C' then 'Consumo' ";
+                    strSql = strSql + "     when CFOP.Destinacao = 'S' then 'Prestação de Serviço' ";
+                    strSql = strSql + "     when CFOP.Destinacao = 'A' then 'Ativo Imobilizado' ";
+                    strSql = strSql + "   else 'Revenda' ";
+                    strSql = strSql + "   end as DestinacaoNome, ";
+                    strSql = strSql + " Descricao, ";
+                    strSql = strSql + " EntFornec, ";
+                    strSql = strSql + " EntCliente, ";
+                    strSql = strSql + " EntTransf, ";
+                    strSql = strSql + " EntInterna, ";
+                    strSql = strSql + " EntProd, ";
+                    strSql = strSql + " EntConsignacao, ";
+                    strSql = strSql + " EntMatTerceiros, ";
+                    strSql = strSql + " SaiFornec, ";
+                    strSql = strSql + " SaiCliente, ";
+                    strSql = strSql + " SaiTransf, ";
+                    strSql = strSql + " SaiInterna, ";
+                    strSql = strSql + " SaiProd, ";
+                    strSql = strSql + " SaiConsignacao, ";
+                    strSql = strSql + " SaiMatTerceiros ";
+                    strSql = strSql + "   from CFOP ";
+                    strSql = strSql + "  where Codigo = @Codigo ";
 
-                    comando.CommandText = str1;
+                    comando.CommandText = strSql;
                     comando.Parameters.Add(new SqlParameter("@Codigo", cfop.Codigo));
 
                     //Executar SQL

@@ -698,7 +698,7 @@ namespace Persistencia.Cadastro
         /// </summary>
         public static string GetProximo(string codProduto)
         {
-            string msg = "";
+            string txtSql = "";
 
             string codigo = "";
 
@@ -716,12 +716,12 @@ namespace Persistencia.Cadastro
                     // The query takes the highest existing lot number among all products linked
                     // through Alternativos to this code. The comparison is on the text, so "9"
                     // sorts above "10".
-                    msg += " select coalesce(max(ProdutosLotes.Lote), '') as Codigo ";
-                    msg += "   from Alternativos, ProdutosLotes ";
-                    msg += "  where Alternativos.Codigo = @CodProduto ";
-                    msg += "    and ProdutosLotes.SeqProduto = Alternativos.SeqProduto ";
+                    txtSql += " select coalesce(max(ProdutosLotes.Lote), '') as Codigo ";
+                    txtSql += "   from Alternativos, ProdutosLotes ";
+                    txtSql += "  where Alternativos.Codigo = @CodProduto ";
+                    txtSql += "    and ProdutosLotes.SeqProduto = Alternativos.SeqProduto ";
 
-                    cmm.CommandText = msg;
+                    cmm.CommandText = txtSql;
                     cmm.Parameters.Add(new SqlParameter("@CodProduto", codProduto.Trim()));
 
                     bool prc = false;

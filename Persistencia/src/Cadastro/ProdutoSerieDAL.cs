@@ -27,34 +27,34 @@ namespace Persistencia.Cadastro
                 comando.Connection = cn;
                 try
                 {
-                    String campos = "";
-                    campos += " select top 1 ";
-                    campos += "   ProdutosSeries.SeqProduto, ";
-                    campos += "   ProdutosSeries.Serie, ";
+                    String sql = "";
+                    sql += " select top 1 ";
+                    sql += "   ProdutosSeries.SeqProduto, ";
+                    sql += "   ProdutosSeries.Serie, ";
                     // Nulls are replaced here so the object always gets the value the validators
                     // accept: 'S' for the stock flag, empty text for the maker fields.
-                    campos += "   coalesce(ProdutosSeries.FlagEmEstoque, 'S') as FlagEmEstoque, ";
+                    sql += "   coalesce(ProdutosSeries.FlagEmEstoque, 'S') as FlagEmEstoque, ";
                     // When the row has no branch, the first branch that Filiais returns is used.
                     // This keeps CodFilial valid for FilialDAL.Consistir when the object is saved
                     // again.
-                    campos += "   coalesce(ProdutosSeries.Filial, (select top 1 Codigo from Filiais)) as Filial, ";
-                    campos += "   coalesce(ProdutosSeries.Fabricante, '') as Fabricante, ";
-                    campos += "   coalesce(ProdutosSeries.NFSerieFabricante, '') as NFSerieFabricante, ";
-                    campos += "   coalesce(ProdutosSeries.NFNumeroFabricante, '') as NFNumeroFabricante, ";
+                    sql += "   coalesce(ProdutosSeries.Filial, (select top 1 Codigo from Filiais)) as Filial, ";
+                    sql += "   coalesce(ProdutosSeries.Fabricante, '') as Fabricante, ";
+                    sql += "   coalesce(ProdutosSeries.NFSerieFabricante, '') as NFSerieFabricante, ";
+                    sql += "   coalesce(ProdutosSeries.NFNumeroFabricante, '') as NFNumeroFabricante, ";
                     // 1900-01-01 stands for "no date". The date validators below skip the range
                     // check for that exact day, so a row read this way can be saved back without
                     // error.
-                    campos += "   coalesce(ProdutosSeries.NFDattaFabricante, '1900-01-01') as NFDattaFabricante, ";
-                    campos += "   coalesce(ProdutosSeries.DattaGarantia, '1900-01-01') as DattaGarantia, ";
-                    campos += "   coalesce(ProdutosSeries.DattaGarantiaExt, '1900-01-01') as DattaGarantiaExt, ";
-                    campos += "   ProdutosSeries.Posicao ";
+                    sql += "   coalesce(ProdutosSeries.NFDattaFabricante, '1900-01-01') as NFDattaFabricante, ";
+                    sql += "   coalesce(ProdutosSeries.DattaGarantia, '1900-01-01') as DattaGarantia, ";
+                    sql += "   coalesce(ProdutosSeries.DattaGarantiaExt, '1900-01-01') as DattaGarantiaExt, ";
+                    sql += "   ProdutosSeries.Posicao ";
                     // The product is looked up through Alternativos by its code, so any code that
                     // maps to the same SeqProduto finds the same serial.
-                    campos += "   from ProdutosSeries, Alternativos ";
-                    campos += "  where Alternativos.Codigo       = @CodProduto ";
-                    campos += "    and ProdutosSeries.SeqProduto = Alternativos.SeqProduto ";
-                    campos += "    and ProdutosSeries.Serie      = @Codigo ";
-                    comando.CommandText = campos;
+                    sql += "   from ProdutosSeries, Alternativos ";
+                    sql += "  where Alternativos.Codigo       = @CodProduto ";
+                    sql += "    and ProdutosSeries.SeqProduto = Alternativos.SeqProduto ";
+                    sql += "    and ProdutosSeries.Serie      = @Codigo ";
+                    comando.CommandText = sql;
                     comando.Parameters.Clear();
                     comando.Parameters.Add(new SqlParameter("@CodProduto", local.CodProduto));
                     comando.Parameters.Add(new SqlParameter("@Codigo", local.CodSerie));
@@ -194,44 +194,44 @@ namespace Persistencia.Cadastro
                         cn.Open();
                         try
                         {
-                            String campos = "";
-                            campos += " insert into ProdutosSeries ( ";
-                            campos += " SeqProduto, ";
-                            campos += " Serie, ";
-                            campos += " FlagEmEstoque, ";
-                            campos += " Filial, ";
-                            campos += " Fabricante, ";
-                            campos += " NFSerieFabricante, ";
-                            campos += " NFNumeroFabricante, ";
-                            campos += " NFDattaFabricante, ";
-                            campos += " Empresa,  ";
-                            campos += " Edicao, ";
-                            campos += " Operador, ";
-                            campos += " DattaGarantia, ";
-                            campos += " DattaGarantiaExt, ";
-                            campos += " Posicao ";
-                            campos += " ) Values ( ";
-                            campos += " @SeqProduto, ";
-                            campos += " @Serie, ";
-                            campos += " @FlagEmEstoque, ";
-                            campos += " @Filial, ";
-                            campos += " @Fabricante, ";
-                            campos += " @NFSerieFabricante, ";
-                            campos += " @NFNumeroFabricante, ";
-                            campos += " @NFDattaFabricante, ";
+                            String sql = "";
+                            sql += " insert into ProdutosSeries ( ";
+                            sql += " SeqProduto, ";
+                            sql += " Serie, ";
+                            sql += " FlagEmEstoque, ";
+                            sql += " Filial, ";
+                            sql += " Fabricante, ";
+                            sql += " NFSerieFabricante, ";
+                            sql += " NFNumeroFabricante, ";
+                            sql += " NFDattaFabricante, ";
+                            sql += " Empresa,  ";
+                            sql += " Edicao, ";
+                            sql += " Operador, ";
+                            sql += " DattaGarantia, ";
+                            sql += " DattaGarantiaExt, ";
+                            sql += " Posicao ";
+                            sql += " ) Values ( ";
+                            sql += " @SeqProduto, ";
+                            sql += " @Serie, ";
+                            sql += " @FlagEmEstoque, ";
+                            sql += " @Filial, ";
+                            sql += " @Fabricante, ";
+                            sql += " @NFSerieFabricante, ";
+                            sql += " @NFNumeroFabricante, ";
+                            sql += " @NFDattaFabricante, ";
                             // The company code is written as a fixed value. It is not taken from
                             // the model.
-                            campos += " '001', ";
+                            sql += " '001', ";
                             // Edicao receives the client clock as 16 digits: year, month, day,
                             // hour, minute, second and hundredths. It marks when the row was last
                             // written.
-                            campos += " '" + DateTime.Now.ToString("yyyyMMddHHmmssff") + "', ";
-                            campos += " @Operador, ";
-                            campos += " @DattaGarantia, ";
-                            campos += " @DattaGarantiaExt, ";
-                            campos += " @Posicao ";
-                            campos += ")";
-                            cm.CommandText = campos;
+                            sql += " '" + DateTime.Now.ToString("yyyyMMddHHmmssff") + "', ";
+                            sql += " @Operador, ";
+                            sql += " @DattaGarantia, ";
+                            sql += " @DattaGarantiaExt, ";
+                            sql += " @Posicao ";
+                            sql += ")";
+                            cm.CommandText = sql;
                             // Parametrizar clears the parameter list. @Operador must therefore be
                             // added after it, or it would be lost.
                             Parametrizar(cm, local);
@@ -295,26 +295,26 @@ namespace Persistencia.Cadastro
                         cn.Open();
                         try
                         {
-                            String campos = "";
-                            campos += " update ProdutosSeries set ";
-                            campos += " SeqProduto = @SeqProduto, ";
-                            campos += " Serie = @Serie, ";
-                            campos += " FlagEmEstoque = @FlagEmEstoque, ";
-                            campos += " Filial = @Filial, ";
-                            campos += " Fabricante = @Fabricante, ";
-                            campos += " NFSerieFabricante = @NFSerieFabricante, ";
-                            campos += " NFNumeroFabricante = @NFNumeroFabricante, ";
-                            campos += " NFDattaFabricante = @NFDattaFabricante, ";
+                            String sql = "";
+                            sql += " update ProdutosSeries set ";
+                            sql += " SeqProduto = @SeqProduto, ";
+                            sql += " Serie = @Serie, ";
+                            sql += " FlagEmEstoque = @FlagEmEstoque, ";
+                            sql += " Filial = @Filial, ";
+                            sql += " Fabricante = @Fabricante, ";
+                            sql += " NFSerieFabricante = @NFSerieFabricante, ";
+                            sql += " NFNumeroFabricante = @NFNumeroFabricante, ";
+                            sql += " NFDattaFabricante = @NFDattaFabricante, ";
                             // The edit stamp is refreshed on every change, with the same 16-digit
                             // format as on insert.
-                            campos += " Edicao = '" + DateTime.Now.ToString("yyyyMMddHHmmssff") + "', ";
-                            campos += " Operador = @Operador, ";
-                            campos += " DattaGarantia = @DattaGarantia, ";
-                            campos += " DattaGarantiaExt = @DattaGarantiaExt, ";
-                            campos += " Posicao = @Posicao ";
-                            campos += " where SeqProduto = @SeqProduto ";
-                            campos += "   and Serie = @Serie ";
-                            cm.CommandText = campos;
+                            sql += " Edicao = '" + DateTime.Now.ToString("yyyyMMddHHmmssff") + "', ";
+                            sql += " Operador = @Operador, ";
+                            sql += " DattaGarantia = @DattaGarantia, ";
+                            sql += " DattaGarantiaExt = @DattaGarantiaExt, ";
+                            sql += " Posicao = @Posicao ";
+                            sql += " where SeqProduto = @SeqProduto ";
+                            sql += "   and Serie = @Serie ";
+                            cm.CommandText = sql;
                             cm.Connection = cn;
                             Parametrizar(cm, local);
                             // Added after Parametrizar for the same reason as in Incluir.
@@ -368,11 +368,11 @@ namespace Persistencia.Cadastro
                         cn.Open();
                         try
                         {
-                            String campos = "";
-                            campos += " delete from ProdutosSeries ";
-                            campos += " where SeqProduto = @SeqProduto ";
-                            campos += "   and Serie      = @Codigo ";
-                            cm.CommandText = campos;
+                            String sql = "";
+                            sql += " delete from ProdutosSeries ";
+                            sql += " where SeqProduto = @SeqProduto ";
+                            sql += "   and Serie      = @Codigo ";
+                            cm.CommandText = sql;
                             cm.Parameters.Clear();
                             cm.Parameters.Add(new SqlParameter("@SeqProduto", local.SeqProduto));
                             cm.Parameters.Add(new SqlParameter("@Codigo", local.CodSerie));

@@ -22,7 +22,7 @@ namespace Persistencia.Cadastro
         public static string Ler(Modelo.Cadastro.RegraContabil local) {
 
             string retorno = "";
-            string psqlparameters = "";
+            string sql = "";
             SqlDataReader dr = null;
 
             using (SqlConnection conn = new SqlConnection(Parametro.Conexao))
@@ -33,67 +33,67 @@ namespace Persistencia.Cadastro
 
                 try
                 {
-                    psqlparameters += " select ";
-                    psqlparameters += " FiltrosCont.Codigo,";
-                    psqlparameters += " FiltrosCont.Fato,";
-                    psqlparameters += " FiltrosCont.Ordem,";
-                    psqlparameters += " FiltrosCont.Nome, ";
-                    psqlparameters += " FiltrosCont.AgenteI, FiltrosCont.AgenteS, ";
-                    psqlparameters += " FiltrosCont.NatOperacaoI as TipoNotaI, FiltrosCont.NatOperacaoS as TipoNotaS, ";
-                    psqlparameters += " FiltrosCont.NaturezaI, FiltrosCont.NaturezaS, ";
-                    psqlparameters += " FiltrosCont.EspecieI, FiltrosCont.EspecieS, ";
-                    psqlparameters += " FiltrosCont.OSI, FiltrosCont.OSS, ";
-                    psqlparameters += " FiltrosCont.GFI, FiltrosCont.GFS, ";
-                    psqlparameters += " FiltrosCont.PortadorI, FiltrosCont.PortadorS, ";
-                    psqlparameters += " FiltrosCont.ContaCaixaI, FiltrosCont.ContaCaixaS, ";
-                    psqlparameters += " FiltrosCont.CPGI, FiltrosCont.CPGS, ";
-                    psqlparameters += " FiltrosCont.CFOPI, FiltrosCont.CFOPS, ";
-                    psqlparameters += " FiltrosCont.OperadorI, FiltrosCont.OperadorS, ";
-                    psqlparameters += " FiltrosCont.DestinacaoI, FiltrosCont.DestinacaoS, ";
-                    psqlparameters += " FiltrosCont.FilialI, FiltrosCont.FilialS, ";
-                    psqlparameters += " FiltrosCont.RegiaoFiscalOrigemI, FiltrosCont.RegiaoFiscalOrigemS, ";
-                    psqlparameters += " FiltrosCont.RegiaoFiscalDestinoI, FiltrosCont.RegiaoFiscalDestinoS, ";
-                    psqlparameters += " FiltrosCont.FormaNegociacaoI, FiltrosCont.FormaNegociacaoS, ";
-                    psqlparameters += " FiltrosCont.PadraoI, FiltrosCont.PadraoS, ";
-                    psqlparameters += " FiltrosCont.LocalFatI, FiltrosCont.LocalFatS, ";
-                    psqlparameters += " FiltrosCont.GrupoI, FiltrosCont.GrupoS, ";
-                    psqlparameters += " FiltrosCont.Edicao, ";
-                    psqlparameters += " FiltrosCont.SubgrupoI, FiltrosCont.SubgrupoS, ";
-                    psqlparameters += " coalesce(FiltrosContMasc.Codigo, '') as CodigoMascara, ";
-                    psqlparameters += " coalesce(FiltrosContMasc.Mascara, '') as Mascara, ";
-                    psqlparameters += " coalesce(FiltrosContMasc.Campo, '') as Campo, ";
-                    psqlparameters += " coalesce(FiltrosContMasc.DebTipo, ''), ";
-                    psqlparameters += " coalesce(FiltrosContMasc.DebConta, '') as DebConta, ";
-                    psqlparameters += " coalesce(FiltrosContMasc.DebAgente, '') as DebAgente, ";
-                    psqlparameters += " coalesce(FiltrosContMasc.DebPlano, '') as DebPlano, ";
-                    psqlparameters += " coalesce(FiltrosContMasc.DebRateio, ''), ";
-                    psqlparameters += " coalesce(FiltrosContMasc.CredTipo, ''), ";
-                    psqlparameters += " coalesce(FiltrosContMasc.CredConta, '') as CredConta, ";
-                    psqlparameters += " coalesce(FiltrosContMasc.CredAgente, '') as CredAgente, ";
-                    psqlparameters += " coalesce(FiltrosContMasc.CredPlano, ''), ";
-                    psqlparameters += " coalesce(FiltrosContMasc.CredRateio, ''), ";
-                    psqlparameters += " coalesce(FiltrosContMasc.Texto, '') as TextoCod, ";
-                    psqlparameters += " coalesce((select Codigo from Contas where Contas.Seq    = FiltrosContMasc.DebConta), '') as DebContaCod, ";
-                    psqlparameters += " coalesce((select Nome60 from Contas where Contas.Seq    = FiltrosContMasc.DebConta), '') as DebContaNome, ";
-                    psqlparameters += " coalesce((select Codigo from Contas where Contas.Seq    = FiltrosContMasc.CredConta), '') as CredContaCod, ";
-                    psqlparameters += " coalesce((select Nome60 from Contas where Contas.Seq    = FiltrosContMasc.CredConta), '') as CredContaNome, ";
-                    psqlparameters += " coalesce((select Texto  from Textos where Textos.Codigo  = FiltrosContMasc.Texto), ''), ";
-                    psqlparameters += " coalesce(FiltrosContMasc.DebPreConta, ''), ";
-                    psqlparameters += " coalesce((select Codigo from Contas where Contas.Seq    = FiltrosContMasc.DebPreConta), '') as DebPreContaCod, ";
-                    psqlparameters += " coalesce(FiltrosContMasc.CredPreConta, ''), ";
-                    psqlparameters += " coalesce((select Codigo from Contas where Contas.Seq    = FiltrosContMasc.CredPreConta), '') as CredPreContaCod";
-                    psqlparameters += " from FiltrosCont ";
+                    sql += " select ";
+                    sql += " FiltrosCont.Codigo,";
+                    sql += " FiltrosCont.Fato,";
+                    sql += " FiltrosCont.Ordem,";
+                    sql += " FiltrosCont.Nome, ";
+                    sql += " FiltrosCont.AgenteI, FiltrosCont.AgenteS, ";
+                    sql += " FiltrosCont.NatOperacaoI as TipoNotaI, FiltrosCont.NatOperacaoS as TipoNotaS, ";
+                    sql += " FiltrosCont.NaturezaI, FiltrosCont.NaturezaS, ";
+                    sql += " FiltrosCont.EspecieI, FiltrosCont.EspecieS, ";
+                    sql += " FiltrosCont.OSI, FiltrosCont.OSS, ";
+                    sql += " FiltrosCont.GFI, FiltrosCont.GFS, ";
+                    sql += " FiltrosCont.PortadorI, FiltrosCont.PortadorS, ";
+                    sql += " FiltrosCont.ContaCaixaI, FiltrosCont.ContaCaixaS, ";
+                    sql += " FiltrosCont.CPGI, FiltrosCont.CPGS, ";
+                    sql += " FiltrosCont.CFOPI, FiltrosCont.CFOPS, ";
+                    sql += " FiltrosCont.OperadorI, FiltrosCont.OperadorS, ";
+                    sql += " FiltrosCont.DestinacaoI, FiltrosCont.DestinacaoS, ";
+                    sql += " FiltrosCont.FilialI, FiltrosCont.FilialS, ";
+                    sql += " FiltrosCont.RegiaoFiscalOrigemI, FiltrosCont.RegiaoFiscalOrigemS, ";
+                    sql += " FiltrosCont.RegiaoFiscalDestinoI, FiltrosCont.RegiaoFiscalDestinoS, ";
+                    sql += " FiltrosCont.FormaNegociacaoI, FiltrosCont.FormaNegociacaoS, ";
+                    sql += " FiltrosCont.PadraoI, FiltrosCont.PadraoS, ";
+                    sql += " FiltrosCont.LocalFatI, FiltrosCont.LocalFatS, ";
+                    sql += " FiltrosCont.GrupoI, FiltrosCont.GrupoS, ";
+                    sql += " FiltrosCont.Edicao, ";
+                    sql += " FiltrosCont.SubgrupoI, FiltrosCont.SubgrupoS, ";
+                    sql += " coalesce(FiltrosContMasc.Codigo, '') as CodigoMascara, ";
+                    sql += " coalesce(FiltrosContMasc.Mascara, '') as Mascara, ";
+                    sql += " coalesce(FiltrosContMasc.Campo, '') as Campo, ";
+                    sql += " coalesce(FiltrosContMasc.DebTipo, ''), ";
+                    sql += " coalesce(FiltrosContMasc.DebConta, '') as DebConta, ";
+                    sql += " coalesce(FiltrosContMasc.DebAgente, '') as DebAgente, ";
+                    sql += " coalesce(FiltrosContMasc.DebPlano, '') as DebPlano, ";
+                    sql += " coalesce(FiltrosContMasc.DebRateio, ''), ";
+                    sql += " coalesce(FiltrosContMasc.CredTipo, ''), ";
+                    sql += " coalesce(FiltrosContMasc.CredConta, '') as CredConta, ";
+                    sql += " coalesce(FiltrosContMasc.CredAgente, '') as CredAgente, ";
+                    sql += " coalesce(FiltrosContMasc.CredPlano, ''), ";
+                    sql += " coalesce(FiltrosContMasc.CredRateio, ''), ";
+                    sql += " coalesce(FiltrosContMasc.Texto, '') as TextoCod, ";
+                    sql += " coalesce((select Codigo from Contas where Contas.Seq    = FiltrosContMasc.DebConta), '') as DebContaCod, ";
+                    sql += " coalesce((select Nome60 from Contas where Contas.Seq    = FiltrosContMasc.DebConta), '') as DebContaNome, ";
+                    sql += " coalesce((select Codigo from Contas where Contas.Seq    = FiltrosContMasc.CredConta), '') as CredContaCod, ";
+                    sql += " coalesce((select Nome60 from Contas where Contas.Seq    = FiltrosContMasc.CredConta), '') as CredContaNome, ";
+                    sql += " coalesce((select Texto  from Textos where Textos.Codigo  = FiltrosContMasc.Texto), ''), ";
+                    sql += " coalesce(FiltrosContMasc.DebPreConta, ''), ";
+                    sql += " coalesce((select Codigo from Contas where Contas.Seq    = FiltrosContMasc.DebPreConta), '') as DebPreContaCod, ";
+                    sql += " coalesce(FiltrosContMasc.CredPreConta, ''), ";
+                    sql += " coalesce((select Codigo from Contas where Contas.Seq    = FiltrosContMasc.CredPreConta), '') as CredPreContaCod";
+                    sql += " from FiltrosCont ";
                     // A left join, so a rule with no masks still returns exactly one row, with
                     // every mask column turned into '' by coalesce. A rule with N masks returns N
                     // rows, each repeating the header columns.
-                    psqlparameters += "  left join FiltrosContMasc ";
-                    psqlparameters += "         on FiltrosContMasc.Codigo  = FiltrosCont.Codigo ";
-                    psqlparameters += "  where FiltrosCont.Codigo  = @Codigo ";
+                    sql += "  left join FiltrosContMasc ";
+                    sql += "         on FiltrosContMasc.Codigo  = FiltrosCont.Codigo ";
+                    sql += "  where FiltrosCont.Codigo  = @Codigo ";
                     // Masks arrive ordered by Mascara and then Campo, so Mascaras keeps that
                     // order.
-                    psqlparameters += "  order by FiltrosCont.Fato, FiltrosCont.Ordem, FiltrosContMasc.Mascara, FiltrosContMasc.Campo ";
+                    sql += "  order by FiltrosCont.Fato, FiltrosCont.Ordem, FiltrosContMasc.Mascara, FiltrosContMasc.Campo ";
 
-                    comm.CommandText = psqlparameters;
+                    comm.CommandText = sql;
                     comm.Parameters.Add(new SqlParameter("@Codigo", local.Codigo));
 
                     dr = comm.ExecuteReader();
@@ -802,63 +802,63 @@ namespace Persistencia.Cadastro
         /// </summary>
         public string GetQuery()
         {
-            string psqlparameters = " select ";
-            psqlparameters += " FiltrosCont.Codigo,";
-            psqlparameters += " FiltrosCont.Fato,";
-            psqlparameters += " FiltrosCont.Ordem,";
-            psqlparameters += " FiltrosCont.Nome, ";
-            psqlparameters += " FiltrosCont.AgenteI, FiltrosCont.AgenteS, ";
-            psqlparameters += " FiltrosCont.NatOperacaoI as TipoNotaI, FiltrosCont.NatOperacaoS as TipoNotaS, ";
-            psqlparameters += " FiltrosCont.NaturezaI, FiltrosCont.NaturezaS, ";
-            psqlparameters += " FiltrosCont.EspecieI, FiltrosCont.EspecieS, ";
-            psqlparameters += " FiltrosCont.OSI, FiltrosCont.OSS, ";
-            psqlparameters += " FiltrosCont.GFI, FiltrosCont.GFS, ";
-            psqlparameters += " FiltrosCont.PortadorI, FiltrosCont.PortadorS, ";
-            psqlparameters += " FiltrosCont.ContaCaixaI, FiltrosCont.ContaCaixaS, ";
-            psqlparameters += " FiltrosCont.CPGI, FiltrosCont.CPGS, ";
-            psqlparameters += " FiltrosCont.CFOPI, FiltrosCont.CFOPS, ";
-            psqlparameters += " FiltrosCont.OperadorI, FiltrosCont.OperadorS, ";
-            psqlparameters += " FiltrosCont.DestinacaoI, FiltrosCont.DestinacaoS, ";
-            psqlparameters += " FiltrosCont.FilialI, FiltrosCont.FilialS, ";
-            psqlparameters += " FiltrosCont.RegiaoFiscalOrigemI, FiltrosCont.RegiaoFiscalOrigemS, ";
-            psqlparameters += " FiltrosCont.RegiaoFiscalDestinoI, FiltrosCont.RegiaoFiscalDestinoS, ";
-            psqlparameters += " FiltrosCont.FormaNegociacaoI, FiltrosCont.FormaNegociacaoS, ";
-            psqlparameters += " FiltrosCont.PadraoI, FiltrosCont.PadraoS, ";
-            psqlparameters += " FiltrosCont.LocalFatI, FiltrosCont.LocalFatS, ";
-            psqlparameters += " FiltrosCont.GrupoI, FiltrosCont.GrupoS, ";
-            psqlparameters += " FiltrosCont.Edicao, ";
-            psqlparameters += " FiltrosCont.SubgrupoI, FiltrosCont.SubgrupoS, ";
-            psqlparameters += " coalesce(FiltrosContMasc.Codigo, '') as CodigoMascara, ";
-            psqlparameters += " coalesce(FiltrosContMasc.Mascara, ''), ";
-            psqlparameters += " coalesce(FiltrosContMasc.Campo, ''), ";
-            psqlparameters += " coalesce(FiltrosContMasc.DebTipo, ''), ";
-            psqlparameters += " coalesce(FiltrosContMasc.DebConta, ''), ";
-            psqlparameters += " coalesce(FiltrosContMasc.DebAgente, ''), ";
-            psqlparameters += " coalesce(FiltrosContMasc.DebPlano, ''), ";
-            psqlparameters += " coalesce(FiltrosContMasc.DebRateio, ''), ";
-            psqlparameters += " coalesce(FiltrosContMasc.CredTipo, ''), ";
-            psqlparameters += " coalesce(FiltrosContMasc.CredConta, ''), ";
-            psqlparameters += " coalesce(FiltrosContMasc.CredAgente, ''), ";
-            psqlparameters += " coalesce(FiltrosContMasc.CredPlano, ''), ";
-            psqlparameters += " coalesce(FiltrosContMasc.CredRateio, ''), ";
-            psqlparameters += " coalesce(FiltrosContMasc.Texto, '') as TextoCod, ";
-            psqlparameters += " coalesce((select Codigo from Contas where Contas.Seq    = FiltrosContMasc.DebConta), '') as DebContaCod, ";
-            psqlparameters += " coalesce((select Nome60 from Contas where Contas.Seq    = FiltrosContMasc.DebConta), '') as DebContaNome, ";
-            psqlparameters += " coalesce((select Codigo from Contas where Contas.Seq    = FiltrosContMasc.CredConta), '') as CredContaCod, ";
-            psqlparameters += " coalesce((select Nome60 from Contas where Contas.Seq    = FiltrosContMasc.CredConta), '') as CredContaNome, ";
-            psqlparameters += " coalesce((select Texto  from Textos where Textos.Codigo  = FiltrosContMasc.Texto), ''), ";
-            psqlparameters += " coalesce(FiltrosContMasc.DebPreConta, ''), ";
-            psqlparameters += " coalesce((select Codigo from Contas where Contas.Seq    = FiltrosContMasc.DebPreConta), '') as DebPreContaCod, ";
-            psqlparameters += " coalesce(FiltrosContMasc.CredPreConta, ''), ";
-            psqlparameters += " coalesce((select Codigo from Contas where Contas.Seq    = FiltrosContMasc.CredPreConta), '') as CredPreContaCod";
-            psqlparameters += " from FiltrosCont ";
-            psqlparameters += "  left join FiltrosContMasc ";
-            psqlparameters += "         on FiltrosContMasc.Codigo  = FiltrosCont.Codigo ";
+            string sql = " select ";
+            sql += " FiltrosCont.Codigo,";
+            sql += " FiltrosCont.Fato,";
+            sql += " FiltrosCont.Ordem,";
+            sql += " FiltrosCont.Nome, ";
+            sql += " FiltrosCont.AgenteI, FiltrosCont.AgenteS, ";
+            sql += " FiltrosCont.NatOperacaoI as TipoNotaI, FiltrosCont.NatOperacaoS as TipoNotaS, ";
+            sql += " FiltrosCont.NaturezaI, FiltrosCont.NaturezaS, ";
+            sql += " FiltrosCont.EspecieI, FiltrosCont.EspecieS, ";
+            sql += " FiltrosCont.OSI, FiltrosCont.OSS, ";
+            sql += " FiltrosCont.GFI, FiltrosCont.GFS, ";
+            sql += " FiltrosCont.PortadorI, FiltrosCont.PortadorS, ";
+            sql += " FiltrosCont.ContaCaixaI, FiltrosCont.ContaCaixaS, ";
+            sql += " FiltrosCont.CPGI, FiltrosCont.CPGS, ";
+            sql += " FiltrosCont.CFOPI, FiltrosCont.CFOPS, ";
+            sql += " FiltrosCont.OperadorI, FiltrosCont.OperadorS, ";
+            sql += " FiltrosCont.DestinacaoI, FiltrosCont.DestinacaoS, ";
+            sql += " FiltrosCont.FilialI, FiltrosCont.FilialS, ";
+            sql += " FiltrosCont.RegiaoFiscalOrigemI, FiltrosCont.RegiaoFiscalOrigemS, ";
+            sql += " FiltrosCont.RegiaoFiscalDestinoI, FiltrosCont.RegiaoFiscalDestinoS, ";
+            sql += " FiltrosCont.FormaNegociacaoI, FiltrosCont.FormaNegociacaoS, ";
+            sql += " FiltrosCont.PadraoI, FiltrosCont.PadraoS, ";
+            sql += " FiltrosCont.LocalFatI, FiltrosCont.LocalFatS, ";
+            sql += " FiltrosCont.GrupoI, FiltrosCont.GrupoS, ";
+            sql += " FiltrosCont.Edicao, ";
+            sql += " FiltrosCont.SubgrupoI, FiltrosCont.SubgrupoS, ";
+            sql += " coalesce(FiltrosContMasc.Codigo, '') as CodigoMascara, ";
+            sql += " coalesce(FiltrosContMasc.Mascara, ''), ";
+            sql += " coalesce(FiltrosContMasc.Campo, ''), ";
+            sql += " coalesce(FiltrosContMasc.DebTipo, ''), ";
+            sql += " coalesce(FiltrosContMasc.DebConta, ''), ";
+            sql += " coalesce(FiltrosContMasc.DebAgente, ''), ";
+            sql += " coalesce(FiltrosContMasc.DebPlano, ''), ";
+            sql += " coalesce(FiltrosContMasc.DebRateio, ''), ";
+            sql += " coalesce(FiltrosContMasc.CredTipo, ''), ";
+            sql += " coalesce(FiltrosContMasc.CredConta, ''), ";
+            sql += " coalesce(FiltrosContMasc.CredAgente, ''), ";
+            sql += " coalesce(FiltrosContMasc.CredPlano, ''), ";
+            sql += " coalesce(FiltrosContMasc.CredRateio, ''), ";
+            sql += " coalesce(FiltrosContMasc.Texto, '') as TextoCod, ";
+            sql += " coalesce((select Codigo from Contas where Contas.Seq    = FiltrosContMasc.DebConta), '') as DebContaCod, ";
+            sql += " coalesce((select Nome60 from Contas where Contas.Seq    = FiltrosContMasc.DebConta), '') as DebContaNome, ";
+            sql += " coalesce((select Codigo from Contas where Contas.Seq    = FiltrosContMasc.CredConta), '') as CredContaCod, ";
+            sql += " coalesce((select Nome60 from Contas where Contas.Seq    = FiltrosContMasc.CredConta), '') as CredContaNome, ";
+            sql += " coalesce((select Texto  from Textos where Textos.Codigo  = FiltrosContMasc.Texto), ''), ";
+            sql += " coalesce(FiltrosContMasc.DebPreConta, ''), ";
+            sql += " coalesce((select Codigo from Contas where Contas.Seq    = FiltrosContMasc.DebPreConta), '') as DebPreContaCod, ";
+            sql += " coalesce(FiltrosContMasc.CredPreConta, ''), ";
+            sql += " coalesce((select Codigo from Contas where Contas.Seq    = FiltrosContMasc.CredPreConta), '') as CredPreContaCod";
+            sql += " from FiltrosCont ";
+            sql += "  left join FiltrosContMasc ";
+            sql += "         on FiltrosContMasc.Codigo  = FiltrosCont.Codigo ";
             // Comparing with > '' leaves out rows whose code is empty.
-            psqlparameters += "  where FiltrosCont.Codigo  > '' ";
-            psqlparameters += "  order by FiltrosCont.Fato, FiltrosCont.Ordem, FiltrosContMasc.Mascara, FiltrosContMasc.Campo ";
+            sql += "  where FiltrosCont.Codigo  > '' ";
+            sql += "  order by FiltrosCont.Fato, FiltrosCont.Ordem, FiltrosContMasc.Mascara, FiltrosContMasc.Campo ";
 
-            return psqlparameters;
+            return sql;
         }
 
         /// <summary>

@@ -25,37 +25,37 @@ namespace Persistencia.Cadastro {
 				SqlCommand vCmd1 = vCon.CreateCommand();
 				vCmd1.Connection = vCon;
 				try {
-					String varname1;
-					varname1 = "";
-					varname1 += " select top 1 ";
-					varname1 += " Codigo, ";
-					varname1 += " Nome, ";
-					varname1 += " Descricao, ";
-					varname1 += " FlagSC, ";
-					varname1 += " FlagSF, ";
-					varname1 += " FlagST, ";
-					varname1 += " FlagSP, ";
-					varname1 += " FlagSI, ";
-					varname1 += " FlagEC, ";
-					varname1 += " FlagEF, ";
-					varname1 += " FlagET, ";
-					varname1 += " FlagEI, ";
-					varname1 += " FlagEP, ";
+					String sql;
+					sql = "";
+					sql += " select top 1 ";
+					sql += " Codigo, ";
+					sql += " Nome, ";
+					sql += " Descricao, ";
+					sql += " FlagSC, ";
+					sql += " FlagSF, ";
+					sql += " FlagST, ";
+					sql += " FlagSP, ";
+					sql += " FlagSI, ";
+					sql += " FlagEC, ";
+					sql += " FlagEF, ";
+					sql += " FlagET, ";
+					sql += " FlagEI, ";
+					sql += " FlagEP, ";
 					// A NULL nature comes back as '', which lets the fallback below apply.
-					varname1 += " coalesce(FormasNeg.Natureza, '') as Natureza, ";
-					varname1 += " Tipo, ";
-					varname1 += " case ";
-					varname1 += "     when FormasNeg.Tipo = 'E' then 'Entrada Mercantil' ";
-					varname1 += "     when FormasNeg.Tipo = 'S' then 'Saída Mercantil' ";
-					varname1 += "     when FormasNeg.Tipo = 'X' then 'Saída Não Mercantil' ";
-					varname1 += "     when FormasNeg.Tipo = 'Y' then 'Entrada Não  Mercantil' ";
-					varname1 += "     when FormasNeg.Tipo = 'N' then 'Operação Neutra' ";
+					sql += " coalesce(FormasNeg.Natureza, '') as Natureza, ";
+					sql += " Tipo, ";
+					sql += " case ";
+					sql += "     when FormasNeg.Tipo = 'E' then 'Entrada Mercantil' ";
+					sql += "     when FormasNeg.Tipo = 'S' then 'Saída Mercantil' ";
+					sql += "     when FormasNeg.Tipo = 'X' then 'Saída Não Mercantil' ";
+					sql += "     when FormasNeg.Tipo = 'Y' then 'Entrada Não  Mercantil' ";
+					sql += "     when FormasNeg.Tipo = 'N' then 'Operação Neutra' ";
 					// Any Tipo outside E, S, X, Y and N is labelled as Saída Mercantil.
-					varname1 += "   else 'Saída Mercantil' ";
-					varname1 += "   end as TipoNome ";
-					varname1 += "   from FormasNeg ";
-					varname1 += "  where Codigo = @Codigo ";
-					vCmd1.CommandText = varname1;
+					sql += "   else 'Saída Mercantil' ";
+					sql += "   end as TipoNome ";
+					sql += "   from FormasNeg ";
+					sql += "  where Codigo = @Codigo ";
+					vCmd1.CommandText = sql;
 					vCmd1.Parameters.Add(new SqlParameter("@Codigo", local.Codigo));
 					dr1 = vCmd1.ExecuteReader();
 					bool registroEncontrado = false;
@@ -355,16 +355,16 @@ namespace Persistencia.Cadastro {
 		/// </summary>
 		public static DataSet GetCombo() {
 			DataSet retorno = new DataSet();
-			String varname1;
-			varname1 = "";
+			String sql;
+			sql = "";
 			// Names and codes are right-trimmed so trailing padding does not show in the combo.
 			// Rows are ordered by name.
-			varname1 += " select " +
+			sql += " select " +
 				" rtrim(FormasNeg.Nome) as Nome,  " +
 				" rtrim(FormasNeg.Codigo) as Codigo " +
 				" from FormasNeg " +
 			    " order by FormasNeg.Nome " + "";
-			PesquisaDAL.Pesquisar(varname1, retorno);
+			PesquisaDAL.Pesquisar(sql, retorno);
 			return retorno;
 		}
 
