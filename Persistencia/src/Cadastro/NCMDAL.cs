@@ -312,11 +312,11 @@ namespace Persistencia.Cadastro
 
         public static string ConsistirDenominacao(string x)
         {
-            string operador = "";
+            string retorno = "";
             x = Util.LimparCaracteres(x);
             if (!Util.ConsistirAlfa(x, 60).Equals(""))
-                operador = "Denominação inválida. " + x + Environment.NewLine;
-            return operador;
+                retorno = "Denominação inválida. " + x + Environment.NewLine;
+            return retorno;
         }
 
         public static string ConsistirAliquota(string x)
@@ -326,19 +326,19 @@ namespace Persistencia.Cadastro
 
         public static string ConsistirData(string x)
         {
-            string data = "";
+            string retorno = "";
             if (!Util.ConsistirData(x, 1000, 1).Equals(""))
-                data = "Data inválida. " + x + Environment.NewLine;
-            return data;
+                retorno = "Data inválida. " + x + Environment.NewLine;
+            return retorno;
         }
 
         public static string ConsistirOrigem(string x)
         {
-            string origem = "";
+            string retorno = "";
             x = Util.LimparCaracteres(x);
             if (!Util.ConsistirFaixa(x, "M|A").Equals(""))
-                origem = "Origem inválida. " + x + Environment.NewLine;
-            return origem;
+                retorno = "Origem inválida. " + x + Environment.NewLine;
+            return retorno;
         }
 
         public static string GetQuery()

@@ -309,10 +309,10 @@ namespace Persistencia.Cadastro
 
         public static string ConsistirNome(string x)
         {
-            string operador = "";
+            string retorno = "";
             if (!Servico.Util.ConsistirAlfa(x, 12).Equals(""))
-                operador = "Nome inválido" + x + Environment.NewLine;
-            return operador;
+                retorno = "Nome inválido" + x + Environment.NewLine;
+            return retorno;
         }
 
         public static string ConsistirGrupo(string grupo)
@@ -328,73 +328,73 @@ namespace Persistencia.Cadastro
 
         public static string ConsistirLocalFat(string filial, string localFat)
         {
-            string operador = "";
+            string retorno = "";
             localFat = Servico.Util.LimparCaracteres(localFat);
             if (!LocalFaturamentoDAL.Ler(filial, localFat).Equals(""))
             {
-                operador = "Local de faturamento inválido. " + localFat + Environment.NewLine;
+                retorno = "Local de faturamento inválido. " + localFat + Environment.NewLine;
             }
-            return operador;
+            return retorno;
         }
 
         public static string ConsistirSenha(string senha)
         {
-            string operador = "";
+            string retorno = "";
             senha = Servico.Util.LimparCaracteres(senha);
             if ((senha.Equals("") || senha.Equals(" ") || senha.Length > 8)
                 || (senha.Length < 4))
             {
-                operador = "Senha inválida. " + senha + Environment.NewLine;
+                retorno = "Senha inválida. " + senha + Environment.NewLine;
             }
-            return operador;
+            return retorno;
         }
 
         public static string ConsistirValidade(string x)
         {
-            string operador = "";
+            string retorno = "";
             if (!Servico.Util.ConsistirData(x, 0, 720).Equals(""))
-                operador = "Data de validade da senha inválida. " + x + Environment.NewLine;
-            return operador;
+                retorno = "Data de validade da senha inválida. " + x + Environment.NewLine;
+            return retorno;
         }
 
         public static string ConsistirLiberacao(string x)
         {
-            string operador = "";
+            string retorno = "";
             if (!Servico.Util.ConsistirFaixa(x, "G|B").Equals(""))
-                operador = "Liberação inválida. " + x + Environment.NewLine;
-            return operador;
+                retorno = "Liberação inválida. " + x + Environment.NewLine;
+            return retorno;
         }
 
         public static string ConsistirFuncao(string x)
         {
-            string operador = "";
+            string retorno = "";
             if (!Servico.Util.ConsistirAlfa(x, 40).Equals(""))
-                operador = "Função inválida. " + x + Environment.NewLine;
-            return operador;
+                retorno = "Função inválida. " + x + Environment.NewLine;
+            return retorno;
         }
 
         public static string ConsistirHierarquia(string x)
         {
-            string operador = "";
+            string retorno = "";
             if (!Servico.Util.ConsistirNum(x, 0, 0M, 99M).Equals(""))
-                operador = "Hierarquia inválida. " + x + Environment.NewLine;
-            return operador;
+                retorno = "Hierarquia inválida. " + x + Environment.NewLine;
+            return retorno;
         }
 
         public static string ConsistirEMail(string x)
         {
-            string operador = "";
+            string retorno = "";
             if (!Servico.Util.ConsistirAlfaBranco(x, 100).Equals(""))
-                operador = "eMail inválido. " + x + Environment.NewLine;
-            return operador;
+                retorno = "eMail inválido. " + x + Environment.NewLine;
+            return retorno;
         }
 
         public static string ConsistirPercDescontoAdicional(string x)
         {
-            string operador = "";
+            string retorno = "";
             if (!Servico.Util.ConsistirNum(x, 2, 0M, 100M).Equals(""))
-                operador = "Perc Desconto adicional inválido. " + x + Environment.NewLine;
-            return operador;
+                retorno = "Perc Desconto adicional inválido. " + x + Environment.NewLine;
+            return retorno;
         }
 
         private static void Parametrizar(SqlCommand comando, Operador local)

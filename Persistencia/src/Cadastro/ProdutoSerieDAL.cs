@@ -163,10 +163,10 @@ namespace Persistencia.Cadastro
         /// </summary>
         public static String Incluir(Modelo.Cadastro.ProdutoSerie local)
         {
-            String que = Consistir(local);
-            if (!que.Equals(""))
+            String retorno = Consistir(local);
+            if (!retorno.Equals(""))
             {
-                throw new Exception("ProdutoSerieDAL - Erros detectados. \n" + que);
+                throw new Exception("ProdutoSerieDAL - Erros detectados. \n" + retorno);
             }
 
             // An empty result from Ler means a row was found, so here "" means the serial is a
@@ -256,8 +256,8 @@ namespace Persistencia.Cadastro
                             throw new Exception("ProdutoSerieDAL - Falha na inclusão de série de produto. \n" + erro.Message);
                         }
 
-                        que = "";
-                        return que;
+                        retorno = "";
+                        return retorno;
                     }
                 }
             }
@@ -270,10 +270,10 @@ namespace Persistencia.Cadastro
         /// </summary>
         public static String Alterar(Modelo.Cadastro.ProdutoSerie local)
         {
-            String que = Consistir(local);
-            if (!que.Equals(""))
+            String retorno = Consistir(local);
+            if (!retorno.Equals(""))
             {
-                throw new Exception("ProdutoSerieDAL - Erros detectados. \n" + que);
+                throw new Exception("ProdutoSerieDAL - Erros detectados. \n" + retorno);
             }
 
             // A non-empty result from Ler means no row was found.
@@ -335,7 +335,7 @@ namespace Persistencia.Cadastro
                             throw new Exception("ProdutoSerieDAL - Falha na alteração de série de produto. \n" + erro.Message);
                         }
 
-                        return que;
+                        return retorno;
                     }
                 }
             }
@@ -348,7 +348,7 @@ namespace Persistencia.Cadastro
         /// </summary>
         public static String Excluir(Modelo.Cadastro.ProdutoSerie local)
         {
-            String que = "";
+            String retorno = "";
 
             if (!Ler(local.CodProduto, local.CodSerie).Equals(""))
             {
@@ -394,7 +394,7 @@ namespace Persistencia.Cadastro
                             throw new Exception("ProdutoSerieDAL - Falha na exclusão de série de produto. \n" + erro.Message);
                         }
 
-                        return que;
+                        return retorno;
                     }
                 }
             }
@@ -407,147 +407,147 @@ namespace Persistencia.Cadastro
         /// </summary>
         public static String Consistir(Modelo.Cadastro.ProdutoSerie local)
         {
-            String que = "";
-            que += ConsistirSeqProduto(local.SeqProduto);
-            que += ConsistirCodigo(local.CodSerie);
-            que += ConsistirFlagEmEstoque(local.FlagEmEstoque);
-            que += ConsistirFilial(local.CodFilial);
-            que += ConsistirFabricante(local.Fabricante);
-            que += ConsistirNFSerieFabricante(local.NFSerieFabricante);
-            que += ConsistirNFNumeroFabricante(local.NFNumeroFabricante);
+            String retorno = "";
+            retorno += ConsistirSeqProduto(local.SeqProduto);
+            retorno += ConsistirCodigo(local.CodSerie);
+            retorno += ConsistirFlagEmEstoque(local.FlagEmEstoque);
+            retorno += ConsistirFilial(local.CodFilial);
+            retorno += ConsistirFabricante(local.Fabricante);
+            retorno += ConsistirNFSerieFabricante(local.NFSerieFabricante);
+            retorno += ConsistirNFNumeroFabricante(local.NFNumeroFabricante);
             // Dates are passed as text in the current culture format, and the same text is parsed
             // again in the date validators.
-            que += ConsistirNFDataFabricante(local.NFDataFabricante.ToString());
-            que += ConsistirDataGarantia(local.DataGarantia.ToString());
-            que += ConsistirDataGarantiaExtendida(local.DataGarantiaExtendida.ToString());
-            que += ConsistirPosicao(local.Posicao);
-            return que;
+            retorno += ConsistirNFDataFabricante(local.NFDataFabricante.ToString());
+            retorno += ConsistirDataGarantia(local.DataGarantia.ToString());
+            retorno += ConsistirDataGarantiaExtendida(local.DataGarantiaExtendida.ToString());
+            retorno += ConsistirPosicao(local.Posicao);
+            return retorno;
         }
 
         public static String ConsistirSeqProduto(String x)
         {
-            String que = "";
+            String retorno = "";
             // Wraps ProdutoDAL.ConsistirSeq, which is taken to return "" for a valid sequence.
-            if (!Persistencia.Cadastro.ProdutoDAL.ConsistirSeq(x).Equals("")) que = " Seq produto inválida. " + x.Trim() + Environment.NewLine;
-            return que;
+            if (!Persistencia.Cadastro.ProdutoDAL.ConsistirSeq(x).Equals("")) retorno = " Seq produto inválida. " + x.Trim() + Environment.NewLine;
+            return retorno;
         }
 
         public static String ConsistirCodigo(String codigo)
         {
-            String que = "";
+            String retorno = "";
             // The checks below apply to the cleaned code, not to the raw value.
             codigo = Servico.Util.LimparCaracteres(codigo);
             // The code must have 1 to 32 characters after cleaning and must not sort after "z" in
             // a culture-sensitive comparison, so some leading characters are rejected.
             if (codigo.Equals("") || codigo.Equals(" ") || codigo.Length > 32 || codigo.Length < 1 || codigo.CompareTo("z") > 0)
             {
-                que = "Erro Código " + codigo + Environment.NewLine;
+                retorno = "Erro Código " + codigo + Environment.NewLine;
             }
-            return que;
+            return retorno;
         }
         
         public static String ConsistirFlagEmEstoque(String x)
         {
-            String que = "";
+            String retorno = "";
             // Only S or N is accepted, the same default Ler gives for a null value.
-            if (!Servico.Util.ConsistirFaixa(x, "S|N").Equals("")) que = "Em estoque inválido. " + x.Trim() + Environment.NewLine;
-            return que;
+            if (!Servico.Util.ConsistirFaixa(x, "S|N").Equals("")) retorno = "Em estoque inválido. " + x.Trim() + Environment.NewLine;
+            return retorno;
         }
 
         public static String ConsistirFilial(String x)
         {
-            String que = "";
+            String retorno = "";
             if (!Persistencia.Cadastro.FilialDAL.Consistir(x).Equals(""))
             {
-                return que = "Código da Filial inválido. " + x.Trim() + Environment.NewLine;
+                return retorno = "Código da Filial inválido. " + x.Trim() + Environment.NewLine;
             }
-            else return que;
+            else return retorno;
         }
 
         public static String ConsistirFabricante(String x)
         {
-            String que = "";
+            String retorno = "";
             // Free text of at most 30 characters. The invoice series allows 4 and the invoice
             // number 10.
-            if (!Servico.Util.ConsistirAlfaBranco(x, 30).Equals("")) que = "Nome do fabricante inválido. " + x.Trim() + Environment.NewLine;
-            return que;
+            if (!Servico.Util.ConsistirAlfaBranco(x, 30).Equals("")) retorno = "Nome do fabricante inválido. " + x.Trim() + Environment.NewLine;
+            return retorno;
         }
 
         public static String ConsistirNFSerieFabricante(String x)
         {
-            String que = "";
-            if (!Servico.Util.ConsistirAlfaBranco(x, 4).Equals("")) que = "Número de série da nota do fabricante inválido. " + x.Trim() + Environment.NewLine;
-            return que;
+            String retorno = "";
+            if (!Servico.Util.ConsistirAlfaBranco(x, 4).Equals("")) retorno = "Número de série da nota do fabricante inválido. " + x.Trim() + Environment.NewLine;
+            return retorno;
         }
 
         public static String ConsistirNFNumeroFabricante(String x)
         {
-            String que = "";
-            if (!Servico.Util.ConsistirAlfaBranco(x, 10).Equals("")) que = "Número da nota do fabricante inválido. " + x.Trim() + Environment.NewLine;
-            return que;
+            String retorno = "";
+            if (!Servico.Util.ConsistirAlfaBranco(x, 10).Equals("")) retorno = "Número da nota do fabricante inválido. " + x.Trim() + Environment.NewLine;
+            return retorno;
         }
         
         public static String ConsistirNFDataFabricante(String x)
         {
-            String que = "";
+            String retorno = "";
             // The first call only checks that the text is a date. The range check runs only when
             // the date is not the 1900-01-01 placeholder.
             if (!Servico.Util.ConsistirData(x).Equals(""))
             {
-                return que = "Data da nota do fabricante não formatada. " + x.Trim() + Environment.NewLine;
+                return retorno = "Data da nota do fabricante não formatada. " + x.Trim() + Environment.NewLine;
             }
             else
             {
                 if (!DateTime.Parse(x).ToString("yyyyMMdd").Equals("19000101"))
                 {
                     // The two 5000 values are passed to ConsistirData as its range arguments.
-                    if (!Servico.Util.ConsistirData(x, 5000, 5000).Equals("")) que = "Data da nota do fabricante inválida. " + x.Trim() + Environment.NewLine;
+                    if (!Servico.Util.ConsistirData(x, 5000, 5000).Equals("")) retorno = "Data da nota do fabricante inválida. " + x.Trim() + Environment.NewLine;
                 }
-                return que;
+                return retorno;
             }
         }
         public static String ConsistirDataGarantia(String x)
         {
-            String que = "";
+            String retorno = "";
             if (!Servico.Util.ConsistirData(x).Equals(""))
             {
-                return que = "Data de garantia não formatada. " + x.Trim() + Environment.NewLine;
+                return retorno = "Data de garantia não formatada. " + x.Trim() + Environment.NewLine;
             }
             else
             {
                 if (!DateTime.Parse(x).ToString("yyyyMMdd").Equals("19000101"))
                 {
-                    if (!Servico.Util.ConsistirData(x, 5000, 5000).Equals("")) que = "Data de garantia inválida. " + x.Trim() + Environment.NewLine;
+                    if (!Servico.Util.ConsistirData(x, 5000, 5000).Equals("")) retorno = "Data de garantia inválida. " + x.Trim() + Environment.NewLine;
                 }
-                return que;
+                return retorno;
             }
         }
         public static String ConsistirDataGarantiaExtendida(String x)
         {
-            String que = "";
+            String retorno = "";
             if (!Servico.Util.ConsistirData(x).Equals(""))
             {
-                return que = "Data de garantia extendida não formatada. " + x.Trim() + Environment.NewLine;
+                return retorno = "Data de garantia extendida não formatada. " + x.Trim() + Environment.NewLine;
             }
             else
             {
                 if (!DateTime.Parse(x).ToString("yyyyMMdd").Equals("19000101"))
                 {
-                    if (!Servico.Util.ConsistirData(x, 5000, 5000).Equals("")) que = "Data de garantia extendida inválida. " + x.Trim() + Environment.NewLine;
+                    if (!Servico.Util.ConsistirData(x, 5000, 5000).Equals("")) retorno = "Data de garantia extendida inválida. " + x.Trim() + Environment.NewLine;
                 }
-                return que;
+                return retorno;
             }
         }
         public static String ConsistirPosicao(String x)
         {
-            String que = "";
+            String retorno = "";
             // The position is valid when ProdPosicaoDAL.Ler finds it, which it signals by
             // returning "".
             if (!Persistencia.Producao.ProdPosicaoDAL.Ler(x).Equals(""))
             {
-                return que = "Código da posição inválido. " + x.Trim() + Environment.NewLine;
+                return retorno = "Código da posição inválido. " + x.Trim() + Environment.NewLine;
             }
-            else return que;
+            else return retorno;
         }
 
         public static void Parametrizar(SqlCommand comando, Modelo.Cadastro.ProdutoSerie local)

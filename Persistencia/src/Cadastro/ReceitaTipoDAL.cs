@@ -13,7 +13,7 @@ namespace Persistencia.Cadastro
     /// </summary>
     public static string Ler(Modelo.Cadastro.ReceitaTipo local)
     {
-      string produtoret = "";
+      string retorno = "";
       SqlDataReader sqlReader = null;
       using (SqlConnection cn = new SqlConnection(Modelo.Cadastro.Parametro.Conexao))
       {
@@ -43,7 +43,7 @@ namespace Persistencia.Cadastro
           }
           if (!temRegistro)
           {
-            produtoret = "Não existe tipo de receita " + local.Codigo;
+            retorno = "Não existe tipo de receita " + local.Codigo;
             //Não existe Registro
           }
         }
@@ -56,7 +56,7 @@ namespace Persistencia.Cadastro
           if (sqlReader != null) sqlReader.Close();
           if (cn != null) cn.Close();
         }
-        return produtoret;
+        return retorno;
       }
     }
 
@@ -66,7 +66,7 @@ namespace Persistencia.Cadastro
     /// </summary>
     public static string Ler(string codigo)
     {
-      string produtoret = "";
+      string retorno = "";
       using (SqlConnection cn = new SqlConnection(Modelo.Cadastro.Parametro.Conexao))
       {
         cn.Open();
@@ -80,7 +80,7 @@ namespace Persistencia.Cadastro
           // count(*) comes back from SQL Server as int, so the direct cast matches the scalar
           // type.
           int qtos = (int) cmd.ExecuteScalar();
-          if (qtos == 0) produtoret = "Não Existe";
+          if (qtos == 0) retorno = "Não Existe";
         }
         catch (System.Exception ex)
         {
@@ -90,7 +90,7 @@ namespace Persistencia.Cadastro
         {
           if (cn != null) cn.Close();
         }
-        return produtoret;
+        return retorno;
       }
     }
 
@@ -263,15 +263,15 @@ namespace Persistencia.Cadastro
     /// </summary>
     public static string Consistir(Modelo.Cadastro.ReceitaTipo local)
     {
-      string produtoret = "";
-      produtoret += ConsistirCodigo(local.Codigo);
-      produtoret += ConsistirNome(local.Nome);
-      return produtoret;
+      string retorno = "";
+      retorno += ConsistirCodigo(local.Codigo);
+      retorno += ConsistirNome(local.Nome);
+      return retorno;
     }
 
     public static string ConsistirCodigo(string codigo)
     {
-      string produtoret = "";
+      string retorno = "";
       // The code is checked after LimparCaracteres, but the caller's value is not replaced, so the
       // raw value is what gets stored.
       codigo = Servico.Util.LimparCaracteres(codigo);
@@ -279,18 +279,18 @@ namespace Persistencia.Cadastro
       // culture's ordinal rules, e.g. "abc" passes while a code starting with "zz" fails.
       if (codigo.Equals("") || codigo.Equals(" ") || codigo.Length > 10 || codigo.Length < 1 ||
           codigo.CompareTo("z") > 0)
-        produtoret = "Código inválido. " + codigo + System.Environment.NewLine;
-      return produtoret;
+        retorno = "Código inválido. " + codigo + System.Environment.NewLine;
+      return retorno;
     }
 
     public static string ConsistirNome(string x)
     {
-      string produtoret = "";
+      string retorno = "";
       // Any non-empty return from ConsistirAlfa with a 40 limit counts as invalid; its own message
       // is dropped and replaced with a generic one.
       if (!Servico.Util.ConsistirAlfa(x, 40).Equals(""))
-        produtoret = "Nome invalido. " + x + System.Environment.NewLine;
-      return produtoret;
+        retorno = "Nome invalido. " + x + System.Environment.NewLine;
+      return retorno;
     }
 
     /// <summary>
@@ -298,7 +298,7 @@ namespace Persistencia.Cadastro
     /// </summary>
     public static IList<Modelo.Cadastro.ReceitaTipo> GetTable()
     {
-      IList<Modelo.Cadastro.ReceitaTipo> produtoret = new List<Modelo.Cadastro.ReceitaTipo>();
+      IList<Modelo.Cadastro.ReceitaTipo> retorno = new List<Modelo.Cadastro.ReceitaTipo>();
       SqlDataReader sqlReader = null;
       using (SqlConnection cn = new SqlConnection(Modelo.Cadastro.Parametro.Conexao))
       {
@@ -321,7 +321,7 @@ namespace Persistencia.Cadastro
             Modelo.Cadastro.ReceitaTipo local = new Modelo.Cadastro.ReceitaTipo();
             local.Codigo = sqlReader["Codigo"].ToString();
             local.Nome = sqlReader["Nome"].ToString();
-            produtoret.Add(local);
+            retorno.Add(local);
           }
         }
         catch (System.Exception ex)
@@ -333,7 +333,7 @@ namespace Persistencia.Cadastro
           if (sqlReader != null) sqlReader.Close();
           if (cn != null) cn.Close();
         }
-        return produtoret;
+        return retorno;
       }
     }
 
@@ -343,7 +343,7 @@ namespace Persistencia.Cadastro
     /// </summary>
     public static DataSet GetCombo()
     {
-      DataSet produtoret = new DataSet();
+      DataSet retorno = new DataSet();
       Persistencia.Cadastro.PesquisaDAL.Pesquisar(" select " +
                                                   "    Nome as Nome," +
                                                   "    Codigo as Codigo " +
@@ -355,8 +355,8 @@ namespace Persistencia.Cadastro
                                                   "    '' as Codigo " +
                                                   " from ReceitasTipos" +
                                                   " order by 2 ",
-                                                  produtoret);
-      return produtoret;
+                                                  retorno);
+      return retorno;
     }
 
 
