@@ -38,14 +38,14 @@ namespace Persistencia.Cadastro
                     SqlCmd.CommandText = sqlComando;
                     SqlCmd.Parameters.Add(new SqlParameter("@Codigo", local.Codigo));
                     dr = SqlCmd.ExecuteReader();
-                    Boolean blo = false;
+                    Boolean achou = false;
                     while (dr.Read())
                     {
-                        blo = true;
+                        achou = true;
                         local.Codigo = dr["Codigo"].ToString();
                         local.Nome = dr["Nome"].ToString();
                     }
-                    if (blo == false)
+                    if (achou == false)
                     {
                         mensagem = "Não existe banco ";
                     }

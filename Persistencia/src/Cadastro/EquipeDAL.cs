@@ -37,10 +37,10 @@ namespace Persistencia.Cadastro
                     // text.
                     SqlCmd.Parameters.Add(new SqlParameter("@Codigo", local.Codigo));
                     dr = SqlCmd.ExecuteReader();
-                    Boolean blo = false;
+                    Boolean achou = false;
                     while (dr.Read())
                     {
-                        blo = true;
+                        achou = true;
                         local.Codigo = dr["Codigo"].ToString();
                         local.Nome = dr["Nome"].ToString();
                         // The factors go through their string form and back, so parsing depends on
@@ -51,7 +51,7 @@ namespace Persistencia.Cadastro
                         local.OpVinculado = dr["OpVinculado"].ToString();
                     }
                     // A missing row is reported as a message, not as an exception.
-                    if (blo == false)
+                    if (achou == false)
                     {
                         mensagem = "Não existe equipe " + local.Codigo;
                     }

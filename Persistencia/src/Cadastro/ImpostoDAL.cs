@@ -81,10 +81,10 @@ namespace Persistencia.Cadastro
                     // "not found" message.
                     cm.Parameters.Add(new SqlParameter("@Codigo", local.Codigo));
                     dr = cm.ExecuteReader();
-                    bool oleuOcorrencia = false;
+                    bool achou = false;
                     while (dr.Read())
                     {
-                        oleuOcorrencia = true;
+                        achou = true;
 
                         // Fields are overwritten only when a row exists. On a miss, local keeps
                         // whatever values the caller put in.
@@ -118,7 +118,7 @@ namespace Persistencia.Cadastro
                     }
                     // Returning from inside the try still runs the finally, so the reader is
                     // closed on the not-found path as well.
-                    if (!oleuOcorrencia)
+                    if (!achou)
                     {
                         x = "Não existe o imposto " + local.Codigo;
                         return x;

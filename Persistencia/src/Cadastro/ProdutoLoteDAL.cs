@@ -64,12 +64,12 @@ namespace Persistencia.Cadastro
                     cmm.Parameters.Add(new SqlParameter("@NumeroLote", lote.Numero));
                     dr = cmm.ExecuteReader();
 
-                    bool prc = false;
+                    bool achou = false;
 
                     // Because of top 1, this loop runs at most once.
                     while (dr.Read())
                     {
-                        prc = true;
+                        achou = true;
                         lote.SeqProduto = dr["SeqProduto"].ToString();
                         lote.Numero = dr["Lote"].ToString();
                         lote.Saldo = decimal.Parse(dr["Saldo"].ToString());
@@ -95,7 +95,7 @@ namespace Persistencia.Cadastro
 
                     // A missing lot is reported only through the returned message. In that case
                     // the object keeps the values the caller set on it.
-                    if(!prc)
+                    if(!achou)
                     {
                         msg = "ProdutoLoteDAL - Não existe lote " + lote.Numero + " do produto " + lote.CodProduto;
                     }
@@ -724,13 +724,13 @@ namespace Persistencia.Cadastro
                     cmm.CommandText = txtSql;
                     cmm.Parameters.Add(new SqlParameter("@CodProduto", codProduto.Trim()));
 
-                    bool prc = false;
+                    bool achou = false;
 
                     dr = cmm.ExecuteReader();
 
                     while (dr.Read())
                     {
-                        prc = true;
+                        achou = true;
 
                         codigo = dr["Codigo"].ToString().Trim();
                     }
@@ -740,7 +740,7 @@ namespace Persistencia.Cadastro
                     // When no row comes back, the search starts from "0001". Because max is
                     // wrapped in coalesce, an aggregate always returns one row, and an empty
                     // result arrives as an empty string instead.
-                    if (!prc)
+                    if (!achou)
                     {
                         codigo = "0001";
                     }
