@@ -2296,15 +2296,15 @@ namespace Persistencia.Cadastro
         /// Keeps a client's purchase count and last purchase date in step with one sales or
         /// purchase note (MV). Nothing happens when the note's agent is not on file.
         /// </summary>
-        public static void Atualizar(MV mvx)
+        public static void Atualizar(MV nota)
         {
             int sinal = 1;
 
             // Notes of type "R" never touch the client's purchase counters.
-            if (mvx.TipoNota.Equals("R")) return;
+            if (nota.TipoNota.Equals("R")) return;
 
             Clifor clifor = new Clifor();
-            clifor.Codigo = mvx.Agente.Codigo;
+            clifor.Codigo = nota.Agente.Codigo;
 
             // Ler returns an empty string on success. Any message, such as the "Não existe clifor"
             // text for an unknown code, makes the update silently skip.
@@ -2314,22 +2314,22 @@ namespace Persistencia.Cadastro
 
             // Only facts "SC" and "EF" change the counters. Any other fact leaves the record
             // untouched and Alterar is not called.
-            if (mvx.Fato.Equals("SC") || mvx.Fato.Equals("EF"))
+            if (nota.Fato.Equals("SC") || nota.Fato.Equals("EF"))
             {
 
                 // Inclusion adds one purchase and moves the last purchase date to the note's issue
                 // date. For example, Compras 4 becomes 5.
-                if (mvx.Operacao.Equals("INCL"))
+                if (nota.Operacao.Equals("INCL"))
                 {
                     sinal = 1;
-                    clifor.UltimaCompra = mvx.DataEmissao;
+                    clifor.UltimaCompra = nota.DataEmissao;
                     clifor.Compras = clifor.Compras + sinal;
                 }
 
                 // Exclusion and cancellation subtract one purchase but leave UltimaCompra as it
                 // was. For example, Compras 5 becomes 4, and 0 becomes -1 because there is no
                 // lower bound here.
-                if (mvx.Operacao.Equals("EXCL") || mvx.Operacao.Equals("CANC"))
+                if (nota.Operacao.Equals("EXCL") || nota.Operacao.Equals("CANC"))
                 {
                     sinal = -1;
                     clifor.Compras = clifor.Compras + sinal;

@@ -18,53 +18,53 @@ namespace Persistencia.Cadastro {
             // adding a branch, the extra items would be Deducao objects whose Codigo and Nome were
             // never set.
             for (int i = 0; i < 11; i++) {
-                Deducao despesa = new Deducao();
+                Deducao deducao = new Deducao();
                 if (i == 0) {
-                    despesa.Codigo = "PREV";
-                    despesa.Nome = "Previdência Social";
+                    deducao.Codigo = "PREV";
+                    deducao.Nome = "Previdência Social";
                 }
                 if (i == 1) {
-                    despesa.Codigo = "IR";
-                    despesa.Nome = "Imposto de Renda";
+                    deducao.Codigo = "IR";
+                    deducao.Nome = "Imposto de Renda";
                 }
                 if (i == 2) {
-                    despesa.Codigo = "SESI";
-                    despesa.Nome = "SESI";
+                    deducao.Codigo = "SESI";
+                    deducao.Nome = "SESI";
                 }
                 if (i == 3) {
-                    despesa.Codigo = "APESP";
-                    despesa.Nome = "Aposentadoria Especial";
+                    deducao.Codigo = "APESP";
+                    deducao.Nome = "Aposentadoria Especial";
                 }
                 if (i == 4) {
-                    despesa.Codigo = "COFINS";
-                    despesa.Nome = "COFINS";
+                    deducao.Codigo = "COFINS";
+                    deducao.Nome = "COFINS";
                 }
                 if (i == 5) {
-                    despesa.Codigo = "PIS";
-                    despesa.Nome = "PIS";
+                    deducao.Codigo = "PIS";
+                    deducao.Nome = "PIS";
                 }
                 if (i == 6) {
-                    despesa.Codigo = "CSL";
-                    despesa.Nome = "CSL";
+                    deducao.Codigo = "CSL";
+                    deducao.Nome = "CSL";
                 }
                 if (i == 7) {
-                    despesa.Codigo = "ISS";
-                    despesa.Nome = "ISS";
+                    deducao.Codigo = "ISS";
+                    deducao.Nome = "ISS";
                 }
                 if (i == 8) {
-                    despesa.Codigo = "PCC";
-                    despesa.Nome = "PCC";
+                    deducao.Codigo = "PCC";
+                    deducao.Nome = "PCC";
                 }
                 if (i == 9) {
-                    despesa.Codigo = "INC";
-                    despesa.Nome = "INC";
+                    deducao.Codigo = "INC";
+                    deducao.Nome = "INC";
                 }
                 if (i == 10) {
-                    despesa.Codigo = "OUTROS";
-                    despesa.Nome = "Outras Deduções";
+                    deducao.Codigo = "OUTROS";
+                    deducao.Nome = "Outras Deduções";
                 }
 
-                lista.Add(despesa);
+                lista.Add(deducao);
             }
 
             return lista;
@@ -78,53 +78,53 @@ namespace Persistencia.Cadastro {
 
             IList<Deducao> lista = new List<Deducao>();
             for (int i = 0; i < 11; i++) {
-                Deducao despesa = new Deducao();
+                Deducao deducao = new Deducao();
                 if (i == 0) {
-                    despesa.Codigo = "PREV";
-                    despesa.Nome = "Previdência Social";
+                    deducao.Codigo = "PREV";
+                    deducao.Nome = "Previdência Social";
                 }
                 if (i == 1) {
-                    despesa.Codigo = "IR";
-                    despesa.Nome = "Imposto de Renda";
+                    deducao.Codigo = "IR";
+                    deducao.Nome = "Imposto de Renda";
                 }
                 if (i == 2) {
-                    despesa.Codigo = "SESI";
-                    despesa.Nome = "SESI";
+                    deducao.Codigo = "SESI";
+                    deducao.Nome = "SESI";
                 }
                 if (i == 3) {
-                    despesa.Codigo = "APESP";
-                    despesa.Nome = "Aposentadoria Especial";
+                    deducao.Codigo = "APESP";
+                    deducao.Nome = "Aposentadoria Especial";
                 }
                 if (i == 4) {
-                    despesa.Codigo = "COFINS";
-                    despesa.Nome = "COFINS";
+                    deducao.Codigo = "COFINS";
+                    deducao.Nome = "COFINS";
                 }
                 if (i == 5) {
-                    despesa.Codigo = "PIS";
-                    despesa.Nome = "PIS";
+                    deducao.Codigo = "PIS";
+                    deducao.Nome = "PIS";
                 }
                 if (i == 6) {
-                    despesa.Codigo = "CSL";
-                    despesa.Nome = "CSL";
+                    deducao.Codigo = "CSL";
+                    deducao.Nome = "CSL";
                 }
                 if (i == 7) {
-                    despesa.Codigo = "ISS";
-                    despesa.Nome = "ISS";
+                    deducao.Codigo = "ISS";
+                    deducao.Nome = "ISS";
                 }
                 if (i == 8) {
-                    despesa.Codigo = "PCC";
-                    despesa.Nome = "PCC";
+                    deducao.Codigo = "PCC";
+                    deducao.Nome = "PCC";
                 }
                 if (i == 9) {
-                    despesa.Codigo = "INC";
-                    despesa.Nome = "INC";
+                    deducao.Codigo = "INC";
+                    deducao.Nome = "INC";
                 }
                 if (i == 10) {
-                    despesa.Codigo = "OUTROS";
-                    despesa.Nome = "Outras Deduções";
+                    deducao.Codigo = "OUTROS";
+                    deducao.Nome = "Outras Deduções";
                 }
 
-                lista.Add(despesa);
+                lista.Add(deducao);
             }
 
             return lista;

@@ -361,8 +361,8 @@ namespace Persistencia.Cadastro
             string msgRetorno = "";
             // Same case-sensitive rule as for reasons, but allowing 1 to 10 characters. For
             // example, "HOTEL" passes and "hotel" fails. A null codigo throws.
-            var regexEmail = @"(^[0-9A-Z]{1,10}$)";
-            if (!System.Text.RegularExpressions.Regex.IsMatch(codigo, regexEmail))
+            var regexCodigo = @"(^[0-9A-Z]{1,10}$)";
+            if (!System.Text.RegularExpressions.Regex.IsMatch(codigo, regexCodigo))
             {
                 msgRetorno = "Código inválido. " + codigo + Environment.NewLine; ;
             }

@@ -124,7 +124,7 @@ namespace Persistencia.Cadastro
                             // any insert. The list then replaces the stored overrides as a whole
                             // instead of being merged into them. The first item's Grupo decides
                             // which table, and for ParamGrupos which group, gets cleared.
-                            bool RetemEstoqueGrupo = true;
+                            bool primeiro = true;
                             foreach (Parametro x in parametros)
                             {
                                 // Each item is validated before anything is written for it. A
@@ -143,13 +143,13 @@ namespace Persistencia.Cadastro
                                 // group, stored in ParamGrupos.
                                 if (x.Grupo.Trim().Equals(""))
                                 {
-                                    if (RetemEstoqueGrupo)
+                                    if (primeiro)
                                     {
                                         // This has no where clause, so every company-level
                                         // override is removed before the new set is inserted.
                                         sqlCommand.CommandText = " delete from ParamEmp ";
                                         sqlCommand.ExecuteNonQuery();
-                                        RetemEstoqueGrupo = false;
+                                        primeiro = false;
                                     }
                                     sSql += " insert into ParamEmp ( ";
                                     sSql += " Empresa,  ";
@@ -178,7 +178,7 @@ namespace Persistencia.Cadastro
                                 }
                                 else
                                 {
-                                    if (RetemEstoqueGrupo)
+                                    if (primeiro)
                                     {
                                         sqlCommand.CommandText =
                                             " delete from ParamGrupos where ParamGrupos.OperadoresGrupo = @Grupo ";
@@ -188,7 +188,7 @@ namespace Persistencia.Cadastro
                                         sqlCommand.Parameters.Clear();
                                         sqlCommand.Parameters.Add(new SqlParameter("@Grupo", x.Grupo));
                                         sqlCommand.ExecuteNonQuery();
-                                        RetemEstoqueGrupo = false;
+                                        primeiro = false;
                                     }
                                     sSql += " insert into ParamGrupos ( ";
                                     sSql += " Empresa,  ";

@@ -380,8 +380,8 @@ namespace Persistencia.Cadastro {
             string msgRetorno = "";
             // The check is case-sensitive: "ab1" fails and "AB1" passes. Nothing here uppercases
             // the code before matching. Regex.IsMatch throws on a null input.
-            var regexEmail = @"(^[0-9A-Z]{1,4}$)";
-            if (!System.Text.RegularExpressions.Regex.IsMatch(codigo, regexEmail)) {
+            var regexCodigo = @"(^[0-9A-Z]{1,4}$)";
+            if (!System.Text.RegularExpressions.Regex.IsMatch(codigo, regexCodigo)) {
                 msgRetorno = "Código inválido. " + codigo + Environment.NewLine; ;
             }
 

@@ -163,14 +163,14 @@ namespace Persistencia.Cadastro
                         registro = cmm.ExecuteReader();
                         while (registro.Read())
                         {
-                            CPG vl = new CPG();
+                            CPG cpg = new CPG();
 
-                            vl.Codigo = registro["CPG"].ToString().Trim();
+                            cpg.Codigo = registro["CPG"].ToString().Trim();
                             // Each condition is filled through CPGDAL.Ler before it is added to
                             // local.Condicoes.
-                            CPGDAL.Ler(vl);
+                            CPGDAL.Ler(cpg);
 
-                            local.Condicoes.Add(vl);
+                            local.Condicoes.Add(cpg);
                         }
                     }
 
@@ -564,9 +564,9 @@ namespace Persistencia.Cadastro
                 erros = erros + ConsistirOrdem(local.Ordem);
 
                 // Each condition code must pass CPGDAL.Consistir. An empty list adds no messages.
-                foreach (CPG vl in local.Condicoes)
+                foreach (CPG cpg in local.Condicoes)
                 {
-                    erros = erros + ConsistirCPG(vl.Codigo);
+                    erros = erros + ConsistirCPG(cpg.Codigo);
                 }
             }
             catch (Exception erro)
