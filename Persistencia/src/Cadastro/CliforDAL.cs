@@ -662,7 +662,7 @@ namespace Persistencia.Cadastro
         /// <summary>
         /// Leitura do extrato de financeiro de cliente e fornecedor.
         /// </summary>
-        public static DataSet LerExtratoFinaceiro(String clifor, DateTime desde)
+        public static DataSet LerExtratoFinanceiro(String clifor, DateTime desde)
         {
             DataSet dados = new DataSet();
 
