@@ -34,125 +34,125 @@ namespace Persistencia.Financeiro
 
                 try
                 {
-                    string slq = "";
-                    slq += "   select top 1 ";
-                    slq += "   CPagar.Seq,  ";
-                    slq += "   CPagar.Filial,  ";
-                    slq += "   coalesce(Filiais.Nome, ' ') as FilialNome,  ";
-                    slq += "   CPagar.Numero,  ";
-                    slq += "   CPagar.Parcela,  ";
-                    slq += "   coalesce(CPagar.Fornecedor, ' ') as Fornecedor, ";
-                    slq += "   coalesce(Clientes.Nome, ' ') as CliforNome,  ";
-                    slq += "   coalesce(CPagar.Portador,  ' ') as Portador, ";
-                    slq += "   coalesce(Portadores.Nome, ' ') as CarteiraNome,  ";
-                    slq += "   coalesce(CPagar.Comprador, ' ') as Vendedor,  ";
-                    slq += "   coalesce(Vendedores.Nome, ' ')  as VendedorNome,  ";
-                    slq += "   coalesce(CPagar.Especie,  ' ') as Especie, ";
-                    slq += "   coalesce(Especies.Nome, ' ') as EspecieNome,  ";
-                    slq += "   coalesce(CPagar.Natureza,   ' ') as Natureza, ";
-                    slq += "   coalesce(Naturezas.Nome, ' ') as NaturezaNome,  ";
-                    slq += "   coalesce(CPagar.SeqNota,  ' ') as SeqNota, ";
-                    slq += "   coalesce(MV.Serie,  ' ') as NotaSerie, ";
-                    slq += "   coalesce(MV.Numero,  0) as NotaNumero, ";
-                    slq += "   coalesce(CPagar.Situacao,  'A') as Situacao, ";
-                    slq += "   case ";
-                    slq += "     when CPagar.Situacao = 'A' then 'Aberto' ";
-                    slq += "     when CPagar.Situacao = 'L' then 'Liquidado' ";
-                    slq += "     else 'A' ";
-                    slq += "   end as SituacaoNome, ";
-                    slq += "   coalesce(CPagar.Motivo,  'A') as Motivo, ";
-                    slq += "   case ";
-                    slq += "     when CPagar.Motivo = 'A' then 'Aberto' ";
-                    slq += "     when CPagar.Motivo = 'P' then 'Pago' ";
-                    slq += "     when CPagar.Motivo = 'R' then 'Renegociado' ";
-                    slq += "     when CPagar.Motivo = 'C' then 'Cancelado' ";
-                    slq += "     when CPagar.Motivo = 'D' then 'Aplicado' ";
-                    slq += "     else 'Aberto' ";
-                    slq += "   end as MotivoNome, ";
-                    slq += "   coalesce(CPagar.Posicao,  'P') as Posicao, ";
-                    slq += "   case ";
-                    slq += "     when CPagar.Posicao = 'P' then 'Cart Própria' ";
-                    slq += "     when CPagar.Posicao = 'E' then 'Execução' ";
-                    slq += "     when CPagar.Posicao = 'V' then 'Vinculada' ";
-                    slq += "     when CPagar.Posicao = 'C' then 'Cobrança' ";
-                    slq += "     when CPagar.Posicao = 'D' then 'Desconto' ";
-                    slq += "     else 'Cat Própria' ";
-                    slq += "   end as PosicaoNome, ";
-                    slq += "   coalesce(CPagar.DattaVenc,  getDate()) as DattaVenc, ";
-                    slq += "   coalesce(CPagar.DattaPag, '1900-01-01') as DattaPag, ";
-                    slq += "   coalesce(CPagar.Valor,  0) as Valor, ";
-                    slq += "   coalesce(CPagar.VrPago, 0) as VrPago, ";
-                    slq += "   coalesce(CPagar.VrCancelado, 0) as VrCancelado,  ";
-                    slq += "   coalesce(CPagar.VrDesconto, 0) as VrDesconto, ";
-                    slq += "   coalesce(CPagar.VrAcrescimo, 0) as VrAcrescimo, ";
-                    slq += "   coalesce(CPagar.VrVariacao, 0) as VrVariacao, ";
-                    slq += "   coalesce(CPagar.Comissao, 0) as Comissao, ";
-                    slq += "   coalesce(CPagar.NumExterno,  ' ') as NumExterno, ";
-                    slq += "   coalesce(CPagar.Documento,  ' ') as Documento, ";
-                    slq += "   coalesce(CPagar.DescIncond,  0) as DescIncond, ";
-                    slq += "   coalesce(CPagar.TaxaPermanencia,  0) as TaxaPermanencia, ";
-                    slq += "   coalesce(CPagar.DiasPermanencia,  0) as DiasPermanencia, ";
-                    slq += "   coalesce(CPagar.TaxaAdminist,  0) as TaxaAdminist, ";
-                    slq += "   coalesce(CPagar.FlagEmitido,  'N') as FlagEmitido, ";
-                    slq += "   coalesce(CPagar.Tic,  ' ') as Tic, ";
-                    slq += "   coalesce(CPagar.Bordero,  ' ') as Bordero, ";
-                    slq += "   coalesce(CPagar.Transacao,  ' ') as Transacao, ";
-                    slq += "   coalesce(CPagar.TransacaoReneg,  ' ') as TransacaoReneg, ";
-                    slq += "   coalesce(CPagar.Padrao,  'X') as Padrao, ";
-                    slq += "   coalesce(CPagar.Texto,  ' ') as Texto, ";
-                    slq += "   coalesce(CPagar.Liberacao,  'F') as Liberacao, ";
-                    slq += "   case ";
-                    slq += "     when CPagar.Liberacao = 'L' then 'Liberado' ";
-                    slq += "     when CPagar.Liberacao = 'F' then 'Não Liberado' ";
-                    slq += "     else 'Não Liberado' ";
-                    slq += "   end as LiberacaoNome, ";
-                    slq += "   coalesce(CPagar.LiberacaoOperador, ' ') as LiberacaoOperador,  ";
-                    slq += "   coalesce(CPagar.Edicao,  ' ') as Edicao, ";
-                    slq += "   coalesce(CPagar.Operador,  ' ') as Operador, ";
-                    slq += "   coalesce(CPagar.DattaEmissao,  getDate()) as DattaEmissao, ";
-                    slq += "   coalesce(CPagar.FormaReajuste,  'NN') as FormaReajuste, ";
-                    slq += "   case ";
-                    slq += "     when CPagar.FormaReajuste = 'NN' then 'Não Reajustável' ";
-                    slq += "     when CPagar.FormaReajuste = 'SF' then 'No Faturamento' ";
-                    slq += "     when CPagar.FormaReajuste = 'SP' then 'No Pagamento' ";
-                    slq += "     else 'Não Reajustável' ";
-                    slq += "   end as FormaReajusteNome, ";
-                    slq += "   coalesce(CPagar.Indice,  ' ') as Indice, ";
-                    slq += "   coalesce(CPagar.VrIndexado,  0) as VrIndexado, ";
-                    slq += "   coalesce(CPagar.DattaProposta,  getDate()) as DattaProposta, ";
-                    slq += "   coalesce(CPagar.VrProposto,  0) as VrProposto, ";
-                    slq += "   coalesce(CPagar.VrDespesas,  0) as VrDespesas, ";
-                    slq += "   coalesce(CPagar.CCusto, (select max(Codigo) from CCustos)) as CCusto,  ";
-                    slq += "   coalesce(CCustos.Nome, ' ') as CCustoNome,  ";
-                    slq += "   coalesce(CPagar.PercMulta,  0) as PercMulta, ";
-                    slq += "   coalesce(CPagar.CodigoBarra, ' ') as CodigoBarra ";
+                    string sql = "";
+                    sql += "   select top 1 ";
+                    sql += "   CPagar.Seq,  ";
+                    sql += "   CPagar.Filial,  ";
+                    sql += "   coalesce(Filiais.Nome, ' ') as FilialNome,  ";
+                    sql += "   CPagar.Numero,  ";
+                    sql += "   CPagar.Parcela,  ";
+                    sql += "   coalesce(CPagar.Fornecedor, ' ') as Fornecedor, ";
+                    sql += "   coalesce(Clientes.Nome, ' ') as CliforNome,  ";
+                    sql += "   coalesce(CPagar.Portador,  ' ') as Portador, ";
+                    sql += "   coalesce(Portadores.Nome, ' ') as CarteiraNome,  ";
+                    sql += "   coalesce(CPagar.Comprador, ' ') as Vendedor,  ";
+                    sql += "   coalesce(Vendedores.Nome, ' ')  as VendedorNome,  ";
+                    sql += "   coalesce(CPagar.Especie,  ' ') as Especie, ";
+                    sql += "   coalesce(Especies.Nome, ' ') as EspecieNome,  ";
+                    sql += "   coalesce(CPagar.Natureza,   ' ') as Natureza, ";
+                    sql += "   coalesce(Naturezas.Nome, ' ') as NaturezaNome,  ";
+                    sql += "   coalesce(CPagar.SeqNota,  ' ') as SeqNota, ";
+                    sql += "   coalesce(MV.Serie,  ' ') as NotaSerie, ";
+                    sql += "   coalesce(MV.Numero,  0) as NotaNumero, ";
+                    sql += "   coalesce(CPagar.Situacao,  'A') as Situacao, ";
+                    sql += "   case ";
+                    sql += "     when CPagar.Situacao = 'A' then 'Aberto' ";
+                    sql += "     when CPagar.Situacao = 'L' then 'Liquidado' ";
+                    sql += "     else 'A' ";
+                    sql += "   end as SituacaoNome, ";
+                    sql += "   coalesce(CPagar.Motivo,  'A') as Motivo, ";
+                    sql += "   case ";
+                    sql += "     when CPagar.Motivo = 'A' then 'Aberto' ";
+                    sql += "     when CPagar.Motivo = 'P' then 'Pago' ";
+                    sql += "     when CPagar.Motivo = 'R' then 'Renegociado' ";
+                    sql += "     when CPagar.Motivo = 'C' then 'Cancelado' ";
+                    sql += "     when CPagar.Motivo = 'D' then 'Aplicado' ";
+                    sql += "     else 'Aberto' ";
+                    sql += "   end as MotivoNome, ";
+                    sql += "   coalesce(CPagar.Posicao,  'P') as Posicao, ";
+                    sql += "   case ";
+                    sql += "     when CPagar.Posicao = 'P' then 'Cart Própria' ";
+                    sql += "     when CPagar.Posicao = 'E' then 'Execução' ";
+                    sql += "     when CPagar.Posicao = 'V' then 'Vinculada' ";
+                    sql += "     when CPagar.Posicao = 'C' then 'Cobrança' ";
+                    sql += "     when CPagar.Posicao = 'D' then 'Desconto' ";
+                    sql += "     else 'Cat Própria' ";
+                    sql += "   end as PosicaoNome, ";
+                    sql += "   coalesce(CPagar.DattaVenc,  getDate()) as DattaVenc, ";
+                    sql += "   coalesce(CPagar.DattaPag, '1900-01-01') as DattaPag, ";
+                    sql += "   coalesce(CPagar.Valor,  0) as Valor, ";
+                    sql += "   coalesce(CPagar.VrPago, 0) as VrPago, ";
+                    sql += "   coalesce(CPagar.VrCancelado, 0) as VrCancelado,  ";
+                    sql += "   coalesce(CPagar.VrDesconto, 0) as VrDesconto, ";
+                    sql += "   coalesce(CPagar.VrAcrescimo, 0) as VrAcrescimo, ";
+                    sql += "   coalesce(CPagar.VrVariacao, 0) as VrVariacao, ";
+                    sql += "   coalesce(CPagar.Comissao, 0) as Comissao, ";
+                    sql += "   coalesce(CPagar.NumExterno,  ' ') as NumExterno, ";
+                    sql += "   coalesce(CPagar.Documento,  ' ') as Documento, ";
+                    sql += "   coalesce(CPagar.DescIncond,  0) as DescIncond, ";
+                    sql += "   coalesce(CPagar.TaxaPermanencia,  0) as TaxaPermanencia, ";
+                    sql += "   coalesce(CPagar.DiasPermanencia,  0) as DiasPermanencia, ";
+                    sql += "   coalesce(CPagar.TaxaAdminist,  0) as TaxaAdminist, ";
+                    sql += "   coalesce(CPagar.FlagEmitido,  'N') as FlagEmitido, ";
+                    sql += "   coalesce(CPagar.Tic,  ' ') as Tic, ";
+                    sql += "   coalesce(CPagar.Bordero,  ' ') as Bordero, ";
+                    sql += "   coalesce(CPagar.Transacao,  ' ') as Transacao, ";
+                    sql += "   coalesce(CPagar.TransacaoReneg,  ' ') as TransacaoReneg, ";
+                    sql += "   coalesce(CPagar.Padrao,  'X') as Padrao, ";
+                    sql += "   coalesce(CPagar.Texto,  ' ') as Texto, ";
+                    sql += "   coalesce(CPagar.Liberacao,  'F') as Liberacao, ";
+                    sql += "   case ";
+                    sql += "     when CPagar.Liberacao = 'L' then 'Liberado' ";
+                    sql += "     when CPagar.Liberacao = 'F' then 'Não Liberado' ";
+                    sql += "     else 'Não Liberado' ";
+                    sql += "   end as LiberacaoNome, ";
+                    sql += "   coalesce(CPagar.LiberacaoOperador, ' ') as LiberacaoOperador,  ";
+                    sql += "   coalesce(CPagar.Edicao,  ' ') as Edicao, ";
+                    sql += "   coalesce(CPagar.Operador,  ' ') as Operador, ";
+                    sql += "   coalesce(CPagar.DattaEmissao,  getDate()) as DattaEmissao, ";
+                    sql += "   coalesce(CPagar.FormaReajuste,  'NN') as FormaReajuste, ";
+                    sql += "   case ";
+                    sql += "     when CPagar.FormaReajuste = 'NN' then 'Não Reajustável' ";
+                    sql += "     when CPagar.FormaReajuste = 'SF' then 'No Faturamento' ";
+                    sql += "     when CPagar.FormaReajuste = 'SP' then 'No Pagamento' ";
+                    sql += "     else 'Não Reajustável' ";
+                    sql += "   end as FormaReajusteNome, ";
+                    sql += "   coalesce(CPagar.Indice,  ' ') as Indice, ";
+                    sql += "   coalesce(CPagar.VrIndexado,  0) as VrIndexado, ";
+                    sql += "   coalesce(CPagar.DattaProposta,  getDate()) as DattaProposta, ";
+                    sql += "   coalesce(CPagar.VrProposto,  0) as VrProposto, ";
+                    sql += "   coalesce(CPagar.VrDespesas,  0) as VrDespesas, ";
+                    sql += "   coalesce(CPagar.CCusto, (select max(Codigo) from CCustos)) as CCusto,  ";
+                    sql += "   coalesce(CCustos.Nome, ' ') as CCustoNome,  ";
+                    sql += "   coalesce(CPagar.PercMulta,  0) as PercMulta, ";
+                    sql += "   coalesce(CPagar.CodigoBarra, ' ') as CodigoBarra ";
                     // The lookup tables are left-joined: a title whose supplier, holder, buyer,
                     // species, nature, cost center or branch has no matching row still reads, with
                     // a blank name. A title without an invoice reads with series ' ' and number 0.
-                    slq += "    from CPagar ";
-                    slq += "         left join Filiais on Filiais.Codigo = CPagar.Filial ";
-                    slq += "         left join Clientes on Clientes.Codigo = CPagar.Fornecedor ";
-                    slq += "         left join Portadores on Portadores.Codigo = CPagar.Portador ";
-                    slq += "         left join Vendedores on Vendedores.Codigo = CPagar.Comprador ";
-                    slq += "         left join Especies on Especies.Codigo = CPagar.Especie ";
-                    slq += "         left join Naturezas on Naturezas.Codigo = CPagar.Natureza ";
-                    slq += "         left join CCustos on CCustos.Codigo = CPagar.CCusto ";
-                    slq += "         left join MV on MV.Seq = CPagar.SeqNota ";
+                    sql += "    from CPagar ";
+                    sql += "         left join Filiais on Filiais.Codigo = CPagar.Filial ";
+                    sql += "         left join Clientes on Clientes.Codigo = CPagar.Fornecedor ";
+                    sql += "         left join Portadores on Portadores.Codigo = CPagar.Portador ";
+                    sql += "         left join Vendedores on Vendedores.Codigo = CPagar.Comprador ";
+                    sql += "         left join Especies on Especies.Codigo = CPagar.Especie ";
+                    sql += "         left join Naturezas on Naturezas.Codigo = CPagar.Natureza ";
+                    sql += "         left join CCustos on CCustos.Codigo = CPagar.CCusto ";
+                    sql += "         left join MV on MV.Seq = CPagar.SeqNota ";
 
                     // Seq takes priority. Branch, number and installment are used only when Seq is
                     // an empty string.
                     if (local.Seq.Equals(""))
                     {
-                        slq += "   where CPagar.Filial  = @Filial ";
-                        slq += "     and CPagar.Numero  = @Numero ";
-                        slq += "     and CPagar.Parcela = @Parcela ";
+                        sql += "   where CPagar.Filial  = @Filial ";
+                        sql += "     and CPagar.Numero  = @Numero ";
+                        sql += "     and CPagar.Parcela = @Parcela ";
                     }
                     else
                     {
-                        slq += "   where CPagar.Seq  = @Seq ";
+                        sql += "   where CPagar.Seq  = @Seq ";
 
                     }
-                    comando.CommandText = slq;
+                    comando.CommandText = sql;
                     comando.Parameters.Clear();
                     // All four parameters are always added. SQL Server ignores the ones the chosen
                     // WHERE clause does not reference.
@@ -274,27 +274,27 @@ namespace Persistencia.Financeiro
 
                 try
                 {
-                    string slq = "";
-                    slq += " select distinct  ";
-                    slq += "   AdiantamentosFornecCap.SeqCPagar as Seq, ";
-                    slq += "   AdiantamentosFornecCap.Transacao, ";
-                    slq += "   AdiantamentosFornecCap.VrAplicado as Valor, ";
+                    string sql = "";
+                    sql += " select distinct  ";
+                    sql += "   AdiantamentosFornecCap.SeqCPagar as Seq, ";
+                    sql += "   AdiantamentosFornecCap.Transacao, ";
+                    sql += "   AdiantamentosFornecCap.VrAplicado as Valor, ";
                     // When the advance has no nature, the code of the first row read from
                     // Naturezas is used instead.
-                    slq += "   coalesce(AdiantamentosFornec.Natureza, (select top 1 Codigo from Naturezas)) as Natureza ";
-                    slq += "   from AdiantamentosFornecCap, CPagar, AdiantamentosFornec ";
-                    slq += "   where CPagar.Situacao = 'L' ";
-                    slq += "     and CPagar.Seq = AdiantamentosFornecCap.SeqCPagar ";
+                    sql += "   coalesce(AdiantamentosFornec.Natureza, (select top 1 Codigo from Naturezas)) as Natureza ";
+                    sql += "   from AdiantamentosFornecCap, CPagar, AdiantamentosFornec ";
+                    sql += "   where CPagar.Situacao = 'L' ";
+                    sql += "     and CPagar.Seq = AdiantamentosFornecCap.SeqCPagar ";
                     // Dates go as yyyyMMdd strings, which SQL Server converts to datetime
                     // regardless of language settings. Between includes both ends. Because payment
                     // dates are stored at midnight, a title paid on the last day of the range is
                     // included.
                     string dataIni = selecao.DataInf.ToString("yyyyMMdd");
                     string dataFim = selecao.DataSup.ToString("yyyyMMdd");
-                    slq += "     and CPagar.DattaPag between @DataIni and @DataFim ";
-                    slq += " order by AdiantamentosFornecCap.SeqCPagar, AdiantamentosFornecCap.Transacao ";
+                    sql += "     and CPagar.DattaPag between @DataIni and @DataFim ";
+                    sql += " order by AdiantamentosFornecCap.SeqCPagar, AdiantamentosFornecCap.Transacao ";
 
-                    comando.CommandText = slq;
+                    comando.CommandText = sql;
                     comando.Parameters.Add(new SqlParameter("@DataIni", dataIni));
                     comando.Parameters.Add(new SqlParameter("@DataFim", dataFim));
                     reader = comando.ExecuteReader();
@@ -1361,13 +1361,13 @@ namespace Persistencia.Financeiro
 
                 try
                 {
-                    string slq = "";
-                    slq += " select max(Numero) ";
-                    slq += "   from CPagar ";
-                    slq += "  where Filial = @Filial ";
-                    slq += "    and Numero < 1000000 ";
+                    string sql = "";
+                    sql += " select max(Numero) ";
+                    sql += "   from CPagar ";
+                    sql += "  where Filial = @Filial ";
+                    sql += "    and Numero < 1000000 ";
 
-                    comando.CommandText = slq;
+                    comando.CommandText = sql;
                     comando.Parameters.Add(new SqlParameter("@Filial", codFilial.Trim()));
                     object resultado = comando.ExecuteScalar();
                     // max returns a single null row when no title matches, so both null and DBNull

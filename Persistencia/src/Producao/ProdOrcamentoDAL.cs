@@ -41,75 +41,75 @@ namespace Persistencia.Producao
 
                 try
                 {
-                    String slq = "";
-                    slq += " select top 1 ";
-                    slq += " PcpOrcamentos.Seq, ";
-                    slq += " PcpOrcamentos.Filial, ";
-                    slq += " PcpOrcamentos.Codigo, ";
+                    String sql = "";
+                    sql += " select top 1 ";
+                    sql += " PcpOrcamentos.Seq, ";
+                    sql += " PcpOrcamentos.Filial, ";
+                    sql += " PcpOrcamentos.Codigo, ";
                     // A null Tipo is read back as 'P', so the value handed to the model is never
                     // null.
-                    slq += " coalesce(PcpOrcamentos.Tipo, 'P') as Tipo,";
-                    slq += " case ";
-                    slq += "   when PcpOrcamentos.Tipo = 'P' then 'Padrão' ";
-                    slq += "   when PcpOrcamentos.Tipo = 'O' then 'Oficina' ";
-                    slq += "   when PcpOrcamentos.Tipo = 'M' then 'Manutenção' ";
-                    slq += "   when PcpOrcamentos.Tipo = 'G' then 'Garantia' ";
-                    slq += " else PcpOrcamentos.Tipo ";
-                    slq += " end as TipoNome, ";
+                    sql += " coalesce(PcpOrcamentos.Tipo, 'P') as Tipo,";
+                    sql += " case ";
+                    sql += "   when PcpOrcamentos.Tipo = 'P' then 'Padrão' ";
+                    sql += "   when PcpOrcamentos.Tipo = 'O' then 'Oficina' ";
+                    sql += "   when PcpOrcamentos.Tipo = 'M' then 'Manutenção' ";
+                    sql += "   when PcpOrcamentos.Tipo = 'G' then 'Garantia' ";
+                    sql += " else PcpOrcamentos.Tipo ";
+                    sql += " end as TipoNome, ";
 
-                    slq += " PcpOrcamentos.Alternativo, ";
-                    slq += " PcpOrcamentos.SeqProduto, ";
-                    slq += " PcpOrcamentos.NomeProduto, ";
-                    slq += " PcpOrcamentos.Quantidade, ";
-                    slq += " PcpOrcamentos.VrUnitario, ";
-                    slq += " PcpOrcamentos.Cliente, ";
-                    slq += " PcpOrcamentos.Vendedor, ";
-                    slq += " coalesce(PcpOrcamentos.Corretor, '') as Corretor, ";
+                    sql += " PcpOrcamentos.Alternativo, ";
+                    sql += " PcpOrcamentos.SeqProduto, ";
+                    sql += " PcpOrcamentos.NomeProduto, ";
+                    sql += " PcpOrcamentos.Quantidade, ";
+                    sql += " PcpOrcamentos.VrUnitario, ";
+                    sql += " PcpOrcamentos.Cliente, ";
+                    sql += " PcpOrcamentos.Vendedor, ";
+                    sql += " coalesce(PcpOrcamentos.Corretor, '') as Corretor, ";
                     // The optional links (OS, note, order, broker) come back as "" when absent.
                     // Incluir and Alterar write DBNull for "", so the empty string is how "no
                     // link" travels in both directions.
-                    slq += " coalesce(PcpOS.Seq, '') as OSSeq, ";
-                    slq += " coalesce(PcpOS.Codigo, '') as OSCod, ";
-                    slq += " coalesce(PcpOS.Estatus, '') as OSStatus, ";
-                    slq += " coalesce(PcpOrcamentos.SeqNota, '') as SeqNota, ";
-                    slq += " coalesce(Pedidos.Codigo, '') as CodPedido, ";
-                    slq += " coalesce(PcpOrcamentos.SeqPedido, '') as SeqPedido, ";
-                    slq += " coalesce(PcpOrcamentos.Descricao, '') as Descricao, ";
+                    sql += " coalesce(PcpOS.Seq, '') as OSSeq, ";
+                    sql += " coalesce(PcpOS.Codigo, '') as OSCod, ";
+                    sql += " coalesce(PcpOS.Estatus, '') as OSStatus, ";
+                    sql += " coalesce(PcpOrcamentos.SeqNota, '') as SeqNota, ";
+                    sql += " coalesce(Pedidos.Codigo, '') as CodPedido, ";
+                    sql += " coalesce(PcpOrcamentos.SeqPedido, '') as SeqPedido, ";
+                    sql += " coalesce(PcpOrcamentos.Descricao, '') as Descricao, ";
                     // The dates are coalesced to a fixed early date because DateTime.Parse below
                     // would throw on the empty text a null column gives.
-                    slq += " coalesce(PcpOrcamentos.DattaOrcamento, '1900-01-01') as DattaOrcamento, ";
-                    slq += " coalesce(PcpOrcamentos.DattaValidade, '1900-01-01') as DattaValidade, ";
-                    slq += " PcpOrcamentos.Acrescimo, ";
-                    slq += " PcpOrcamentos.AcrescimoPerc, ";
-                    slq += " PcpOrcamentos.Desconto, ";
-                    slq += " PcpOrcamentos.DescontoPerc, ";
-                    slq += " PcpOrcamentos.Valor, ";
-                    slq += " coalesce(PcpOrcamentos.Estatus, 'A') as Estatus,  ";
-                    slq += " case ";
-                    slq += "   when PcpOrcamentos.Estatus = 'A' then 'Aberto' ";
-                    slq += "   when PcpOrcamentos.Estatus = 'F' then 'Fechado' ";
-                    slq += " else PcpOrcamentos.Estatus ";
-                    slq += " end as EstatusNome ";
+                    sql += " coalesce(PcpOrcamentos.DattaOrcamento, '1900-01-01') as DattaOrcamento, ";
+                    sql += " coalesce(PcpOrcamentos.DattaValidade, '1900-01-01') as DattaValidade, ";
+                    sql += " PcpOrcamentos.Acrescimo, ";
+                    sql += " PcpOrcamentos.AcrescimoPerc, ";
+                    sql += " PcpOrcamentos.Desconto, ";
+                    sql += " PcpOrcamentos.DescontoPerc, ";
+                    sql += " PcpOrcamentos.Valor, ";
+                    sql += " coalesce(PcpOrcamentos.Estatus, 'A') as Estatus,  ";
+                    sql += " case ";
+                    sql += "   when PcpOrcamentos.Estatus = 'A' then 'Aberto' ";
+                    sql += "   when PcpOrcamentos.Estatus = 'F' then 'Fechado' ";
+                    sql += " else PcpOrcamentos.Estatus ";
+                    sql += " end as EstatusNome ";
 
-                    slq += "   from PcpOrcamentos ";
-                    slq += "        left join PcpOS ";
-                    slq += "               on PcpOS.Seq = PcpOrcamentos.SeqOS ";
+                    sql += "   from PcpOrcamentos ";
+                    sql += "        left join PcpOS ";
+                    sql += "               on PcpOS.Seq = PcpOrcamentos.SeqOS ";
 
-                    slq += "        left join Pedidos ";
-                    slq += "               on Pedidos.Seq = PcpOrcamentos.SeqPedido ";
+                    sql += "        left join Pedidos ";
+                    sql += "               on Pedidos.Seq = PcpOrcamentos.SeqPedido ";
 
                     // Either @Seq or @Codigo with @Filial appears in the text. All three parameters
                     // are still added below, and the unused ones are ignored by the server.
                     if (orcamento.Seq.Equals(""))
                     {
-                        slq += "  where PcpOrcamentos.Codigo = @Codigo ";
-                        slq += "    and PcpOrcamentos.Filial = @Filial ";
+                        sql += "  where PcpOrcamentos.Codigo = @Codigo ";
+                        sql += "    and PcpOrcamentos.Filial = @Filial ";
                     }
                     else
                     {
-                        slq += "  where PcpOrcamentos.Seq = @Seq ";
+                        sql += "  where PcpOrcamentos.Seq = @Seq ";
                     }
-                    cm.CommandText = slq;
+                    cm.CommandText = sql;
                     cm.Parameters.Clear();
                     cm.Parameters.Add(new SqlParameter("@Seq", orcamento.Seq));
                     cm.Parameters.Add(new SqlParameter("@Codigo", orcamento.Codigo));
@@ -173,22 +173,22 @@ namespace Persistencia.Producao
                                 dr.Close();
                             }
 
-                            slq = "";
-                            slq += " select ";
-                            slq += " Item, ";
-                            slq += " SeqOrcamento, ";
-                            slq += " Alternativo, ";
-                            slq += " SeqProduto, ";
-                            slq += " NomeProduto, ";
-                            slq += " Quantidade, ";
-                            slq += " QuantidadeTerc, ";
-                            slq += " QuantidadeOriginal, ";
-                            slq += " VrUnitario, ";
-                            slq += " Ordem, ";
-                            slq += " Guia ";
-                            slq += "   from PcpOrcamentosInsumos ";
-                            slq += "  where SeqOrcamento = @Seq ";
-                            cm.CommandText = slq;
+                            sql = "";
+                            sql += " select ";
+                            sql += " Item, ";
+                            sql += " SeqOrcamento, ";
+                            sql += " Alternativo, ";
+                            sql += " SeqProduto, ";
+                            sql += " NomeProduto, ";
+                            sql += " Quantidade, ";
+                            sql += " QuantidadeTerc, ";
+                            sql += " QuantidadeOriginal, ";
+                            sql += " VrUnitario, ";
+                            sql += " Ordem, ";
+                            sql += " Guia ";
+                            sql += "   from PcpOrcamentosInsumos ";
+                            sql += "  where SeqOrcamento = @Seq ";
+                            cm.CommandText = sql;
                             cm.Parameters.Clear();
                             cm.Parameters.Add(new SqlParameter("@Seq", orcamento.Seq));
 
@@ -354,16 +354,16 @@ namespace Persistencia.Producao
                         try
                         {
 
-                            string slq = "";
+                            string sql = "";
 
                             // Takes the highest Seq that sorts below '0z' as text and hands it to
                             // Util.Aproximar to get the new Seq. Rows whose Seq sorts at or above
                             // '0z' never take part. On an empty table the coalesce supplies
                             // '000000000001'. The updlock and holdlock hints make a second insert
                             // wait until this transaction ends, so two cannot read the same maximum.
-                            slq = "select coalesce (MAX(Seq), '000000000001') as Seq from PcpOrcamentos with (updlock, holdlock) where PcpOrcamentos.Seq < '0z' ";
+                            sql = "select coalesce (MAX(Seq), '000000000001') as Seq from PcpOrcamentos with (updlock, holdlock) where PcpOrcamentos.Seq < '0z' ";
 
-                            cm.CommandText = slq;
+                            cm.CommandText = sql;
                             orcamento.Seq = Util.Aproximar(cm.ExecuteScalar().ToString());
 
                             // The header total is recomputed from the items at insert time.
@@ -392,68 +392,68 @@ namespace Persistencia.Producao
                             orcamento.DataValidade = DateTime.Parse(orcamento.DataValidade.ToShortDateString());
                             
 
-                            slq = "";
-                            slq += " insert into PcpOrcamentos ( ";
-                            slq += " Seq, ";
-                            slq += " Empresa, ";
-                            slq += " Filial, ";
-                            slq += " Codigo, ";
-                            slq += " Tipo, ";
-                            slq += " Alternativo, ";
-                            slq += " SeqProduto, ";
-                            slq += " NomeProduto, ";
-                            slq += " Quantidade, ";
-                            slq += " VrUnitario, ";
-                            slq += " Cliente, ";
-                            slq += " Vendedor, ";
-                            slq += " Corretor, ";
-                            slq += " SeqOS, ";
-                            slq += " SeqNota, ";
-                            slq += " SeqPedido, ";
-                            slq += " Descricao, ";
-                            slq += " DattaOrcamento, ";
-                            slq += " DattaValidade, ";
-                            slq += " Acrescimo, ";
-                            slq += " AcrescimoPerc, ";
-                            slq += " Desconto, ";
-                            slq += " DescontoPerc, ";
-                            slq += " Valor, ";
-                            slq += " Edicao, ";
-                            slq += " Operador, ";
-                            slq += " Estatus ";
-                            slq += "  ) values ( ";
-                            slq += " @Seq, ";
-                            slq += " '001', ";
-                            slq += " @Filial, ";
-                            slq += " @Codigo, ";
-                            slq += " @Tipo, ";
-                            slq += " @Alternativo, ";
-                            slq += " @SeqProduto, ";
-                            slq += " @NomeProduto, ";
-                            slq += " @Quantidade, ";
-                            slq += " @VrUnitario, ";
-                            slq += " @Cliente, ";
-                            slq += " @Vendedor, ";
-                            slq += " @Corretor, ";
-                            slq += " @SeqOS, ";
-                            slq += " @SeqNota, ";
-                            slq += " @SeqPedido, ";
-                            slq += " @Descricao, ";
-                            slq += " @DattaOrcamento, ";
-                            slq += " @DattaValidade, ";
-                            slq += " @Acrescimo, ";
-                            slq += " @AcrescimoPerc, ";
-                            slq += " @Desconto, ";
-                            slq += " @DescontoPerc, ";
-                            slq += " @Valor, ";
+                            sql = "";
+                            sql += " insert into PcpOrcamentos ( ";
+                            sql += " Seq, ";
+                            sql += " Empresa, ";
+                            sql += " Filial, ";
+                            sql += " Codigo, ";
+                            sql += " Tipo, ";
+                            sql += " Alternativo, ";
+                            sql += " SeqProduto, ";
+                            sql += " NomeProduto, ";
+                            sql += " Quantidade, ";
+                            sql += " VrUnitario, ";
+                            sql += " Cliente, ";
+                            sql += " Vendedor, ";
+                            sql += " Corretor, ";
+                            sql += " SeqOS, ";
+                            sql += " SeqNota, ";
+                            sql += " SeqPedido, ";
+                            sql += " Descricao, ";
+                            sql += " DattaOrcamento, ";
+                            sql += " DattaValidade, ";
+                            sql += " Acrescimo, ";
+                            sql += " AcrescimoPerc, ";
+                            sql += " Desconto, ";
+                            sql += " DescontoPerc, ";
+                            sql += " Valor, ";
+                            sql += " Edicao, ";
+                            sql += " Operador, ";
+                            sql += " Estatus ";
+                            sql += "  ) values ( ";
+                            sql += " @Seq, ";
+                            sql += " '001', ";
+                            sql += " @Filial, ";
+                            sql += " @Codigo, ";
+                            sql += " @Tipo, ";
+                            sql += " @Alternativo, ";
+                            sql += " @SeqProduto, ";
+                            sql += " @NomeProduto, ";
+                            sql += " @Quantidade, ";
+                            sql += " @VrUnitario, ";
+                            sql += " @Cliente, ";
+                            sql += " @Vendedor, ";
+                            sql += " @Corretor, ";
+                            sql += " @SeqOS, ";
+                            sql += " @SeqNota, ";
+                            sql += " @SeqPedido, ";
+                            sql += " @Descricao, ";
+                            sql += " @DattaOrcamento, ";
+                            sql += " @DattaValidade, ";
+                            sql += " @Acrescimo, ";
+                            sql += " @AcrescimoPerc, ";
+                            sql += " @Desconto, ";
+                            sql += " @DescontoPerc, ";
+                            sql += " @Valor, ";
                             // Edicao is a 16 digit local timestamp (yyyyMMddHHmmssff) built into
                             // the SQL text. Every row written in one call gets a value from the
                             // moment its text was built.
-                            slq += " '" + DateTime.Now.ToString("yyyyMMddHHmmssff") + "', ";
-                            slq += " @Operador, ";
-                            slq += " @Estatus ";
-                            slq += " ) ";
-                            cm.CommandText = slq;
+                            sql += " '" + DateTime.Now.ToString("yyyyMMddHHmmssff") + "', ";
+                            sql += " @Operador, ";
+                            sql += " @Estatus ";
+                            sql += " ) ";
+                            cm.CommandText = sql;
                             cm.Parameters.Clear();
                             cm.Parameters.Add(new SqlParameter("@Seq", orcamento.Seq));
                             cm.Parameters.Add(new SqlParameter("@Filial", orcamento.CodFilial));
@@ -588,35 +588,35 @@ namespace Persistencia.Producao
                             orcamento.DataOrcamento = DateTime.Parse(orcamento.DataOrcamento.ToShortDateString());
                             orcamento.DataValidade = DateTime.Parse(orcamento.DataValidade.ToShortDateString());
 
-                            string slq = "";
+                            string sql = "";
 
-                            slq += " update PcpOrcamentos set ";
-                            slq += " Tipo = @Tipo, ";
-                            slq += " Alternativo = @Alternativo, ";
-                            slq += " SeqProduto = @SeqProduto, ";
-                            slq += " NomeProduto = @NomeProduto, ";
-                            slq += " Quantidade = @Quantidade, ";
-                            slq += " VrUnitario = @VrUnitario, ";
-                            slq += " Cliente = @Cliente, ";
-                            slq += " Vendedor = @Vendedor, ";
-                            slq += " Corretor = @Corretor, ";
-                            slq += " SeqOS = @SeqOS, ";
-                            slq += " SeqNota = @SeqNota, ";
-                            slq += " SeqPedido = @SeqPedido, ";
-                            slq += " Descricao = @Descricao, ";
-                            slq += " DattaOrcamento = @DattaOrcamento, ";
-                            slq += " DattaValidade = @DattaValidade, ";
-                            slq += " Acrescimo = @Acrescimo, ";
-                            slq += " AcrescimoPerc = @AcrescimoPerc, ";
-                            slq += " Desconto = @Desconto, ";
-                            slq += " DescontoPerc = @DescontoPerc, ";
-                            slq += " Valor = @Valor, ";
-                            slq += " Edicao = '" + DateTime.Now.ToString("yyyyMMddHHmmssff") + "', ";
-                            slq += " Operador = @Operador, ";
-                            slq += " Estatus = @Estatus ";
-                            slq += " where Seq = @Seq ";
+                            sql += " update PcpOrcamentos set ";
+                            sql += " Tipo = @Tipo, ";
+                            sql += " Alternativo = @Alternativo, ";
+                            sql += " SeqProduto = @SeqProduto, ";
+                            sql += " NomeProduto = @NomeProduto, ";
+                            sql += " Quantidade = @Quantidade, ";
+                            sql += " VrUnitario = @VrUnitario, ";
+                            sql += " Cliente = @Cliente, ";
+                            sql += " Vendedor = @Vendedor, ";
+                            sql += " Corretor = @Corretor, ";
+                            sql += " SeqOS = @SeqOS, ";
+                            sql += " SeqNota = @SeqNota, ";
+                            sql += " SeqPedido = @SeqPedido, ";
+                            sql += " Descricao = @Descricao, ";
+                            sql += " DattaOrcamento = @DattaOrcamento, ";
+                            sql += " DattaValidade = @DattaValidade, ";
+                            sql += " Acrescimo = @Acrescimo, ";
+                            sql += " AcrescimoPerc = @AcrescimoPerc, ";
+                            sql += " Desconto = @Desconto, ";
+                            sql += " DescontoPerc = @DescontoPerc, ";
+                            sql += " Valor = @Valor, ";
+                            sql += " Edicao = '" + DateTime.Now.ToString("yyyyMMddHHmmssff") + "', ";
+                            sql += " Operador = @Operador, ";
+                            sql += " Estatus = @Estatus ";
+                            sql += " where Seq = @Seq ";
 
-                            cm.CommandText = slq;
+                            cm.CommandText = sql;
                             cm.Connection = cn;
                             cm.Parameters.Clear();
                             cm.Parameters.Add(new SqlParameter("@Seq", orcamento.Seq));
@@ -722,11 +722,11 @@ namespace Persistencia.Producao
                         cn.Open();
                         try
                         {
-                            string slq = "";
+                            string sql = "";
 
-                            slq += "delete from PcpOrcamentosInsumos where SeqOrcamento = @SeqOrcamento ";
+                            sql += "delete from PcpOrcamentosInsumos where SeqOrcamento = @SeqOrcamento ";
 
-                            cm.CommandText = slq;
+                            cm.CommandText = sql;
                             cm.Parameters.Clear();
                             cm.Parameters.Add(new SqlParameter("@SeqOrcamento", orcamento.Seq));
 
@@ -736,38 +736,38 @@ namespace Persistencia.Producao
 
                             foreach (ProdOrcamentoItem oi in orcamento.Itens)
                             {
-                                slq = "";
+                                sql = "";
 
-                                slq += " insert into PcpOrcamentosInsumos ( ";
-                                slq += " SeqOrcamento, ";
-                                slq += " Empresa, ";
-                                slq += " Alternativo, ";
-                                slq += " SeqProduto, ";
-                                slq += " NomeProduto, ";
-                                slq += " Quantidade, ";
-                                slq += " QuantidadeTerc, ";
-                                slq += " QuantidadeOriginal, ";
-                                slq += " VrUnitario, ";
-                                slq += " Ordem, ";
-                                slq += " Guia, ";
-                                slq += " Edicao, ";
-                                slq += " Operador ";
-                                slq += "  ) values ( ";
-                                slq += " @SeqOrcamento, ";
-                                slq += " '001', ";
-                                slq += " @Alternativo, ";
-                                slq += " @SeqProduto, ";
-                                slq += " @NomeProduto, ";
-                                slq += " @Quantidade, ";
-                                slq += " @QuantidadeTerc, ";
-                                slq += " @QuantidadeOriginal, ";
-                                slq += " @VrUnitario, ";
-                                slq += " @Ordem, ";
-                                slq += " @Guia, ";
-                                slq += " '" + DateTime.Now.ToString("yyyyMMddHHmmssff") + "', ";
-                                slq += " @Operador ";
-                                slq += " ) ";
-                                cm.CommandText = slq;
+                                sql += " insert into PcpOrcamentosInsumos ( ";
+                                sql += " SeqOrcamento, ";
+                                sql += " Empresa, ";
+                                sql += " Alternativo, ";
+                                sql += " SeqProduto, ";
+                                sql += " NomeProduto, ";
+                                sql += " Quantidade, ";
+                                sql += " QuantidadeTerc, ";
+                                sql += " QuantidadeOriginal, ";
+                                sql += " VrUnitario, ";
+                                sql += " Ordem, ";
+                                sql += " Guia, ";
+                                sql += " Edicao, ";
+                                sql += " Operador ";
+                                sql += "  ) values ( ";
+                                sql += " @SeqOrcamento, ";
+                                sql += " '001', ";
+                                sql += " @Alternativo, ";
+                                sql += " @SeqProduto, ";
+                                sql += " @NomeProduto, ";
+                                sql += " @Quantidade, ";
+                                sql += " @QuantidadeTerc, ";
+                                sql += " @QuantidadeOriginal, ";
+                                sql += " @VrUnitario, ";
+                                sql += " @Ordem, ";
+                                sql += " @Guia, ";
+                                sql += " '" + DateTime.Now.ToString("yyyyMMddHHmmssff") + "', ";
+                                sql += " @Operador ";
+                                sql += " ) ";
+                                cm.CommandText = sql;
                                 cm.Parameters.Clear();
                                 cm.Parameters.Add(new SqlParameter("@SeqOrcamento", orcamento.Seq));
                                 // The code, sequence, name and order are trimmed before storing.
@@ -1181,7 +1181,7 @@ namespace Persistencia.Producao
             ProdOrcamento orcamento
         )
         {
-            string slq = "";
+            string sql = "";
 
             SqlDataReader dr = null;
 
@@ -1202,18 +1202,18 @@ namespace Persistencia.Producao
                         // The inner select finds the latest Seq below '0z' in the branch, and the
                         // outer one reads that row's code. With no quotes in the branch the inner
                         // result is "", no row matches, and Codigo stays "".
-                        slq += " select coalesce(PcpOrcamentos.Codigo, '') as Codigo ";
+                        sql += " select coalesce(PcpOrcamentos.Codigo, '') as Codigo ";
 
-                        slq += "   from PcpOrcamentos ";
+                        sql += "   from PcpOrcamentos ";
 
-                        slq += "  where PcpOrcamentos.Seq = ( ";
-                        slq += "        select coalesce(MAX(Seq), '') ";
-                        slq += "          from PcpOrcamentos ";
-                        slq += "         where PcpOrcamentos.Filial = @Filial ";
-                        slq += "           and PcpOrcamentos.Seq    < '0z' ";
+                        sql += "  where PcpOrcamentos.Seq = ( ";
+                        sql += "        select coalesce(MAX(Seq), '') ";
+                        sql += "          from PcpOrcamentos ";
+                        sql += "         where PcpOrcamentos.Filial = @Filial ";
+                        sql += "           and PcpOrcamentos.Seq    < '0z' ";
 
-                        slq += "        ) ";
-                        cm.CommandText = slq;
+                        sql += "        ) ";
+                        cm.CommandText = sql;
                         cm.Parameters.Clear();
                         cm.Parameters.Add(new SqlParameter("@Filial", orcamento.CodFilial));
 
