@@ -26,43 +26,43 @@ namespace Persistencia.Contabil
 
                 try
                 {
-                    string include = "";
-                    include += " select top 1 ";
-                    include += " Lancamentos.Seq, ";
-                    include += " Lancamentos.Plano,  ";
-                    include += " Lancamentos.Datta, ";
-                    include += " Lancamentos.Lote, ";
-                    include += " Lancamentos.Numero, ";
+                    string sql = "";
+                    sql += " select top 1 ";
+                    sql += " Lancamentos.Seq, ";
+                    sql += " Lancamentos.Plano,  ";
+                    sql += " Lancamentos.Datta, ";
+                    sql += " Lancamentos.Lote, ";
+                    sql += " Lancamentos.Numero, ";
                     // coalesce turns NULL account links into empty strings. Throughout this class,
                     // an empty Seq means that side of the entry has no account.
-                    include += " coalesce(Lancamentos.ContaDebito, '') as ContaDebito, ";
-                    include += " coalesce((select Codigo from Contas where Contas.Seq = Lancamentos.ContaDebito), '') as ContaDebitoCodigo, ";
-                    include += " coalesce((select Nome from Contas where Contas.Seq = Lancamentos.ContaDebito), '') as ContaDebitoNome, ";
-                    include += " coalesce(Lancamentos.ContaCredito, '') as ContaCredito, ";
-                    include += " coalesce((select Codigo from Contas where Contas.Seq = Lancamentos.ContaCredito), '') as ContaCreditoCodigo, ";
-                    include += " coalesce((select Nome from Contas where Contas.Seq = Lancamentos.ContaDebito), '') as ContaCreditoNome, ";
-                    include += " Lancamentos.Valor, ";
-                    include += " Lancamentos.Texto, ";
-                    include += " Lancamentos.Historico, ";
-                    include += " Lancamentos.TipoFechamento, ";
-                    include += " Lancamentos.DattaReferencia, ";
-                    include += " Lancamentos.Documento, ";
-                    include += " Lancamentos.Especie, ";
-                    include += " Especies.Nome as EspecieNome, ";
-                    include += " coalesce(Lancamentos.FiltroGerador, '') as FiltroGerador, ";
-                    include += " Lancamentos.Tic, ";
-                    include += " Lancamentos.TicInterno, ";
-                    include += " Lancamentos.Natureza, ";
-                    include += " Naturezas.Nome as NaturezaNome, ";
-                    include += " Lancamentos.Arquivo, ";
-                    include += " Lancamentos.Transacao, ";
-                    include += " Lancamentos.Padrao, ";
-                    include += " coalesce(Lancamentos.SeqMV, '') as SeqMV, ";
-                    include += " coalesce(Lancamentos.SeqCaixaLanc, '') as SeqCaixaLanc, ";
-                    include += " coalesce(Lancamentos.SeqDepreciacao, '') as SeqDepreciacao, ";
-                    include += " coalesce(Lancamentos.SeqAdiantamento,'') as SeqAdiantamento, ";
-                    include += " Lancamentos.CCusto ";
-                    include += " from Naturezas, Especies, Lancamentos ";
+                    sql += " coalesce(Lancamentos.ContaDebito, '') as ContaDebito, ";
+                    sql += " coalesce((select Codigo from Contas where Contas.Seq = Lancamentos.ContaDebito), '') as ContaDebitoCodigo, ";
+                    sql += " coalesce((select Nome from Contas where Contas.Seq = Lancamentos.ContaDebito), '') as ContaDebitoNome, ";
+                    sql += " coalesce(Lancamentos.ContaCredito, '') as ContaCredito, ";
+                    sql += " coalesce((select Codigo from Contas where Contas.Seq = Lancamentos.ContaCredito), '') as ContaCreditoCodigo, ";
+                    sql += " coalesce((select Nome from Contas where Contas.Seq = Lancamentos.ContaDebito), '') as ContaCreditoNome, ";
+                    sql += " Lancamentos.Valor, ";
+                    sql += " Lancamentos.Texto, ";
+                    sql += " Lancamentos.Historico, ";
+                    sql += " Lancamentos.TipoFechamento, ";
+                    sql += " Lancamentos.DattaReferencia, ";
+                    sql += " Lancamentos.Documento, ";
+                    sql += " Lancamentos.Especie, ";
+                    sql += " Especies.Nome as EspecieNome, ";
+                    sql += " coalesce(Lancamentos.FiltroGerador, '') as FiltroGerador, ";
+                    sql += " Lancamentos.Tic, ";
+                    sql += " Lancamentos.TicInterno, ";
+                    sql += " Lancamentos.Natureza, ";
+                    sql += " Naturezas.Nome as NaturezaNome, ";
+                    sql += " Lancamentos.Arquivo, ";
+                    sql += " Lancamentos.Transacao, ";
+                    sql += " Lancamentos.Padrao, ";
+                    sql += " coalesce(Lancamentos.SeqMV, '') as SeqMV, ";
+                    sql += " coalesce(Lancamentos.SeqCaixaLanc, '') as SeqCaixaLanc, ";
+                    sql += " coalesce(Lancamentos.SeqDepreciacao, '') as SeqDepreciacao, ";
+                    sql += " coalesce(Lancamentos.SeqAdiantamento,'') as SeqAdiantamento, ";
+                    sql += " Lancamentos.CCusto ";
+                    sql += " from Naturezas, Especies, Lancamentos ";
 
 
                     // With Seq 0 the entry is found by its natural key: plan, date, lot and
@@ -70,23 +70,23 @@ namespace Persistencia.Contabil
                     // added, and SQL Server ignores the ones the text does not use.
                     if (local.Seq == 0)
                     {
-                        include += "  where Lancamentos.Plano  = @Plano ";
-                        include += "    and Lancamentos.Datta = @Datta ";
-                        include += "    and Lancamentos.Lote = @Lote ";
-                        include += "    and Lancamentos.Numero = @Numero ";
+                        sql += "  where Lancamentos.Plano  = @Plano ";
+                        sql += "    and Lancamentos.Datta = @Datta ";
+                        sql += "    and Lancamentos.Lote = @Lote ";
+                        sql += "    and Lancamentos.Numero = @Numero ";
                     }
                     else
                     {
-                        include += " where Lancamentos.Seq = @Seq ";
+                        sql += " where Lancamentos.Seq = @Seq ";
                     }
 
                     // These are inner joins through the WHERE clause. An entry whose Natureza or
                     // Especie has no matching row is not returned and is read as missing.
-                    include += " and Naturezas.Codigo = Lancamentos.Natureza  ";
-                    include += " and Especies.Codigo = Lancamentos.Especie  ";
+                    sql += " and Naturezas.Codigo = Lancamentos.Natureza  ";
+                    sql += " and Especies.Codigo = Lancamentos.Especie  ";
 
 
-                    comando.CommandText = include;
+                    comando.CommandText = sql;
                     comando.Parameters.Add(new SqlParameter("@Seq", local.Seq));
                     comando.Parameters.Add(new SqlParameter("@Plano", local.CodPlano));
                     comando.Parameters.Add(new SqlParameter("@Datta", local.Data));
@@ -224,14 +224,14 @@ namespace Persistencia.Contabil
                         try
                         {
                             // lendo o numero automático   
-                            string include = "";
-                            include += " select coalesce(max(Numero), 0) ";
-                            include += "   from Lancamentos ";
-                            include += "  where Lancamentos.Plano = @Plano ";
-                            include += "    and Lancamentos.Datta = @Datta ";
-                            include += "    and Lancamentos.Lote = @Lote ";
+                            string sql = "";
+                            sql += " select coalesce(max(Numero), 0) ";
+                            sql += "   from Lancamentos ";
+                            sql += "  where Lancamentos.Plano = @Plano ";
+                            sql += "    and Lancamentos.Datta = @Datta ";
+                            sql += "    and Lancamentos.Lote = @Lote ";
 
-                            comando.CommandText = include;
+                            comando.CommandText = sql;
                             comando.Parameters.Add(new SqlParameter("@Plano", lancamento.CodPlano.Trim()));
                             comando.Parameters.Add(new SqlParameter("@Datta", lancamento.Data));
                             comando.Parameters.Add(new SqlParameter("@Lote", lancamento.Lote.Trim()));
@@ -247,72 +247,72 @@ namespace Persistencia.Contabil
                             lancamento.DataReferencia = DateTime.Parse(lancamento.DataReferencia.ToShortDateString());
 
                             //gravando o registro
-                            include = " insert into Lancamentos ( ";
-                            include += " Empresa,  ";
-                            include += " Plano,  ";
-                            include += " Datta, ";
-                            include += " Lote, ";
-                            include += " Numero, ";
-                            include += " ContaDebito, ";
-                            include += " ContaCredito, ";
-                            include += " Valor, ";
-                            include += " Texto, ";
-                            include += " Historico, ";
-                            include += " TipoFechamento, ";
-                            include += " DattaReferencia, ";
-                            include += " Documento, ";
-                            include += " Especie, ";
-                            include += " FiltroGerador, ";
-                            include += " Tic, ";
-                            include += " TicInterno, ";
-                            include += " Natureza, ";
-                            include += " Arquivo, ";
-                            include += " Transacao, ";
-                            include += " Padrao, ";
-                            include += " Edicao, ";
-                            include += " Operador, ";
-                            include += " SeqMV, ";
-                            include += " SeqCaixaLanc, ";
-                            include += " SeqDepreciacao, ";
-                            include += " SeqAdiantamento, ";
-                            include += " CCusto ";
+                            sql = " insert into Lancamentos ( ";
+                            sql += " Empresa,  ";
+                            sql += " Plano,  ";
+                            sql += " Datta, ";
+                            sql += " Lote, ";
+                            sql += " Numero, ";
+                            sql += " ContaDebito, ";
+                            sql += " ContaCredito, ";
+                            sql += " Valor, ";
+                            sql += " Texto, ";
+                            sql += " Historico, ";
+                            sql += " TipoFechamento, ";
+                            sql += " DattaReferencia, ";
+                            sql += " Documento, ";
+                            sql += " Especie, ";
+                            sql += " FiltroGerador, ";
+                            sql += " Tic, ";
+                            sql += " TicInterno, ";
+                            sql += " Natureza, ";
+                            sql += " Arquivo, ";
+                            sql += " Transacao, ";
+                            sql += " Padrao, ";
+                            sql += " Edicao, ";
+                            sql += " Operador, ";
+                            sql += " SeqMV, ";
+                            sql += " SeqCaixaLanc, ";
+                            sql += " SeqDepreciacao, ";
+                            sql += " SeqAdiantamento, ";
+                            sql += " CCusto ";
 
-                            include += " ) output inserted.Seq values ( ";
+                            sql += " ) output inserted.Seq values ( ";
 
                             // Empresa is always written as the fixed value '001'. It is not taken
                             // from the entry.
-                            include += " '001',  ";
-                            include += " @Plano,  ";
-                            include += " @Datta, ";
-                            include += " @Lote, ";
-                            include += " @Numero, ";
-                            include += " @ContaDebito, ";
-                            include += " @ContaCredito, ";
-                            include += " @Valor, ";
-                            include += " @Texto, ";
-                            include += " @Historico, ";
-                            include += " @TipoFechamento, ";
-                            include += " @DattaReferencia, ";
-                            include += " @Documento, ";
-                            include += " @Especie, ";
-                            include += " @FiltroGerador, ";
-                            include += " @Tic, ";
-                            include += " @TicInterno, ";
-                            include += " @Natureza, ";
-                            include += " @Arquivo, ";
-                            include += " @Transacao, ";
-                            include += " @Padrao, ";
-                            include += " @Edicao, ";
-                            include += " @Operador, ";
-                            include += " @SeqMV, ";
-                            include += " @SeqCaixa, ";
-                            include += " @SeqDepreciacao, ";
-                            include += " @SeqAdiantamento, ";
-                            include += " @CCusto ";
+                            sql += " '001',  ";
+                            sql += " @Plano,  ";
+                            sql += " @Datta, ";
+                            sql += " @Lote, ";
+                            sql += " @Numero, ";
+                            sql += " @ContaDebito, ";
+                            sql += " @ContaCredito, ";
+                            sql += " @Valor, ";
+                            sql += " @Texto, ";
+                            sql += " @Historico, ";
+                            sql += " @TipoFechamento, ";
+                            sql += " @DattaReferencia, ";
+                            sql += " @Documento, ";
+                            sql += " @Especie, ";
+                            sql += " @FiltroGerador, ";
+                            sql += " @Tic, ";
+                            sql += " @TicInterno, ";
+                            sql += " @Natureza, ";
+                            sql += " @Arquivo, ";
+                            sql += " @Transacao, ";
+                            sql += " @Padrao, ";
+                            sql += " @Edicao, ";
+                            sql += " @Operador, ";
+                            sql += " @SeqMV, ";
+                            sql += " @SeqCaixa, ";
+                            sql += " @SeqDepreciacao, ";
+                            sql += " @SeqAdiantamento, ";
+                            sql += " @CCusto ";
 
-                            include += " ) ";
+                            sql += " ) ";
 
-                            comando.CommandText = include;
+                            comando.CommandText = sql;
                             Parametrizar(comando, lancamento);
                             // Edicao is stamped as a 16-character text made of year, month, day,
                             // hour, minute, second and hundredths.
@@ -757,7 +757,7 @@ namespace Persistencia.Contabil
             SqlDataReader result = null;
 
             string seqConta = lan.SeqContaDebito;
-            string msg = "";
+            string sql = "";
 
             // An entry with no debit account has nothing to post on this side.
             if (seqConta.Equals(""))
@@ -779,13 +779,13 @@ namespace Persistencia.Contabil
                 // account and all its ancestors are updated with the same amounts.
                 while (temSuperior)
                 {
-                    msg = "";
-                    msg += " select top 1 ";
-                    msg += " coalesce(Contas.ContaSuperior, '') as ContaSuperiorSeq ";
-                    msg += " from Contas ";
-                    msg += " where Contas.Seq = @Seq ";
+                    sql = "";
+                    sql += " select top 1 ";
+                    sql += " coalesce(Contas.ContaSuperior, '') as ContaSuperiorSeq ";
+                    sql += " from Contas ";
+                    sql += " where Contas.Seq = @Seq ";
 
-                    comando.CommandText = msg;
+                    comando.CommandText = sql;
                     // The command object is shared with the caller and reused for each query. Old
                     // parameters are cleared first, so a name like @Seq cannot be sent twice or
                     // with a stale value.
@@ -852,14 +852,14 @@ namespace Persistencia.Contabil
 
                 //atualizando as contas superiores
                 //atualizando a mensal
-                msg = "";
-                msg = "";
-                msg += " update SaldosCont ";
-                msg += "    set Debito              = Debito + @debito, ";
-                msg += "        SaldoAtual          = (SaldoAtual - @debito), ";
-                msg += "        DebitoMensal        = (DebitoMensal + @debitoMensal), ";
-                msg += "        SaldoMensal         = (SaldoMensal - @debitoMensal) ";
-                msg += "  where SaldosCont.Datta    = @dataEfetivacao ";
+                sql = "";
+                sql = "";
+                sql += " update SaldosCont ";
+                sql += "    set Debito              = Debito + @debito, ";
+                sql += "        SaldoAtual          = (SaldoAtual - @debito), ";
+                sql += "        DebitoMensal        = (DebitoMensal + @debitoMensal), ";
+                sql += "        SaldoMensal         = (SaldoMensal - @debitoMensal) ";
+                sql += "  where SaldosCont.Datta    = @dataEfetivacao ";
 
                 int j = 0;
                 int p = 0;
@@ -872,21 +872,21 @@ namespace Persistencia.Contabil
                     {
                         if (j == 0)
                         {
-                            msg += " and (SaldosCont.SeqConta = @SeqConta" + p + " ";
+                            sql += " and (SaldosCont.SeqConta = @SeqConta" + p + " ";
                         }
                         else
                         {
-                            msg += " or SaldosCont.SeqConta = @SeqConta" + p + " ";
+                            sql += " or SaldosCont.SeqConta = @SeqConta" + p + " ";
                         }
                         j = 1;
                         p++;
                     }
-                    msg += " ) ";
+                    sql += " ) ";
                 }
 
                 // This update touches only the entry's own month. It changes the running totals
                 // and the monthly totals together.
-                comando.CommandText = msg;
+                comando.CommandText = sql;
                 comando.Parameters.Clear();
                 comando.Parameters.Add(new SqlParameter("@dataEfetivacao", data));
                 comando.Parameters.Add(new SqlParameter("@debito", valorDebito));
@@ -899,15 +899,15 @@ namespace Persistencia.Contabil
 
 
                 //atualizando a sumarizada
-                msg = "";
-                msg += " update SaldosCont ";
-                msg += "    set SaldoAnterior       = (SaldoAnterior + @saldoAnterior), ";
-                msg += "        SaldoAtual          = (SaldoAtual - @debito) ";
+                sql = "";
+                sql += " update SaldosCont ";
+                sql += "    set SaldoAnterior       = (SaldoAnterior + @saldoAnterior), ";
+                sql += "        SaldoAtual          = (SaldoAtual - @debito) ";
                 // Later months carry the change forward. SaldoAnterior gets the signed amount,
                 // which is negative for a debit, and SaldoAtual moves by the same amount as in the
                 // current month. This keeps each month's opening balance equal to the previous
                 // month's closing balance.
-                msg += "  where SaldosCont.Datta    > @dataEfetivacao ";
+                sql += "  where SaldosCont.Datta    > @dataEfetivacao ";
                 j = 0;
                 p = 0;
                 if (contas.Count > 0)
@@ -916,19 +916,19 @@ namespace Persistencia.Contabil
                     {
                         if (j == 0)
                         {
-                            msg += " and (SaldosCont.SeqConta = @SeqConta" + p + " ";
+                            sql += " and (SaldosCont.SeqConta = @SeqConta" + p + " ";
                         }
                         else
                         {
-                            msg += " or SaldosCont.SeqConta = @SeqConta" + p + " ";
+                            sql += " or SaldosCont.SeqConta = @SeqConta" + p + " ";
                         }
                         j = 1;
                         p++;
                     }
-                    msg += " ) ";
+                    sql += " ) ";
                 }
 
-                comando.CommandText = msg;
+                comando.CommandText = sql;
                 comando.Parameters.Clear();
                 comando.Parameters.Add(new SqlParameter("@dataEfetivacao", data));
                 comando.Parameters.Add(new SqlParameter("@saldoAnterior", valorSaldo));
@@ -957,7 +957,7 @@ namespace Persistencia.Contabil
             SqlDataReader result = null;
 
             string seqConta = lan.SeqContaCredito;
-            string msg = "";
+            string sql = "";
 
             // An entry with no credit account has nothing to post on this side.
             if (seqConta.Equals(""))
@@ -977,13 +977,13 @@ namespace Persistencia.Contabil
                 {
                     conta.Seq = seqConta.Trim();
 
-                    msg = "";
-                    msg += " select top 1 ";
-                    msg += " coalesce(Contas.ContaSuperior, '') as ContaSuperiorSeq ";
-                    msg += " from Contas ";
-                    msg += " where Contas.Seq = @Seq ";
+                    sql = "";
+                    sql += " select top 1 ";
+                    sql += " coalesce(Contas.ContaSuperior, '') as ContaSuperiorSeq ";
+                    sql += " from Contas ";
+                    sql += " where Contas.Seq = @Seq ";
 
-                    comando.CommandText = msg;
+                    comando.CommandText = sql;
                     comando.Parameters.Clear();
                     comando.Parameters.Add(new SqlParameter("@Seq", seqConta.Trim()));
                     result = comando.ExecuteReader();
@@ -1038,13 +1038,13 @@ namespace Persistencia.Contabil
                 decimal data = lan.Data.Year * 100 + lan.Data.Month;
                 //atualizando as contas superiores
                 //atualizando a mensal
-                msg = "";
-                msg += " update SaldosCont ";
-                msg += "    set Credito             = Credito + @credito, ";
-                msg += "        SaldoAtual          = SaldoAtual + @credito, ";
-                msg += "        CreditoMensal       = (CreditoMensal + @creditoMensal), ";
-                msg += "        SaldoMensal         = (SaldoMensal + @creditoMensal) ";
-                msg += "  where SaldosCont.Datta    = @dataEfetivacao ";
+                sql = "";
+                sql += " update SaldosCont ";
+                sql += "    set Credito             = Credito + @credito, ";
+                sql += "        SaldoAtual          = SaldoAtual + @credito, ";
+                sql += "        CreditoMensal       = (CreditoMensal + @creditoMensal), ";
+                sql += "        SaldoMensal         = (SaldoMensal + @creditoMensal) ";
+                sql += "  where SaldosCont.Datta    = @dataEfetivacao ";
 
                 int i = 0;
                 int p = 0;
@@ -1054,19 +1054,19 @@ namespace Persistencia.Contabil
                     {
                         if (i == 0)
                         {
-                            msg += " and (SaldosCont.SeqConta = @SeqConta" + p + " ";
+                            sql += " and (SaldosCont.SeqConta = @SeqConta" + p + " ";
                         }
                         else
                         {
-                            msg += " or SaldosCont.SeqConta = @SeqConta" + p + " ";
+                            sql += " or SaldosCont.SeqConta = @SeqConta" + p + " ";
                         }
                         i = 1;
                         p++;
                     }
-                    msg += " ) ";
+                    sql += " ) ";
                 }
 
-                comando.CommandText = msg;
+                comando.CommandText = sql;
                 comando.Parameters.Clear();
                 comando.Parameters.Add(new SqlParameter("@dataEfetivacao", data));
                 comando.Parameters.Add(new SqlParameter("@credito", valorCredito));
@@ -1078,11 +1078,11 @@ namespace Persistencia.Contabil
                 comando.ExecuteNonQuery();
 
                 //atualizando a sumarizada
-                msg = "";
-                msg += " update SaldosCont ";
-                msg += "    set SaldoAnterior       = (SaldoAnterior + @saldoAnterior), ";
-                msg += "        SaldoAtual          = (SaldoAtual + @credito) ";
-                msg += "  where SaldosCont.Datta    > @dataEfetivacao ";
+                sql = "";
+                sql += " update SaldosCont ";
+                sql += "    set SaldoAnterior       = (SaldoAnterior + @saldoAnterior), ";
+                sql += "        SaldoAtual          = (SaldoAtual + @credito) ";
+                sql += "  where SaldosCont.Datta    > @dataEfetivacao ";
 
                 i = 0;
                 p = 0;
@@ -1092,19 +1092,19 @@ namespace Persistencia.Contabil
                     {
                         if (i == 0)
                         {
-                            msg += " and (SaldosCont.SeqConta = @SeqConta" + p + " ";
+                            sql += " and (SaldosCont.SeqConta = @SeqConta" + p + " ";
                         }
                         else
                         {
-                            msg += " or SaldosCont.SeqConta = @SeqConta" + p + " ";
+                            sql += " or SaldosCont.SeqConta = @SeqConta" + p + " ";
                         }
                         i = 1;
                         p++;
                     }
-                    msg += " ) ";
+                    sql += " ) ";
                 }
 
-                comando.CommandText = msg;
+                comando.CommandText = sql;
                 comando.Parameters.Clear();
                 comando.Parameters.Add(new SqlParameter("@dataEfetivacao", data));
                 comando.Parameters.Add(new SqlParameter("@saldoAnterior", valorSaldo));
