@@ -1068,13 +1068,13 @@ namespace Persistencia.Contabil
         public static String ConsistirConta(String especie, String plano, String x)
         {
             string Retorno = "";
-            string aa = "";
+            string retornoLeitura = "";
             // Conta and PréConta types need an account that exists in the given plan. Both the
             // letter and the long name are accepted.
             if (especie.ToUpper().Equals("C") || especie.ToUpper().Equals("CONTA") || especie.ToUpper().Equals("P") || especie.ToUpper().Equals("PRÉ CONTA"))
             {
-                aa = Contabil.ContContaDAL.Ler(plano, x);
-                if (!aa.Equals(""))
+                retornoLeitura = Contabil.ContContaDAL.Ler(plano, x);
+                if (!retornoLeitura.Equals(""))
                 {
                     Retorno = "Conta Inválida " + x + Environment.NewLine;
                 }
@@ -1087,8 +1087,8 @@ namespace Persistencia.Contabil
             // verificar se rateio existe!!
             if (especie.ToUpper().Equals("R") || especie.ToUpper().Equals("RATEIO"))
             {
-                aa = Persistencia.Contabil.ContRateioDAL.Ler(x);
-                if (!aa.Equals(""))
+                retornoLeitura = Persistencia.Contabil.ContRateioDAL.Ler(x);
+                if (!retornoLeitura.Equals(""))
                 {
                     Retorno = "Rateio Inválido " + x + Environment.NewLine;
                 }
@@ -1177,10 +1177,10 @@ namespace Persistencia.Contabil
                 conta.Seq = "";
                 conta.CodPlano = local.DebPlano;
                 conta.Codigo = local.DebContaCodigo;
-                String aa = Persistencia.Contabil.ContContaDAL.Ler(conta);
+                String retornoLeitura = Persistencia.Contabil.ContContaDAL.Ler(conta);
                 // The Seq is filled only when the account is found. Otherwise it stays empty, and
                 // the pre-account is later stored as NULL.
-                if (aa.Equals(""))
+                if (retornoLeitura.Equals(""))
                 {
                     local.DebContaSeq = conta.Seq;
                     // The pre-account is stored as the same account Seq as the main account.
@@ -1194,8 +1194,8 @@ namespace Persistencia.Contabil
                 local.CredPreContaSeq = "";
                 conta.CodPlano = local.CredPlano;
                 conta.Codigo = local.CredContaCodigo;
-                String aa = Persistencia.Contabil.ContContaDAL.Ler(conta);
-                if (aa.Equals(""))
+                String retornoLeitura = Persistencia.Contabil.ContContaDAL.Ler(conta);
+                if (retornoLeitura.Equals(""))
                 {
                     local.CredContaSeq = conta.Seq;
                     local.CredPreContaSeq = conta.Seq;
@@ -1866,40 +1866,40 @@ namespace Persistencia.Contabil
                     tex.Codigo = lan.CodTexto;
                     // History starts from the text body. It stays empty when the text code is not
                     // found.
-                    String aa = Persistencia.Cadastro.TextoDAL.Ler(tex);
-                    if (aa.Equals("")) lan.Historico = tex.Corpo.Trim();
+                    String retornoLeitura = Persistencia.Cadastro.TextoDAL.Ler(tex);
+                    if (retornoLeitura.Equals("")) lan.Historico = tex.Corpo.Trim();
 
                     // Placeholders are "#" plus two digits: #01 and #07 become the document
                     // number, and #02 becomes the date as dd/MM/yyyy. Other codes are dropped
                     // along with their digits. For example, "NF #01" becomes "NF 123".
-                    String bb = "";
+                    String historico = "";
                     int n = lan.Historico.Length;
                     int i = 0;
                     while (i < n)
                     {
                         if (lan.Historico.Substring(i, 1).Equals("#"))
                         {
-                            String cc = "";
-                            cc = lan.Historico.Substring(i + 1, 2);
-                            if (cc.Equals("01"))
+                            String marcador = "";
+                            marcador = lan.Historico.Substring(i + 1, 2);
+                            if (marcador.Equals("01"))
                             {
-                                bb = bb + regra.Numero.ToString();
+                                historico = historico + regra.Numero.ToString();
                             }
-                            if (cc.Equals("02"))
+                            if (marcador.Equals("02"))
                             {
-                                bb = bb + regra.Data.ToString("dd/MM/yyyy");
+                                historico = historico + regra.Data.ToString("dd/MM/yyyy");
                             }
-                            if (cc.Equals("07"))
+                            if (marcador.Equals("07"))
                             {
-                                bb = bb + regra.Numero.ToString();
+                                historico = historico + regra.Numero.ToString();
                             }
 
                             i = i + 2;
                         }
-                        else bb = bb + lan.Historico.Substring(i, 1);
+                        else historico = historico + lan.Historico.Substring(i, 1);
                         i++;
                     };
-                    lan.Historico = bb;
+                    lan.Historico = historico;
                     // A negative entry amount swaps debit and credit and prefixes "ESTORNO ".
                     // The entry amount is made positive.
                     if (lan.Valor < 0)
