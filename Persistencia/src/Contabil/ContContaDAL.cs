@@ -174,7 +174,7 @@ namespace Persistencia.Contabil
             String xSql = "";
 
             // Criar as listas
-            IList<ContConta> xListaContaes = new List<ContConta>();
+            IList<ContConta> xListaContas = new List<ContConta>();
 
             // Buscar os dados
             SqlDataReader xDados = null;
@@ -230,7 +230,7 @@ namespace Persistencia.Contabil
                         xLocal.Grau = Int32.Parse(xDados["Grau"].ToString());
                         xLocal.Natureza = xDados["Natureza"].ToString().Trim();
 
-                        xListaContaes.Add(xLocal);
+                        xListaContas.Add(xLocal);
 
                     }
 
@@ -248,7 +248,7 @@ namespace Persistencia.Contabil
                 }
 
                 // Retormar a coleção
-                return xListaContaes;
+                return xListaContas;
             }
         } // Fim de LerCOlecao
 
