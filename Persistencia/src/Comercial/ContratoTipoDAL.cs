@@ -305,7 +305,7 @@ namespace Persistencia.Comercial
             objOptions.IsolationLevel = System.Transactions.IsolationLevel.ReadCommitted;
             objOptions.Timeout = TimeSpan.FromSeconds(60);
 
-            using (TransactionScope pdvdelstra = new TransactionScope(TransactionScopeOption.Required, objOptions))
+            using (TransactionScope trans = new TransactionScope(TransactionScopeOption.Required, objOptions))
             {
                 using (SqlConnection cnn = new SqlConnection(Parametro.Conexao))
                 using (SqlCommand cmd = cnn.CreateCommand())
@@ -326,7 +326,7 @@ namespace Persistencia.Comercial
 
                         LogDAL.Incluir(Comum.CodOperador, "ContratosTipos", tipo.Codigo, "EXCL", tipo.Codigo);
 
-                        pdvdelstra.Complete();
+                        trans.Complete();
                     }
                     catch (Exception ex)
                     {
