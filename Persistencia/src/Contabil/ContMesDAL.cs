@@ -105,12 +105,12 @@ namespace Persistencia.Contabil
                 return "Já existe.";
             }
 
-            TransactionOptions trasOpcoes = new TransactionOptions();
-            trasOpcoes.IsolationLevel = System.Transactions.IsolationLevel.ReadCommitted;
-            trasOpcoes.Timeout = TimeSpan.FromSeconds(60);
+            TransactionOptions transOpcoes = new TransactionOptions();
+            transOpcoes.IsolationLevel = System.Transactions.IsolationLevel.ReadCommitted;
+            transOpcoes.Timeout = TimeSpan.FromSeconds(60);
             // The month insert, the balance copy and the log entry either commit together or not
             // at all. trans.Complete() is reached only when all three succeed.
-            using (TransactionScope trans = new TransactionScope(TransactionScopeOption.Required, trasOpcoes))
+            using (TransactionScope trans = new TransactionScope(TransactionScopeOption.Required, transOpcoes))
             {
                 using (SqlConnection Conexao = new SqlConnection(Parametro.Conexao))
                 {
@@ -265,10 +265,10 @@ namespace Persistencia.Contabil
                 return "Não existe.";
             }
 
-            TransactionOptions trasOpcoes = new TransactionOptions();
-            trasOpcoes.IsolationLevel = System.Transactions.IsolationLevel.ReadCommitted;
-            trasOpcoes.Timeout = TimeSpan.FromSeconds(60);
-            using (TransactionScope trans = new TransactionScope(TransactionScopeOption.Required, trasOpcoes))
+            TransactionOptions transOpcoes = new TransactionOptions();
+            transOpcoes.IsolationLevel = System.Transactions.IsolationLevel.ReadCommitted;
+            transOpcoes.Timeout = TimeSpan.FromSeconds(60);
+            using (TransactionScope trans = new TransactionScope(TransactionScopeOption.Required, transOpcoes))
             {
                 using (SqlConnection Conexao = new SqlConnection(Parametro.Conexao))
                 {
