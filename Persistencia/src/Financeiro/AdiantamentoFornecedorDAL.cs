@@ -878,7 +878,7 @@ namespace Persistencia.Financeiro
         /// </summary>
         public static string GetProximo()
         {
-            string resultado = "";
+            string sql = "";
             string cod = "";
             SqlDataReader dr = null;
             using (SqlConnection cn = new SqlConnection(Modelo.Cadastro.Parametro.Conexao))
@@ -891,14 +891,14 @@ namespace Persistencia.Financeiro
                     //
                     //  ler o último código 
                     //
-                    resultado = "";
-                    resultado += " select coalesce(AdiantamentosFornec.Codigo, '') as Codigo ";
-                    resultado += "   from AdiantamentosFornec ";
-                    resultado += "  where AdiantamentosFornec.Codigo = ( ";
-                    resultado += "        select coalesce(MAX(Codigo), '') ";
-                    resultado += "          from AdiantamentosFornec ";
-                    resultado += "        ) ";
-                    cm.CommandText = resultado;
+                    sql = "";
+                    sql += " select coalesce(AdiantamentosFornec.Codigo, '') as Codigo ";
+                    sql += "   from AdiantamentosFornec ";
+                    sql += "  where AdiantamentosFornec.Codigo = ( ";
+                    sql += "        select coalesce(MAX(Codigo), '') ";
+                    sql += "          from AdiantamentosFornec ";
+                    sql += "        ) ";
+                    cm.CommandText = sql;
                     Boolean retorno = false;
                     //
                     //  para o código

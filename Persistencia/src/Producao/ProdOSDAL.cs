@@ -3813,7 +3813,7 @@ namespace Persistencia.Producao {
 			 * Saida : proximo código de OS
 			 */
 
-			string ret = "";
+			string sql = "";
 
 			string temp = "";
 
@@ -3826,17 +3826,17 @@ namespace Persistencia.Producao {
 				cmd.Connection = cnn;
 
 				try {
-					ret+= " select coalesce(PcpOS.Codigo, '') as Codigo ";
-					ret+= "   from PcpOS ";
-					ret+= "  where PcpOS.Seq = ( ";
-					ret+= "        select coalesce(MAX(Seq), '') ";
-					ret+= "          from PcpOS ";
-					ret+= "         where PcpOS.Filial = @Filial ";
-					ret+= "           and PcpOS.Seq    < '0z' ";
-					ret+= "        ) ";
+					sql+= " select coalesce(PcpOS.Codigo, '') as Codigo ";
+					sql+= "   from PcpOS ";
+					sql+= "  where PcpOS.Seq = ( ";
+					sql+= "        select coalesce(MAX(Seq), '') ";
+					sql+= "          from PcpOS ";
+					sql+= "         where PcpOS.Filial = @Filial ";
+					sql+= "           and PcpOS.Seq    < '0z' ";
+					sql+= "        ) ";
 
 
-					cmd.CommandText = ( ret );
+					cmd.CommandText = ( sql );
 					cmd.Parameters.Clear();
 					cmd.Parameters.Add( new SqlParameter( "@Filial", filial.Trim() ) );
 					rdr = cmd.ExecuteReader();
