@@ -363,8 +363,7 @@ namespace Persistencia.Chat
         /// </summary>
         public static string GetQuery()
         {
-            string strSQL = " select Codigo, Nome, Categoria from ChatAssuntos ";
-            return strSQL;
+            return " select Codigo, Nome, Categoria from ChatAssuntos ";
         }
         public int GetLargura()
         {

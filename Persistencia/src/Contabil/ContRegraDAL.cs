@@ -1263,23 +1263,19 @@ namespace Persistencia.Contabil
         }
         public int GetLargura()
         {
-            int Retorno = 230;
-            return Retorno;
+            return 230;
         }
         public int GetAltura()
         {
-            int Retorno = 300;
-            return Retorno;
+            return 300;
         }
         public static String GetTelaPermissao()
         {
-            String Retorno = "fmFiltrosCont";
-            return Retorno;
+            return "fmFiltrosCont";
         }
         public static String GetNome()
         {
-            String Retorno = "FiltroCont";
-            return Retorno;
+            return "FiltroCont";
         }
         #endregion
         #region Classificação

@@ -928,8 +928,7 @@ namespace Persistencia.Financeiro
 
         public static string GetQuery()
         {
-            string query = " select Seq, Tipo, Operacao, Clifor, Datta, Valor from Adiantamentos ";
-            return query;
+            return " select Seq, Tipo, Operacao, Clifor, Datta, Valor from Adiantamentos ";
         }
 
         public int GetLargura() { return 230; }

@@ -770,8 +770,7 @@ namespace Persistencia.Financeiro
         /// </summary>
         public static string Pagamento(Titulo titulo)
         {
-            string msg = Pagamento(titulo, "PAG");
-            return msg;
+            return Pagamento(titulo, "PAG");
         }
 
         /// <summary>
@@ -779,8 +778,7 @@ namespace Persistencia.Financeiro
         /// </summary>
         public static string Estorno(Titulo titulo)
         {
-            string msg = Pagamento(titulo, "EST");
-            return msg;
+            return Pagamento(titulo, "EST");
         }
 
         /// <summary>

@@ -827,8 +827,7 @@ namespace Persistencia.Financeiro
         /// </summary>
         public static string Recebimento(Titulo titulo)
         {
-            string mensagem = Recebimento(titulo, "REC");
-            return mensagem;
+            return Recebimento(titulo, "REC");
         }
 
 
@@ -837,8 +836,7 @@ namespace Persistencia.Financeiro
         /// </summary>
         public static string Estorno(Titulo titulo)
         {
-            string mensagem = Recebimento(titulo, "EST");
-            return mensagem;
+            return Recebimento(titulo, "EST");
         }
 
 
