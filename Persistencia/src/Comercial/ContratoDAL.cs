@@ -90,7 +90,7 @@ namespace Persistencia.Comercial
                         if (reader["Codigo"].ToString().Trim().Equals(reader["ContratoItem"].ToString().Trim()))
                         {
                             ContratoItem i = new ContratoItem();
-                            i.Item = (decimal) int.Parse(reader["Item"].ToString().Trim());
+                            i.Item = int.Parse(reader["Item"].ToString().Trim());
                             i.Produto.Seq = reader["SeqProduto"].ToString().Trim();
                             i.Descricao = reader["Descricao"].ToString().Trim();
                             i.Texto = reader["TextoItem"].ToString().Trim();

@@ -121,7 +121,7 @@ namespace Persistencia.Contabil
                         string retorno = "";
 
                         // yyyymm form, e.g. March 2024 gives 202403.
-                        Decimal myData = (Decimal)(DateTime.Now.Year * 100 + DateTime.Now.Month);
+                        Decimal myData = DateTime.Now.Year * 100 + DateTime.Now.Month;
 
                         comm.CommandText = " select coalesce(max(Datta), 0) from Meses ";
                         Decimal dataMesMax = (Decimal)comm.ExecuteScalar();
@@ -129,7 +129,7 @@ namespace Persistencia.Contabil
                         // With an empty table, only the current month can be added.
                         if (dataMesMax == Decimal.Zero)
                         {
-                            dataMesMax = (Decimal)(DateTime.Now.Year * 100 + DateTime.Now.Month);
+                            dataMesMax = DateTime.Now.Year * 100 + DateTime.Now.Month;
                         }
                         else
                         {
@@ -148,7 +148,7 @@ namespace Persistencia.Contabil
 
                         if (dataMesMin == Decimal.Zero)
                         {
-                            dataMesMin = (Decimal)(DateTime.Now.Year * 100 + DateTime.Now.Month);
+                            dataMesMin = DateTime.Now.Year * 100 + DateTime.Now.Month;
                         }
                         else
                         {
@@ -226,7 +226,7 @@ namespace Persistencia.Contabil
                             comm.Parameters.Add(new SqlParameter("@DattaNova", local.Data));
                             comm.Parameters.Add(new SqlParameter("@Datta", myData));
                             // Here a null operator code becomes an empty string, not NULL.
-                            comm.Parameters.Add(new SqlParameter("@Operador", (object)(Modelo.Cadastro.Comum.CodOperador + "")));
+                            comm.Parameters.Add(new SqlParameter("@Operador", Modelo.Cadastro.Comum.CodOperador + ""));
                             comm.ExecuteNonQuery();
 
                             // The log entry is written while the scope is still open, so it joins
@@ -354,7 +354,7 @@ namespace Persistencia.Contabil
             bool retorno = true;
 
             Modelo.Contabil.ContMes local = new Modelo.Contabil.ContMes();
-            local.Data = (Decimal)(data.Year * 100 + data.Month);
+            local.Data = data.Year * 100 + data.Month;
 
             string msg = ContMesDAL.Ler(local);
             // For a missing month Ler sets Status to "F" but returns a message, so the month is

@@ -384,7 +384,7 @@ namespace Persistencia.Financeiro
                             // Codigo is stored trimmed and in upper case. A null operator is sent
                             // as "".
                             Parametrizar(comando, contrato);
-                            comando.Parameters.Add(new SqlParameter("@CodOperador", (object)Comum.CodOperador ?? ""));
+                            comando.Parameters.Add(new SqlParameter("@CodOperador", Comum.CodOperador ?? ""));
                             comando.ExecuteNonQuery();
 
                             // The log entry is written before Complete, inside the same scope.
@@ -446,7 +446,7 @@ namespace Persistencia.Financeiro
                             comando.Parameters.Clear();
                             comando.Parameters.Add(new SqlParameter("@Contrato", contrato));
                             comando.Parameters.Add(new SqlParameter("@SeqLanCaixa", seqLancamento));
-                            comando.Parameters.Add(new SqlParameter("@CodOperador", (object)Comum.CodOperador ?? ""));
+                            comando.Parameters.Add(new SqlParameter("@CodOperador", Comum.CodOperador ?? ""));
                             comando.ExecuteNonQuery();
 
                             transacao.Complete();
@@ -510,7 +510,7 @@ namespace Persistencia.Financeiro
                             comando.Parameters.Add(new SqlParameter("@Contrato", titulo.Codigo));
                             comando.Parameters.Add(new SqlParameter("@SeqCReceber", titulo.SeqTitulo));
                             comando.Parameters.Add(new SqlParameter("@VrAplicado", titulo.ValorAplicado));
-                            comando.Parameters.Add(new SqlParameter("@CodOperador", (object)Comum.CodOperador ?? ""));
+                            comando.Parameters.Add(new SqlParameter("@CodOperador", Comum.CodOperador ?? ""));
                             comando.ExecuteNonQuery();
 
                             transacao.Complete();
@@ -574,8 +574,8 @@ namespace Persistencia.Financeiro
 
                             comando.CommandText = sql;
                             Parametrizar(comando, contrato);
-                            comando.Parameters.Add(new SqlParameter("@CodOperador", (object)Comum.CodOperador ?? ""));
-                            comando.Parameters.Add(new SqlParameter("@Documento", (object)contrato.Documento ?? ""));
+                            comando.Parameters.Add(new SqlParameter("@CodOperador", Comum.CodOperador ?? ""));
+                            comando.Parameters.Add(new SqlParameter("@Documento", contrato.Documento ?? ""));
                             comando.ExecuteNonQuery();
 
                             LogDAL.Incluir(Comum.CodOperador, "AdiantamentoCliente", contrato.Codigo.ToString(), "ALTE", contrato.Codigo.ToString());

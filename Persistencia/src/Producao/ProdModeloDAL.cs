@@ -135,7 +135,7 @@ namespace  Persistencia.Producao {
                             // on the 3rd of March 2024 gives "2024030314050937".
                             cmm.Parameters.Add(new SqlParameter("@Edicao", DateTime.Now.ToString("yyyyMMddHHmmssff")));
                             // A null operator code is stored as an empty string instead of NULL.
-                            cmm.Parameters.Add(new SqlParameter("@Operador", (object)Comum.CodOperador ?? ""));
+                            cmm.Parameters.Add(new SqlParameter("@Operador", Comum.CodOperador ?? ""));
                             cmm.ExecuteNonQuery();
 
                             //log

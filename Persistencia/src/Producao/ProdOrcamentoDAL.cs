@@ -476,7 +476,7 @@ namespace Persistencia.Producao
                             cm.Parameters.Add(new SqlParameter("@Valor", orcamento.Valor));
                             // A null operator code is stored as "" because a SqlParameter with a
                             // null value is not sent.
-                            cm.Parameters.Add(new SqlParameter("@Operador", (object)Comum.CodOperador ?? ""));
+                            cm.Parameters.Add(new SqlParameter("@Operador", Comum.CodOperador ?? ""));
                             cm.Parameters.Add(new SqlParameter("@Estatus", orcamento.Status));
 
                             // An empty broker or link code is written as NULL rather than "", so
@@ -640,7 +640,7 @@ namespace Persistencia.Producao
                             cm.Parameters.Add(new SqlParameter("@Desconto", orcamento.Desconto));
                             cm.Parameters.Add(new SqlParameter("@DescontoPerc", orcamento.DescontoPerc));
                             cm.Parameters.Add(new SqlParameter("@Valor", orcamento.Valor));
-                            cm.Parameters.Add(new SqlParameter("@Operador", (object)Comum.CodOperador ?? ""));
+                            cm.Parameters.Add(new SqlParameter("@Operador", Comum.CodOperador ?? ""));
                             cm.Parameters.Add(new SqlParameter("@Estatus", orcamento.Status));
                             if (orcamento.CodCorretor.Equals(""))
                             {
@@ -781,7 +781,7 @@ namespace Persistencia.Producao
                                 cm.Parameters.Add(new SqlParameter("@VrUnitario", oi.VrUnitario));
                                 cm.Parameters.Add(new SqlParameter("@Ordem", oi.Ordem.Trim()));
                                 cm.Parameters.Add(new SqlParameter("@Guia", oi.ModeloRelatorio));
-                                cm.Parameters.Add(new SqlParameter("@Operador", (object)Comum.CodOperador ?? ""));
+                                cm.Parameters.Add(new SqlParameter("@Operador", Comum.CodOperador ?? ""));
 
 
                                 cm.ExecuteNonQuery();
