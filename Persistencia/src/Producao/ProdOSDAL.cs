@@ -2813,16 +2813,16 @@ namespace Persistencia.Producao {
 
 			bool existe = false;
 			foreach( ProdOSInsumo insumo in fase.Insumos ) {
-				int x = 0;
-				int y = 0;
+				int ordem = 0;
+				int produto = 0;
 				foreach( ProdOSInsumo velho in fase.Insumos ) {
 					if( velho.Ordem.Equals( insumo.Ordem ) ) {
-						x++;
-						if( x > 1 ) existe = true;
+						ordem++;
+						if( ordem > 1 ) existe = true;
 					}
 					if( velho.Produto.Codigo.Equals( insumo.Produto.Codigo ) ) {
-						y++;
-						if( y > 1 ) existe = true;
+						produto++;
+						if( produto > 1 ) existe = true;
 					}
 
 				}
