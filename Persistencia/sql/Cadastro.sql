@@ -592,7 +592,7 @@ create table CCustos (
   primary key (Codigo)
 );
 
--- The tables of the other DALs of this area (issue 5), columns as their SQL names them.
+-- The tables of the remaining DALs of this area, columns as their SQL names them.
 create table Adiantamentos (
   CCusto varchar(60),
   Clifor varchar(60),

@@ -1,7 +1,7 @@
 -- Tables of the Contabil area (Persistencia/src/Contabil), columns as the code names them; plain SQL that
 -- SQL Server and SQLite both accept.
 
--- The tables of the other DALs of this area (issue 5), columns as their SQL names them.
+-- The tables the DALs of this area read and write, columns as their SQL names them.
 create table Bens (
   Codigo varchar(20),
   Nome varchar(60),
