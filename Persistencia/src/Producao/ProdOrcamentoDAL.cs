@@ -1231,15 +1231,15 @@ namespace Persistencia.Producao
                             // applied.
                             orcamento.Codigo = "00001";
                         }
-                        string ic = Util.Aproximar(orcamento.Codigo);
+                        string aprox = Util.Aproximar(orcamento.Codigo);
                         // When the current code sorts above what Aproximar returned, a "0" is
                         // appended and Aproximar is run again on the longer text.
-                        if (orcamento.Codigo.CompareTo(ic) > 0)
+                        if (orcamento.Codigo.CompareTo(aprox) > 0)
                         {
                             orcamento.Codigo = orcamento.Codigo.Trim() + "0";
-                            ic = Util.Aproximar(orcamento.Codigo);
+                            aprox = Util.Aproximar(orcamento.Codigo);
                         }
-                        orcamento.Codigo = ic;
+                        orcamento.Codigo = aprox;
 
                     }
                 }
