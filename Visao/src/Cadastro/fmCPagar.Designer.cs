@@ -24,7 +24,7 @@ namespace Visao.Cadastro
             InitializeComponent();
         }
 
-        private void fmCaixasSaques_Load(object sender, EventArgs e)
+        private void fmCPagar_Load(object sender, EventArgs e)
         {
 
             var funcoes = new[]
@@ -1636,7 +1636,7 @@ namespace Visao.Cadastro
             this.ShowIcon = false;
             this.StartPosition = FormStartPosition.CenterParent;
             this.Text = "Contas a Pagar";
-            this.Load += new EventHandler(this.fmCaixasSaques_Load);
+            this.Load += new EventHandler(this.fmCPagar_Load);
             this.KeyDown += new KeyEventHandler(this.fmCPagar_KeyDown);
             this.KeyPress += new KeyPressEventHandler(this.fmCPagar_KeyPress);
             ((System.ComponentModel.ISupportInitialize)(this.cmErro)).EndInit();

@@ -67,7 +67,7 @@ namespace Visao.Cadastro
         // *************************
         // Eventos de inicialização.
         // *************************
-        private void fmCaixasSaques_Load(object sender, EventArgs e)
+        private void fmCaixasDepositos_Load(object sender, EventArgs e)
         {
             // Combo Funcoes
             KeyValue<string, string>[] parCd = new KeyValue<string, string>[]
@@ -1063,7 +1063,7 @@ namespace Visao.Cadastro
             this.ShowIcon = false;
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
             this.Text = "Caixas - Depósitos";
-            this.Load += new System.EventHandler(this.fmCaixasSaques_Load);
+            this.Load += new System.EventHandler(this.fmCaixasDepositos_Load);
             this.KeyDown += new System.Windows.Forms.KeyEventHandler(this.fmCaixasLancamentos_KeyDown);
             this.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.fmCaixasLancamentos_KeyPress);
             ((System.ComponentModel.ISupportInitialize)(this.cmErro)).EndInit();

@@ -60,7 +60,7 @@ namespace Visao.Cadastro
         /// permission. This handler runs on Load, so every combo already has data before any Leave
         /// validation can fire.
         /// </summary>
-        private void fmCaixasSaques_Load(object sender, EventArgs e)
+        private void fmCaixasTransferencias_Load(object sender, EventArgs e)
         {
             var comboFuncoes = new[]
             {
@@ -891,7 +891,7 @@ namespace Visao.Cadastro
             this.ShowIcon = false;
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
             this.Text = "Caixas - Transferências";
-            this.Load += new System.EventHandler(this.fmCaixasSaques_Load);
+            this.Load += new System.EventHandler(this.fmCaixasTransferencias_Load);
             this.KeyDown += new System.Windows.Forms.KeyEventHandler(this.fmCaixasLancamentos_KeyDown);
             this.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.fmCaixasLancamentos_KeyPress);
             ((System.ComponentModel.ISupportInitialize)(this.cmErro)).EndInit();

@@ -233,8 +233,8 @@ namespace Visao.Cadastro
             this.ShowIcon = false;
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
             this.Text = "Grupos de Impostos";
-            this.Load += new System.EventHandler(this.fmRegiaoFiscal_Load);
-            this.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.fmRegiaoFiscal_KeyPress);
+            this.Load += new System.EventHandler(this.fmGruposImpostos_Load);
+            this.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.fmGruposImpostos_KeyPress);
             ((System.ComponentModel.ISupportInitialize)(this.cmErro)).EndInit();
             this.tabControl1.ResumeLayout(false);
             this.cmTab.ResumeLayout(false);

@@ -14,7 +14,7 @@ namespace Visao.Cadastro
             InitializeComponent();
         }
 
-        private void fmRegiaoFiscal_Load(object sender, EventArgs e)
+        private void fmGruposImpostos_Load(object sender, EventArgs e)
         {
             cmCodigo.Text = "MG";
             cmFuncoes.Items.Insert(0, "+ Funções");
@@ -34,7 +34,7 @@ namespace Visao.Cadastro
             if (permissao.Pesquisar.Equals("S")) Mostragem();
         }
 
-        private void fmRegiaoFiscal_KeyPress(object sender, KeyPressEventArgs e)
+        private void fmGruposImpostos_KeyPress(object sender, KeyPressEventArgs e)
         {
             // Enter is swallowed and sent as TAB so it moves to the next field, which relies on
             // KeyPreview being set on the form.

@@ -39,7 +39,7 @@ namespace Visao.Cadastro
             InitializeComponent();
         }
 
-        private void fmRegiaoFiscal_Load(object sender, System.EventArgs e)
+        private void fmGruposPrecos_Load(object sender, System.EventArgs e)
         {
             cmCodigo.Text = "PC";
             // Index 0 is a placeholder. SelectedIndexChanged ignores any text other than
@@ -61,7 +61,7 @@ namespace Visao.Cadastro
         /// KeyPreview is on, so this runs before the focused control. Enter is turned into Tab,
         /// which moves focus and fires the Leave validations. Esc closes the form.
         /// </summary>
-        private void fmRegiaoFiscal_KeyPress(object sender, System.Windows.Forms.KeyPressEventArgs e)
+        private void fmGruposPrecos_KeyPress(object sender, System.Windows.Forms.KeyPressEventArgs e)
         {
             if (e.KeyChar.CompareTo('\x0d') == 0)
             {
@@ -520,8 +520,8 @@ namespace Visao.Cadastro
             this.ShowIcon = false;
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
             this.Text = "Grupos de Preços";
-            this.Load += new System.EventHandler(this.fmRegiaoFiscal_Load);
-            this.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.fmRegiaoFiscal_KeyPress);
+            this.Load += new System.EventHandler(this.fmGruposPrecos_Load);
+            this.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.fmGruposPrecos_KeyPress);
             ((System.ComponentModel.ISupportInitialize)(this.cmErro)).EndInit();
             this.tabControl1.ResumeLayout(false);
             this.cmTab.ResumeLayout(false);

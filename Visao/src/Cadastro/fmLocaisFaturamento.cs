@@ -342,7 +342,7 @@ namespace Visao.Cadastro
             }
         }
 
-        private void fmCFOP_Load(object sender, EventArgs e)
+        private void fmLocaisFaturamento_Load(object sender, EventArgs e)
         {
             this.cmFuncoes.Items.Insert(0, "+ Funções");
             this.cmFuncoes.Items.Insert(1, "Pesquisar");
@@ -763,7 +763,7 @@ namespace Visao.Cadastro
             this.Name = "fmLocaisFaturamento";
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "Locais de Faturamento";
-            this.Load += new System.EventHandler(this.fmCFOP_Load);
+            this.Load += new System.EventHandler(this.fmLocaisFaturamento_Load);
             this.KeyDown += new System.Windows.Forms.KeyEventHandler(this.fmLocaisFaturamento_KeyDown);
             this.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.fmLocaisFaturamento_KeyPress);
             ((System.ComponentModel.ISupportInitialize)(this.cmErro)).EndInit();
