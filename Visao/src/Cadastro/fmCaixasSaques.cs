@@ -148,7 +148,7 @@ namespace Visao.Cadastro
         }
 
         //number
-        private void cmCodigo_Enter(object sender, System.EventArgs e)
+        private void cmNumero_Enter(object sender, System.EventArgs e)
         {
             cmErro.SetError(cmNumero, "");
             cmNumero.Text = "0";
@@ -661,7 +661,7 @@ namespace Visao.Cadastro
             this.cmNumero.Size = new System.Drawing.Size(61, 20);
             this.cmNumero.TabIndex = 2;
             this.cmNumero.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
-            this.cmNumero.Enter += new System.EventHandler(this.cmCodigo_Enter);
+            this.cmNumero.Enter += new System.EventHandler(this.cmNumero_Enter);
             this.cmNumero.KeyDown += new System.Windows.Forms.KeyEventHandler(this.cmNumero_KeyDown);
             this.cmTip.SetToolTip(this.cmNumero, "Entre com o código\r\n");
             this.cmNumero.Click += new System.EventHandler(this.cmNumero_Leave);

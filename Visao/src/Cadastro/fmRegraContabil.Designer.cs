@@ -978,7 +978,7 @@ namespace Visao.Cadastro
             this.cmMascaras.StandardTab = true;
             this.cmMascaras.TabIndex = 3;
             this.cmMascaras.TabStop = false;
-            this.cmMascaras.Leave += new System.EventHandler(this.cmParcelas_Leave);
+            this.cmMascaras.Leave += new System.EventHandler(this.cmMascaras_Leave);
             // 
             // fmRegraContabil
             // 

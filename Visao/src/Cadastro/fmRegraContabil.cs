@@ -573,7 +573,7 @@ namespace Visao.Cadastro
             }
             fmPesquisa.Dispose();
         }
-        private void cmParcelas_Leave(object sender, EventArgs e)
+        private void cmMascaras_Leave(object sender, EventArgs e)
         {
             int i = 0;
             try

@@ -143,7 +143,7 @@ namespace Visao.Cadastro
             this.cmLista.Size = new System.Drawing.Size(809, 208);
             this.cmLista.TabIndex = 9;
             this.cmLista.TabStop = false;
-            this.cmLista.Click += new System.EventHandler(this.cmTabela_Click);
+            this.cmLista.Click += new System.EventHandler(this.cmLista_Click);
             // 
             // cmSair
             // 

@@ -305,7 +305,7 @@ namespace Visao.Cadastro
             Close();
         }
 
-        private void cmTabela_Click(object sender, EventArgs e)
+        private void cmLista_Click(object sender, EventArgs e)
         {
             // CurrentRow is null when the grid is empty. Column 0 is taken as the code. Setting
             // focus makes the later Leave of cmCodigo load that record.

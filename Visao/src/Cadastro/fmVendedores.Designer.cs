@@ -502,7 +502,7 @@ namespace Visao.Cadastro
             this.cmNomeReduzido.Name = "cmNomeReduzido";
             this.cmNomeReduzido.Size = new System.Drawing.Size(127, 20);
             this.cmNomeReduzido.TabIndex = 3;
-            this.cmNomeReduzido.Leave += new System.EventHandler(this.cmNome_Leave);
+            this.cmNomeReduzido.Leave += new System.EventHandler(this.cmNomeReduzido_Leave);
             // 
             // cmNome
             // 
@@ -511,7 +511,7 @@ namespace Visao.Cadastro
             this.cmNome.Name = "cmNome";
             this.cmNome.Size = new System.Drawing.Size(404, 20);
             this.cmNome.TabIndex = 1;
-            this.cmNome.Leave += new System.EventHandler(this.cmRazaoFiscal_Leave);
+            this.cmNome.Leave += new System.EventHandler(this.cmNome_Leave);
             // 
             // cmCNPJ
             // 

@@ -236,10 +236,10 @@ namespace Visao.Cadastro
         }
 
         /// <summary>
-        /// The designer attaches this handler to cmNomeReduzido.Leave, so it checks the short name
-        /// (up to 15) and not cmNome.
+        /// The designer attaches this handler to cmNomeReduzido.Leave. It checks the short name, up
+        /// to 15.
         /// </summary>
-        private void cmNome_Leave(object sender, EventArgs e)
+        private void cmNomeReduzido_Leave(object sender, EventArgs e)
         {
             cmErro.SetError(cmNomeReduzido, "");
             String retorno2 = Util.ConsistirAlfa(cmNomeReduzido.Text, 15);
@@ -340,7 +340,7 @@ namespace Visao.Cadastro
         /// <summary>
         /// The designer attaches this handler to cmNome.Leave. It checks the full name, up to 40.
         /// </summary>
-        private void cmRazaoFiscal_Leave(object sender, EventArgs e)
+        private void cmNome_Leave(object sender, EventArgs e)
         {
             cmErro.SetError(cmNome, "");
             String retorno2 = Util.ConsistirAlfa(cmNome.Text, 40);
