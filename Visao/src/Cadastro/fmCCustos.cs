@@ -69,12 +69,12 @@ namespace Visao.Cadastro
 
             // Each DataSet is disposed right after binding, but its table stays referenced as the
             // combo's DataSource and keeps serving the items.
-            DataSet dsweb = new DataSet();
-            PesquisaDAL.Pesquisar("select Nome, Codigo from CCustosGrupos ", dsweb);
-            cmGrupo.DataSource = dsweb.Tables[0];
+            DataSet dsGrupo = new DataSet();
+            PesquisaDAL.Pesquisar("select Nome, Codigo from CCustosGrupos ", dsGrupo);
+            cmGrupo.DataSource = dsGrupo.Tables[0];
             cmGrupo.DisplayMember = "Nome";
             cmGrupo.ValueMember = "Codigo";
-            dsweb.Dispose();
+            dsGrupo.Dispose();
 
             // This local hides the field ds for the rest of the method.
             DataSet ds = new DataSet();

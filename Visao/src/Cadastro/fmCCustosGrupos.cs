@@ -257,16 +257,16 @@ namespace Visao.Cadastro
 
         private void cmFuncoes_SelectedIndexChanged(object sender, EventArgs e)
         {
-            string A;
-            A = cmFuncoes.Text;
+            string funcao;
+            funcao = cmFuncoes.Text;
 
-            if (A.Equals("Pesquisar"))
+            if (funcao.Equals("Pesquisar"))
             {
                 Pesquisa();
             }
 
             // "Listar" opens the same search dialog as "Pesquisar".
-            if (A.Equals("Listar"))
+            if (funcao.Equals("Listar"))
             {
                 Pesquisa();
             }

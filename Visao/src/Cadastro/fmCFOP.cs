@@ -93,12 +93,12 @@ namespace Visao.Cadastro
         {
             CFOP tabela = new CFOP();
             tabela.Codigo = cmCodigo.Text;
-            string acao;
+            string msg;
             
             // Same convention as in Confirmar: an empty result means the code was found and tabela
             // is now filled from the stored record.
-            acao = CFOPDAL.Ler(tabela);
-            if (acao.Equals(""))
+            msg = CFOPDAL.Ler(tabela);
+            if (msg.Equals(""))
             {
                 // The caption set here is what cmEditar_Click reads to pick "ALTE" or "INCL", so
                 // this text and the strings compared there must stay the same.
@@ -284,27 +284,27 @@ namespace Visao.Cadastro
         {
             try
             {
-                string acao;
+                string msg;
                 CFOP tabela = new CFOP();
                 tabela.Codigo = cmCodigo.Text;
 
                 // CFOPDAL.Ler returns an empty string when the code exists, so "" here means
                 // "found". The three checks below read it that way: adding needs a missing code,
                 // while changing and deleting need an existing one.
-                acao = CFOPDAL.Ler(tabela);
-                if (acao.Equals("") && operacao.Equals("INCL"))
+                msg = CFOPDAL.Ler(tabela);
+                if (msg.Equals("") && operacao.Equals("INCL"))
                 {
                     MessageBox.Show("Já existe.", "Erro.", MessageBoxButtons.OK, MessageBoxIcon.Error);
                     cmCodigo.Focus();
                     return;
                 }
-                if (!acao.Equals("") && operacao.Equals("ALTE"))
+                if (!msg.Equals("") && operacao.Equals("ALTE"))
                 {
                     MessageBox.Show("Não existe.", "Erro.", MessageBoxButtons.OK, MessageBoxIcon.Error);
                     cmCodigo.Focus();
                     return;
                 }
-                if (!acao.Equals("") && operacao.Equals("EXCL"))
+                if (!msg.Equals("") && operacao.Equals("EXCL"))
                 {
                     MessageBox.Show("Não existe.", "Erro.", MessageBoxButtons.OK, MessageBoxIcon.Error);
                     cmCodigo.Focus();
@@ -315,14 +315,14 @@ namespace Visao.Cadastro
                     DialogResult Resposta = MessageBox.Show("Foi solicitada uma exclusão. Confirma?", "Confirmação", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
                     if (Resposta == DialogResult.Yes)
                     {
-                        acao = CFOPDAL.Excluir(tabela);
-                        if (acao.Equals(""))
+                        msg = CFOPDAL.Excluir(tabela);
+                        if (msg.Equals(""))
                         {
                             MessageBox.Show("Excluído", "Confirmação", MessageBoxButtons.OK, MessageBoxIcon.Information);
                         }
                         else
                         {
-                            MessageBox.Show(acao, "Erro..", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                            MessageBox.Show(msg, "Erro..", MessageBoxButtons.OK, MessageBoxIcon.Error);
                         }
                     }
                     // The list is reloaded whether or not the user confirmed the deletion.
@@ -333,33 +333,33 @@ namespace Visao.Cadastro
                 // Each Consistir call returns "" when its value passes, so the results are joined
                 // into one string. Any non-empty result blocks the save, and every message is
                 // shown together.
-                acao = "";
-                acao = acao + CFOPDAL.ConsistirCodigo(cmCodigo.Text);
-                acao = acao + CFOPDAL.ConsistirContraPartida(cmCodigo.Text, cmContraPartida.Text);
-                acao = acao + CFOPDAL.ConsistirNome(cmNome.Text);
-                acao = acao + CFOPDAL.ConsistirNomeExtenso(cmNomeExtenso.Text);
+                msg = "";
+                msg = msg + CFOPDAL.ConsistirCodigo(cmCodigo.Text);
+                msg = msg + CFOPDAL.ConsistirContraPartida(cmCodigo.Text, cmContraPartida.Text);
+                msg = msg + CFOPDAL.ConsistirNome(cmNome.Text);
+                msg = msg + CFOPDAL.ConsistirNomeExtenso(cmNomeExtenso.Text);
                 // The text is trimmed both here and when stored below, so the checked value
                 // matches the saved one.
-                acao = acao + CFOPDAL.ConsistirTexto(cmTexto.Text.Trim());
-                acao = acao + CFOPDAL.ConsistirDescricao(cmDescricao.Text);
-                acao = acao + CFOPDAL.ConsistirEntSai(cmEntSai.SelectedValue.ToString());
-                acao = acao + CFOPDAL.ConsistirDestinacao(cmDestinacao.SelectedValue.ToString());
+                msg = msg + CFOPDAL.ConsistirTexto(cmTexto.Text.Trim());
+                msg = msg + CFOPDAL.ConsistirDescricao(cmDescricao.Text);
+                msg = msg + CFOPDAL.ConsistirEntSai(cmEntSai.SelectedValue.ToString());
+                msg = msg + CFOPDAL.ConsistirDestinacao(cmDestinacao.SelectedValue.ToString());
                 // The flag checks always get the literal "N", not the state of the boxes.
-                acao = acao + CFOPDAL.ConsistirEntFornec("N");
-                acao = acao + CFOPDAL.ConsistirEntCliente("N");
-                acao = acao + CFOPDAL.ConsistirEntTransf("N");
-                acao = acao + CFOPDAL.ConsistirEntInterna("N");
-                acao = acao + CFOPDAL.ConsistirEntConsignacao("N");
-                acao = acao + CFOPDAL.ConsistirEntMatTerceiros("N");
-                acao = acao + CFOPDAL.ConsistirSaiFornec("N");
-                acao = acao + CFOPDAL.ConsistirSaiCliente("N");
-                acao = acao + CFOPDAL.ConsistirSaiTransf("N");
-                acao = acao + CFOPDAL.ConsistirSaiInterna("N");
-                acao = acao + CFOPDAL.ConsistirSaiConsignacao("N");
-                acao = acao + CFOPDAL.ConsistirSaiMatTerceiros("N");
-                if (!acao.Equals(""))
+                msg = msg + CFOPDAL.ConsistirEntFornec("N");
+                msg = msg + CFOPDAL.ConsistirEntCliente("N");
+                msg = msg + CFOPDAL.ConsistirEntTransf("N");
+                msg = msg + CFOPDAL.ConsistirEntInterna("N");
+                msg = msg + CFOPDAL.ConsistirEntConsignacao("N");
+                msg = msg + CFOPDAL.ConsistirEntMatTerceiros("N");
+                msg = msg + CFOPDAL.ConsistirSaiFornec("N");
+                msg = msg + CFOPDAL.ConsistirSaiCliente("N");
+                msg = msg + CFOPDAL.ConsistirSaiTransf("N");
+                msg = msg + CFOPDAL.ConsistirSaiInterna("N");
+                msg = msg + CFOPDAL.ConsistirSaiConsignacao("N");
+                msg = msg + CFOPDAL.ConsistirSaiMatTerceiros("N");
+                if (!msg.Equals(""))
                 {
-                    MessageBox.Show("Consistência " + acao, "Erro", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                    MessageBox.Show("Consistência " + msg, "Erro", MessageBoxButtons.OK, MessageBoxIcon.Information);
                     cmCodigo.Focus();
                     return;
                 }
@@ -423,26 +423,26 @@ namespace Visao.Cadastro
                     tabela.SaiMatTerceiros = "S";
                 if (operacao.Equals("INCL"))
                 {
-                    acao = CFOPDAL.Incluir(tabela);
-                    if (acao.Equals(""))
+                    msg = CFOPDAL.Incluir(tabela);
+                    if (msg.Equals(""))
                     {
                         MessageBox.Show("Incluído", "Confirmação", MessageBoxButtons.OK, MessageBoxIcon.Information);
                     }
                     else
                     {
-                        MessageBox.Show(acao, "Erro na Inclusão", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                        MessageBox.Show(msg, "Erro na Inclusão", MessageBoxButtons.OK, MessageBoxIcon.Error);
                     }
                 }
                 if (operacao.Equals("ALTE"))
                 {
-                    acao = CFOPDAL.Alterar(tabela);
-                    if (acao.Equals(""))
+                    msg = CFOPDAL.Alterar(tabela);
+                    if (msg.Equals(""))
                     {
                         MessageBox.Show("Alterado", "Confirmação", MessageBoxButtons.OK, MessageBoxIcon.Information);
                     }
                     else
                     {
-                        MessageBox.Show(acao, "Erro na alteração", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                        MessageBox.Show(msg, "Erro na alteração", MessageBoxButtons.OK, MessageBoxIcon.Error);
                     }
                 }
                 Mostragem();

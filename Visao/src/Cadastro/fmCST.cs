@@ -67,12 +67,12 @@ namespace Visao.Cadastro
             cmES.DisplayMember = "nome";
             cmES.ValueMember = "codigo";
 
-            var cst = new[]{
+            var tributado = new[]{
                 new { nome = "Sim", codigo = "S" },
                 new { nome = "Não", codigo = "N" }
 
             };
-            cmTributado.DataSource = cst;
+            cmTributado.DataSource = tributado;
             cmTributado.DisplayMember = "nome";
             cmTributado.ValueMember = "codigo";
         }

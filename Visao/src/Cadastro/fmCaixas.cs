@@ -205,8 +205,8 @@ namespace Visao.Cadastro
             cmErro.SetError(cmGrupo, "");
             // Each Leave check clears the previous error before validating, so a corrected field
             // loses its mark.
-            string pos = dal.ConsistirGrupo(cmGrupo.SelectedValue.ToString());
-            if (!pos.Equals(""))
+            string msg = dal.ConsistirGrupo(cmGrupo.SelectedValue.ToString());
+            if (!msg.Equals(""))
             {
                 cmErro.SetError(cmGrupo, "Grupo Inválido.");
             }
@@ -215,8 +215,8 @@ namespace Visao.Cadastro
         private void cmTipo_Leave(object sender, EventArgs e)
         {
             cmErro.SetError(cmTipo, "");
-            string pos = dal.ConsistirTipo(cmTipo.SelectedValue.ToString());
-            if (!pos.Equals(""))
+            string msg = dal.ConsistirTipo(cmTipo.SelectedValue.ToString());
+            if (!msg.Equals(""))
             {
                 cmErro.SetError(cmTipo, "Tipo Inválido.");
             }
@@ -225,8 +225,8 @@ namespace Visao.Cadastro
         private void cmFilial_Leave(object sender, EventArgs e)
         {
             cmErro.SetError(cmFilial, "");
-            string pos = dal.ConsistirFilial(cmFilial.SelectedValue.ToString());
-            if (!pos.Equals(""))
+            string msg = dal.ConsistirFilial(cmFilial.SelectedValue.ToString());
+            if (!msg.Equals(""))
             {
                 cmErro.SetError(cmFilial, "Filial Inválido.");
             }
@@ -244,8 +244,8 @@ namespace Visao.Cadastro
             private void cmOperadorExclusivo_Leave(object sender, EventArgs e)
         {
             cmErro.SetError(cmOperadorExclusivo, "");
-            string pos = dal.ConsistirOperadorExclusivo(cmOperadorExclusivo.SelectedValue.ToString());
-            if (!pos.Equals(""))
+            string msg = dal.ConsistirOperadorExclusivo(cmOperadorExclusivo.SelectedValue.ToString());
+            if (!msg.Equals(""))
             {
                 cmErro.SetError(cmOperadorExclusivo, "Operador Inválido.");
             }

@@ -199,10 +199,10 @@ namespace Visao.Cadastro
                 modelo.Numero = decimal.Parse(cmNumero.Text);
 
                 // consulta a existencia no banco de dados.
-                string retornox = Persistencia.Cadastro.CaixaLancamentoDAL.Ler(modelo);
+                string retorno = Persistencia.Cadastro.CaixaLancamentoDAL.Ler(modelo);
 
                 // preenche os campos na tela com as informacoes.
-                if (retornox.Equals(""))
+                if (retorno.Equals(""))
                 {
                     cmEditar.Text = "Alterar";
                     cmEditar.Enabled = false;

@@ -429,8 +429,8 @@ namespace Visao.Cadastro
 //==============================================================================================
         private void cmFuncoes_SelectedIndexChanged(object sender, EventArgs e)
         {
-            string var = cmFuncoes.SelectedValue.ToString();
-            if (var.Equals("Pesquisar")) 
+            string funcao = cmFuncoes.SelectedValue.ToString();
+            if (funcao.Equals("Pesquisar")) 
             {
                 Pesquisa();
                 return;

@@ -647,14 +647,14 @@ namespace Visao.Cadastro
         /// </summary>
         private void cmFuncoes_SelectedIndexChanged(object sender, EventArgs e)
         {
-            string objeto = this.cmFuncoes.Text;
-            if (!objeto.Equals("+ Funções"))
+            string funcao = this.cmFuncoes.Text;
+            if (!funcao.Equals("+ Funções"))
             {
-                if (objeto.Equals("Pesquisar"))
+                if (funcao.Equals("Pesquisar"))
                 {
                     this.Pesquisa();
                 }
-                if (objeto.Equals("Listar"))
+                if (funcao.Equals("Listar"))
                 {
                     this.Pesquisa();
                 }

@@ -215,9 +215,9 @@ namespace Visao.Cadastro
 
                 if (operacao.Equals("INCL"))
                 {
-                    decimal z;
-                    z = 0;
-                    if (!decimal.TryParse(cmAliquota.Text, out z))
+                    decimal aliquota;
+                    aliquota = 0;
+                    if (!decimal.TryParse(cmAliquota.Text, out aliquota))
                     {
                         cmErro.SetError(cmAliquota, "Alíquota Inválida..");
                         return;
@@ -235,9 +235,9 @@ namespace Visao.Cadastro
                 }
                 if (operacao.Equals("ALTE"))
                 {
-                    decimal z;
-                    z = 0;
-                    if (!decimal.TryParse(cmAliquota.Text, out z))
+                    decimal aliquota;
+                    aliquota = 0;
+                    if (!decimal.TryParse(cmAliquota.Text, out aliquota))
                     {
                         cmErro.SetError(cmAliquota, "Alíquota Inválida..");
                         return;

@@ -793,19 +793,19 @@ namespace Visao.Cadastro
         /// </summary>
         private void Mostragem()
         {
-            DataSet abc = new DataSet();
-            abc.Clear();
+            DataSet ds = new DataSet();
+            ds.Clear();
             // The grid binds to the table named "Pesquisa", so PesquisaDAL.Pesquisar must create
             // its result under that name, or setting DataMember fails.
-            PesquisaDAL.Pesquisar(dal.GetQuery(), abc);
-            // The grid keeps its reference to the bound table after abc is disposed, so the rows
+            PesquisaDAL.Pesquisar(dal.GetQuery(), ds);
+            // The grid keeps its reference to the bound table after ds is disposed, so the rows
             // stay on screen.
             // Unbound first: Mono's grid, sizing its columns to all cells, fails when it is
             // rebound straight to a new source.
             cmTabela.DataSource = null;
-            cmTabela.DataSource = abc;
+            cmTabela.DataSource = ds;
             cmTabela.DataMember = "Pesquisa";
-            abc.Dispose();
+            ds.Dispose();
         }
 
         private void Pesquisa()

@@ -65,12 +65,12 @@ namespace Visao.Cadastro
 
         private void cmCodigo_Leave(object sender, EventArgs e)
         {
-            Modelo.Cadastro.NCM _dal = new Modelo.Cadastro.NCM();
-                _dal.Codigo = cmCodigo.Text;
-            String retono = Persistencia.Cadastro.NCMDAL.Ler(_dal);
-            // Ler returns an empty string when the code was found and filled into _dal, so this
+            Modelo.Cadastro.NCM ncm = new Modelo.Cadastro.NCM();
+                ncm.Codigo = cmCodigo.Text;
+            String retorno = Persistencia.Cadastro.NCMDAL.Ler(ncm);
+            // Ler returns an empty string when the code was found and filled into ncm, so this
             // branch is the existing-record case. Any other text means the code was not found.
-            if (retono.Equals(""))
+            if (retorno.Equals(""))
             {
                 cmEditar.Text = "Editar";
                 cmEditar.Enabled = false;
@@ -82,13 +82,13 @@ namespace Visao.Cadastro
                 // Otherwise the previous contents stay in the boxes.
                 if (permissao.Incluir.Equals("S") || permissao.Alterar.Equals("S") || permissao.Excluir.Equals("S") || permissao.Exibir.Equals("S"))
                 {
-                    cmDenominacao.Text = _dal.Denominacao;
-                    cmNCMResumido.Text = _dal.CodigoResumido;
-                    cmAliquotaNacional.Text = _dal.AliquotaImpostoNac.ToString();
-                    cmAliquotaImportada.Text = _dal.AliquotaImpostoImp.ToString();
-                    cmAliquotaFederal.Text = _dal.AliquotaImpostoFederal.ToString();
-                    cmAliquotaEstadual.Text = _dal.AliquotaImpostoEstadual.ToString();
-                    cmAliquotaMunicipal.Text = _dal.AliquotaImpostoMunicipal.ToString();
+                    cmDenominacao.Text = ncm.Denominacao;
+                    cmNCMResumido.Text = ncm.CodigoResumido;
+                    cmAliquotaNacional.Text = ncm.AliquotaImpostoNac.ToString();
+                    cmAliquotaImportada.Text = ncm.AliquotaImpostoImp.ToString();
+                    cmAliquotaFederal.Text = ncm.AliquotaImpostoFederal.ToString();
+                    cmAliquotaEstadual.Text = ncm.AliquotaImpostoEstadual.ToString();
+                    cmAliquotaMunicipal.Text = ncm.AliquotaImpostoMunicipal.ToString();
 
 
                 }
@@ -219,9 +219,9 @@ namespace Visao.Cadastro
                 String retorno = "";
 
 
-                Modelo.Cadastro.NCM _dal = new Modelo.Cadastro.NCM();
-                _dal.Codigo = cmCodigo.Text;
-                retorno = Persistencia.Cadastro.NCMDAL.Ler(_dal);
+                Modelo.Cadastro.NCM ncm = new Modelo.Cadastro.NCM();
+                ncm.Codigo = cmCodigo.Text;
+                retorno = Persistencia.Cadastro.NCMDAL.Ler(ncm);
                 // An empty result from Ler means the record already exists, so an insert is
                 // refused here. For ALTE and EXCL, a non-empty result means the record is missing.
                 if (retorno.Equals("") && operacao.Equals("INCL"))
@@ -250,7 +250,7 @@ namespace Visao.Cadastro
                     if (resultado1 == DialogResult.Yes)
                     {
 
-                            retorno = NCMDAL.Excluir(_dal);
+                            retorno = NCMDAL.Excluir(ncm);
                             if (retorno.Equals(""))
                             {
                                 MessageBox.Show("Excluído", "Confirmação", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
@@ -291,29 +291,29 @@ namespace Visao.Cadastro
 
 
                     // The record is rebuilt from the screen fields. For ALTE this overwrites what
-                    // Ler loaded into _dal.
-                    _dal.Codigo = cmCodigo.Text;
-                    _dal.CodigoResumido = cmNCMResumido.Text;
-                    _dal.Denominacao = cmDenominacao.Text;
+                    // Ler loaded into ncm.
+                    ncm.Codigo = cmCodigo.Text;
+                    ncm.CodigoResumido = cmNCMResumido.Text;
+                    ncm.Denominacao = cmDenominacao.Text;
                     // Decimal.Parse uses the current culture's decimal separator. A text it
                     // rejects throws, and the catch below shows the message without saving.
-                    _dal.AliquotaImpostoNac = Decimal.Parse(cmAliquotaNacional.Text);
-                    _dal.AliquotaImpostoImp = Decimal.Parse(cmAliquotaImportada.Text);
-                    _dal.AliquotaImpostoFederal = Decimal.Parse(cmAliquotaFederal.Text);
-                    _dal.AliquotaImpostoEstadual = Decimal.Parse(cmAliquotaEstadual.Text);
-                    _dal.AliquotaImpostoMunicipal = Decimal.Parse(cmAliquotaMunicipal.Text);
+                    ncm.AliquotaImpostoNac = Decimal.Parse(cmAliquotaNacional.Text);
+                    ncm.AliquotaImpostoImp = Decimal.Parse(cmAliquotaImportada.Text);
+                    ncm.AliquotaImpostoFederal = Decimal.Parse(cmAliquotaFederal.Text);
+                    ncm.AliquotaImpostoEstadual = Decimal.Parse(cmAliquotaEstadual.Text);
+                    ncm.AliquotaImpostoMunicipal = Decimal.Parse(cmAliquotaMunicipal.Text);
                     // The record's date is set to the moment of saving, for both insert and
                     // update.
-                    _dal.Data = DateTime.Now;
+                    ncm.Data = DateTime.Now;
                     // Every insert or update made from this screen writes the origin as "M".
-                    _dal.AliquotaImpostoOrigem = "M";
+                    ncm.AliquotaImpostoOrigem = "M";
 
 
 
                 // inclusão
                 if (operacao.Equals("INCL"))
                 {
-                        retorno = NCMDAL.Incluir(_dal);
+                        retorno = NCMDAL.Incluir(ncm);
                         if (retorno.Equals(""))
                         {
                             MessageBox.Show("Incluído", "Confirmação", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
@@ -329,7 +329,7 @@ namespace Visao.Cadastro
                 if (operacao.Equals("ALTE"))
                 {
 
-                        retorno = NCMDAL.Alterar(_dal);
+                        retorno = NCMDAL.Alterar(ncm);
                         if (retorno.Equals(""))
                         {
                             MessageBox.Show("Alterado", "Confirmação", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);

@@ -89,10 +89,10 @@ namespace Visao.Cadastro
 
         private void cmCodigo_Leave(object sender, EventArgs e)
         {
-            var simples = new Modelo.Cadastro.NaturezaGrupo();
-            simples.Codigo = cmCodigo.Text;
+            var grupo = new Modelo.Cadastro.NaturezaGrupo();
+            grupo.Codigo = cmCodigo.Text;
 
-            var retorno = Persistencia.Cadastro.NaturezaGrupoDAL.Ler(simples);
+            var retorno = Persistencia.Cadastro.NaturezaGrupoDAL.Ler(grupo);
             // An empty return from Ler means the code was found, so the screen switches to edit
             // mode; any non-empty text means it is absent and the screen offers inclusion.
             if (retorno.Equals(""))
@@ -111,7 +111,7 @@ namespace Visao.Cadastro
                     (permissao.Excluir.Equals("S")) ||
                     (permissao.Exibir.Equals("S")))
                 {
-                    cmNome.Text = simples.Nome;
+                    cmNome.Text = grupo.Nome;
                 }
 
             }
@@ -170,9 +170,9 @@ namespace Visao.Cadastro
             try
             {
                 string retorno;
-                var simples = new Modelo.Cadastro.NaturezaGrupo();
-                simples.Codigo = cmCodigo.Text;
-                retorno = Persistencia.Cadastro.NaturezaGrupoDAL.Ler(simples);
+                var grupo = new Modelo.Cadastro.NaturezaGrupo();
+                grupo.Codigo = cmCodigo.Text;
+                retorno = Persistencia.Cadastro.NaturezaGrupoDAL.Ler(grupo);
                 // Ler returns an empty string when the code exists, so inclusion stops on an empty
                 // result and alteration or exclusion stop on a non-empty one.
                 if (retorno.Equals("") && operacao.Equals("INCL"))
@@ -201,7 +201,7 @@ namespace Visao.Cadastro
                     DialogResult result = MessageBox.Show("Foi solicitada uma exclusão. Confirma?", "Confirmação", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
                     if (result == DialogResult.Yes)
                     {
-                        retorno = Persistencia.Cadastro.NaturezaGrupoDAL.Excluir(simples);
+                        retorno = Persistencia.Cadastro.NaturezaGrupoDAL.Excluir(grupo);
                         if (retorno.Equals(""))
                         {
                             MessageBox.Show("Excluído", "Confirmação", MessageBoxButtons.OK, MessageBoxIcon.Information);
@@ -233,12 +233,12 @@ namespace Visao.Cadastro
 
                 // The fields are copied again after the checks so the saved record carries the
                 // name just validated, not the one Ler loaded.
-                simples.Codigo = cmCodigo.Text;
-                simples.Nome = cmNome.Text;
+                grupo.Codigo = cmCodigo.Text;
+                grupo.Nome = cmNome.Text;
 
                 if (operacao.Equals("INCL"))
                 {
-                    retorno = Persistencia.Cadastro.NaturezaGrupoDAL.Incluir(simples);
+                    retorno = Persistencia.Cadastro.NaturezaGrupoDAL.Incluir(grupo);
                     if (retorno.Equals(""))
                     {
                         MessageBox.Show("Incluído", "Confirmação", MessageBoxButtons.OK, MessageBoxIcon.Information);
@@ -251,7 +251,7 @@ namespace Visao.Cadastro
 
                 if (operacao.Equals("ALTE"))
                 {
-                    retorno = Persistencia.Cadastro.NaturezaGrupoDAL.Alterar(simples);
+                    retorno = Persistencia.Cadastro.NaturezaGrupoDAL.Alterar(grupo);
                     if (retorno.Equals(""))
                     {
                         MessageBox.Show("Alterado", "Confirmação", MessageBoxButtons.OK, MessageBoxIcon.Information);

@@ -583,11 +583,11 @@ namespace Visao.Cadastro
                 for (i = 0; i < cmMascaras.RowCount ; i++)
                 {
                     if (cmMascaras.Rows[i].Cells[CPlano].Value == null) break;
-                    string Valcelet = dal.ConsistirPlano(cmMascaras.Rows[i].Cells[CPlano].Value.ToString());
-                    if (!Valcelet.Equals(""))
+                    string msg = dal.ConsistirPlano(cmMascaras.Rows[i].Cells[CPlano].Value.ToString());
+                    if (!msg.Equals(""))
                     {
                         // The row number in the message counts from zero.
-                        MessageBox.Show("Erro na Parcela: " + i.ToString() + " " + Valcelet, "Erro", MessageBoxButtons.OK, MessageBoxIcon.Stop);
+                        MessageBox.Show("Erro na Parcela: " + i.ToString() + " " + msg, "Erro", MessageBoxButtons.OK, MessageBoxIcon.Stop);
                     }
                 }
                

@@ -34,11 +34,11 @@ namespace Visao.Cadastro
             // The first entry is a placeholder, so picking "Pesquisar" always changes the
             // selection and fires SelectedIndexChanged. Binding the list selects the placeholder,
             // which the handler ignores.
-            var mFuncoess = new[] {
+            var mFuncoes = new[] {
 				new { nome = "+ Funções ", codigo = ".", },
 				new { nome = "Pesquisar e Listar ", codigo="Pesquisar"}
 			};
-            cmFuncoes.DataSource = mFuncoess;
+            cmFuncoes.DataSource = mFuncoes;
             cmFuncoes.DisplayMember = "nome";
             cmFuncoes.ValueMember = "codigo";
 
