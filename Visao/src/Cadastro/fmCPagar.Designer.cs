@@ -128,11 +128,11 @@ namespace Visao.Cadastro
             cmPadrao.DisplayMember = "nome";
             cmPadrao.ValueMember = "codigo";
 
-            cmTaxaPermanencia.Text = "0".ToString();
-            cmTaxaAdminist.Text = "0".ToString();
-            cmDiasPermanencia.Text = "0".ToString();
-            cmComissao.Text = "0".ToString();
-            cmMultaAtraso.Text = "0".ToString();
+            cmTaxaPermanencia.Text = "0";
+            cmTaxaAdminist.Text = "0";
+            cmDiasPermanencia.Text = "0";
+            cmComissao.Text = "0";
+            cmMultaAtraso.Text = "0";
 
             if (!Comum.OperadorLiberacao.Equals("T"))
             {
@@ -171,7 +171,7 @@ namespace Visao.Cadastro
         private void cmNumero_Enter(object sender, EventArgs e)
         {
             this.cmErro.SetError(cmNumero, "");
-            cmNumero.Text = "0".ToString();
+            cmNumero.Text = "0";
         }
 
         private void cmNumero_Leave(object sender, EventArgs e)
@@ -469,7 +469,7 @@ namespace Visao.Cadastro
                 financeiro.CodFilial = cmFiliais.SelectedValue.ToString();
                 financeiro.Numero = Convert.ToDecimal(cmNumero.Text);
                 financeiro.Parcela = cmParcela.Text;
-                financeiro.DataVenc = Convert.ToDateTime(cmVencimento.Value);
+                financeiro.DataVenc = cmVencimento.Value;
                 financeiro.Posicao = cmPosicao.SelectedValue.ToString();
                 financeiro.Valor = Convert.ToDecimal(cmValor.Text);
                 financeiro.CodEspecie = cmEspecie.SelectedValue.ToString();

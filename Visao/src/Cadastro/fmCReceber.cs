@@ -27,7 +27,7 @@ namespace Visao.Cadastro
                 new {nome="Recebimentos ", codigo="Recebimentos"}
             };
 
-            cmFuncoes.DataSource = comboOptions as System.Collections.IList;
+            cmFuncoes.DataSource = comboOptions;
             cmFuncoes.DisplayMember = "nome";
             cmFuncoes.ValueMember = "codigo";
 
@@ -111,7 +111,7 @@ namespace Visao.Cadastro
                 new {nome="Execução ", codigo="E"}
             };
 
-            cmPosicao.DataSource = comboPosicao as System.Collections.IList;
+            cmPosicao.DataSource = comboPosicao;
             cmPosicao.DisplayMember = "nome";
             cmPosicao.ValueMember = "codigo";
 
@@ -122,18 +122,18 @@ namespace Visao.Cadastro
                 new {nome="Previsão Y", codigo="Y"}
             };
 
-            cmPadrao.DataSource = comboPadrao as System.Collections.IList;
+            cmPadrao.DataSource = comboPadrao;
             cmPadrao.DisplayMember = "nome";
             cmPadrao.ValueMember = "codigo";
 
 
             // The numeric boxes start at "0" so that an untouched new title shows zero in them
             // rather than blank.
-            cmTaxaPermanencia.Text = "0".ToString();
-            cmTaxaAdminist.Text = "0".ToString();
-            cmDiasPermanencia.Text = "0".ToString();
-            cmComissao.Text = "0".ToString();
-            cmMultaAtraso.Text = "0".ToString();
+            cmTaxaPermanencia.Text = "0";
+            cmTaxaAdminist.Text = "0";
+            cmDiasPermanencia.Text = "0";
+            cmComissao.Text = "0";
+            cmMultaAtraso.Text = "0";
 
             // Permissions are read only when the operator's release is not "T". In that case
             // permissao keeps the values of its constructor, which decide every button state in
@@ -193,7 +193,7 @@ namespace Visao.Cadastro
         private void cmNumero_Enter(object sender, EventArgs e)
         {
             cmErro.SetError(cmNumero, "");
-            cmNumero.Text = "0".ToString();
+            cmNumero.Text = "0";
         }
 
         /// <summary>

@@ -130,8 +130,8 @@ namespace Visao.Cadastro
 
 			//--------------------------------------------------------------
 			cmVencimento.Value = DateTime.Now;
-			cmValor.Text = "0".ToString();
-			cmNumero.Text = "0".ToString();
+			cmValor.Text = "0";
+			cmNumero.Text = "0";
 			cmParcela.Text = "";
 			cmTexto.Text = "";
 			// Operators with release code "T" skip reading group rights, so their Permissao keeps
@@ -183,7 +183,7 @@ namespace Visao.Cadastro
 			cmErro.SetError(cmNumero, "");
 			// Entering the number field resets it to "0", so a value typed earlier or returned by
 			// the search is cleared when focus comes back.
-			cmNumero.Text = "0".ToString();
+			cmNumero.Text = "0";
 
 		}
 		private void cmNumero_Leave(object sender, System.EventArgs e)

@@ -99,8 +99,8 @@ public partial class fmRecebimentos : Form
             // These are the defaults before any lookup: today as the receipt date and 0 for amount
             // and number.
             cmVencimento.Value  = DateTime.Now;
-            cmValor.Text    = "0".ToString();
-            cmNumero.Text   = "0".ToString();
+            cmValor.Text    = "0";
+            cmNumero.Text   = "0";
             cmParcela.Text  = "";
             cmTexto.Text    = "";
 
@@ -172,7 +172,7 @@ public partial class fmRecebimentos : Form
        cmErro.SetError(cmNumero, "");
        // Entering the field always resets it to 0, so a value typed earlier or returned by the
        // search is lost when focus comes back.
-       cmNumero.Text = "0".ToString();
+       cmNumero.Text = "0";
       }
       //---------------------------------
       // Consistir número informado
