@@ -118,12 +118,12 @@ namespace Visao.Cadastro
 		/// </summary>
 		private void fmKeyPress(object sender, System.Windows.Forms.KeyPressEventArgs e)
 		{
-			if (e.KeyChar.CompareTo('\x1B') == 0)
+			if (e.KeyChar.CompareTo((char)Keys.Escape) == 0)
 			{
 				retorno = "";
 				Close();
 			}
-			if (e.KeyChar.CompareTo('\x0d') == 0)
+			if (e.KeyChar.CompareTo((char)Keys.Enter) == 0)
 			{
                 if (cmTabela.CurrentRow != null)
                 {
@@ -147,12 +147,12 @@ namespace Visao.Cadastro
 
 		private void cmTabela_KeyPress(object sender, System.Windows.Forms.KeyPressEventArgs e)
 		{
-			if (e.KeyChar.CompareTo('\x1B') == 0)
+			if (e.KeyChar.CompareTo((char)Keys.Escape) == 0)
 			{
 				retorno = "";
 				Close();
 			}
-            if (e.KeyChar.CompareTo('\x0d') == 0)
+            if (e.KeyChar.CompareTo((char)Keys.Enter) == 0)
 			{
                 if (cmTabela.CurrentRow != null)
                 {

@@ -131,12 +131,12 @@ public class fmAdiantamentos : System.Windows.Forms.Form
     /// </summary>
     void fmAdiantamentos_KeyPress(object sender, System.Windows.Forms.KeyPressEventArgs e)
     {
-        if (e.KeyChar.CompareTo((char)13) == 0)
+        if (e.KeyChar.CompareTo((char)Keys.Enter) == 0)
         {
             e.Handled = true;
             SendKeys.Send("{TAB}");
         }
-        if (e.KeyChar.CompareTo((char)27) == 0)
+        if (e.KeyChar.CompareTo((char)Keys.Escape) == 0)
         {
             Close();
         }

@@ -60,14 +60,14 @@ namespace Visao.Cadastro
             // Enter is turned into Tab so the user can move between fields with it; Handled stops
             // the default Enter action. KeyPreview is on, so this runs before the focused control
             // gets the key.
-            if (e.KeyChar.CompareTo((char)13) == 0)
+            if (e.KeyChar.CompareTo((char)Keys.Enter) == 0)
             {
                 e.Handled = true;
                 SendKeys.Send("{TAB}");
             }
 
             // Escape closes the form from any field.
-            if (e.KeyChar.CompareTo((char)27) == 0)
+            if (e.KeyChar.CompareTo((char)Keys.Escape) == 0)
             {
                 Close();
             }

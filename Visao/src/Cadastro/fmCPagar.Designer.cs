@@ -141,12 +141,12 @@ namespace Visao.Cadastro
         }
         private void fmCPagar_KeyPress(object sender, KeyPressEventArgs e)
         {
-            if (e.KeyChar.CompareTo((char)13) == 0)
+            if (e.KeyChar.CompareTo((char)Keys.Enter) == 0)
             {
                 e.Handled = true;
                 SendKeys.Send("{TAB}");
             }
-            if (e.KeyChar.CompareTo((char)27) == 0)
+            if (e.KeyChar.CompareTo((char)Keys.Escape) == 0)
             {
                 this.Close();
             }

@@ -104,12 +104,12 @@ namespace Visao.Cadastro
         {
             // Enter moves focus as Tab would, and Esc closes the form. The form sees these keys
             // before the focused control because KeyPreview is set.
-            if (e.KeyChar.CompareTo((char)(13)) == 0)
+            if (e.KeyChar.CompareTo((char)Keys.Enter) == 0)
             {
                 e.Handled = true;
                 SendKeys.Send("{TAB}");
             }
-            if (e.KeyChar.CompareTo((char)(27)) == 0)
+            if (e.KeyChar.CompareTo((char)Keys.Escape) == 0)
             {
                 Close();
             }

@@ -145,13 +145,13 @@ namespace Visao.Cadastro
             // Enter (13) is turned into Tab so the user moves from field to field. Handled stops
             // the Enter from reaching the control. This needs KeyPreview, which is set on the
             // form.
-            if (e.KeyChar.CompareTo((char)13) == 0)
+            if (e.KeyChar.CompareTo((char)Keys.Enter) == 0)
             {
                 e.Handled = true;
                 System.Windows.Forms.SendKeys.Send("{TAB}");
             }
             // Esc (27) closes the form from any field.
-            if (e.KeyChar.CompareTo((char)27) == 0)
+            if (e.KeyChar.CompareTo((char)Keys.Escape) == 0)
             {
                 Close();
             }

@@ -130,12 +130,12 @@ namespace Visao.Cadastro
         /// </summary>
         private void fmCaixasLancamentos_KeyPress(object sender, System.Windows.Forms.KeyPressEventArgs e)
         {
-            if (e.KeyChar.CompareTo((char)13) == 0)
+            if (e.KeyChar.CompareTo((char)Keys.Enter) == 0)
             {
                 e.Handled = true;
                 SendKeys.Send("{TAB}");
             }
-            if (e.KeyChar.CompareTo((char)27) == 0) Close();
+            if (e.KeyChar.CompareTo((char)Keys.Escape) == 0) Close();
         }
 
         /// <summary>

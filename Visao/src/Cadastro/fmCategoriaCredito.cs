@@ -63,12 +63,12 @@ namespace Visao.Cadastro {
                 object sender, KeyPressEventArgs e) {
             // Works only because KeyPreview is true on the form. Enter is swallowed and turned
             // into Tab, so each field's Leave check runs as the operator moves on.
-            if (e.KeyChar.CompareTo((char)13) == 0) {
+            if (e.KeyChar.CompareTo((char)Keys.Enter) == 0) {
                 e.Handled = true;
                 SendKeys.Send("{TAB}");
             }
             // Esc closes the form from any field without saving.
-            if (e.KeyChar.CompareTo((char)27) == 0) {
+            if (e.KeyChar.CompareTo((char)Keys.Escape) == 0) {
                 Close();
             }
         }

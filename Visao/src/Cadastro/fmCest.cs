@@ -69,7 +69,7 @@ namespace Visao.Cadastro
         private void fmCests_KeyPress(object sender, KeyPressEventArgs e)
         {
             //<ENTER> Emula o comportamento do tecla TAB
-            if (e.KeyChar.CompareTo(Convert.ToChar(13)) == 0)
+            if (e.KeyChar.CompareTo((char)Keys.Enter) == 0)
             {
                 // Handled stops the Enter character from reaching the focused control, so the
                 // multiline description gets no line break. The form sees keys first because
@@ -78,7 +78,7 @@ namespace Visao.Cadastro
                 SendKeys.Send("{TAB}");
             }
             //<ESC>Fecha o formulario
-            if (e.KeyChar.CompareTo(Convert.ToChar(27)) == 0)
+            if (e.KeyChar.CompareTo((char)Keys.Escape) == 0)
             {
                 Close();
             }

@@ -1191,7 +1191,7 @@ namespace Visao.Cadastro
                 SendKeys.Send("{TAB}");
             }
             // Esc closes the form from any field.
-            if (e.KeyChar.CompareTo('\x001b') == 0)
+            if (e.KeyChar.CompareTo((char)Keys.Escape) == 0)
             {
                 base.Close();
             }

@@ -37,12 +37,12 @@ namespace Visao.Cadastro
         {
             // Enter (13) moves to the next field like Tab and is marked handled so the control
             // does not also act on it; Esc (27) closes the form.
-            if (e.KeyChar.CompareTo((char)13) == 0)
+            if (e.KeyChar.CompareTo((char)Keys.Enter) == 0)
             {
                 e.Handled = true;
                 SendKeys.Send("{TAB}");
             }
-            if (e.KeyChar.CompareTo((char)27) == 0)
+            if (e.KeyChar.CompareTo((char)Keys.Escape) == 0)
             {
                 Close();
             }

@@ -24,7 +24,7 @@ namespace Visao.Cadastro
 
         private void fmKeyPress(object sender, KeyPressEventArgs e)
         {
-            if (e.KeyChar == (char)27)
+            if (e.KeyChar == (char)Keys.Escape)
             {
                 Close();
             }

@@ -44,7 +44,7 @@ namespace Visao.Cadastro
                 e.Handled = true;
                 System.Windows.Forms.SendKeys.Send("{TAB}");
             }
-            if (e.KeyChar.CompareTo((char)27) == 0)
+            if (e.KeyChar.CompareTo((char)Keys.Escape) == 0)
             {
                 Close();
             }

@@ -102,9 +102,9 @@ namespace Visao.Cadastro
         {
             // KeyPreview is on, so the form sees every key first. Enter is swallowed and turned
             // into Tab, so users move field to field and each field's Leave validation runs.
-            if (e.KeyChar.CompareTo((char)13) == 0) { e.Handled = true; SendKeys.Send("{TAB}"); }
+            if (e.KeyChar.CompareTo((char)Keys.Enter) == 0) { e.Handled = true; SendKeys.Send("{TAB}"); }
             // Escape closes the form from any field, with no check for unsaved edits.
-            if (e.KeyChar.CompareTo((char)27) == 0) { Close(); }
+            if (e.KeyChar.CompareTo((char)Keys.Escape) == 0) { Close(); }
         }
         private void fmFiliais_KeyDown(object sender, KeyEventArgs e)
         {

@@ -38,13 +38,13 @@ namespace Visao.Cadastro
         {
             // Enter is swallowed and sent as TAB so it moves to the next field, which relies on
             // KeyPreview being set on the form.
-            if (e.KeyChar.CompareTo((char)13) == 0)
+            if (e.KeyChar.CompareTo((char)Keys.Enter) == 0)
             {
                 e.Handled = true;
                 SendKeys.Send("{TAB}");
             }
             // Escape closes the form from any field.
-            if (e.KeyChar.CompareTo((char)27) == 0)
+            if (e.KeyChar.CompareTo((char)Keys.Escape) == 0)
             {
                 this.Close();
             }

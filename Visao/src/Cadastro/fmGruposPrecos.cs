@@ -63,12 +63,12 @@ namespace Visao.Cadastro
         /// </summary>
         private void fmGruposPrecos_KeyPress(object sender, System.Windows.Forms.KeyPressEventArgs e)
         {
-            if (e.KeyChar.CompareTo('\x0d') == 0)
+            if (e.KeyChar.CompareTo((char)Keys.Enter) == 0)
             {
                 e.Handled = true;
                 System.Windows.Forms.SendKeys.Send("{TAB}");
             }
-            if (e.KeyChar.CompareTo('\x1B') == 0)
+            if (e.KeyChar.CompareTo((char)Keys.Escape) == 0)
             {
                 Close();
             }

@@ -402,12 +402,12 @@ namespace Visao.Cadastro
         /// </summary>
         private void fmLocaisFaturamento_KeyPress(object sender, KeyPressEventArgs e)
         {
-            if (e.KeyChar.CompareTo((char)13) == 0)
+            if (e.KeyChar.CompareTo((char)Keys.Enter) == 0)
             {
                 e.Handled = true;
                 SendKeys.Send("{TAB}");
             }
-            if (e.KeyChar.CompareTo((char)0x1b) == 0)
+            if (e.KeyChar.CompareTo((char)Keys.Escape) == 0)
             {
                 this.Close();
             }

@@ -63,14 +63,14 @@ namespace Visao.Cadastro
 		{
 			// Enter moves focus like Tab. This works because KeyPreview is on. Handled stops the
 			// default Enter handling, and moving focus triggers the Leave validations.
-			if (e.KeyChar.CompareTo((char)13) == 0)
+			if (e.KeyChar.CompareTo((char)Keys.Enter) == 0)
 			{
 				e.Handled = true;
 				SendKeys.Send("{TAB}");
 			}
 
 			// Esc fecha a janela atual
-			if (e.KeyChar.CompareTo((char)27) == 0)
+			if (e.KeyChar.CompareTo((char)Keys.Escape) == 0)
 			{
 				this.Close();
 			}

@@ -49,7 +49,7 @@ namespace Visao.Cadastro
         private void fmNCMs_KeyPress(object sender, KeyPressEventArgs e)
         {
             // KeyPreview is on, so Enter anywhere on the form moves focus to the next field.
-            if (e.KeyChar.CompareTo((char)13) == 0)
+            if (e.KeyChar.CompareTo((char)Keys.Enter) == 0)
             {
                 // Marking the key handled stops the Enter character from reaching the focused
                 // control.
@@ -57,7 +57,7 @@ namespace Visao.Cadastro
                 SendKeys.Send("{TAB}");
             }
             // Escape closes the form from any field.
-            if (e.KeyChar.CompareTo((char)27) == 0)
+            if (e.KeyChar.CompareTo((char)Keys.Escape) == 0)
             {
                 Close();
             }

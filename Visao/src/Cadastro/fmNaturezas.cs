@@ -108,14 +108,14 @@ namespace Visao.Cadastro
 			// Enter (character 13) is turned into Tab so that the user moves between fields. Esc
 			// (27) closes the form. This works from any control because KeyPreview is set in
 			// InitializeComponent.
-			if(e.KeyChar.CompareTo(Convert.ToChar(13)) == 0)
+			if(e.KeyChar.CompareTo((char)Keys.Enter) == 0)
 			{
 				e.Handled = true;
 				System.Windows.Forms.SendKeys.Send("{TAB}");
 				return;
 			}
 
-			if(e.KeyChar.CompareTo(Convert.ToChar(27)) == 0)
+			if(e.KeyChar.CompareTo((char)Keys.Escape) == 0)
 			{
 				this.Close();
 			}

@@ -61,13 +61,13 @@ namespace Visao.Cadastro
         {
             // Enter (13) moves focus as Tab does, and marking it handled keeps the key from
             // reaching the control; Escape (27) closes the form.
-            if (e.KeyChar.CompareTo((char)13) == 0)
+            if (e.KeyChar.CompareTo((char)Keys.Enter) == 0)
             {
                 e.Handled = true;
                 SendKeys.Send("{TAB}");
             }
 
-            if (e.KeyChar.CompareTo((char)27) == 0)
+            if (e.KeyChar.CompareTo((char)Keys.Escape) == 0)
             {
                 Close();
             }

@@ -150,7 +150,7 @@ namespace Visao.Cadastro
 				e.Handled = true;
 				System.Windows.Forms.SendKeys.Send("{TAB}");
 			}
-			if (e.KeyChar.CompareTo('\u001b') == 0)
+			if (e.KeyChar.CompareTo((char)Keys.Escape) == 0)
 			{
 				this.Close();
 			}

@@ -40,14 +40,14 @@ namespace Visao.Cadastro
         {
             // Enter (13) is swallowed and turned into Tab so it moves to the next field. This
             // works for every control because KeyPreview is on.
-            if (e.KeyChar.CompareTo((char)13) == 0)
+            if (e.KeyChar.CompareTo((char)Keys.Enter) == 0)
             {
                 e.Handled = true;
                 SendKeys.Send("{TAB}");
             }
 
             // Esc (27) closes the form from any field.
-            if (e.KeyChar.CompareTo((char)27) == 0)
+            if (e.KeyChar.CompareTo((char)Keys.Escape) == 0)
             {
                 this.Close();
             }

@@ -121,14 +121,14 @@ public partial class fmRecebimentos : Form
       {
         // KeyPreview lets the form see this key first. Enter is swallowed and turned into Tab, so
         // it moves to the next control instead of reaching the focused one.
-        if (e.KeyChar == 13)
+        if (e.KeyChar == (char)Keys.Enter)
            {
            e.Handled = true;
             SendKeys.Send("{TAB}");
            } 
            
         // Esc closes the form from any control.
-        if (e.KeyChar == 27) 
+        if (e.KeyChar == (char)Keys.Escape) 
           {
            Close();
           }

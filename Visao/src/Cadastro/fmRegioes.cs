@@ -46,12 +46,12 @@ namespace Visao.Cadastro
             // Enter moves to the next control like Tab, and Escape (27) closes the form.
             // KeyPreview is set in the designer, so the form sees these keys before the focused
             // control.
-            if (e.KeyChar.CompareTo((char)13) == 0)
+            if (e.KeyChar.CompareTo((char)Keys.Enter) == 0)
             {
                 e.Handled = true;
                 SendKeys.Send("{TAB}");
             }
-            if (e.KeyChar.CompareTo((char)27) == 0) { Close(); }
+            if (e.KeyChar.CompareTo((char)Keys.Escape) == 0) { Close(); }
         }
 
         private void cmCodigo_Leave(object sender, EventArgs e)

@@ -63,7 +63,7 @@ namespace Visao.Cadastro
         private void fmSeries_KeyPress(object sender, KeyPressEventArgs e)
         {
             // Precionou enter
-            if (e.KeyChar.CompareTo((char)13) == 0)
+            if (e.KeyChar.CompareTo((char)Keys.Enter) == 0)
             {
                 // Marking the key handled stops the Enter from also reaching the focused control.
                 e.Handled = true;
@@ -71,7 +71,7 @@ namespace Visao.Cadastro
             }
 
             // Precionou ESC
-            if (e.KeyChar.CompareTo((char)27) == 0)
+            if (e.KeyChar.CompareTo((char)Keys.Escape) == 0)
             {
                 Close();
             }

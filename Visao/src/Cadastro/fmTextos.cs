@@ -88,12 +88,12 @@ namespace Visao.Cadastro
         {
             // Enter (13) acts as Tab so fields are walked with the keyboard; Esc (27) closes the
             // form. The form receives these first because KeyPreview is set.
-            if (e.KeyChar.CompareTo((char)13) == 0)
+            if (e.KeyChar.CompareTo((char)Keys.Enter) == 0)
             {
                 e.Handled = true;
                 SendKeys.Send("{TAB}");
             }
-            if (e.KeyChar.CompareTo((char)27) == 0)
+            if (e.KeyChar.CompareTo((char)Keys.Escape) == 0)
             {
                 this.Close();
             }

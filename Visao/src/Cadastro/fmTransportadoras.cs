@@ -106,13 +106,13 @@ namespace Visao.Cadastro
         {
             // Enter moves to the next control like Tab; KeyPreview on the form makes this apply to
             // every field.
-            if (e.KeyChar.CompareTo((Char)13) == 0)
+            if (e.KeyChar.CompareTo((Char)Keys.Enter) == 0)
             {
                 e.Handled = true;
                 System.Windows.Forms.SendKeys.Send("{TAB}");
             }
             // Escape closes the form without saving.
-            if (e.KeyChar.CompareTo((Char)27) == 0)
+            if (e.KeyChar.CompareTo((Char)Keys.Escape) == 0)
             {
                 Close();
             }

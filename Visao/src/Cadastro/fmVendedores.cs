@@ -124,12 +124,12 @@ namespace Visao.Cadastro
             // The designer sets KeyPreview, so the form sees every key first. Enter (13) is
             // swallowed and turned into Tab to move between fields, and Escape (27) closes the
             // screen.
-            if (e.KeyChar.CompareTo((char)13) == 0)
+            if (e.KeyChar.CompareTo((char)Keys.Enter) == 0)
             {
                 e.Handled = true;
                 SendKeys.Send("{TAB}");
             }
-            if (e.KeyChar.CompareTo((char)27) == 0)
+            if (e.KeyChar.CompareTo((char)Keys.Escape) == 0)
             {
                 Close();
             }
