@@ -558,8 +558,7 @@ namespace Visao.Cadastro{
                               // The checkbox cell is read as a bool, because the Leave handler
                               // stores true or false in it. A Value of true gives "S" and anything
                               // else gives "N", despite the column's TrueValue and FalseValue.
-                              DataGridViewCheckBoxCell chk = new DataGridViewCheckBoxCell();
-                              chk = (DataGridViewCheckBoxCell)cmParcelas.Rows[i].Cells[CPaga];
+                              DataGridViewCheckBoxCell chk = (DataGridViewCheckBoxCell)cmParcelas.Rows[i].Cells[CPaga];
                               p.FlagPaga = "N";
                               if (chk.Value.ToString().Equals("True")) p.FlagPaga = "S";
 

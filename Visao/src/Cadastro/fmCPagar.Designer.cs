@@ -214,8 +214,7 @@ namespace Visao.Cadastro
                 if (permissao.Excluir.Equals("S")) cmExcluir.Enabled = true;
                 if (permissao.Incluir.Equals("S") || permissao.Alterar.Equals("S") || permissao.Excluir.Equals("S") || permissao.Exibir.Equals("S"))
                 {
-                    string situacaoLiberacao = financeiro.SituacaoNome + " " + financeiro.LiberacaoNome;
-                    cmSituaçãoNome.Text = situacaoLiberacao;
+                    cmSituaçãoNome.Text = financeiro.SituacaoNome + " " + financeiro.LiberacaoNome;
                     cmVencimento.Value = financeiro.DataVenc;
                     cmValor.Text = financeiro.Valor.ToString("N2");
                     cmClifor.Text = financeiro.CodClifor;
@@ -352,25 +351,19 @@ namespace Visao.Cadastro
 
         private void cmEditar_Click(object sender, EventArgs e)
         {
-            string operacao;
-
             if (cmEditar.Text.Equals("Incluir"))
             {
-                operacao = "INCL";
-                Confirmar(operacao);
+                Confirmar("INCL");
             }
             else
             {
-                operacao = "ALTE";
-                Confirmar(operacao);
+                Confirmar("ALTE");
             }
         }
 
         private void cmExcluir_Click(object sender, EventArgs e)
         {
-            string operacao;
-            operacao = "EXCL";
-            Confirmar(operacao);
+            Confirmar("EXCL");
         }
 
         private void Confirmar(string operacao)

@@ -259,8 +259,7 @@ namespace Visao.Cadastro
                         permissao.Exibir.Equals("S"))
                     {
 
-                        String strSituacao = objeto1.SituacaoNome + " " + objeto1.LiberacaoNome;
-                        cmSituaçãoNome.Text = strSituacao;
+                        cmSituaçãoNome.Text = objeto1.SituacaoNome + " " + objeto1.LiberacaoNome;
                         cmVencimento.Value = objeto1.DataVenc;
                         cmValor.Text = objeto1.Valor.ToString("N2");
                         cmClifor.Text = objeto1.CodClifor;

@@ -134,7 +134,6 @@ namespace Visao.Cadastro
         private void cmNCM_Leave(object sender, EventArgs e)
         {
             Cest cest = new Cest();
-            NCM ncm = new NCM();
 
             cest.Codigo = cmCodigo.Text;
             cest.NCM.Codigo = cmNCM.Text;

@@ -19,8 +19,7 @@ namespace Visao.Cadastro
         private void fmTextos_Load(object sender, EventArgs e)
         {
             {
-                ComboBox combo = new ComboBox();
-                combo = this.cmFuncoes;
+                ComboBox combo = this.cmFuncoes;
                 var lista = new[]
                 {
                     new { nome = "+ Funções ", codigo = "." },
@@ -31,8 +30,7 @@ namespace Visao.Cadastro
                 combo.ValueMember = "codigo";
             }
             {
-                ListBox combo = new ListBox();
-                combo = this.cmInsercoes;
+                ListBox combo = this.cmInsercoes;
                 // The first entry is a heading with code "0", not a placeholder. The codes #01 to
                 // #28 are the markers a user types into the body.
                 var lista = new[]

@@ -62,15 +62,13 @@ namespace Visao.Cadastro
         {
             // Enter moves to the next field like Tab; marking it handled stops the key from
             // reaching the focused control.
-            Char enter = (char)Keys.Enter;
-            if (e.KeyChar.CompareTo(enter) == 0) {
+            if (e.KeyChar.CompareTo((char)Keys.Enter) == 0) {
                 e.Handled = true;               
                 SendKeys.Send("{TAB}");
             }
             // Escape closes the form from any field, since KeyPreview sends keys to the form
             // first.
-            Char esc = (char)Keys.Escape;
-            if (e.KeyChar.CompareTo(esc) == 0) {
+            if (e.KeyChar.CompareTo((char)Keys.Escape) == 0) {
                 this.Close();
            }
         }
