@@ -289,11 +289,11 @@ namespace Visao.Chat {
     }
 
     private void cmFuncoes_SelectedIndexChanged(object sender, EventArgs e) {
-      string retorno = CmFuncoes.Text;
-      if (retorno.Equals("Pesquisar")) {
+      string funcao = CmFuncoes.Text;
+      if (funcao.Equals("Pesquisar")) {
         Pesquisa();
       }
-      if (retorno.Equals("Listar")) {
+      if (funcao.Equals("Listar")) {
         Pesquisa();
       }
     }

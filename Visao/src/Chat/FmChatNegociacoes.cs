@@ -696,22 +696,22 @@ namespace Visao.Chat
 
 		private void cmFuncoes_SelectedIndexChanged(object sender, System.EventArgs e)
 		{
-			string index = CmFuncoes.Text;
-			if (index.Equals("Pesquisar")) 
+			string funcao = CmFuncoes.Text;
+			if (funcao.Equals("Pesquisar")) 
 			{
 				Pesquisa();
 			}
-			if (index.Equals("Listar"))    
+			if (funcao.Equals("Listar"))    
 			{
 				Pesquisa();
 			}
-      if (index.Equals("Tarefas"))
+      if (funcao.Equals("Tarefas"))
       {
         FmChatTarefas cmTarefas = new FmChatTarefas();
         cmTarefas.ShowDialog();
         cmTarefas.Dispose();
       }
-			if (index.Equals("Agendar")) 
+			if (funcao.Equals("Agendar")) 
 			{
         FmChatAgendas cmAgendas = new FmChatAgendas();
         cmAgendas.ShowDialog();

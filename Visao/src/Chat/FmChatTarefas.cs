@@ -691,9 +691,9 @@ namespace Visao.Chat
             // Only "Pesquisar" and "Listar" open the search, and item 0 is a placeholder.
             // SelectedIndexChanged fires only on a change, so picking the same item again does
             // nothing.
-            string SelectedValue = CmFuncoes.Text;
-            if ((SelectedValue.Equals("Pesquisar"))
-                || (SelectedValue.Equals("Listar")))
+            string funcao = CmFuncoes.Text;
+            if ((funcao.Equals("Pesquisar"))
+                || (funcao.Equals("Listar")))
             {
                 Pesquisa();
             }
