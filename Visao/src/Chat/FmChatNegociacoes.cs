@@ -761,7 +761,7 @@ namespace Visao.Chat
       decimal Satraso = 0;
       decimal dias = 0;
 
-      string localizar = "A";
+      string situacao = "A";
       // "X" stands for a Situacao value no title is expected to have. With both boxes unchecked,
       // the query returns no rows instead of dropping the filter.
       string filtro1 = "X";
@@ -905,7 +905,7 @@ namespace Visao.Chat
       {
         DataRow dr = dt.Rows[i];
 
-        string local = dr["RP"].ToString();
+        string recPag = dr["RP"].ToString();
         System.Windows.Forms.ListViewItem item = new System.Windows.Forms.ListViewItem(dr["RP"].ToString());
         item.SubItems.Add(dr["Filial"].ToString());
         item.SubItems.Add(dr["Numero"].ToString());
@@ -923,17 +923,17 @@ namespace Visao.Chat
         item.SubItems.Add(dr["Texto"].ToString());
 
 
-				localizar = dr["Situacao"].ToString();
+				situacao = dr["Situacao"].ToString();
         // Atraso always comes back as an integer from the query, with 0 in place of no delay, so
         // the parse does not meet an empty value.
         dias      = decimal.Parse(dr["Atraso"].ToString());
-        if (local.Equals("Rec"))
+        if (recPag.Equals("Rec"))
         {
           item.SubItems[0].ForeColor = System.Drawing.Color.DarkGreen;
           // Every receivable row carries the same CatCredito.Limite through the join, so
           // overwriting it on each row keeps the customer's single limit.
           limite = decimal.Parse(dr["Limite"].ToString());
-          if (localizar.Equals("Aberto"))
+          if (situacao.Equals("Aberto"))
           {
             vencer  += decimal.Parse(dr["VrProposto"].ToString());
             // A title counts as overdue only while open and with Atraso above zero. Its value adds
@@ -944,7 +944,7 @@ namespace Visao.Chat
         }
         else
         {
-          if (localizar.Equals("Aberto"))
+          if (situacao.Equals("Aberto"))
           {
             Svencer += decimal.Parse(dr["VrProposto"].ToString());
             if (dias > 0) { Satraso += decimal.Parse(dr["VrProposto"].ToString()); }

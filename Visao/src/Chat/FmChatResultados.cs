@@ -87,13 +87,13 @@ namespace Visao.Chat
 
         private void cmCodigo_Leave(object sender, EventArgs e)
         {
-            ChatResultado cliente = new ChatResultado();
-            cliente.Codigo = CmCodigo.Text;
+            ChatResultado resultado = new ChatResultado();
+            resultado.Codigo = CmCodigo.Text;
             string confBanco;
 
-            // An empty return means the record was found and cliente filled; any other text means
+            // An empty return means the record was found and resultado filled; any other text means
             // it was not found.
-            confBanco = ChatResultadoDAL.Ler(cliente);
+            confBanco = ChatResultadoDAL.Ler(resultado);
             if (confBanco.Equals(""))
             {
                 // operação de alteração
@@ -109,8 +109,8 @@ namespace Visao.Chat
                 if ((permissao.Incluir.Equals("S") || permissao.Alterar.Equals("S")
                                      || permissao.Excluir.Equals("S")) || permissao.Exibir.Equals("S"))
                 {
-                    CmNome.Text = cliente.Nome;
-                    if (cliente.Categoria != null) CmCategorias.SelectedValue = cliente.Categoria.Trim();
+                    CmNome.Text = resultado.Nome;
+                    if (resultado.Categoria != null) CmCategorias.SelectedValue = resultado.Categoria.Trim();
                 }
             }
             else
@@ -180,9 +180,9 @@ namespace Visao.Chat
 
                 // Existence is read again at click time instead of trusting the button, because
                 // the code may have been edited since leaving the box.
-                ChatResultado cliente = new ChatResultado();
-                cliente.Codigo = CmCodigo.Text;
-                erro = ChatResultadoDAL.Ler(cliente);
+                ChatResultado resultado = new ChatResultado();
+                resultado.Codigo = CmCodigo.Text;
+                erro = ChatResultadoDAL.Ler(resultado);
 
                 if (erro.Equals("") && operacao.Equals("INCL"))
                 {
@@ -212,7 +212,7 @@ namespace Visao.Chat
                                                         "Confirmação", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
                     if (resp == DialogResult.Yes)
                     {
-                        erro = ChatResultadoDAL.Excluir(cliente);
+                        erro = ChatResultadoDAL.Excluir(resultado);
                         if (erro.Equals(""))
                         {
                             MessageBox.Show("Excluído", "Confirmação", MessageBoxButtons.OK, MessageBoxIcon.Information);
@@ -239,13 +239,13 @@ namespace Visao.Chat
                 }
                 else
                 {
-                    cliente.Codigo = CmCodigo.Text;
-                    cliente.Nome = CmNome.Text;
+                    resultado.Codigo = CmCodigo.Text;
+                    resultado.Nome = CmNome.Text;
                     // SelectedValue is the single-letter code, not the displayed name.
-                    cliente.Categoria = CmCategorias.SelectedValue.ToString().Trim();
+                    resultado.Categoria = CmCategorias.SelectedValue.ToString().Trim();
                     if (operacao.Equals("INCL"))
                     {
-                        erro = ChatResultadoDAL.Incluir(cliente);
+                        erro = ChatResultadoDAL.Incluir(resultado);
                         if (erro.Equals(""))
                         {
                             MessageBox.Show("Incluído", "Confirmação", MessageBoxButtons.OK, MessageBoxIcon.Information);
@@ -257,7 +257,7 @@ namespace Visao.Chat
                     }
                     if (operacao.Equals("ALTE"))
                     {
-                        erro = ChatResultadoDAL.Alterar(cliente);
+                        erro = ChatResultadoDAL.Alterar(resultado);
                         if (erro.Equals(""))
                         {
                             MessageBox.Show("Alterado", "Confirmação", MessageBoxButtons.OK, MessageBoxIcon.Information);
