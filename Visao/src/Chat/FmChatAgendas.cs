@@ -250,11 +250,11 @@ namespace Visao.Chat
             DataGridViewTextBoxColumn colConsultor = new DataGridViewTextBoxColumn();
             colConsultor.Name = "Consultor";
             CConsultor = CmAgendas.Columns.Add(colConsultor);
-            DataGridViewTextBoxColumn colDetalhemento = new DataGridViewTextBoxColumn();
+            DataGridViewTextBoxColumn colDetalhamento = new DataGridViewTextBoxColumn();
             // The trailing spaces widen the header, and with AllCells sizing the column widens
             // with it.
-            colDetalhemento.Name = "Detalhamento                                          .";
-            CDetalhamento = CmAgendas.Columns.Add(colDetalhemento);
+            colDetalhamento.Name = "Detalhamento                                          .";
+            CDetalhamento = CmAgendas.Columns.Add(colDetalhamento);
             CmAgendas.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.AllCells;
             // Same bounds the batch search falls back to when a potential field is invalid.
             CmChamadaPotencialInf.Text = 0.ToString();

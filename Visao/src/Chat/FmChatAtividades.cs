@@ -84,11 +84,11 @@ namespace Visao.Chat
 
         private void cmCodigo_Leave(object sender, EventArgs e)
         {
-            Modelo.Chat.ChatAtividade t = new Modelo.Chat.ChatAtividade();
-            t.Codigo = CmCodigo.Text;
-            // Ler returns an empty message when the code exists and fills t. Any other text means
+            Modelo.Chat.ChatAtividade atividade = new Modelo.Chat.ChatAtividade();
+            atividade.Codigo = CmCodigo.Text;
+            // Ler returns an empty message when the code exists and fills atividade. Any other text means
             // no entry, so the screen switches to inclusion mode.
-            string m = Persistencia.Chat.ChatAtividadeDAL.Ler(t);
+            string m = Persistencia.Chat.ChatAtividadeDAL.Ler(atividade);
             if (m.Equals(""))
             {
                 CmEditar.Text = "Alterar";
@@ -99,7 +99,7 @@ namespace Visao.Chat
                 // The name is shown only if the group has at least one of these four permissions.
                 if (permissao.Incluir.Equals("S") || permissao.Alterar.Equals("S") || permissao.Excluir.Equals("S") || permissao.Exibir.Equals("S"))
                 {
-                    CmNome.Text = t.Nome;
+                    CmNome.Text = atividade.Nome;
                 }
             }
             else
@@ -167,9 +167,9 @@ namespace Visao.Chat
                 // Linha marks the step reached and is added to the consistency error message.
                 Linha = "#107";
                 string msg;
-                Modelo.Chat.ChatAtividade t = new Modelo.Chat.ChatAtividade();
-                t.Codigo = CmCodigo.Text;
-                msg = Persistencia.Chat.ChatAtividadeDAL.Ler(t);
+                Modelo.Chat.ChatAtividade atividade = new Modelo.Chat.ChatAtividade();
+                atividade.Codigo = CmCodigo.Text;
+                msg = Persistencia.Chat.ChatAtividadeDAL.Ler(atividade);
                 if (msg.Equals("") && operacao.Equals("INCL"))
                 {
                     MessageBox.Show("Já existe.", "Erro.", MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -196,7 +196,7 @@ namespace Visao.Chat
                     d = MessageBox.Show("Foi solicitada uma exclusão. Confirma?", "Confirmação", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
                     if (d == DialogResult.Yes)
                     {
-                        msg = ChatAtividadeDAL.Excluir(t);
+                        msg = ChatAtividadeDAL.Excluir(atividade);
                         if (msg.Equals(""))
                         {
                             MessageBox.Show("Excluído", "Confirmação", MessageBoxButtons.OK, MessageBoxIcon.Information);
@@ -221,11 +221,11 @@ namespace Visao.Chat
                     MessageBox.Show("Consistência " + msg + " " + Linha, "Erro", MessageBoxButtons.OK, MessageBoxIcon.Error);
                     return;
                 }
-                t.Codigo = CmCodigo.Text;
-                t.Nome = CmNome.Text;
+                atividade.Codigo = CmCodigo.Text;
+                atividade.Nome = CmNome.Text;
                 if (operacao.Equals("INCL"))
                 {
-                    msg = ChatAtividadeDAL.Incluir(t);
+                    msg = ChatAtividadeDAL.Incluir(atividade);
                     if (msg.Equals(""))
                     {
                         MessageBox.Show("Incluído", "Confirmação", MessageBoxButtons.OK, MessageBoxIcon.Information);
@@ -237,7 +237,7 @@ namespace Visao.Chat
                 }
                 if (operacao.Equals("ALTE"))
                 {
-                    msg = ChatAtividadeDAL.Alterar(t);
+                    msg = ChatAtividadeDAL.Alterar(atividade);
                     if (msg.Equals(""))
                     {
                         MessageBox.Show("Alterado", "Confirmação", MessageBoxButtons.OK, MessageBoxIcon.Information);

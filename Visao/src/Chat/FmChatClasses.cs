@@ -75,9 +75,9 @@ namespace Visao.Chat
 
         private void cmCodigo_Leave(object sender, EventArgs e)
         {
-            ChatClasse t = new ChatClasse();
-            t.Codigo = CmCodigo.Text;
-            string m = ChatClasseDAL.Ler(t);
+            ChatClasse classe = new ChatClasse();
+            classe.Codigo = CmCodigo.Text;
+            string m = ChatClasseDAL.Ler(classe);
             if (m.Equals(""))
             {
                 CmEditar.Text = "Alterar";
@@ -87,7 +87,7 @@ namespace Visao.Chat
                 if (permissao.Excluir.Equals("S")) CmExcluir.Enabled = true;
                 if (permissao.Incluir.Equals("S") || permissao.Alterar.Equals("S") || permissao.Excluir.Equals("S") || permissao.Exibir.Equals("S"))
                 {
-                    CmNome.Text = t.Nome;
+                    CmNome.Text = classe.Nome;
                 }
             }
             else
@@ -143,9 +143,9 @@ namespace Visao.Chat
             {
                 Linha = "#107";
                 string msg;
-                ChatClasse t = new ChatClasse();
-                t.Codigo = CmCodigo.Text;
-                msg = ChatClasseDAL.Ler(t);
+                ChatClasse classe = new ChatClasse();
+                classe.Codigo = CmCodigo.Text;
+                msg = ChatClasseDAL.Ler(classe);
                 if (msg.Equals("") && operacao.Equals("INCL"))
                 {
                     MessageBox.Show("Já existe.", "Erro.", MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -170,7 +170,7 @@ namespace Visao.Chat
                     d = MessageBox.Show("Foi solicitada uma exclusão. Confirma?", "Confirmação", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
                     if (d == DialogResult.Yes)
                     {
-                        msg = ChatClasseDAL.Excluir(t);
+                        msg = ChatClasseDAL.Excluir(classe);
                         if (msg.Equals(""))
                         {
                             MessageBox.Show("Excluído", "Confirmação", MessageBoxButtons.OK, MessageBoxIcon.Information);
@@ -193,11 +193,11 @@ namespace Visao.Chat
                     MessageBox.Show("Consistência " + msg + " " + Linha, "Erro", MessageBoxButtons.OK, MessageBoxIcon.Error);
                     return;
                 }
-                t.Codigo = CmCodigo.Text;
-                t.Nome = CmNome.Text;
+                classe.Codigo = CmCodigo.Text;
+                classe.Nome = CmNome.Text;
                 if (operacao.Equals("INCL"))
                 {
-                    msg = ChatClasseDAL.Incluir(t);
+                    msg = ChatClasseDAL.Incluir(classe);
                     if (msg.Equals(""))
                     {
                         MessageBox.Show("Incluído", "Confirmação", MessageBoxButtons.OK, MessageBoxIcon.Information);
@@ -209,7 +209,7 @@ namespace Visao.Chat
                 }
                 if (operacao.Equals("ALTE"))
                 {
-                    msg = ChatClasseDAL.Alterar(t);
+                    msg = ChatClasseDAL.Alterar(classe);
                     if (msg.Equals(""))
                     {
                         MessageBox.Show("Alterado", "Confirmação", MessageBoxButtons.OK, MessageBoxIcon.Information);

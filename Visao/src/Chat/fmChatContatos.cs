@@ -143,10 +143,10 @@ namespace Visao.Chat
             else
             {
                 Chat.Numero = int.Parse(CmNumero.Text);
-                string cok = ChatContatoDAL.Ler(Chat);
+                string retorno = ChatContatoDAL.Ler(Chat);
                 // "" from Ler means the contact was found and Chat holds its data. Both buttons
                 // start disabled, and each is enabled only by its matching permission.
-                if (cok.Equals(""))
+                if (retorno.Equals(""))
                 {
                     cmEditar.Text = "Alterar";
                     cmEditar.Enabled = false;
@@ -332,10 +332,10 @@ namespace Visao.Chat
         {
             try
             {
-                string cok = "";
+                string retorno = "";
                 Linha = "#107";
-                cok += ChatContatoDAL.ConsistirNumero(CmNumero.Text);
-                if (!cok.Equals(""))
+                retorno += ChatContatoDAL.ConsistirNumero(CmNumero.Text);
+                if (!retorno.Equals(""))
                 {
                     MessageBox.Show(
                         "Número inválido.",
@@ -348,11 +348,11 @@ namespace Visao.Chat
                 }
                 ChatContato Chat = new ChatContato();
                 Chat.Numero = int.Parse(CmNumero.Text);
-                cok = ChatContatoDAL.Ler(Chat);
+                retorno = ChatContatoDAL.Ler(Chat);
                 // Include requires the number to be absent. Change and delete require it to be
                 // present.
                 if (
-                    cok.Equals("") &&
+                    retorno.Equals("") &&
                     operacao.Equals("INCL")
                     )
                 {
@@ -366,7 +366,7 @@ namespace Visao.Chat
                     return;
                 }
                 if (
-                    !cok.Equals("") &&
+                    !retorno.Equals("") &&
                     operacao.Equals("ALTE")
                     )
                 {
@@ -380,7 +380,7 @@ namespace Visao.Chat
                     return;
                 }
                 if (
-                    !cok.Equals("") &&
+                    !retorno.Equals("") &&
                     operacao.Equals("EXCL")
                     )
                 {
@@ -405,8 +405,8 @@ namespace Visao.Chat
                     );
                     if (resultado == DialogResult.Yes)
                     {
-                        cok = ChatContatoDAL.Excluir(Chat);
-                        if (cok.Equals(""))
+                        retorno = ChatContatoDAL.Excluir(Chat);
+                        if (retorno.Equals(""))
                         {
                             MessageBox.Show(
                                 "Excluído",
@@ -418,7 +418,7 @@ namespace Visao.Chat
                         else
                         {
                             MessageBox.Show(
-                                cok,
+                                retorno,
                                 "Erro..",
                                 MessageBoxButtons.OK,
                                 MessageBoxIcon.Error
@@ -432,22 +432,22 @@ namespace Visao.Chat
                 Linha = "#146";
                 // Every check runs and the messages are concatenated, so one box lists all
                 // failures at once. Any non-empty result aborts before the record is written.
-                cok = "";
-                cok += ChatContatoDAL.ConsistirNumero(CmNumero.Text);
-                cok += ChatContatoDAL.ConsistirTipo(CmTipos.SelectedValue.ToString());
-                cok += ChatContatoDAL.ConsistirData(CmData.Value.ToString());
-                cok += ChatContatoDAL.ConsistirChater(CmCodigoChater.Text);
-                cok += ChatContatoDAL.ConsistirContatados(CmContatados.Text);
-                cok += ChatContatoDAL.ConsistirConsultor(CmConsultores.SelectedValue.ToString());
-                cok += ChatContatoDAL.ConsistirDuracao(CmDuracao.Text);
-                cok += ChatContatoDAL.ConsistirAssunto(CmAssuntos.SelectedValue.ToString().Trim());
-                cok += ChatContatoDAL.ConsistirAgenda(CmAgenda.Text);
-                cok += ChatContatoDAL.ConsistirDetalhamento(CmDetalhamento.Text);
-                cok += ChatContatoDAL.ConsistirResultado(CmResultados.SelectedValue.ToString().Trim());
-                if (!cok.Equals(""))
+                retorno = "";
+                retorno += ChatContatoDAL.ConsistirNumero(CmNumero.Text);
+                retorno += ChatContatoDAL.ConsistirTipo(CmTipos.SelectedValue.ToString());
+                retorno += ChatContatoDAL.ConsistirData(CmData.Value.ToString());
+                retorno += ChatContatoDAL.ConsistirChater(CmCodigoChater.Text);
+                retorno += ChatContatoDAL.ConsistirContatados(CmContatados.Text);
+                retorno += ChatContatoDAL.ConsistirConsultor(CmConsultores.SelectedValue.ToString());
+                retorno += ChatContatoDAL.ConsistirDuracao(CmDuracao.Text);
+                retorno += ChatContatoDAL.ConsistirAssunto(CmAssuntos.SelectedValue.ToString().Trim());
+                retorno += ChatContatoDAL.ConsistirAgenda(CmAgenda.Text);
+                retorno += ChatContatoDAL.ConsistirDetalhamento(CmDetalhamento.Text);
+                retorno += ChatContatoDAL.ConsistirResultado(CmResultados.SelectedValue.ToString().Trim());
+                if (!retorno.Equals(""))
                 {
                     MessageBox.Show(
-                        "Consistência " + cok + " " + Linha,
+                        "Consistência " + retorno + " " + Linha,
                         "Erro",
                         MessageBoxButtons.OK,
                         MessageBoxIcon.Error
@@ -470,8 +470,8 @@ namespace Visao.Chat
                 Chat.Detalhamento = CmDetalhamento.Text;
                 if (operacao.Equals("INCL"))
                 {
-                    cok = ChatContatoDAL.Incluir(Chat);
-                    if (cok.Equals(""))
+                    retorno = ChatContatoDAL.Incluir(Chat);
+                    if (retorno.Equals(""))
                     {
                         MessageBox.Show(
                             "Incluído",
@@ -483,7 +483,7 @@ namespace Visao.Chat
                     else
                     {
                         MessageBox.Show(
-                            cok,
+                            retorno,
                             "Erro.",
                             MessageBoxButtons.OK,
                             MessageBoxIcon.Error
@@ -492,8 +492,8 @@ namespace Visao.Chat
                 }
                 if (operacao.Equals("ALTE"))
                 {
-                    cok = ChatContatoDAL.Alterar(Chat);
-                    if (cok.Equals(""))
+                    retorno = ChatContatoDAL.Alterar(Chat);
+                    if (retorno.Equals(""))
                     {
                         MessageBox.Show(
                             "Alterado",
@@ -505,7 +505,7 @@ namespace Visao.Chat
                     else
                     {
                         MessageBox.Show(
-                            cok,
+                            retorno,
                             "Erro..",
                             MessageBoxButtons.OK,
                             MessageBoxIcon.Error
