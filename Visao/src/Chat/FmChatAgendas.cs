@@ -816,17 +816,17 @@ namespace Visao.Chat
                             // Result columns are read by position: 0 code, 1 name, 2 consultant, 3
                             // contact, phone and details joined. Reordering the select list shifts
                             // these.
-                            CmAgendas.Rows[BR].Cells[1].Value = TABela.Tables[0].Rows[BR].ItemArray[0].ToString();
-                            CmAgendas.Rows[BR].Cells[2].Value = TABela.Tables[0].Rows[BR].ItemArray[1].ToString();
-                            CmAgendas.Rows[BR].Cells[3].Value = dataMarcada.ToString();
-                            CmAgendas.Rows[BR].Cells[4].Value = TABela.Tables[0].Rows[BR].ItemArray[2].ToString(); //consultor
+                            CmAgendas.Rows[BR].Cells[CChater].Value = TABela.Tables[0].Rows[BR].ItemArray[0].ToString();
+                            CmAgendas.Rows[BR].Cells[CChaterNome].Value = TABela.Tables[0].Rows[BR].ItemArray[1].ToString();
+                            CmAgendas.Rows[BR].Cells[CData].Value = dataMarcada.ToString();
+                            CmAgendas.Rows[BR].Cells[CConsultor].Value = TABela.Tables[0].Rows[BR].ItemArray[2].ToString(); //consultor
                             // A consultant picked in this combo replaces the chater's own on every
                             // row. The empty placeholder keeps each chater's consultant.
                             if (!CmChamadaAgendados.SelectedValue.ToString().Equals(""))
                             {
-                                CmAgendas.Rows[BR].Cells[4].Value = CmChamadaAgendados.SelectedValue.ToString();
+                                CmAgendas.Rows[BR].Cells[CConsultor].Value = CmChamadaAgendados.SelectedValue.ToString();
                             }
-                            CmAgendas.Rows[BR].Cells[5].Value = TABela.Tables[0].Rows[BR].ItemArray[3].ToString();
+                            CmAgendas.Rows[BR].Cells[CDetalhamento].Value = TABela.Tables[0].Rows[BR].ItemArray[3].ToString();
                             minutos = minutos + int.Parse(CmChamadaDuracao.Text);
                         }
                         CmAgendas.ColumnHeadersHeightSizeMode = DataGridViewColumnHeadersHeightSizeMode.AutoSize;
@@ -867,8 +867,8 @@ namespace Visao.Chat
                         Linha = "#332 " + X.ToString();
                         // A row counts as unchecked when its cell is null or "N". The null test
                         // must come first, since calling Equals on null would throw.
-                        if (CmAgendas.Rows[X].Cells[0].Value == null) continue;
-                        if (CmAgendas.Rows[X].Cells[0].Value.Equals("N")) continue;
+                        if (CmAgendas.Rows[X].Cells[CConfirmacao].Value == null) continue;
+                        if (CmAgendas.Rows[X].Cells[CConfirmacao].Value.Equals("N")) continue;
                         Retorno += ChatAgendaDAL.ConsistirChater(CmAgendas.Rows[X].Cells[CChater].Value.ToString());
                         Retorno += ChatAgendaDAL.ConsistirData(CmAgendas.Rows[X].Cells[CData].Value.ToString());
                         Retorno += ChatAgendaDAL.ConsistirConsultor(CmAgendas.Rows[X].Cells[CConsultor].Value.ToString());

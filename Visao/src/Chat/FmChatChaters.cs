@@ -770,8 +770,8 @@ namespace Visao.Chat
 
         private void cmClifor_KeyDown(object sender, KeyEventArgs e)
         {
-            // 112 is the key value of F1, the same key that opens the contact search on cmCodigo.
-            if (e.KeyValue.CompareTo(112) == 0)
+            // F1 is the same key that opens the contact search on cmCodigo.
+            if (e.KeyValue.CompareTo((int)Keys.F1) == 0)
             {
                 var oPesq = new fmClifor();
                 oPesq.codigoInicial = cmClifor.Text;

@@ -327,8 +327,8 @@ namespace Visao.Chat
 
     private void cmCodigoChater_KeyDown(object sender, System.Windows.Forms.KeyEventArgs e)
     {
-      // Key value 112 is F1, which opens the chater search.
-      if (e.KeyValue.CompareTo(112) == 0)
+      // F1 opens the chater search.
+      if (e.KeyValue.CompareTo((int)System.Windows.Forms.Keys.F1) == 0)
       {
         ChatChaterDAL chaterdal = new ChatChaterDAL();
         FmChatChatersPesquisa cmPesquisa = new FmChatChatersPesquisa();
