@@ -160,7 +160,7 @@ namespace Visao.Chat
             // at that size appears.
             Bitmap grid_image = new Bitmap(cmTabela.Width, cmTabela.Height);
             cmTabela.DrawToBitmap(grid_image, new Rectangle(0, 0, cmTabela.Width, cmTabela.Height));
-            e.Graphics.DrawImage((Image)grid_image, 0, 0); //image size  
+            e.Graphics.DrawImage(grid_image, 0, 0); //image size  
         }
 
         private void CmPesquisar_Click(object sender, System.EventArgs e)
