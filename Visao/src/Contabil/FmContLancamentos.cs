@@ -36,7 +36,7 @@ namespace Visao.Contabil
         }
 
         // Ao iniciar o formulário
-        private void FmContContas_Load(object sender, EventArgs e)
+        private void FmContLancamentos_Load(object sender, EventArgs e)
         {
             // Carga do Comboo de funções
             CmFuncoes.Items.Insert(0, "+ Funções");
@@ -123,7 +123,7 @@ namespace Visao.Contabil
         }
 
         // Ao apertar uma tecla no form
-        private void FmContContas_KeyPress(object sender, KeyPressEventArgs e)
+        private void FmContLancamentos_KeyPress(object sender, KeyPressEventArgs e)
         {
             // Troca ENTER por TAB
             if (e.KeyChar.CompareTo((Char)13) == 0)
@@ -142,7 +142,7 @@ namespace Visao.Contabil
             }
         }
         // Ao apertar uma tecla no form
-        private void FmContContas_KeyDown(object sender, KeyEventArgs e)
+        private void FmContLancamentos_KeyDown(object sender, KeyEventArgs e)
         {
             // Chama a pesquisa de Plano
             if (e.KeyCode.Equals(Keys.F11) || e.KeyCode.Equals(Keys.F12))
@@ -1629,9 +1629,9 @@ namespace Visao.Contabil
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
             this.Text = "Contabilidade - Lançamentos                                                    [f" +
     "mContLancamentos]";
-            this.Load += new System.EventHandler(this.FmContContas_Load);
-            this.KeyDown += new System.Windows.Forms.KeyEventHandler(this.FmContContas_KeyDown);
-            this.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.FmContContas_KeyPress);
+            this.Load += new System.EventHandler(this.FmContLancamentos_Load);
+            this.KeyDown += new System.Windows.Forms.KeyEventHandler(this.FmContLancamentos_KeyDown);
+            this.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.FmContLancamentos_KeyPress);
             ((System.ComponentModel.ISupportInitialize)(this.cmErro)).EndInit();
             this.tabControl1.ResumeLayout(false);
             this.cmTab.ResumeLayout(false);
