@@ -119,12 +119,12 @@ namespace Visao.Contabil
             linha.Codigo = CmCodigo.Text;
             linha.CodPlano = CmPlanos.SelectedValue.ToString();
             linha.Seq = "";
-            string conta = ContContaDAL.Ler(linha);
+            string retorno = ContContaDAL.Ler(linha);
 
             // ContContaDAL.Ler returns an empty string when the account exists, so this branch is
             // edit mode. The button text set here ("Alterar" or "Incluir") is what cmEditar_Click
             // reads to choose ALTE or INCL.
-            if (conta.Equals(""))
+            if (retorno.Equals(""))
             {
                 CmEditar.Text = "Alterar";
                 CmEditar.Enabled = false;
