@@ -45,13 +45,13 @@ namespace Visao.Producao
 
             // The exam column offers the registered exam codes (Mono's combo cell keeps the shown
             // text as its value, so the code itself is shown).
-            DataGridViewComboBoxColumn cexa = new DataGridViewComboBoxColumn();
-            cexa.Name = "Exame";
-            cexa.DataSource = ProdCQExameDAL.GetCombo().Tables[0];
-            cexa.DisplayMember = "Codigo";
-            cexa.ValueMember = "Codigo";
-            cexa.Width = 130;
-            cmExames.Columns.Add(cexa);
+            DataGridViewComboBoxColumn colExame = new DataGridViewComboBoxColumn();
+            colExame.Name = "Exame";
+            colExame.DataSource = ProdCQExameDAL.GetCombo().Tables[0];
+            colExame.DisplayMember = "Codigo";
+            colExame.ValueMember = "Codigo";
+            colExame.Width = 130;
+            cmExames.Columns.Add(colExame);
             cmExames.Columns.Add("Descricao", "Descrição");
             cmExames.Columns[1].Width = 200;
             cmExames.Columns.Add("Especificacao", "Especificação");

@@ -50,11 +50,11 @@ namespace Visao.Producao
             }
             cmExames.Columns[0].ReadOnly = true;
             // Mono's combo cell keeps the shown text as its value, so the result codes are shown.
-            DataGridViewComboBoxColumn cres = new DataGridViewComboBoxColumn();
-            cres.Name = "Resultado";
-            cres.DataSource = ProdCQLaudoExame.ResultadosValidos;
-            cres.Width = 110;
-            cmExames.Columns.Add(cres);
+            DataGridViewComboBoxColumn colResultado = new DataGridViewComboBoxColumn();
+            colResultado.Name = "Resultado";
+            colResultado.DataSource = ProdCQLaudoExame.ResultadosValidos;
+            colResultado.Width = 110;
+            cmExames.Columns.Add(colResultado);
             cmExames.Columns[cmExames.Columns.Add("ResultadoNumerico", "Numérico")].Width = 80;
             cmExames.Columns[cmExames.Columns.Add("ResultadoDescritivo", "Descritivo")].Width = 140;
             cmExames.AllowUserToAddRows = false;
