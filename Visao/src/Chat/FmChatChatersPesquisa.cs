@@ -46,7 +46,9 @@ namespace Visao.Chat
 
             temPermissao = false;
 
-            if (comando.Equals(""))
+            // The query is built in CmPesquisar_Click, so only a missing screen name leaves the
+            // rights unread.
+            if (telaPermissao.Equals(""))
             {
 
             }
@@ -165,6 +167,8 @@ namespace Visao.Chat
 
         private void CmPesquisar_Click(object sender, System.EventArgs e)
         {
+            // Without search rights the grid stays unbound, as in FmPesquisa.
+            if (!temPermissao) return;
 			string StrSql   = "";
 			string WStatus  = "A";
 			string WStatus1 = "I";
