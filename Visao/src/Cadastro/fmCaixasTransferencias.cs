@@ -316,9 +316,9 @@ namespace Visao.Cadastro
         /// <summary>
         /// Validates every field, then books the transfer as two separate inserts: a "SAQ" row on
         /// the withdrawn account, then a "DEP" row on the deposited account. The operacao argument
-        /// is never read. Nothing here wraps the two inserts together, so if the deposit fails
-        /// after the withdrawal succeeded, the withdrawal stays booked and only the deposit's error
-        /// message is shown.
+        /// is never read. One transaction holds the two inserts, so if the deposit fails after the
+        /// withdrawal succeeded, the withdrawal is rolled back too and the deposit's error message
+        /// is shown.
         /// </summary>
         private void Confirmar(string operacao)
         {
@@ -380,25 +380,30 @@ namespace Visao.Cadastro
                 dados.DataDoc = cmDataDocumento.Value;
                 dados.Arquivo = cmArquivo.Text;
 
-                msg = dal.Incluir(dados);
-
-                // The deposit is attempted only when the withdrawal returned no message. Its
-                // failure overwrites msg, so the dialog below reports whichever insert failed
-                // last.
-                if (msg.Equals(""))
+                using (System.Transactions.TransactionScope escopo = new System.Transactions.TransactionScope(System.Transactions.TransactionScopeOption.Required,
+                    new System.Transactions.TransactionOptions { IsolationLevel = System.Transactions.IsolationLevel.ReadCommitted }))
                 {
-                    //-----------------------------------conta credito
-                    dados.Fato = "DEP";
-                    dados.Numero = decimal.Parse(cmNumero.Text);
-                    dados.Data = cmData.Value;
-
-                    dados.CodConta = cmContaDepositada.SelectedValue.ToString();
-                    Modelo.Cadastro.Caixa caixa2 = new Modelo.Cadastro.Caixa();
-                    caixa2.Codigo = dados.CodConta;
-                    Persistencia.Cadastro.CaixaDAL.Ler(caixa2);
-                    dados.ContaNome = caixa2.Nome;
-                    dados.SeqConta = caixa2.Seq;
                     msg = dal.Incluir(dados);
+
+                    // The deposit is attempted only when the withdrawal returned no message. Its
+                    // failure overwrites msg, so the dialog below reports whichever insert failed
+                    // last.
+                    if (msg.Equals(""))
+                    {
+                        //-----------------------------------conta credito
+                        dados.Fato = "DEP";
+                        dados.Numero = decimal.Parse(cmNumero.Text);
+                        dados.Data = cmData.Value;
+
+                        dados.CodConta = cmContaDepositada.SelectedValue.ToString();
+                        Modelo.Cadastro.Caixa caixa2 = new Modelo.Cadastro.Caixa();
+                        caixa2.Codigo = dados.CodConta;
+                        Persistencia.Cadastro.CaixaDAL.Ler(caixa2);
+                        dados.ContaNome = caixa2.Nome;
+                        dados.SeqConta = caixa2.Seq;
+                        msg = dal.Incluir(dados);
+                    }
+                    if (msg.Equals("")) escopo.Complete();
                 }
 
                 if (msg.Equals(""))
