@@ -151,6 +151,7 @@ namespace Visao.Cadastro
             // 
             // printDialog1
             // 
+            this.printDialog1.Document = this.printDocument1;
             this.printDialog1.UseEXDialog = true;
             // 
             // printPreviewDialog1
