@@ -29,7 +29,7 @@ namespace Visao.Cadastro
             // the values it was built with.
             if (!Modelo.Cadastro.Comum.OperadorLiberacao.Equals("T"))
             {
-                PermissaoDAL.Ler(Modelo.Cadastro.Comum.OperadorGrupo, "fmPortadores", permissao);
+                PermissaoDAL.Ler(Modelo.Cadastro.Comum.OperadorGrupo, "fmEspecies", permissao);
             }
 
             // The grid is loaded on open only for groups with search rights.
