@@ -140,7 +140,7 @@ namespace Visao.Cadastro
         {
             this.cmErro.SetError(this.cmFilial, "");
             // A valid branch reloads the series list for that branch, so the series combo stays
-            // empty until the branch field has been left once.
+            // empty until the branch field has been left once (or a row of the list clicked).
             if (!LocalFaturamentoDAL.ConsistirFilial(this.cmFilial.SelectedValue.ToString()).Equals(""))
             {
                 this.cmErro.SetError(this.cmFilial, "Filial Inválida.");
@@ -183,8 +183,10 @@ namespace Visao.Cadastro
 
         private void cmLista_Click(object sender, EventArgs e)
         {
-            // The first column is the branch, the second the code.
+            // The first column is the branch, the second the code. The branch's series are loaded
+            // as on leaving the branch field, so the record's series can be shown.
             this.cmFilial.SelectedValue = this.cmLista.SelectedItems[0].SubItems[0].Text;
+            this.cmFilial_Leave(sender, e);
             this.cmCodigo.Text = this.cmLista.SelectedItems[0].SubItems[1].Text;
             this.cmCodigo.Focus();
         }
