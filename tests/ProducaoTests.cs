@@ -140,6 +140,23 @@ namespace Tests
             Assert.Equal(0L, BancoTeste.Valor("select count(*) from ProtoFases"));
         }
 
+        // FmProdEngenharia with every phase row removed: the change leaves no phase, input or
+        // operation of the recipe behind.
+        [Fact]
+        public void EngenhariaAlteradaSemFasesNaoGuardaAsAntigas()
+        {
+            ProdEngenhariaDAL.Incluir(Engenharia());
+            var lida = new ProdEngenharia();
+            ProdEngenhariaDAL.Inicializar(lida);
+            lida.CodAlternativo = "PA1";
+            Assert.Equal("", ProdEngenhariaDAL.Ler(lida));
+            lida.Fases.Clear();
+            ProdEngenhariaDAL.Alterar(lida);
+            Assert.Equal(0L, BancoTeste.Valor("select count(*) from ProtoFases"));
+            Assert.Equal(0L, BancoTeste.Valor("select count(*) from ProtoInsumos"));
+            Assert.Equal(0L, BancoTeste.Valor("select count(*) from ProtoOperacoes"));
+        }
+
         // FmProdProgramacao: plan 0 is new, an empty description is refused, Editar stores it and
         // gives its number, the item reads back (its order as typed) with what its product's
         // orders have to ship, changes, and the plan is deleted.

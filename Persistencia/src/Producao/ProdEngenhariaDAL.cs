@@ -564,10 +564,8 @@ namespace Persistencia.Producao
                             cm.Parameters.Add(new SqlParameter("@Cod", engenharia.CodAlternativo));
                             cm.ExecuteNonQuery();
 
-                            // Each delete inside this loop removes every phase of the whole
-                            // recipe, not just the current one. If the recipe has no phases, none
-                            // of the three deletes runs, so existing phase rows are left in place.
-                            foreach (ProdEngenhariaFase fase in engenharia.Fases)
+                            // Each delete removes the rows of the whole recipe, so the three run
+                            // once, also when the recipe is changed to have no phases left.
                             {
                                 cm.Parameters.Clear();
                                 // Insumos and operations are deleted before the phases, because
