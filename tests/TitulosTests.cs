@@ -118,6 +118,27 @@ public class TitulosTests
         Assert.Equal("A", BancoTeste.Valor("select Situacao from CPagar where Numero = 100"));
     }
 
+    // A paid title with one supplier advance applied, among advances of other natures: the
+    // applied advances of the period (Financeiro CPagarDAL.LerAplicados) list it once, with its
+    // advance's nature.
+    [Fact]
+    public void AdiantamentoAplicadoAoPagamentoLidoUmaVezComSuaNatureza()
+    {
+        var dal = new CPagarDAL();
+        dal.Incluir(Titulo(100));
+        var t = Titulo(100);
+        Assert.Equal("", CPagarDAL.Ler(t));
+        t.DataPag = DateTime.Now; t.VrPago = 300; t.CodCaixa = "CAIXA1"; t.Operacao = "PAG";
+        Assert.Equal("", dal.Alterar(t));
+        BancoTeste.Executar("insert into Naturezas (Codigo, Nome) values ('N2', 'Fretes')");
+        BancoTeste.Executar("insert into AdiantamentosFornec (Codigo, Fornecedor, Natureza, Valor, Saldo) values ('A1', 'C001', 'N2', 100, 0)");
+        BancoTeste.Executar("insert into AdiantamentosFornec (Codigo, Fornecedor, Natureza, Valor, Saldo) values ('A2', 'C001', 'N1', 50, 50)");
+        BancoTeste.Executar("insert into AdiantamentosFornecCap (Empresa, Codigo, SeqCPagar, VrAplicado) values ('001', 'A1', ?, 100)", t.Seq);
+        var aplicados = Persistencia.Financeiro.CPagarDAL.LerAplicados(new Selecao(), new System.Collections.Generic.List<Modelo.Financeiro.AdiantamentoTitulo>());
+        Assert.Equal("N2", Assert.Single(aplicados).CodNatureza);
+        Assert.Equal(100m, aplicados[0].ValorAplicado);
+    }
+
     static Financeiro Receber()
     {
         var t = Titulo(200); t.CodVendedor = "VD1"; t.Texto = "Venda";

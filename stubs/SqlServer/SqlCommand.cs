@@ -40,7 +40,8 @@ namespace System.Data.SqlClient
                 object valor = p.Value ?? DBNull.Value;
                 DateTime data;
                 if (valor is string && comando.ParametrosData.Contains(p.ParameterName.ToLowerInvariant())
-                    && DateTime.TryParse((string)valor, out data)) valor = data;   // in the user's culture, as the login's date format
+                    && (DateTime.TryParse((string)valor, out data)   // in the user's culture, as the login's date format
+                    || DateTime.TryParseExact((string)valor, "yyyyMMdd", Globalization.CultureInfo.InvariantCulture, Globalization.DateTimeStyles.None, out data))) valor = data;   // or SQL Server's yyyyMMdd
                 cmd.Parameters.Add(new SqliteParameter(p.ParameterName, valor));
             }
             return cmd;

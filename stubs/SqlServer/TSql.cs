@@ -203,13 +203,15 @@ namespace System.Data.SqlClient
                 itens.RemoveRange(i + 1, j - i);
             }
 
-            // a parameter compared with a datetime column takes a date text as SQL Server would
+            // a parameter compared with a datetime column (or a bound of its between) takes a date text as SQL Server would
             for (int i = 0; i < itens.Count; i++)
             {
                 if (itens[i].Tipo != 'w' || !itens[i].Texto.StartsWith("@")) continue;
                 int j = Proximo(itens, i), a = Anterior(itens, i);
+                int x = a >= 0 && itens[a].E("and") ? Anterior(itens, a) : -1;
+                if (x >= 0 && itens[x].Tipo == 'w' && Anterior(itens, x) >= 0 && itens[Anterior(itens, x)].E("between")) a = Anterior(itens, x);
                 int k = j >= 0 && (itens[j].E("between") || Comparacao(itens[j])) ? Proximo(itens, j) : -1;
-                int b = a >= 0 && Comparacao(itens[a]) ? Anterior(itens, a) : -1;
+                int b = a >= 0 && (Comparacao(itens[a]) || itens[a].E("between")) ? Anterior(itens, a) : -1;
                 if ((k >= 0 && itens[k].Tipo == 'w' && TipoColuna(itens[k].Min, ctx) == "data")
                     || (b >= 0 && itens[b].Tipo == 'w' && TipoColuna(itens[b].Min, ctx) == "data"))
                     ctx.Comando.ParametrosData.Add(itens[i].Min);

@@ -282,7 +282,7 @@ namespace Persistencia.Financeiro
                     // When the advance has no nature, the code of the first row read from
                     // Naturezas is used instead.
                     sql += "   coalesce(AdiantamentosFornec.Natureza, (select top 1 Codigo from Naturezas)) as Natureza ";
-                    sql += "   from AdiantamentosFornecCap, CPagar, AdiantamentosFornec ";
+                    sql += "   from AdiantamentosFornecCap left join AdiantamentosFornec on AdiantamentosFornec.Codigo = AdiantamentosFornecCap.Codigo, CPagar ";
                     sql += "   where CPagar.Situacao = 'L' ";
                     sql += "     and CPagar.Seq = AdiantamentosFornecCap.SeqCPagar ";
                     // Dates go as yyyyMMdd strings, which SQL Server converts to datetime
