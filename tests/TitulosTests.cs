@@ -190,4 +190,22 @@ public class TitulosTests
         Assert.Equal("L", t.Situacao);
         Assert.Equal(300m, t.VrPago);
     }
+
+    // The same for a received title and client advances (Financeiro CReceberDAL.LerAplicados).
+    [Fact]
+    public void AdiantamentoAplicadoAoRecebimentoLidoUmaVezComSuaNatureza()
+    {
+        var dal = new CReceberDAL();
+        dal.Incluir(Receber());
+        var t = Receber();
+        Assert.Equal("", CReceberDAL.Ler(t));
+        t.DataPag = DateTime.Now; t.VrPago = 300; t.CodCaixa = "CAIXA1"; t.Operacao = "REC";
+        Assert.Equal("", dal.Alterar(t));
+        BancoTeste.Executar("insert into Naturezas (Codigo, Nome) values ('N2', 'Fretes')");
+        BancoTeste.Executar("insert into AdiantamentosClientes (Codigo, Cliente, Natureza) values ('A1', 'C001', 'N2')");
+        BancoTeste.Executar("insert into AdiantamentosClientes (Codigo, Cliente, Natureza) values ('A2', 'C001', 'N1')");
+        BancoTeste.Executar("insert into AdiantamentosClientesCar (Empresa, Codigo, SeqCReceber, VrAplicado) values ('001', 'A1', ?, 100)", t.Seq);
+        var aplicados = Persistencia.Financeiro.CReceberDAL.LerAplicados(new Selecao(), new System.Collections.Generic.List<Modelo.Financeiro.AdiantamentoTitulo>());
+        Assert.Equal("N2", Assert.Single(aplicados).CodNatureza);
+    }
 }

@@ -376,7 +376,7 @@ namespace Persistencia.Financeiro
                     // A null advance nature is replaced by the first code in Naturezas, so
                     // CodNatureza is never empty for a returned row.
                     texto += "   coalesce(AdiantamentosClientes.Natureza, (select top 1 Codigo from Naturezas)) as Natureza ";
-                    texto += "   from AdiantamentosClientesCar, CReceber, AdiantamentosClientes ";
+                    texto += "   from AdiantamentosClientesCar left join AdiantamentosClientes on AdiantamentosClientes.Codigo = AdiantamentosClientesCar.Codigo, CReceber ";
                     // Only settled titles ('L') are considered. A title reopened by Estorno drops
                     // out of this list.
                     texto += "   where CReceber.Situacao = 'L' ";
