@@ -38,5 +38,16 @@ namespace Tests
             Assert.Equal(900m, Parametro.NumMaxLinha);
             Assert.Equal("S", Parametro.ComplCheque);
         }
+
+        [Fact]
+        public void ParametrosLidosNaCargaFicamAoAbrirATela()
+        {
+            BancoTeste.Novo();
+            BancoTeste.Executar("update Parametros set ValorNumerico = 800 where Codigo = '000200'");
+            ParametroDAL.Carga("PV");
+            // After the start's Carga, fmParametros reads a code into a new Parametro.
+            Assert.Equal("", ParametroDAL.Ler("000200", new Parametro()));
+            Assert.Equal(800m, Parametro.NumMaxLinha);
+        }
     }
 }

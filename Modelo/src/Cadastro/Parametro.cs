@@ -5,8 +5,9 @@ namespace Modelo.Cadastro
 {
     /// <summary>
     /// Holds one stored setting per instance, while the static members keep the company-wide values
-    /// in effect. Every instance constructor overwrites all static values with the defaults below,
-    /// so creating a Parametro after the settings are loaded sets them back to the defaults.
+    /// in effect. The first instance, made when the class is first used, sets the static defaults
+    /// below; ParametroDAL.Carga then loads the stored values over them, and a Parametro made later
+    /// leaves them as they are.
     /// </summary>
     public class Parametro
     {
@@ -148,9 +149,13 @@ namespace Modelo.Cadastro
         public static string PedTab { get; set; } 
         public static string PedTabItensPedidos { get; set; }
 
+        private static bool padroes;
+
+        static Parametro() { new Parametro(); }
+
         /// <summary>
-        /// Runs on every instance, so both the instance fields and the shared static defaults are
-        /// reset each time.
+        /// Runs on every instance: the instance fields are reset each time, the shared static
+        /// defaults only by the first one.
         /// </summary>
         public Parametro() 
         { 
@@ -163,6 +168,8 @@ namespace Modelo.Cadastro
             ValorNumerico = 0; 
             ValorAlfaEmpresa = ""; 
             ValorAlfaGrupo = ""; 
+            if (padroes) return;
+            padroes = true;
             // Static defaults start here. Values such as 999999999 for VrLimiteItemPedido, 99999
             // for PrazoHabilitacao and 999999 for ChancesSenhaErrada are large enough to act as no
             // limit unless lowered.
