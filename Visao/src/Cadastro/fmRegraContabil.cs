@@ -428,6 +428,35 @@ namespace Visao.Cadastro
                 registro.Nome = CmNome.Text;
                 registro.Fato = CmFatos.SelectedValue.ToString();
                 registro.Ordem = CmOrdem.Text;
+                // The ranges as typed; a blank upper bound is "z", the open end a new rule starts with.
+                registro.FilialI = CmFilialInf.Text.Trim();
+                registro.FilialS = CmFilialSup.Text.Trim().Equals("") ? "z" : CmFilialSup.Text.Trim();
+                registro.LocalFaturamentoI = CmLocalFatInf.Text.Trim();
+                registro.LocalFaturamentoS = CmLocalFatSup.Text.Trim().Equals("") ? "z" : CmLocalFatSup.Text.Trim();
+                registro.TipoNotaI = CmTipoNotaInf.Text.Trim();
+                registro.TipoNotaS = CmTipoNotaSup.Text.Trim().Equals("") ? "z" : CmTipoNotaSup.Text.Trim();
+                registro.NaturezaI = CmNaturezaInf.Text.Trim();
+                registro.NaturezaS = CmNaturezaSup.Text.Trim().Equals("") ? "z" : CmNaturezaSup.Text.Trim();
+                registro.DestinacaoI = CmDestinacaoInf.Text.Trim();
+                registro.DestinacaoS = CmDestinacaoSup.Text.Trim().Equals("") ? "z" : CmDestinacaoSup.Text.Trim();
+                registro.AgenteI = CmAgenteInf.Text.Trim();
+                registro.AgenteS = CmAgenteSup.Text.Trim().Equals("") ? "z" : CmAgenteSup.Text.Trim();
+                registro.CarteiraI = CmCarteiraInf.Text.Trim();
+                registro.CarteiraS = CmCarteiraSup.Text.Trim().Equals("") ? "z" : CmCarteiraSup.Text.Trim();
+                registro.CPGI = CmCPGInf.Text.Trim();
+                registro.CPGS = CmCPGSup.Text.Trim().Equals("") ? "z" : CmCPGSup.Text.Trim();
+                registro.EspecieI = CmEspecieInf.Text.Trim();
+                registro.EspecieS = CmEspecieSup.Text.Trim().Equals("") ? "z" : CmEspecieSup.Text.Trim();
+                registro.TransacaoI = CmTransacaoInf.Text.Trim();
+                registro.TransacaoS = CmTransacaoSup.Text.Trim().Equals("") ? "z" : CmTransacaoSup.Text.Trim();
+                registro.CFOPI = CmCFOPInf.Text.Trim();
+                registro.CFOPS = CmCFOPSup.Text.Trim().Equals("") ? "z" : CmCFOPSup.Text.Trim();
+                registro.ContaCaixaI = CmContaCaixaInf.Text.Trim();
+                registro.ContaCaixaS = CmContaCaixaSup.Text.Trim().Equals("") ? "z" : CmContaCaixaSup.Text.Trim();
+                registro.OperadorI = CmOperadorInf.Text.Trim();
+                registro.OperadorS = CmOperadorSup.Text.Trim().Equals("") ? "z" : CmOperadorSup.Text.Trim();
+                registro.GrupoI = CmTipoProdutoInf.Text.Trim();
+                registro.GrupoS = CmTipoProdutoSup.Text.Trim().Equals("") ? "z" : CmTipoProdutoSup.Text.Trim();
                 // The mask list is rebuilt from the grid each time, so rows removed in the grid
                 // are not kept on save.
                 registro.Mascaras.Clear();
