@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using Modelo.Cadastro;
 using Persistencia.Cadastro;
 using Tests;
@@ -110,6 +111,19 @@ public class NotaSaidaTests
         Assert.Equal(2, lida.Parcelas.Count);
         Assert.Equal(47m, Convert.ToDecimal(BancoTeste.Valor("select Saldo from Produtos where Codigo = 'P2'")));
         Assert.Equal(2L, BancoTeste.Valor("select count(*) from CReceber where SeqNota = ?", lida.Seq));
+    }
+
+    // fmMVSC's Calcular: a store-credit term (Tipo C) splits the invoice total into its instalments.
+    [Fact]
+    public void CrediarioDivideOTotalEmParcelasIguais()
+    {
+        BancoTeste.Executar("insert into CPG (Empresa, Codigo, Nome, Tipo, Estatus, XComissao, PercEntrada, NumPrestacoes, DiaVencPrest, TaxaCredito, ValorMinimo) values ('001', 'CR3', 'Crediário 3x', 'C', 'A', 0, 0, 3, 0, 0, 0)");
+        var nota = Nota();
+        nota.CPG.Codigo = "CR3";
+        nota.CPG.ValorDebito = nota.Valor;
+        Assert.True(RegraCreditoDAL.Calcular(nota.CPG, nota.Parcelas));
+        Assert.Equal(new[] { 11.66m, 11.67m, 11.67m }, nota.Parcelas.ConvertAll(p => p.Valor).ToArray());
+        Assert.Equal(100m, decimal.Round(nota.Parcelas.ConvertAll(p => p.Taxa).Sum(), 2));
     }
 
     [Fact]

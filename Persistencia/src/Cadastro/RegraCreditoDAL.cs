@@ -917,22 +917,26 @@ namespace Persistencia.Cadastro
                         MVParcela parcela = new MVParcela();
 
                         parcela.Parcela = i.ToString("000");
-                        // The remaining percentage is split over the instalments still left.
-                        // Example with 20 percent down and 4 instalments: 80/4 = 20 for the first,
-                        // 80/3 for the second.
-                        parcela.Taxa = ((100-cpg.PercEntrada) / (cpg.NumPrestacoes - i));
+                        // The percentage left after the down payment is split evenly. Example
+                        // with 20 percent down and 4 instalments: 80/4 = 20 for each.
+                        parcela.Taxa = ((100-cpg.PercEntrada) / cpg.NumPrestacoes);
                         // Instalment i falls i+1 months after the base date. AddMonths clamps to
                         // the month end, so the 31st becomes the 28th, 29th or 30th.
                         parcela.DataVenc = cpg.DataBase.AddMonths(i + 1); // parcela inicia 1-30 dias
                         parcela.Situacao = "A";
                         parcela.Motivo = "A";
-                        parcela.Valor = (Math.Truncate(((totalDesdobrar * 100) / cpg.NumPrestacoes)));
+                        // The balance still to split is divided by the instalments still left,
+                        // truncated to whole cents, so the last one takes the odd cents. Example:
+                        // 35.00 in 3 gives 11.66, then 23.34/2 = 11.67, then 11.67.
+                        parcela.Valor = (Math.Truncate(((totalDesdobrar * 100) / (cpg.NumPrestacoes - i)))) / 100;
                         parcela.ValorBruto = parcela.Valor;
                         totalDesdobrar = totalDesdobrar - parcela.Valor;
                         parcela.CodEspecie = "K";
-                        // If totalDesdobrar has just reached zero, the division by it throws
-                        // DivideByZeroException.
-                        parcela.VrDespesas = (parcela.Valor * cpg.PercDespesaFinanceira / 100) + ((cpg.ValorDespesaFinanceira / totalDesdobrar) * parcela.Valor) + cpg.CustoBoleto;
+                        // The fixed expense is shared over the balance this instalment was taken
+                        // from, as in the "P" branch; the last instalment brings totalDesdobrar to
+                        // zero. A balance of zero to split (no debit, or all of it down) throws
+                        // DivideByZeroException here.
+                        parcela.VrDespesas = (parcela.Valor * cpg.PercDespesaFinanceira / 100) + ((cpg.ValorDespesaFinanceira / (totalDesdobrar + parcela.Valor)) * parcela.Valor) + cpg.CustoBoleto;
                         parcela.Valor = parcela.Valor + parcela.VrDespesas;
                         parcelas.Add(parcela);
                     }
