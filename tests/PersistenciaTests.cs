@@ -59,6 +59,15 @@ namespace Tests
             Assert.Contains("Nome do produto no item inválido", MVDAL.Consistir(nota));
         }
 
+        // The tax lines' aggregated (MVA) percentage, as MVDAL.Consistir and PedidoDAL.Consistir check it.
+        [Fact]
+        public void PercentualAgregadoValeSoParaICMR()
+        {
+            Assert.Equal("", PedidoDAL.ConsistirPercAgregadoImposto(40m.ToString(), "ICMR"));
+            Assert.NotEqual("", PedidoDAL.ConsistirPercAgregadoImposto(0m.ToString(), "ICMR"));
+            Assert.Equal("", PedidoDAL.ConsistirPercAgregadoImposto(0m.ToString(), "ICMS"));
+        }
+
         [Fact]
         public void PedidoIncluidoVoltaComItem()
         {

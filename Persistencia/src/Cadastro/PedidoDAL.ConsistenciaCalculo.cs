@@ -44,8 +44,8 @@ namespace Persistencia.Cadastro
 
             string texto = "";
 
-            // The percentage is only checked for the ICMR tax. For any other tax code it is
-            // accepted as is.
+            // The ICMR tax takes a percentage from 0.01 to 100. Any other tax code must carry
+            // zero.
             if (imposto.Equals("ICMR"))
             {
                 // consistir item
@@ -53,11 +53,11 @@ namespace Persistencia.Cadastro
                 {
                     texto = "Percentual agregado do imposto inválido. " + perc + Environment.NewLine;
                 }
-                // consistir item
-                else if (!Util.ConsistirNum(perc, 2, decimal.Zero, decimal.Zero).Equals(""))
-                {
-                    texto = "Percentual agregado do imposto inválido. " + Environment.NewLine;
-                }
+            }
+            // consistir item
+            else if (!Util.ConsistirNum(perc, 2, decimal.Zero, decimal.Zero).Equals(""))
+            {
+                texto = "Percentual agregado do imposto inválido. " + Environment.NewLine;
             }
             return texto;
 
