@@ -56,6 +56,17 @@ public class TitulosTests
         Assert.Equal("Sinal confirmado", lido.Observacao);
     }
 
+    // The document typed when the advance is included comes back when fmAdiantamentos reads it.
+    [Fact]
+    public void AdiantamentoGuardaODocumento()
+    {
+        var a = new Adiantamento(); a.CodClifor = "C001"; a.CodCaixa = "CAIXA1"; a.Valor = 50; a.Documento = "REC-1";
+        Assert.Equal("", new AdiantamentoDAL().Incluir(a));
+        var lido = new Adiantamento(); lido.Seq = 1;
+        Assert.Equal("", AdiantamentoDAL.Ler(lido));
+        Assert.Equal("REC-1", lido.Documento);
+    }
+
     // fmCPagar's Confirmar: the title with the screen's supplier, wallet and buyer.
     static Financeiro Titulo(decimal numero)
     {

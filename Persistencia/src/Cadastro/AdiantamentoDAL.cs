@@ -30,7 +30,7 @@ namespace Persistencia.Cadastro
         comando.Connection = conexao;
         try
         {
-          comando.CommandText = @" select top 1         Adiantamentos.Seq,         Adiantamentos.Tipo,         case           when Adiantamentos.Tipo = 'AC' then 'Ad Cliente'           when Adiantamentos.Tipo = 'AF' then 'Ad Fornecedor'           else 'Ad Cliente'         end as TipoNome,         Adiantamentos.Operacao,         case           when Adiantamentos.Operacao = 'AD' then 'Adiantamento'           when Adiantamentos.Operacao = 'AP' then 'Aplicação'           else 'Adiantamento'         end as OperacaoNome,         Adiantamentos.Clifor,         Clientes.Nome as CliforNome,         Adiantamentos.Datta,         Adiantamentos.Valor,         Adiantamentos.Observacao,         Adiantamentos.Natureza,         Naturezas.Nome as NaturezaNome,         Adiantamentos.CCusto,         CCustos.Nome as CCustoNome,         coalesce(Adiantamentos.SeqCPagar, '') as SeqCPagar,         coalesce(Adiantamentos.SeqCReceber, '') as SeqCReceber,         coalesce(Adiantamentos.SeqLanCaixa, '') as SeqLanCaixa,         coalesce(Adiantamentos.SeqLanResiduo, '') as SeqLanresiduo,         Adiantamentos.Edicao,         Adiantamentos.Operador   from Adiantamentos, Clientes, Naturezas, CCustos   where Adiantamentos.Seq = @Seq     and Clientes.Codigo = Adiantamentos.Clifor     and CCustos.Codigo = Adiantamentos.CCusto     and Naturezas.Codigo = Adiantamentos.Natureza ";
+          comando.CommandText = @" select top 1         Adiantamentos.Seq,         Adiantamentos.Tipo,         case           when Adiantamentos.Tipo = 'AC' then 'Ad Cliente'           when Adiantamentos.Tipo = 'AF' then 'Ad Fornecedor'           else 'Ad Cliente'         end as TipoNome,         Adiantamentos.Operacao,         case           when Adiantamentos.Operacao = 'AD' then 'Adiantamento'           when Adiantamentos.Operacao = 'AP' then 'Aplicação'           else 'Adiantamento'         end as OperacaoNome,         Adiantamentos.Clifor,         Clientes.Nome as CliforNome,         Adiantamentos.Datta,         Adiantamentos.Valor,         Adiantamentos.Observacao,         Adiantamentos.Documento,         Adiantamentos.Natureza,         Naturezas.Nome as NaturezaNome,         Adiantamentos.CCusto,         CCustos.Nome as CCustoNome,         coalesce(Adiantamentos.SeqCPagar, '') as SeqCPagar,         coalesce(Adiantamentos.SeqCReceber, '') as SeqCReceber,         coalesce(Adiantamentos.SeqLanCaixa, '') as SeqLanCaixa,         coalesce(Adiantamentos.SeqLanResiduo, '') as SeqLanresiduo,         Adiantamentos.Edicao,         Adiantamentos.Operador   from Adiantamentos, Clientes, Naturezas, CCustos   where Adiantamentos.Seq = @Seq     and Clientes.Codigo = Adiantamentos.Clifor     and CCustos.Codigo = Adiantamentos.CCusto     and Naturezas.Codigo = Adiantamentos.Natureza ";
           comando.Parameters.Add(new SqlParameter("@Seq", local.Seq));
           leitor = comando.ExecuteReader();
           // Sentinel so an empty result leaves Seq at -1 and the check below can report the row as
@@ -49,6 +49,7 @@ namespace Persistencia.Cadastro
             local.Data = DateTime.Parse(leitor["Datta"].ToString());
             local.Valor = decimal.Parse(leitor["Valor"].ToString());
             local.Observacao = leitor["Observacao"].ToString();
+            local.Documento = leitor["Documento"].ToString();
             local.CodNatureza = leitor["Natureza"].ToString();
             local.NaturezaNome = leitor["NaturezaNome"].ToString();
             local.CodCCusto = leitor["CCusto"].ToString();
@@ -170,7 +171,7 @@ namespace Persistencia.Cadastro
               // @SeqLanCaixa.
               local.SeqLanCaixa = lancamento.Seq;
 
-              comando.CommandText = @"  insert into Adiantamentos (  Tipo,  Operacao,  Clifor,  Datta,  Valor,  Observacao,  Natureza,  CCusto,  SeqCPagar,  SeqCReceber,  SeqLanCaixa,  SeqLanResiduo,  Empresa,  Edicao,  Operador )  output inserted.Seq Values (  @Tipo,  @Operacao,  @Clifor,  @Datta,  @Valor,  @Observacao,  @Natureza,  @CCusto,  @SeqCPagar,  @SeqCReceber,  @SeqLanCaixa,  @SeqLanResiduo,  '001', @Edicao, @Operador) ";
+              comando.CommandText = @"  insert into Adiantamentos (  Tipo,  Operacao,  Clifor,  Datta,  Valor,  Observacao,  Documento,  Natureza,  CCusto,  SeqCPagar,  SeqCReceber,  SeqLanCaixa,  SeqLanResiduo,  Empresa,  Edicao,  Operador )  output inserted.Seq Values (  @Tipo,  @Operacao,  @Clifor,  @Datta,  @Valor,  @Observacao,  @Documento,  @Natureza,  @CCusto,  @SeqCPagar,  @SeqCReceber,  @SeqLanCaixa,  @SeqLanResiduo,  '001', @Edicao, @Operador) ";
               Parametrizar(comando, local);
               // Edicao is a 16-digit timestamp down to hundredths of a second, for example
               // 2401311530452 followed by 7 making 2024013115304527.
