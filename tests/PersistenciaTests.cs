@@ -72,6 +72,32 @@ namespace Tests
         public void PedidoIncluidoVoltaComItem()
         {
             Cadastros();
+            var pedido = Pedido();
+
+            var lido = new Pedido { Seq = pedido.Seq };
+            Assert.Equal("", PedidoDAL.Ler(lido));
+            Assert.Equal("CC1", lido.Agente.Codigo.Trim());
+            Assert.Single(lido.Itens);
+            Assert.Equal("P1", lido.Itens[0].Produto.Codigo.Trim());
+            Assert.Equal(2m, lido.Itens[0].QPedida);
+        }
+
+        // A stocked material with 100 in stock at branch 02 only: the invoice of branch 01 has
+        // none of it, so the order's item is not taken into the invoice.
+        [Fact]
+        public void AtendimentoSemSaldoNaFilialDaNotaDeixaOItem()
+        {
+            Cadastros();
+            BancoTeste.Executar("update Produtos set Natureza = 'M', Estocavel = 'S'");
+            BancoTeste.Executar("insert into ProdutosFiliais (Empresa, SeqProduto, Filial, Saldo) values ('1', '000000000001', '02', 100)");
+            var nota = new MV { Fato = "SI" };
+            Assert.Equal("", MVDAL.AtenderPedido(nota, new Pedido { Seq = Pedido().Seq }, "N", "T", "S", "S"));
+            Assert.Empty(nota.Itens);
+        }
+
+        // The order of one item that PedidoIncluidoVoltaComItem includes.
+        static Pedido Pedido()
+        {
             var pedido = new Pedido { Fato = "SI", Codigo = "PED1", Operacao = "INCL", CodCCusto = "CC1", Valor = 20 };
             pedido.Filial.Codigo = "01";
             pedido.Agente.Codigo = "CC1";
@@ -84,13 +110,7 @@ namespace Tests
             item.CFOP.Codigo = "5949";
             pedido.Itens.Add(item);
             Assert.Equal("", PedidoDAL.Editar(pedido));
-
-            var lido = new Pedido { Seq = pedido.Seq };
-            Assert.Equal("", PedidoDAL.Ler(lido));
-            Assert.Equal("CC1", lido.Agente.Codigo.Trim());
-            Assert.Single(lido.Itens);
-            Assert.Equal("P1", lido.Itens[0].Produto.Codigo.Trim());
-            Assert.Equal(2m, lido.Itens[0].QPedida);
+            return pedido;
         }
     }
 }

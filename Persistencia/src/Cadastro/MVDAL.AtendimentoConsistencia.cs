@@ -110,10 +110,9 @@ namespace Persistencia.Cadastro
                     ProdutoDAL.AgregarSaldos(notaItem.Produto);
                     notaItem.SeqPedidoItem = pedidoItem.Seq;
                     notaItem.CFOP = pedidoItem.CFOP;
-                    int posicaoFilial = 0;
-                    // If no balance row matches the invoice branch, the index stays 0 and the
-                    // first branch's balance is used. If Saldos is empty, the balance check below
-                    // throws ArgumentOutOfRangeException.
+                    int posicaoFilial = -1;
+                    // If no balance row matches the invoice branch (or Saldos is empty), the index
+                    // stays -1 and the balance check below takes that branch's balance as zero.
                     for( int i=0; i<notaItem.Produto.Saldos.Count; i++)         //POSICAO NO VETOR DO SALDO DA FILIAL DA NOTA
                     {
                         if (notaItem.Produto.Saldos[i].CodFilial.Equals(nota.Filial.Codigo))
@@ -159,7 +158,7 @@ namespace Persistencia.Cadastro
                                  if (notaItem.Produto.Natureza.Equals("M"))               //so verifica se for produto do tipo material
                                      if (notaItem.Produto.Estocavel.Equals("S"))          //so produtos que não são estocaveis tem saldo negativo
                                          if (!nota.TipoNota.Equals("S"))                   //se a nota for de serviço desconsiderar
-                                            if (notaItem.Produto.Saldos[posicaoFilial].Saldo < notaItem.Quantidade )
+                                            if ((posicaoFilial < 0 ? 0 : notaItem.Produto.Saldos[posicaoFilial].Saldo) < notaItem.Quantidade )
                                                 continue;
                     }
 
