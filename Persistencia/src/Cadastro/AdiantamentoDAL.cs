@@ -165,8 +165,10 @@ namespace Persistencia.Cadastro
               lancamento.CodNatureza = local.CodNatureza;
               lancamento.Tipo = "R";
               lancamento.CodCCusto = local.CodCCusto;
-              // The result of the cash insert is overwritten later and is not checked here.
+              // If the cash entry is refused, its message is returned before Complete, so the
+              // scope rolls back and no advance is inserted without its cash entry.
               resposta = dalLancamento.Incluir(lancamento);
+              if (!resposta.Equals("")) { return resposta; }
               // Must run before Parametrizar so the new cash entry's Seq is written into
               // @SeqLanCaixa.
               local.SeqLanCaixa = lancamento.Seq;
