@@ -140,6 +140,26 @@ public class CaixasTests
         Assert.Equal(100m, Saldo("BANCO1"));
     }
 
+    // A cheque's occurrence names the deposit entry it was made in; the cheque reads it back.
+    [Fact]
+    public void OcorrenciaDoChequeLeOLancamentoDoDeposito()
+    {
+        NovaConta("BANCO1");
+        Lancar("SAQ", "BANCO1", "10,00");
+        var dep = Lancar("DEP", "BANCO1", "100,00");
+        BancoTeste.Executar("insert into Bancos (Codigo, Nome) values ('001', 'Brasil')");
+        BancoTeste.Executar("insert into Cheques (Seq, Banco, Agencia, Conta, Cheque, Valor) values ('000000000001', '001', '1234', '5678', '900', 100)");
+        var lanc = new Modelo.Financeiro.CaixaLancamento(); lanc.Seq = dep.Seq;
+        Assert.Equal("", Persistencia.Financeiro.CaixaLancamentoDAL.Ler(lanc));
+        var cheque = new Modelo.Financeiro.Cheque(); cheque.CodBanco = "001"; cheque.Agencia = "1234"; cheque.Conta = "5678"; cheque.Numero = "900";
+        Assert.Equal("", Persistencia.Financeiro.ChequeDAL.Ler(cheque));
+        Assert.Equal("", new Persistencia.Financeiro.ChequeDAL().IncluirOcorrencia(lanc, cheque));
+        var lido = new Modelo.Financeiro.Cheque(); lido.Seq = cheque.Seq;
+        Assert.Equal("", Persistencia.Financeiro.ChequeDAL.Ler(lido));
+        Assert.Equal(dep.Seq, lido.Ocorrencias[0].SeqCaixaLanc);
+        Assert.Equal("Depósito", lido.Ocorrencias[0].Fato);
+    }
+
     // The screens read their rights by group and screen: a group holds one row per screen.
     [Fact]
     public void PermissoesDeUmGrupoValemPorTela()

@@ -6,6 +6,7 @@ using System.Transactions;
 using Modelo.Cadastro;
 using Modelo.Financeiro;
 using Caixa = Modelo.Financeiro.Caixa;
+using CaixaLancamento = Modelo.Financeiro.CaixaLancamento;
 namespace Persistencia.Financeiro
 {
 	/// <summary>
@@ -620,10 +621,10 @@ namespace Persistencia.Financeiro
 		/// <summary>
 		/// Role que inclui uma ocorrência de cheque
 		/// </summary>
-		/// <param name="caixa">IN -> Objeto Caixa</param>
+		/// <param name="lancamento">IN -> Objeto CaixaLancamento</param>
 		/// <param name="cheque">IN -> Objeto Cheque</param>
 		/// <returns>Mensagem de erro (existente ou vazio)</returns>
-		public string IncluirOcorrencia(Caixa caixa, Cheque cheque)
+		public string IncluirOcorrencia(CaixaLancamento lancamento, Cheque cheque)
 		{
 			// Consistindo -------------------------------------------------
 			
@@ -633,9 +634,8 @@ namespace Persistencia.Financeiro
 				throw new Exception("ChequeDAL - Não existe o cheque.");
 			}
 
-			// CaixaDAL.Ler is expected to fill caixa, so caixa.Seq below refers to the loaded
-			// entry.
-			if (!CaixaDAL.Ler(caixa).Equals("")){
+			// The entry's account must exist; the occurrence stores the entry's Seq.
+			if (!CaixaDAL.Ler(lancamento.Caixa).Equals("")){
 				throw new Exception("ChequeDAL - Não existe o caixa.");
 			}
 			
@@ -699,7 +699,7 @@ namespace Persistencia.Financeiro
 							cm.CommandText = t;
 							
 							cm.Parameters.Add( new SqlParameter("@Seq", vSeq));
-							cm.Parameters.Add( new SqlParameter("@SeqCaixaLanc", caixa.Seq));
+							cm.Parameters.Add( new SqlParameter("@SeqCaixaLanc", lancamento.Seq));
 							cm.Parameters.Add( new SqlParameter("@SeqCheque", cheque.Seq));
 							// Alinea is always stored as an empty string.
 							cm.Parameters.Add( new SqlParameter("@Alinea", ""));
