@@ -1087,8 +1087,8 @@ namespace Visao.Cadastro
                         clifor.CodCentralizadora = this.cmCentralizadora.Text;
                         clifor.Renda = decimal.Parse(this.cmRenda.Text);
                         clifor.Compras = decimal.Parse(this.cmCompras.Text);
-                        // DiasAtraso is always saved as 0, whatever was loaded.
-                        clifor.DiasAtraso = 0M;
+                        // DiasAtraso keeps what Ler read above on a change; a new partner starts at 0.
+                        if (operacao.Equals("INCL")) clifor.DiasAtraso = 0M;
                         clifor.UltimaCompra = DateTime.Parse(this.cmUltimaCompra.Text);
                         clifor.MorAtraso = decimal.Parse(this.cmMorAtraso.Text);
                         clifor.Pessoa = this.cmPessoa.SelectedValue.ToString();
