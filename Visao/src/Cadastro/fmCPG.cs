@@ -158,8 +158,8 @@ namespace Visao.Cadastro{
 
                DataGridViewCheckBoxColumn cpag = new DataGridViewCheckBoxColumn();
                cpag.Name = "Pagar?";
-               cpag.TrueValue = "S";
-               cpag.FalseValue = "N";
+               cpag.TrueValue = true;
+               cpag.FalseValue = false;
                CPaga = cmParcelas.Columns.Add(cpag);
 
                DataGridViewTextBoxColumn cvar = new DataGridViewTextBoxColumn();
@@ -555,9 +555,9 @@ namespace Visao.Cadastro{
                               p.Variacao = decimal.Parse(cmParcelas.Rows[i].Cells[CVariacao].Value.ToString());
 
                               p.FlagPaga = cmParcelas.Rows[i].Cells[CPaga].Value.ToString();
-                              // The checkbox cell is read as a bool, because the Leave handler
-                              // stores true or false in it. A Value of true gives "S" and anything
-                              // else gives "N", despite the column's TrueValue and FalseValue.
+                              // The checkbox cell is read as a bool: the load stores true or false
+                              // in it, and a tick stores the column's TrueValue, true. A Value of
+                              // true gives "S" and anything else gives "N".
                               DataGridViewCheckBoxCell chk = (DataGridViewCheckBoxCell)cmParcelas.Rows[i].Cells[CPaga];
                               p.FlagPaga = "N";
                               if (chk.Value.ToString().Equals("True")) p.FlagPaga = "S";
