@@ -153,4 +153,19 @@ public class ContabilTests
         // a date in a month that is not open for postings
         Assert.NotEqual("", ContLancamentoDAL.ConsistirData(DateTime.Today.AddMonths(-2).ToString().Substring(0, 10)));
     }
+
+    // FmContLancamentos: an entry read back shows each side's own account name.
+    [Fact]
+    public void LancamentoLidoMostraONomeDaContaCredito()
+    {
+        BancoTeste.Executar("insert into Contas (Seq, Plano, Codigo, Nome) values ('000000000001', 'P1', '1.1', 'Caixa')");
+        BancoTeste.Executar("insert into Contas (Seq, Plano, Codigo, Nome) values ('000000000002', 'P1', '2', 'Fornecedores')");
+        BancoTeste.Executar("insert into Especies (Codigo, Nome) values ('DIN', 'Dinheiro')");
+        BancoTeste.Executar("insert into Naturezas (Codigo, Nome) values ('N01', 'Vendas')");
+        BancoTeste.Executar("insert into Lancamentos (Plano, Datta, Lote, Numero, ContaDebito, ContaCredito, Valor, DattaReferencia, Especie, Natureza) values ('P1', ?, '001', 1, '000000000001', '000000000002', 10, ?, 'DIN', 'N01')", DateTime.Today, DateTime.Today);
+        var lido = new ContLancamento { CodPlano = "P1", Data = DateTime.Today, Lote = "001", Numero = 1 };
+        Assert.Equal("", ContLancamentoDAL.Ler(lido));
+        Assert.Equal("Caixa", lido.NomeContaDebito);
+        Assert.Equal("Fornecedores", lido.NomeContaCredito);
+    }
 }

@@ -40,7 +40,7 @@ namespace Persistencia.Contabil
                     sql += " coalesce((select Nome from Contas where Contas.Seq = Lancamentos.ContaDebito), '') as ContaDebitoNome, ";
                     sql += " coalesce(Lancamentos.ContaCredito, '') as ContaCredito, ";
                     sql += " coalesce((select Codigo from Contas where Contas.Seq = Lancamentos.ContaCredito), '') as ContaCreditoCodigo, ";
-                    sql += " coalesce((select Nome from Contas where Contas.Seq = Lancamentos.ContaDebito), '') as ContaCreditoNome, ";
+                    sql += " coalesce((select Nome from Contas where Contas.Seq = Lancamentos.ContaCredito), '') as ContaCreditoNome, ";
                     sql += " Lancamentos.Valor, ";
                     sql += " Lancamentos.Texto, ";
                     sql += " Lancamentos.Historico, ";
