@@ -1,7 +1,9 @@
 using System;
 using System.Linq;
 using Modelo.Cadastro;
+using Modelo.Comercial;
 using Persistencia.Cadastro;
+using Persistencia.Comercial;
 using Tests;
 using Xunit;
 
@@ -134,5 +136,22 @@ public class NotaSaidaTests
         Assert.Equal("", MVDAL.Incluir(Nota()));
         Assert.Equal(1m, Convert.ToDecimal(BancoTeste.Valor("select Compras from Clientes where Codigo = 'C1'")));
         Assert.Equal("Rua D", BancoTeste.Valor("select Endereco from ClientesEnderecos where Cliente = 'C1' and Codigo = 'E1'"));
+    }
+
+    // A rental contract's billing (ContratoDAL.CalculoLocacao): a unit sent to the client in the
+    // period, from the note's branch, counts its days. The period spans a year end: the stand-in
+    // compares the query's yyyyMMdd texts with SQLite's dates as text, which holds only then.
+    [Fact]
+    public void LocacaoContaASaidaDoPeriodo()
+    {
+        BancoTeste.Executar("insert into MV (Seq, Estatus, TipoNota, Fato, Filial, DattaEmissao) values ('000000000001', 'N', 'R', 'SC', '01', ?)", new DateTime(2024, 1, 10));
+        BancoTeste.Executar("insert into MVItens (Seq, SeqNota, SeqProduto, Quantidade) values ('000000000001', '000000000001', '000000000001', 1)");
+        BancoTeste.Executar("insert into MVClientes (SeqNota, Cliente) values ('000000000001', 'C1')");
+        BancoTeste.Executar("insert into MVSerie (SeqItem, Serie) values ('000000000001', 'S1')");
+        BancoTeste.Executar("insert into ContratosSeries (Contrato, Item, Serie) values ('K1', 1, 'S1')");
+        var nota = new MV { DataEmissao = new DateTime(2024, 1, 31) };
+        nota.Filial.Codigo = "01";
+        var item = new ContratoItem { Item = 1, SeqProdutoLocado = "000000000001", DataUltimoFaturamento = new DateTime(2023, 12, 1) };
+        Assert.Equal(30m, ContratoDAL.CalculoLocacao(new Contrato { Codigo = "K1", CodCliente = "C1" }, item, nota, 30));
     }
 }

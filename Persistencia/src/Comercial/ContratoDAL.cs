@@ -945,6 +945,7 @@ namespace Persistencia.Comercial
                     cmd.Parameters.Add(new SqlParameter("@SeqProduto", item.SeqProdutoLocado));
                     cmd.Parameters.Add(new SqlParameter("@Cliente", contrato.CodCliente));
                     cmd.Parameters.Add(new SqlParameter("@Item", item.Item));
+                    cmd.Parameters.Add(new SqlParameter("@Filial", mv.Filial.Codigo.Trim()));
                     reader.Close();
                     reader = cmd.ExecuteReader();
                     while (reader.Read())
