@@ -139,8 +139,7 @@ public class NotaSaidaTests
     }
 
     // A rental contract's billing (ContratoDAL.CalculoLocacao): a unit sent to the client in the
-    // period, from the note's branch, counts its days. The period spans a year end: the stand-in
-    // compares the query's yyyyMMdd texts with SQLite's dates as text, which holds only then.
+    // period, from the note's branch, counts its days.
     [Fact]
     public void LocacaoContaASaidaDoPeriodo()
     {
@@ -151,7 +150,7 @@ public class NotaSaidaTests
         BancoTeste.Executar("insert into ContratosSeries (Contrato, Item, Serie) values ('K1', 1, 'S1')");
         var nota = new MV { DataEmissao = new DateTime(2024, 1, 31) };
         nota.Filial.Codigo = "01";
-        var item = new ContratoItem { Item = 1, SeqProdutoLocado = "000000000001", DataUltimoFaturamento = new DateTime(2023, 12, 1) };
+        var item = new ContratoItem { Item = 1, SeqProdutoLocado = "000000000001", DataUltimoFaturamento = new DateTime(2024, 1, 1) };
         Assert.Equal(30m, ContratoDAL.CalculoLocacao(new Contrato { Codigo = "K1", CodCliente = "C1" }, item, nota, 30));
     }
 }

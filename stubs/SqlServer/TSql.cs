@@ -3,8 +3,8 @@
 // getdate(), isnull, convert(char(10), x, 103|102), convert(Date, x), convert(decimal(p,s), x),
 // datediff(DAY, a, b), IDENT_CURRENT('T'), STR(x), + joining strings, select top N (also in
 // sub-selects and union members), table-qualified columns in an insert's column list and in an
-// update's set list, date texts compared with a datetime column, statements of a batch with no ';'
-// between them, table hints (with (updlock, holdlock)), scope_identity() and @@identity, an insert's
+// update's set list, date texts (also yyyyMMdd) compared with a datetime column or convert(Date, x),
+// statements of a batch with no ';' between them, table hints (with (updlock, holdlock)), scope_identity() and @@identity, an insert's
 // output inserted.X.
 using System.Collections.Generic;
 using System.Globalization;
@@ -227,9 +227,11 @@ namespace System.Data.SqlClient
                 if (x >= 0 && itens[x].Tipo == 's' && Anterior(itens, x) >= 0 && itens[Anterior(itens, x)].E("between")) a = Anterior(itens, x);
                 int b = a >= 0 && (Comparacao(itens[a]) || itens[a].E("between")) ? Anterior(itens, a) : -1;
                 DateTime d;
-                if (b >= 0 && (itens[b].Tipo == 'w' && TipoColuna(itens[b].Min, ctx) == "data" || itens[b].Tipo == 'g' && SelecionaData(itens[b].Filhos, ctx))
-                    && DateTime.TryParse(itens[i].Texto.Substring(1, itens[i].Texto.Length - 2), out d))
-                    itens[i].Texto = "'" + d.ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture) + "'";
+                string texto = itens[i].Texto.Substring(1, itens[i].Texto.Length - 2);
+                bool dia = b >= 0 && itens[b].Tipo == 'r' && itens[b].Texto.StartsWith("date(");   // convert(date, x) gives yyyy-MM-dd
+                if (b >= 0 && (itens[b].Tipo == 'w' && TipoColuna(itens[b].Min, ctx) == "data" || itens[b].Tipo == 'g' && SelecionaData(itens[b].Filhos, ctx) || dia)
+                    && (DateTime.TryParse(texto, out d) || DateTime.TryParseExact(texto, "yyyyMMdd", CultureInfo.InvariantCulture, DateTimeStyles.None, out d)))   // or SQL Server's yyyyMMdd
+                    itens[i].Texto = "'" + d.ToString(dia ? "yyyy-MM-dd" : "yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture) + "'";
             }
 
             // + joining strings
