@@ -10,6 +10,10 @@ namespace Visao.Cadastro
 {
     public partial class fmConsulta : Form
     {
+        // Index of the first result row not yet printed; back to 0 when a print starts and once
+        // the last page is drawn.
+        int linhaImpressa = 0;
+
         public fmConsulta()
         {
             InitializeComponent();
@@ -54,6 +58,7 @@ namespace Visao.Cadastro
         {
             if (this.printDialog1.ShowDialog() == System.Windows.Forms.DialogResult.OK)
             {
+                linhaImpressa = 0;
                 this.printDocument1.Print();
             }
         }
@@ -67,7 +72,7 @@ namespace Visao.Cadastro
 
             rowPosition = rowPosition + 35;
 
-            DrawGridBody(e.Graphics, ref columnPosition, ref rowPosition);
+            e.HasMorePages = DrawGridBody(e.Graphics, ref columnPosition, ref rowPosition, e.MarginBounds.Bottom);
         }
 
         private int DrawHeader(Font boldFont, System.Drawing.Graphics g, ref int columnPosition, ref int rowPosition)
@@ -81,10 +86,15 @@ namespace Visao.Cadastro
             return columnPosition;
         }
 
-        private void DrawGridBody(System.Drawing.Graphics g, ref int columnPosition, ref int rowPosition)
+        private bool DrawGridBody(System.Drawing.Graphics g, ref int columnPosition, ref int rowPosition, int fimPagina)
         {
+            int linha = 0;
             foreach (System.Data.DataRow dataRow in ds.Tables[cmTabela.DataMember].Rows)
             {
+                // Rows drawn on earlier pages are skipped; a row that would pass the bottom margin
+                // starts the next page.
+                if (linha++ < linhaImpressa) continue;
+                if (rowPosition + 35 > fimPagina) { linhaImpressa = linha - 1; return true; }
                 columnPosition = 0;
                 g.DrawLine(Pens.Black, new System.Drawing.Point(0, rowPosition), new System.Drawing.Point(this.Width, rowPosition));
 
@@ -98,6 +108,8 @@ namespace Visao.Cadastro
 
                 rowPosition = rowPosition + 35;
             }
+            linhaImpressa = 0;
+            return false;
         }
 
         private void previewButton_Click(object sender, EventArgs e)
