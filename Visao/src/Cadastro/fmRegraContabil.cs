@@ -279,8 +279,12 @@ namespace Visao.Cadastro
                         CredCell.Value = mask.VinculoContaCredito;
                         cmMascaras.Rows[j].Cells[CVinculoCredito].Value = mask.VinculoContaCredito;
                         cmMascaras.Rows[j].Cells[CContaCredito].Value = mask.CodContaCredito;
+                        cmMascaras.Rows[j].Cells[CCodTexto].Value = mask.CodTexto;
                         j++;
                     }
+                    // Mono opens the first cell for editing (EditOnEnter) as soon as the rows exist,
+                    // before its value is set: the open editor is given the value now.
+                    cmMascaras.RefreshEdit();
                     cmMascaras.ColumnHeadersHeightSizeMode = DataGridViewColumnHeadersHeightSizeMode.AutoSize;
 
                 }
