@@ -497,6 +497,7 @@ namespace Visao.Cadastro
                         if (cmMascaras.Rows[j].Cells[CPlano].Value == null) break;
                         mask.CodRegra = CmCodigo.Text;
                         mask.CodMascara = cmMascaras.Rows[j].Cells[CPlano].Value.ToString();
+                        mask.CodPlano = cmMascaras.Rows[j].Cells[CPlano].Value.ToString();
                         mask.VinculoContaDebito = cmMascaras.Rows[j].Cells[CVinculoDebito].Value.ToString();
                         mask.CodContaDebito = cmMascaras.Rows[j].Cells[CContaDebito].Value.ToString();
                         mask.VinculoContaCredito = cmMascaras.Rows[j].Cells[CVinculoCredito].Value.ToString();
