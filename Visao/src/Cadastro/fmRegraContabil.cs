@@ -498,6 +498,7 @@ namespace Visao.Cadastro
                         mask.CodRegra = CmCodigo.Text;
                         mask.CodMascara = cmMascaras.Rows[j].Cells[CPlano].Value.ToString();
                         mask.CodPlano = cmMascaras.Rows[j].Cells[CPlano].Value.ToString();
+                        mask.TipoValor = cmMascaras.Rows[j].Cells[CTipoValor].Value.ToString();
                         mask.VinculoContaDebito = cmMascaras.Rows[j].Cells[CVinculoDebito].Value.ToString();
                         mask.CodContaDebito = cmMascaras.Rows[j].Cells[CContaDebito].Value.ToString();
                         mask.VinculoContaCredito = cmMascaras.Rows[j].Cells[CVinculoCredito].Value.ToString();
