@@ -978,6 +978,7 @@ namespace Visao.Cadastro
             this.cmMascaras.StandardTab = true;
             this.cmMascaras.TabIndex = 3;
             this.cmMascaras.TabStop = false;
+            this.cmMascaras.CellValueChanged += new System.Windows.Forms.DataGridViewCellEventHandler(this.cmMascaras_CellValueChanged);
             this.cmMascaras.Leave += new System.EventHandler(this.cmMascaras_Leave);
             // 
             // fmRegraContabil

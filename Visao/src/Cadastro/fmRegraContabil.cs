@@ -608,6 +608,20 @@ namespace Visao.Cadastro
             }
             fmPesquisa.Dispose();
         }
+        // Mono's combo cell keeps the text shown as its value: the code is looked up in the
+        // column's list ("nome" shown, "codigo" kept), as Windows does.
+        private void cmMascaras_CellValueChanged(object sender, DataGridViewCellEventArgs e)
+        {
+            if (e.RowIndex < 0 || e.ColumnIndex < 0) return;
+            DataGridViewComboBoxColumn coluna = cmMascaras.Columns[e.ColumnIndex] as DataGridViewComboBoxColumn;
+            if (coluna == null) return;
+            DataGridViewCell celula = cmMascaras.Rows[e.RowIndex].Cells[e.ColumnIndex];
+            foreach (object item in (System.Collections.IEnumerable)coluna.DataSource)
+            {
+                if (item.GetType().GetProperty("nome").GetValue(item, null).Equals(celula.Value))
+                    celula.Value = item.GetType().GetProperty("codigo").GetValue(item, null);
+            }
+        }
         private void cmMascaras_Leave(object sender, EventArgs e)
         {
             int i = 0;
