@@ -503,6 +503,16 @@ namespace Visao.Cadastro
                         mask.CodContaDebito = cmMascaras.Rows[j].Cells[CContaDebito].Value.ToString();
                         mask.VinculoContaCredito = cmMascaras.Rows[j].Cells[CVinculoCredito].Value.ToString();
                         mask.CodContaCredito = cmMascaras.Rows[j].Cells[CContaCredito].Value.ToString();
+                        // The masks store each account by its Seq, found by the row's plan and code.
+                        Modelo.Contabil.ContConta conta = new Modelo.Contabil.ContConta();
+                        conta.CodPlano = mask.CodPlano;
+                        conta.Codigo = mask.CodContaDebito;
+                        Persistencia.Contabil.ContContaDAL.Ler(conta);
+                        mask.SeqContaDebito = conta.Seq;
+                        conta.Seq = "";
+                        conta.Codigo = mask.CodContaCredito;
+                        Persistencia.Contabil.ContContaDAL.Ler(conta);
+                        mask.SeqContaCredito = conta.Seq;
                         mask.CodTexto = cmMascaras.Rows[j].Cells[CCodTexto].Value.ToString();
                         registro.Mascaras.Add(mask);
                     }
