@@ -225,6 +225,24 @@ public class FiscalCadastroTests
         Assert.Equal("001 002 MG SP T1", BancoTeste.Valor("select FilialI || ' ' || FilialS || ' ' || RegiaoFiscalOrigemI || ' ' || RegiaoFiscalDestinoS || ' ' || FormaNegociacaoI from FiltrosCont where Codigo = 'R1'"));
     }
 
+    // A rule keeps several masks, one per plan and value type.
+    [Fact]
+    public void RegraContabilGuardaDuasMascaras()
+    {
+        BancoTeste.Executar("insert into Planos (Codigo, Nome, Tipo, MesCorte, PrimeiroMes) values ('P1', 'Plano 1', 'O', 12, 1)");
+        BancoTeste.Executar("insert into Textos (Codigo, Texto) values ('T1', 'Venda')");
+        var r = new RegraContabil(); r.Codigo = "R1"; r.Nome = "Venda a cliente"; r.Fato = "SC"; r.Ordem = "1";
+        foreach (string tipo in new[] { "VALOR", "ICMS" })
+        {
+            var m = new RegraContabilMascara(); m.CodRegra = "R1"; m.CodMascara = "P1"; m.CodPlano = "P1"; m.TipoValor = tipo; m.CodTexto = "T1";
+            r.Mascaras.Add(m);
+        }
+        Assert.Equal("", new RegraContabilDAL().Incluir(r));
+        r = new RegraContabil(); r.Codigo = "R1";
+        Assert.Equal("", RegraContabilDAL.Ler(r));
+        Assert.Equal("ICMS VALOR", r.Mascaras[0].TipoValor + " " + r.Mascaras[1].TipoValor);
+    }
+
     [Fact]
     public void RegraContabilAceitaOsTiposDeValorDaTela()
     {

@@ -1115,7 +1115,7 @@ create table FiltrosContMasc (
   Mascara varchar(60),
   Operador varchar(60),
   Texto varchar(2000),
-  primary key (Codigo)
+  primary key (Codigo, Mascara, Campo)
 );
 
 create table FiltrosImp (

@@ -471,10 +471,10 @@ namespace Persistencia.Cadastro
                             comm.ExecuteNonQuery();
 
                             comm.Parameters.Clear();
-                            // The masks are deleted instead of updated in place because the stored
-                            // rows have no key of their own besides the rule code. Reinserting the
-                            // whole list is the only way to remove masks that are no longer in the
-                            // list.
+                            // The masks are deleted instead of updated in place because a stored
+                            // row is known only by the rule code, plan and value type, which the
+                            // grid may change. Reinserting the whole list is the only way to remove
+                            // masks that are no longer in the list.
                             comm.CommandText = " delete from FiltrosContMasc " +
                                                " where FiltrosContMasc.Codigo = @Codex ";
                             comm.Parameters.Add(new SqlParameter("@Codex", local.Codigo));
