@@ -322,7 +322,7 @@ namespace Servico
         "       else CPGParc.FormaContagem " +
         "     end as FormaContagem, " +
         "     case " +
-        "       when CPGParc.FormaContagem is 'EM' then 'Dias da Emissão' " +
+        "       when CPGParc.FormaContagem = 'EM' then 'Dias da Emissão' " +
         "       else CPGParc.FormaContagem " +
         "     end as FormaContagemNome, " +
         "     case " +
