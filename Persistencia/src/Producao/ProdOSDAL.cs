@@ -3025,6 +3025,7 @@ namespace Persistencia.Producao {
 						foreach( ProdOSFase fase in os.Fases ) {
 							if( fase.Status.Equals( "IN" ) ) {
 								ret = AbrirFase( os, din, faseReferenciada );
+								break;
 							}
 						}
 						break;
