@@ -107,5 +107,18 @@ namespace Tests
             Assert.Equal(1000m, intra.CPGSelecionadas[1].Parcelas.Single().Valor);
             Assert.Equal("Não Existe", Integra.CPG(new Intra { Fato = "ST" }));
         }
+
+        [Fact]
+        public void CpgContaOsDiasDaParcelaDaDataDaOperacao()
+        {
+            BancoTeste.Novo();
+            Regra("FiltrosCPG", "Codigo", "R1", "Ordem", "1", "Fato", "SC");
+            BancoTeste.Executar("insert into FiltrosCPGCPG (Codigo, CPG) values ('R1', '01')");
+            BancoTeste.Executar("insert into CPG (Codigo, Nome, Tipo, Estatus, XComissao, PercEntrada, NumPrestacoes, DiaVencPrest, TaxaCredito, ValorMinimo) values ('01', 'Prazo', 'P', 'A', 1, 0, 1, 10, 0, 0)");
+            BancoTeste.Executar("insert into CPGParc (Codigo, Parcela, FormaContagem, Dias, Taxa, Variacao, PercMulta, FlagPaga, XComissao, DescIncond, TaxaPermanencia, DiasPermanencia, TaxaAdminist) values ('01', '1', 'EM', 30, 100, 0, 0, 'N', 1, 0, 0, 0, 0)");
+            Intra intra = new Intra { Fato = "SC", Valor = 100m, Data = new DateTime(2020, 1, 10) };
+            Assert.Equal("", Integra.CPG(intra));
+            Assert.Equal(new DateTime(2020, 2, 9), intra.CPGSelecionadas.Single().Parcelas.Single().Data);
+        }
     }
 }

@@ -492,6 +492,8 @@ namespace Servico
           {
             foreach (Modelo.Cadastro.CPGParcela regCPGParc in cpg.Parcelas)
             {
+              // Due dates count from the operation's (issue) date; "DF" replaces it below.
+              regCPGParc.Data = intra.Data;
               // "DF" uses the fixed date as it stands. Dias is not added for this form.
               if (regCPGParc.FormaContagem.Equals("DF"))
               {
