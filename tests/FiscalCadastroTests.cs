@@ -231,16 +231,31 @@ public class FiscalCadastroTests
     {
         BancoTeste.Executar("insert into Planos (Codigo, Nome, Tipo, MesCorte, PrimeiroMes) values ('P1', 'Plano 1', 'O', 12, 1)");
         BancoTeste.Executar("insert into Textos (Codigo, Texto) values ('T1', 'Venda')");
+        BancoTeste.Executar("insert into Contas (Seq, Plano, Codigo, Nome, Tipo, Grau) values ('000000000002', 'P1', '1.1', 'Caixa', 'A', 2)");
         var r = new RegraContabil(); r.Codigo = "R1"; r.Nome = "Venda a cliente"; r.Fato = "SC"; r.Ordem = "1";
         foreach (string tipo in new[] { "VALOR", "ICMS" })
         {
             var m = new RegraContabilMascara(); m.CodRegra = "R1"; m.CodMascara = "P1"; m.CodPlano = "P1"; m.TipoValor = tipo; m.CodTexto = "T1";
+            m.CodContaDebito = "1.1"; m.CodContaCredito = "1.1";
             r.Mascaras.Add(m);
         }
         Assert.Equal("", new RegraContabilDAL().Incluir(r));
         r = new RegraContabil(); r.Codigo = "R1";
         Assert.Equal("", RegraContabilDAL.Ler(r));
         Assert.Equal("ICMS VALOR", r.Mascaras[0].TipoValor + " " + r.Mascaras[1].TipoValor);
+    }
+
+    // A mask linked by CONTA (as the screen stores it) must name an analytic account of its plan.
+    [Fact]
+    public void RegraContabilMascaraLigadaAContaExigeContaAnalitica()
+    {
+        BancoTeste.Executar("insert into Planos (Codigo, Nome, Tipo, MesCorte, PrimeiroMes) values ('P1', 'Plano 1', 'O', 12, 1)");
+        BancoTeste.Executar("insert into Contas (Seq, Plano, Codigo, Nome, Tipo, Grau) values ('000000000001', 'P1', '1', 'Ativo', 'S', 1)");
+        BancoTeste.Executar("insert into Contas (Seq, Plano, Codigo, Nome, Tipo, Grau) values ('000000000002', 'P1', '1.1', 'Caixa', 'A', 2)");
+        var dal = new RegraContabilDAL();
+        Assert.Equal("", dal.ConsistirConta("CONTA", "P1", "1.1"));
+        Assert.Contains("analítica", dal.ConsistirConta("CONTA", "P1", "1"));
+        Assert.Contains("Conta inválida", dal.ConsistirConta("CONTA", "P1", "9"));
     }
 
     [Fact]

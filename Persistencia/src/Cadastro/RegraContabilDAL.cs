@@ -748,9 +748,9 @@ namespace Persistencia.Cadastro
         }
 
         /// <summary>
-        /// Looks up the account by plan and code only when tipo is "C" or "P". For "C" the account
-        /// must be analytic (Tipo "A"), and for "P" it must not be "A". Any other tipo skips the
-        /// lookup and returns "".
+        /// Looks up the account by plan and code only when tipo is "C" (or the link "CONTA" the
+        /// masks store) or "P". For "C" the account must be analytic (Tipo "A"), and for "P" it
+        /// must not be "A". Any other tipo skips the lookup and returns "".
         /// </summary>
         public string ConsistirConta(string tipo, string plano, string conta) {
             string retorno = "";
@@ -761,7 +761,7 @@ namespace Persistencia.Cadastro
             local.CodPlano = plano;
             local.Codigo = conta;
 
-            if (tipo.Equals("C")) {
+            if (tipo.Equals("C") || tipo.Equals("CONTA")) {
                 retorno = Contabil.ContContaDAL.Ler(local);
                 if (!retorno.Equals("")) {
                     retorno = " Conta inválida " + conta;
