@@ -128,6 +128,18 @@ public class NotaSaidaTests
         Assert.Equal(100m, decimal.Round(nota.Parcelas.ConvertAll(p => p.Taxa).Sum(), 2));
     }
 
+    // All of it down: the instalment is left with nothing to split.
+    [Fact]
+    public void CrediarioComEntradaDeCemPorCentoNaoQuebra()
+    {
+        BancoTeste.Executar("insert into CPG (Empresa, Codigo, Nome, Tipo, Estatus, XComissao, PercEntrada, NumPrestacoes, DiaVencPrest, TaxaCredito, ValorMinimo) values ('001', 'CR1', 'Entrada total', 'C', 'A', 0, 100, 1, 0, 0, 0)");
+        var nota = Nota();
+        nota.CPG.Codigo = "CR1";
+        nota.CPG.ValorDebito = nota.Valor;
+        Assert.True(RegraCreditoDAL.Calcular(nota.CPG, nota.Parcelas));
+        Assert.Equal(new[] { 35m, 0m }, nota.Parcelas.ConvertAll(p => p.Valor).ToArray());
+    }
+
     [Fact]
     public void NotaDeClienteComEnderecoDeEntregaGuardaOEndereco()
     {

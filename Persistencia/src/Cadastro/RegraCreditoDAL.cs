@@ -934,9 +934,11 @@ namespace Persistencia.Cadastro
                         parcela.CodEspecie = "K";
                         // The fixed expense is shared over the balance this instalment was taken
                         // from, as in the "P" branch; the last instalment brings totalDesdobrar to
-                        // zero. A balance of zero to split (no debit, or all of it down) throws
-                        // DivideByZeroException here.
-                        parcela.VrDespesas = (parcela.Valor * cpg.PercDespesaFinanceira / 100) + ((cpg.ValorDespesaFinanceira / (totalDesdobrar + parcela.Valor)) * parcela.Valor) + cpg.CustoBoleto;
+                        // zero. Expenses are computed only when that balance is positive, as in
+                        // the "P" branch, so with nothing to split (no debit, or all of it down)
+                        // VrDespesas stays 0.
+                        if (parcela.Valor + totalDesdobrar > 0)
+                            parcela.VrDespesas = (parcela.Valor * cpg.PercDespesaFinanceira / 100) + ((cpg.ValorDespesaFinanceira / (totalDesdobrar + parcela.Valor)) * parcela.Valor) + cpg.CustoBoleto;
                         parcela.Valor = parcela.Valor + parcela.VrDespesas;
                         parcelas.Add(parcela);
                     }
