@@ -258,6 +258,17 @@ public class FiscalCadastroTests
         Assert.Contains("Conta inválida", dal.ConsistirConta("CONTA", "P1", "9"));
     }
 
+    // fmRegraPreco's list: the price rules, not the tax rules.
+    [Fact]
+    public void RegraPrecoListaAsRegrasDePreco()
+    {
+        BancoTeste.Executar("insert into FiltrosPrecos (Codigo, Nome, Ordem, Fato, PrecoBase) values ('P1', 'Tabela', '1', 'SC', 'TAB')");
+        BancoTeste.Executar("insert into FiltrosImp (Codigo, Nome, Fato, Imposto) values ('I1', 'ICMS', 'SC', 'ICMS')");
+        DataTable lista = Pesquisa(RegraPrecoDAL.GetQuery());
+        Assert.Equal(1, lista.Rows.Count);
+        Assert.Equal("P1", lista.Rows[0]["Codigo"]);
+    }
+
     [Fact]
     public void RegraContabilAceitaOsTiposDeValorDaTela()
     {

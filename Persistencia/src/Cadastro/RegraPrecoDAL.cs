@@ -1127,18 +1127,18 @@ namespace Persistencia.Cadastro
         #region Queries
 
         /// <summary>
-        /// Lists FiltrosImp rows ordered by Codigo, as text for the caller to run.
+        /// Lists FiltrosPrecos rows ordered by Codigo, as text for the caller to run.
         /// </summary>
         public static String GetQuery()
         {
             string strSQL = "";
 
             strSQL += " select  ";
-            strSQL += "   FiltrosImp.Codigo, ";
-            strSQL += "   FiltrosImp.Nome, ";
-            strSQL += "   FiltrosImp.Fato, ";
-            strSQL += "   FiltrosImp.Imposto ";
-            strSQL += " from FiltrosImp ";
+            strSQL += "   FiltrosPrecos.Codigo, ";
+            strSQL += "   FiltrosPrecos.Nome, ";
+            strSQL += "   FiltrosPrecos.Fato, ";
+            strSQL += "   FiltrosPrecos.PrecoBase ";
+            strSQL += " from FiltrosPrecos ";
             strSQL += " order by Codigo ";
 
             return strSQL;
