@@ -258,7 +258,7 @@ public class FiscalCadastroTests
         Assert.Contains("Conta inválida", dal.ConsistirConta("CONTA", "P1", "9"));
     }
 
-    // fmRegraPreco's list: the price rules, not the tax rules.
+    // The price-rule list query: the price rules, not the tax rules.
     [Fact]
     public void RegraPrecoListaAsRegrasDePreco()
     {
