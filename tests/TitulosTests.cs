@@ -67,6 +67,17 @@ public class TitulosTests
         Assert.Equal("REC-1", lido.Documento);
     }
 
+    // An advance whose nature or cost centre does not exist is refused, not stored out of Ler's reach.
+    [Fact]
+    public void AdiantamentoComNaturezaOuCentroDeCustoInexistenteERecusado()
+    {
+        var a = new Adiantamento(); a.CodClifor = "C001"; a.CodCaixa = "CAIXA1"; a.Valor = 50; a.CodNatureza = "NX";
+        Assert.NotEqual("", new AdiantamentoDAL().Incluir(a));
+        a.CodNatureza = "N1"; a.CodCCusto = "CCX";
+        Assert.NotEqual("", new AdiantamentoDAL().Incluir(a));
+        Assert.Equal(0L, BancoTeste.Valor("select count(*) from Adiantamentos"));
+    }
+
     // fmCPagar's Confirmar: the title with the screen's supplier, wallet and buyer.
     static Financeiro Titulo(decimal numero)
     {

@@ -273,6 +273,8 @@ namespace Persistencia.Cadastro
       erro += ConsistirTexto(local.Texto);
       erro += ConsistirObservacao(local.Observacao);
       erro += ConsistirEspecie(local.CodEspecie);
+      erro += ConsistirNatureza(local.CodNatureza);
+      erro += ConsistirCCusto(local.CodCCusto);
       return erro;
     }
 
