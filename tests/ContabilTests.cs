@@ -154,6 +154,25 @@ public class ContabilTests
         Assert.NotEqual("", ContLancamentoDAL.ConsistirData(DateTime.Today.AddMonths(-2).ToString().Substring(0, 10)));
     }
 
+    // Excluir with a Seq that matches no row is refused and takes nothing back from the balances.
+    [Fact]
+    public void ExcluirDeSeqInexistenteNaoMexeNosSaldos()
+    {
+        ContPlanoDAL.Incluir(NovoPlano());
+        ContMesDAL.Incluir(new ContMes { Data = MesAtual, Status = "A" });
+        ContContaDAL.Incluir(NovaConta("1", "D", "S", ""));
+        ContContaDAL.Incluir(NovaConta("1.1", "D", "A", "1"));
+        ContContaDAL.Incluir(NovaConta("2", "C", "A", ""));
+        BancoTeste.Executar("insert into Especies (Codigo, Nome) values ('DIN', 'Dinheiro')");
+        BancoTeste.Executar("insert into Naturezas (Codigo, Nome) values ('N01', 'Vendas')");
+        BancoTeste.Executar("insert into Textos (Codigo, Texto1, Texto2, Texto3) values ('H01', 'Pagamento', '', '')");
+        var l = NovoLancamento(100);
+        Assert.Equal("", ContLancamentoDAL.Incluir(l));
+        l.Seq = 99;
+        Assert.Throws<Exception>(() => ContLancamentoDAL.Excluir(l));
+        Assert.Equal(100m, Saldo("2"));
+    }
+
     // FmContLancamentos: an entry read back shows each side's own account name.
     [Fact]
     public void LancamentoLidoMostraONomeDaContaCredito()

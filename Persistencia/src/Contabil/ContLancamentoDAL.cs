@@ -94,9 +94,10 @@ namespace Persistencia.Contabil
                     comando.Parameters.Add(new SqlParameter("@Numero", local.Numero));
 
                     result = comando.ExecuteReader();
-                    // Numero is cleared before reading. If no row comes back, the caller does not
-                    // keep the number it searched with.
+                    // Numero and Seq are cleared before reading. If no row comes back, the caller
+                    // does not keep the number or Seq it searched with.
                     local.Numero = 0;
+                    local.Seq = 0;
                     while (result.Read())
                     {
                         local.Seq = decimal.Parse(result["Seq"].ToString());
@@ -137,9 +138,8 @@ namespace Persistencia.Contabil
 
                     }
 
-                    // "Não Existe" is returned only while Seq is still 0 after reading. A lookup
-                    // by Seq that matches no row leaves Seq unchanged and returns an empty
-                    // message.
+                    // "Não Existe" is returned while Seq is still 0 after reading, whether the
+                    // lookup was by key or by Seq.
                     if (local.Seq == 0)
                     {
                         msg = "Não Existe";
