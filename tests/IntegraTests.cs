@@ -85,6 +85,19 @@ namespace Tests
             Assert.Equal(20m, intra.Preco);
             Assert.Equal("Não Existe", Integra.Preco(new Intra { Fato = "EF", Quantidade = 1 }));
         }
+
+        [Fact]
+        public void PrecoDaTabelaDaRegra()
+        {
+            BancoTeste.Novo();
+            Parametro.LimiteDesconto = 0;
+            Regra("FiltrosPrecos", "Codigo", "R1", "Ordem", "1", "Fato", "ST", "PrecoBase", "TAB", "TabPrecos", "T1", "XCorrecao", 2m, "XMinimo", 1m, "XMaximo", 3m, "Decimais", 2m);
+            BancoTeste.Executar("insert into Alternativos (Codigo, SeqProduto) values ('P1', 7)");
+            BancoTeste.Executar("insert into TabPrecosProdutos (Tabela, SeqProduto, Preco, PrecoMinimo, PrecoMaximo) values ('T1', 7, 12.5, 11, 14)");
+            Intra intra = new Intra { Fato = "ST", CodProduto = "P1", PrecoVenda1 = 10m, Quantidade = 1 };
+            Assert.Equal("", Integra.Preco(intra));
+            Assert.Equal(new[] { 12.5m, 11m, 14m }, new[] { intra.Preco, intra.PrecoMinimo, intra.PrecoMaximo });
+        }
     
         [Fact]
         public void CpgDaRegraDeMenorOrdemComSuasParcelas()

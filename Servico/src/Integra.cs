@@ -783,12 +783,15 @@ namespace Servico
             precoMaximoTab = decimal.Parse(dr["PrecoMaximoTab"].ToString());
           }
 
-          if (intra.CodRegra.Equals("TAB"))
+          // A table-based rule takes the three prices from its table as they are; the factors,
+          // the discount limit and the rounding below are not applied.
+          if (codPrecoBase.Equals("TAB"))
           {
             intra.Preco = precoTab;
             intra.PrecoMinimo = precoMinimoTab;
             intra.PrecoMaximo = precoMaximoTab;
             erro = "";
+            return erro;
           }
           // Selects the base price named by the rule. Any other code leaves PrecoBase as the
           // caller set it.
