@@ -98,6 +98,17 @@ namespace Tests
             Assert.Equal("", Integra.Preco(intra));
             Assert.Equal(new[] { 12.5m, 11m, 14m }, new[] { intra.Preco, intra.PrecoMinimo, intra.PrecoMaximo });
         }
+
+        [Fact]
+        public void PrecoPeloGrupoDePrecoDoProduto()
+        {
+            BancoTeste.Novo();
+            Regra("FiltrosPrecos", "Codigo", "R1", "Ordem", "1", "Fato", "SC", "PrecoBase", "CST", "XCorrecao", 1m, "XMinimo", 1m, "XMaximo", 1m, "Decimais", 2m,
+                  "GrupoPrecoI", "G1", "GrupoPrecoS", "G1");
+            Intra intra = new Intra { Fato = "SC", CodGrupoPrecoProduto = "G1", CodGrupoImpostoProduto = "I9", Quantidade = 1 };
+            Assert.Equal("", Integra.Preco(intra));
+            Assert.Equal("R1", intra.CodRegra);
+        }
     
         [Fact]
         public void CpgDaRegraDeMenorOrdemComSuasParcelas()
