@@ -109,6 +109,17 @@ namespace Tests
             Assert.Equal("", Integra.Preco(intra));
             Assert.Equal("R1", intra.CodRegra);
         }
+
+        [Fact]
+        public void PrecoComQuantidadeFracionaria()
+        {
+            BancoTeste.Novo();
+            Regra("FiltrosPrecos", "Codigo", "R1", "Ordem", "1", "Fato", "SC", "PrecoBase", "CST", "XCorrecao", 1m, "XMinimo", 1m, "XMaximo", 1m, "Decimais", 2m,
+                  "QuantidadeI", 1m, "QuantidadeS", 2m);
+            Intra intra = new Intra { Fato = "SC", Quantidade = 1.5m };
+            Assert.Equal("", Integra.Preco(intra));
+            Assert.Equal("R1", intra.CodRegra);
+        }
     
         [Fact]
         public void CpgDaRegraDeMenorOrdemComSuasParcelas()

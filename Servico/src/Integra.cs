@@ -747,7 +747,7 @@ namespace Servico
           cmd.Parameters.Add(new SqlParameter("@TipoNota", intra.TipoNota));
           cmd.Parameters.Add(new SqlParameter("@GrupoPrecoAgente", intra.CodGrupoPrecoAgente));
           cmd.Parameters.Add(new SqlParameter("@GrupoPrecoProduto", intra.CodGrupoPrecoProduto));
-          cmd.Parameters.Add(new SqlParameter("@Quantidade", intra.Quantidade.ToString()));
+          cmd.Parameters.Add(new SqlParameter("@Quantidade", intra.Quantidade));
           cmd.Parameters.Add(new SqlParameter("@NCM", intra.CodNCM));
           cmd.Parameters.Add(new SqlParameter("@CFOP", intra.CodCFOP));
           cmd.Parameters.Add(new SqlParameter("@Operador", intra.CodOperador));
