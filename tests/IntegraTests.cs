@@ -72,8 +72,8 @@ namespace Tests
         {
             BancoTeste.Novo();
             Parametro.LimiteDesconto = 0;
-            Regra("FiltrosPrecos", "Codigo", "R1", "Ordem", "2", "Fato", "SC", "PrecoBase", "PDV1", "XCorrecao", 2m, "XMinimo", 1m, "XMaximo", 3m, "Decimais", 2m);
-            Regra("FiltrosPrecos", "Codigo", "R2", "Ordem", "1", "Fato", "SC", "PrecoBase", "PDV2", "XCorrecao", 1.5m, "XMinimo", 1m, "XMaximo", 2m, "Decimais", 2m,
+            Regra("FiltrosPrecos", "Codigo", "R1", "Ordem", "2", "Fato", "SC", "PrecoBase", "PVD1", "XCorrecao", 2m, "XMinimo", 1m, "XMaximo", 3m, "Decimais", 2m);
+            Regra("FiltrosPrecos", "Codigo", "R2", "Ordem", "1", "Fato", "SC", "PrecoBase", "PVD2", "XCorrecao", 1.5m, "XMinimo", 1m, "XMaximo", 2m, "Decimais", 2m,
                   "DattaI", new DateTime(2020, 1, 1), "DattaS", new DateTime(2020, 12, 31));
             Intra intra = new Intra { Fato = "SC", PrecoVenda1 = 10m, PrecoVenda2 = 20m, Quantidade = 1, Data = new DateTime(2020, 6, 15) };
             Assert.Equal("", Integra.Preco(intra));

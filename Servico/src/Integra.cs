@@ -795,10 +795,10 @@ namespace Servico
           }
           // Selects the base price named by the rule. Any other code leaves PrecoBase as the
           // caller set it.
-          if (codPrecoBase.Equals("PDV1")) intra.PrecoBase = intra.PrecoVenda1;
-          if (codPrecoBase.Equals("PDV2")) intra.PrecoBase = intra.PrecoVenda2;
-          if (codPrecoBase.Equals("PDV3")) intra.PrecoBase = intra.PrecoVenda3;
-          if (codPrecoBase.Equals("PDV4")) intra.PrecoBase = intra.PrecoVenda4;
+          if (codPrecoBase.Equals("PVD1")) intra.PrecoBase = intra.PrecoVenda1;
+          if (codPrecoBase.Equals("PVD2")) intra.PrecoBase = intra.PrecoVenda2;
+          if (codPrecoBase.Equals("PVD3")) intra.PrecoBase = intra.PrecoVenda3;
+          if (codPrecoBase.Equals("PVD4")) intra.PrecoBase = intra.PrecoVenda4;
           if (codPrecoBase.Equals("CST")) intra.PrecoBase = intra.Custo;
           if (codPrecoBase.Equals("CMD")) intra.PrecoBase = intra.CustoMedio;
           if (codPrecoBase.Equals("CVD")) intra.PrecoBase = intra.CustoVenda;
