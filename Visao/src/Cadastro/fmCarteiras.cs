@@ -907,6 +907,7 @@ namespace Visao.Cadastro
             this.cmFuncoes.Size = new System.Drawing.Size(215, 23);
             this.cmFuncoes.TabIndex = 7;
             this.cmFuncoes.TabStop = false;
+            this.cmFuncoes.SelectedIndexChanged += new System.EventHandler(this.cmFuncoes_SelectedIndexChanged);
             // 
             // cmCodigo
             // 
