@@ -744,10 +744,10 @@ namespace Visao.Chat
             Comando += "   and ChatConsultores.Codigo = ChatTarefas.Consultor ";
             Comando += "   and ChatTarefas.Chater between '" + DePesquisa + "' and '" + AtePesquisa + "' ";
             // The date filter runs from the chosen date to six years after it. For example,
-            // 10/03/2023 gives the range 10/03/2023 to 10/03/2029. Both ends are sent as
-            // DateTime.ToString() text, so their format follows the current culture and must be
-            // one the database reads.
-            Comando += "   and ChatTarefas.Data between '" + Date.ToString() + "' and  '" + VigenciaFinal.ToString() + "' "; 
+            // 10/03/2023 gives the range 10/03/2023 to 10/03/2029. Both ends are sent in the ISO
+            // 8601 form (yyyy-MM-ddTHH:mm:ss), which the database reads the same under any
+            // culture or date format.
+            Comando += "   and ChatTarefas.Data between '" + Date.ToString("s") + "' and  '" + VigenciaFinal.ToString("s") + "' "; 
             Comando += "   and ChatAssuntos.Codigo = ChatTarefas.Assunto ";
             if (! CodConsultor.Equals("Todos"))
             {
