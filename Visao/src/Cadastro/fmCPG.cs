@@ -524,22 +524,22 @@ namespace Visao.Cadastro{
                          // never read or saved.
                          if (cmParcelas.Rows[i].Cells[CParcela].Value == null) {break;}
                          r += CPGDAL.ConsistirParcela(cmParcelas.Rows[i].Cells[CParcela].Value.ToString());
-                         r += CPGDAL.ConsistirDias(cmParcelas.Rows[i].Cells[CDias].Value.ToString());
-                         r += CPGDAL.ConsistirTaxa(cmParcelas.Rows[i].Cells[CTaxa].Value.ToString());
+                         r += CPGDAL.ConsistirDias(Convert.ToString(cmParcelas.Rows[i].Cells[CDias].Value));
+                         r += CPGDAL.ConsistirTaxa(Convert.ToString(cmParcelas.Rows[i].Cells[CTaxa].Value));
                          DataGridViewComboBoxCell cb1 = (DataGridViewComboBoxCell)cmParcelas.Rows[i].Cells[CForma];
-                         r += CPGDAL.ConsistirFormaContagem(cb1.Value.ToString());
-                         r += CPGDAL.ConsistirVariacao(cmParcelas.Rows[i].Cells[CVariacao].Value.ToString());
-                         r += CPGDAL.ConsistirNatureza(cmParcelas.Rows[i].Cells[CNat].Value.ToString());
-                         r += CPGDAL.ConsistirCarteira(cmParcelas.Rows[i].Cells[CCarteira].Value.ToString());
-                         r += CPGDAL.ConsistirEspecie(cmParcelas.Rows[i].Cells[CEspecie].Value.ToString());
-                         r += CPGDAL.ConsistirTaxaPermanencia(cmParcelas.Rows[i].Cells[CTxPerm].Value.ToString());
-                         r += CPGDAL.ConsistirDiasPermanencia(cmParcelas.Rows[i].Cells[CDiasPerm].Value.ToString());
-                         r += CPGDAL.ConsistirTaxaAdminist(cmParcelas.Rows[i].Cells[CTxAdmin].Value.ToString());
+                         r += CPGDAL.ConsistirFormaContagem(Convert.ToString(cb1.Value));
+                         r += CPGDAL.ConsistirVariacao(Convert.ToString(cmParcelas.Rows[i].Cells[CVariacao].Value));
+                         r += CPGDAL.ConsistirNatureza(Convert.ToString(cmParcelas.Rows[i].Cells[CNat].Value));
+                         r += CPGDAL.ConsistirCarteira(Convert.ToString(cmParcelas.Rows[i].Cells[CCarteira].Value));
+                         r += CPGDAL.ConsistirEspecie(Convert.ToString(cmParcelas.Rows[i].Cells[CEspecie].Value));
+                         r += CPGDAL.ConsistirTaxaPermanencia(Convert.ToString(cmParcelas.Rows[i].Cells[CTxPerm].Value));
+                         r += CPGDAL.ConsistirDiasPermanencia(Convert.ToString(cmParcelas.Rows[i].Cells[CDiasPerm].Value));
+                         r += CPGDAL.ConsistirTaxaAdminist(Convert.ToString(cmParcelas.Rows[i].Cells[CTxAdmin].Value));
                          DataGridViewComboBoxCell cb2 = (DataGridViewComboBoxCell)cmParcelas.Rows[i].Cells[CIndexar];
-                         r += CPGDAL.ConsistirFormaReajuste(cb2.Value.ToString());
-                         r += CPGDAL.ConsistirIndice(cmParcelas.Rows[i].Cells[CIndice].Value.ToString());
-                         r += CPGDAL.ConsistirMulta(cmParcelas.Rows[i].Cells[CMulta].Value.ToString());
-                         r += CPGDAL.ConsistirBandeira(cmParcelas.Rows[i].Cells[CBandeira].Value.ToString());
+                         r += CPGDAL.ConsistirFormaReajuste(Convert.ToString(cb2.Value));
+                         r += CPGDAL.ConsistirIndice(Convert.ToString(cmParcelas.Rows[i].Cells[CIndice].Value));
+                         r += CPGDAL.ConsistirMulta(Convert.ToString(cmParcelas.Rows[i].Cells[CMulta].Value));
+                         r += CPGDAL.ConsistirBandeira(Convert.ToString(cmParcelas.Rows[i].Cells[CBandeira].Value));
 
                          // r already holds the header checks, which passed, plus the checks of
                          // this and earlier rows. After one row fails, later rows are still
@@ -554,13 +554,13 @@ namespace Visao.Cadastro{
                               p.Taxa = decimal.Parse(cmParcelas.Rows[i].Cells[CTaxa].Value.ToString());
                               p.Variacao = decimal.Parse(cmParcelas.Rows[i].Cells[CVariacao].Value.ToString());
 
-                              p.FlagPaga = cmParcelas.Rows[i].Cells[CPaga].Value.ToString();
+                              p.FlagPaga = Convert.ToString(cmParcelas.Rows[i].Cells[CPaga].Value);
                               // The checkbox cell is read as a bool: the load stores true or false
                               // in it, and a tick stores the column's TrueValue, true. A Value of
                               // true gives "S" and anything else gives "N".
                               DataGridViewCheckBoxCell chk = (DataGridViewCheckBoxCell)cmParcelas.Rows[i].Cells[CPaga];
                               p.FlagPaga = "N";
-                              if (chk.Value.ToString().Equals("True")) p.FlagPaga = "S";
+                              if (Convert.ToString(chk.Value).Equals("True")) p.FlagPaga = "S";
 
                               p.Natureza.Codigo = cmParcelas.Rows[i].Cells[CNat].Value.ToString();
                               p.Carteira.Codigo = cmParcelas.Rows[i].Cells[CCarteira].Value.ToString();
@@ -569,9 +569,9 @@ namespace Visao.Cadastro{
                               p.DiasPermanencia = decimal.Parse(cmParcelas.Rows[i].Cells[CDiasPerm].Value.ToString());
                               p.TaxaAdminist = decimal.Parse(cmParcelas.Rows[i].Cells[CTxAdmin].Value.ToString());
                               p.FormaReajuste = cmParcelas.Rows[i].Cells[CIndexar].Value.ToString();
-                              p.Indice = cmParcelas.Rows[i].Cells[CIndice].Value.ToString();
+                              p.Indice = Convert.ToString(cmParcelas.Rows[i].Cells[CIndice].Value);
                               p.PercMulta = decimal.Parse(cmParcelas.Rows[i].Cells[CMulta].Value.ToString());
-                              p.Bandeira = cmParcelas.Rows[i].Cells[CBandeira].Value.ToString();
+                              p.Bandeira = Convert.ToString(cmParcelas.Rows[i].Cells[CBandeira].Value);
 
                               c.Parcelas.Add(p);
                          }
@@ -701,20 +701,20 @@ namespace Visao.Cadastro{
                          // That normally is the new-row placeholder.
                          if (cmParcelas.Rows[i].Cells[CParcela].Value == null) {break;}
                          string r = CPGDAL.ConsistirParcela(cmParcelas.Rows[i].Cells[CParcela].Value.ToString());
-                         r += CPGDAL.ConsistirFormaContagem(cmParcelas.Rows[i].Cells[CForma].Value.ToString());
-                         r += CPGDAL.ConsistirDias(cmParcelas.Rows[i].Cells[CDias].Value.ToString());
-                         r += CPGDAL.ConsistirTaxa(cmParcelas.Rows[i].Cells[CTaxa].Value.ToString());
-                         r += CPGDAL.ConsistirVariacao(cmParcelas.Rows[i].Cells[CVariacao].Value.ToString());
-                         r += CPGDAL.ConsistirNatureza(cmParcelas.Rows[i].Cells[CNat].Value.ToString());
-                         r += CPGDAL.ConsistirCarteira(cmParcelas.Rows[i].Cells[CCarteira].Value.ToString());
-                         r += CPGDAL.ConsistirEspecie(cmParcelas.Rows[i].Cells[CEspecie].Value.ToString());
-                         r += CPGDAL.ConsistirTaxaPermanencia(cmParcelas.Rows[i].Cells[CTxPerm].Value.ToString());
-                         r += CPGDAL.ConsistirDiasPermanencia(cmParcelas.Rows[i].Cells[CDiasPerm].Value.ToString());
-                         r += CPGDAL.ConsistirTaxaAdminist(cmParcelas.Rows[i].Cells[CTxAdmin].Value.ToString());
-                         r += CPGDAL.ConsistirFormaReajuste(cmParcelas.Rows[i].Cells[CIndexar].Value.ToString());
-                         r += CPGDAL.ConsistirIndice(cmParcelas.Rows[i].Cells[CIndice].Value.ToString());
-                         r += CPGDAL.ConsistirMulta(cmParcelas.Rows[i].Cells[CMulta].Value.ToString());
-                         r += CPGDAL.ConsistirBandeira(cmParcelas.Rows[i].Cells[CBandeira].Value.ToString());
+                         r += CPGDAL.ConsistirFormaContagem(Convert.ToString(cmParcelas.Rows[i].Cells[CForma].Value));
+                         r += CPGDAL.ConsistirDias(Convert.ToString(cmParcelas.Rows[i].Cells[CDias].Value));
+                         r += CPGDAL.ConsistirTaxa(Convert.ToString(cmParcelas.Rows[i].Cells[CTaxa].Value));
+                         r += CPGDAL.ConsistirVariacao(Convert.ToString(cmParcelas.Rows[i].Cells[CVariacao].Value));
+                         r += CPGDAL.ConsistirNatureza(Convert.ToString(cmParcelas.Rows[i].Cells[CNat].Value));
+                         r += CPGDAL.ConsistirCarteira(Convert.ToString(cmParcelas.Rows[i].Cells[CCarteira].Value));
+                         r += CPGDAL.ConsistirEspecie(Convert.ToString(cmParcelas.Rows[i].Cells[CEspecie].Value));
+                         r += CPGDAL.ConsistirTaxaPermanencia(Convert.ToString(cmParcelas.Rows[i].Cells[CTxPerm].Value));
+                         r += CPGDAL.ConsistirDiasPermanencia(Convert.ToString(cmParcelas.Rows[i].Cells[CDiasPerm].Value));
+                         r += CPGDAL.ConsistirTaxaAdminist(Convert.ToString(cmParcelas.Rows[i].Cells[CTxAdmin].Value));
+                         r += CPGDAL.ConsistirFormaReajuste(Convert.ToString(cmParcelas.Rows[i].Cells[CIndexar].Value));
+                         r += CPGDAL.ConsistirIndice(Convert.ToString(cmParcelas.Rows[i].Cells[CIndice].Value));
+                         r += CPGDAL.ConsistirMulta(Convert.ToString(cmParcelas.Rows[i].Cells[CMulta].Value));
+                         r += CPGDAL.ConsistirBandeira(Convert.ToString(cmParcelas.Rows[i].Cells[CBandeira].Value));
 
                          // A message is shown for each failing row, using the zero-based row
                          // index. Leaving the grid is not blocked.
