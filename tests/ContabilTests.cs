@@ -113,10 +113,8 @@ public class ContabilTests
             DataReferencia = DateTime.Today };
     }
 
-    // FmContLancamentos: a posting moves the balances of its accounts and their superiors; a change
-    // posts the new amount in place of the old one, a delete takes it back.
-    [Fact]
-    public void Lancamento()
+    // The plan, open month, accounts and registers an entry of NovoLancamento names.
+    static void PlanoComContas()
     {
         ContPlanoDAL.Incluir(NovoPlano());
         ContMesDAL.Incluir(new ContMes { Data = MesAtual, Status = "A" });
@@ -127,6 +125,14 @@ public class ContabilTests
         BancoTeste.Executar("insert into Naturezas (Codigo, Nome) values ('N01', 'Vendas')");
         BancoTeste.Executar("insert into CCustos (Empresa, Codigo, Nome, Limite) values ('001', 'CC1', 'Geral', 0)");
         BancoTeste.Executar("insert into Textos (Codigo, Texto1, Texto2, Texto3) values ('H01', 'Pagamento', '', '')");
+    }
+
+    // FmContLancamentos: a posting moves the balances of its accounts and their superiors; a change
+    // posts the new amount in place of the old one, a delete takes it back.
+    [Fact]
+    public void Lancamento()
+    {
+        PlanoComContas();
 
         var l = NovoLancamento(100);
         Assert.Equal("", ContLancamentoDAL.ConsistirPlano("P1") + ContLancamentoDAL.ConsistirData(DateTime.Today.ToString().Substring(0, 10))
@@ -158,14 +164,7 @@ public class ContabilTests
     [Fact]
     public void ExcluirDeSeqInexistenteNaoMexeNosSaldos()
     {
-        ContPlanoDAL.Incluir(NovoPlano());
-        ContMesDAL.Incluir(new ContMes { Data = MesAtual, Status = "A" });
-        ContContaDAL.Incluir(NovaConta("1", "D", "S", ""));
-        ContContaDAL.Incluir(NovaConta("1.1", "D", "A", "1"));
-        ContContaDAL.Incluir(NovaConta("2", "C", "A", ""));
-        BancoTeste.Executar("insert into Especies (Codigo, Nome) values ('DIN', 'Dinheiro')");
-        BancoTeste.Executar("insert into Naturezas (Codigo, Nome) values ('N01', 'Vendas')");
-        BancoTeste.Executar("insert into Textos (Codigo, Texto1, Texto2, Texto3) values ('H01', 'Pagamento', '', '')");
+        PlanoComContas();
         var l = NovoLancamento(100);
         Assert.Equal("", ContLancamentoDAL.Incluir(l));
         l.Seq = 99;
